@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
+
+namespace XNSSDKDEVICELib
+{
+  /// <summary>
+  /// nRecDay holds the text calendar search result as a single int.
+  /// </summary>
+  [ComVisibleAttribute(false)]
+  public delegate void _DXnsSdkDeviceEvents_OnSearchTextCalendarEventHandler(int nDeviceID, int nControlID, int nRecDay);
+}

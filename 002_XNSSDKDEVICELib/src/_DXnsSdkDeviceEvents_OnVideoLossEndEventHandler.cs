@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
+
+namespace XNSSDKDEVICELib
+{
+  /// <summary>
+  /// tEventUTC is a 32-bit time value of when the video loss ended.
+  /// </summary>
+  [ComVisibleAttribute(false)]
+  public delegate void _DXnsSdkDeviceEvents_OnVideoLossEndEventHandler(int nDeviceID, int nControlID, int tEventUTC);
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace AlvaLix.DataModel
+{
+    /// <summary>
+    /// Per-channel traffic-jam settings, with the distance/speed unit and a list of rules.
+    /// </summary>
+    public class TrafficjamdetectionModel
+    {
+        public int channel { get; set; }
+        public bool enable { get; set; }
+        public DistanceSpeedUnit distanceSpeedUnit { get; set; }
+        public List<DetectionRules> detectionRules { get; set; }
+    }
+}

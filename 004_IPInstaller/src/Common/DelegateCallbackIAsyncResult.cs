@@ -1,0 +1,6 @@
+using System;
+
+namespace IP_Installer.Common
+{
+    public delegate void DelegateCallbackIAsyncResult(IAsyncResult result);
+}

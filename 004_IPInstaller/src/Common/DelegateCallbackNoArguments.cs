@@ -1,0 +1,4 @@
+namespace IP_Installer.Common
+{
+    public delegate void DelegateCallbackNoArguments();
+}

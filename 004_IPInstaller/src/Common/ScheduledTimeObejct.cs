@@ -1,0 +1,12 @@
+namespace IP_Installer.Common
+{
+    public class ScheduledTimeObejct
+    {
+        /// <summary>
+        /// Holds no data; only the default constructor exists.
+        /// </summary>
+        public ScheduledTimeObejct()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// ReSharper disable InconsistentNaming
+
+namespace IP_Installer.CommonEnum
+{
+    public enum BitrateControl
+    {
+        CBR,
+        VBR,
+        NONE,
+    }
+}

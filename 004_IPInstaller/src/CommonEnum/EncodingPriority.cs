@@ -1,0 +1,10 @@
+// ReSharper disable InconsistentNaming
+namespace IP_Installer.CommonEnum
+{
+    public enum EncodingPriority
+    {
+        FrameRate,
+        Bitrate,
+        Compression
+    }
+}

@@ -1,0 +1,9 @@
+// ReSharper disable InconsistentNaming
+namespace IP_Installer.CommonEnum
+{
+    public enum H265EntropyCoding
+    {
+        CAVLC,
+        CABAC,
+    }
+}

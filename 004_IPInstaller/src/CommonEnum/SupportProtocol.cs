@@ -1,0 +1,12 @@
+// ReSharper disable InconsistentNaming
+
+namespace IP_Installer.CommonEnum
+{
+    public enum SupportProtocol
+    {
+        DeviceProtocolNone,
+        DeviceProtocolSunapi,
+        DeviceProtocolSvnp,
+        DeviceProtocolSvp,
+    }
+}

@@ -1,0 +1,37 @@
+using IP_Installer.CommonEnum;
+using IP_Installer.Device;
+using IP_Installer.Device.CommonModel;
+using IP_Installer.ONVIF.CommandForm;
+using IP_Installer.userControl;
+using IP_Installer.UI.Main_Button_Function.Video_Setup;
+using IP_Installer.UI.Simple_Wizard;
+using IP_Installer.WinForm;
+using System.Windows.Forms;
+using ComboBox = System.Windows.Forms.ComboBox;
+
+namespace IP_Installer.UI.Main_Button_Function.Video_Setup
+{
+    public partial class VideoSetupForm : Form
+    {
+        /// <summary>
+        /// Option row titles, indexed by IndexNum. The H265 variants share the H264 entries.
+        /// </summary>
+        private string[] _listViewDictionary;
+        private AllCheckIndex allCheckIndex;
+        private RemoteDevice _device;
+        private string _targetDefaultBitrate;
+        /// <summary>
+        /// NONE means no bitrate control is preselected in the list.
+        /// </summary>
+        private CommonEnum.BitrateControl _targetBitrateControl;
+        /// <summary>
+        /// Bits for the options currently ticked in the list. A bit is set on tick and cleared on
+        /// untick.
+        /// </summary>
+        private EnumVideoSetupActivate _isActivate;
+
+        private ColumnHeader columnCheckBox;
+        private CoustomListViewEx ListViewVideoProfile;
+        private CoustomListViewEx ListViewDevice;
+    }
+}
