@@ -12,7 +12,7 @@ using IP_Installer.UI.Main_Button_Function.Product_Info;
 using IP_Installer.UI.Main_Button_Function.Restart;
 using IP_Installer.UI.Main_ContextMenu_Function.Live_Video_View;
 using IP_Installer.UI.Main_Menu_Function.Project_Setting.Column_Setting;
-using IP_Installer.UI.Program;
+using static IP_Installer.UI.Program;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
