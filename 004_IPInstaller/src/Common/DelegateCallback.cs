@@ -1,4 +1,4 @@
-using System.Windows.Input;
+using System.Windows.Forms;
 using IP_Installer.Device;
 
 namespace IP_Installer.Common

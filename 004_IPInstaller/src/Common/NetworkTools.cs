@@ -153,6 +153,4 @@ namespace IP_Installer.Common
             }
         }
     }
-
-    public delegate void DelegateCallback4StringAndStringAndStringAndString(string s1, string s2, string s3, string s4);
 }

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 using IP_Installer.Common;
-using IP_Installer.Common.Attribute.AttributesMediaGroup;
+using static IP_Installer.Common.Attribute.AttributesMediaGroup;
 using IP_Installer.Common.VideoSetup;
 
 namespace IP_Installer.Device.IDeviceFunction

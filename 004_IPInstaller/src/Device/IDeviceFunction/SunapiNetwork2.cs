@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static IP_Installer.CommonEnum;
+using IP_Installer.CommonEnum;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace IP_Installer.Device.IDeviceFunction
 {
-    internal partial class SunapiOpenSdk : Device.IOpenSDK
+    internal partial class SunapiOpenSdk : IOpenSDK
     {
         /// <summary>
         /// These fields hold the state of one operation. Each public method overwrites them, so

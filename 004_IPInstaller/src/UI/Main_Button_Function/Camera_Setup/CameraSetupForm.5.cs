@@ -17,33 +17,6 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 {
     public partial class CameraSetupForm : Form
     {
-        private RadGridView radTitleGridview;
-        private CheckBox titleCheckBox;
-        private Label optionLabel;
-        private TableLayoutPanel tableLayoutPanel1;
-        private RadGridView radTimeGridview;
-        private CheckBox timeCheckBox;
-        int optionTableRow_idx;
-        System.Windows.Forms.Label sizeLabel;
-        System.Windows.Forms.Label colorLabel;
-        System.Windows.Forms.Label transparencyLabel;
-        ComboBox sizeComboBox;
-        ComboBox colorComboBox;
-        ComboBox transparencyComboBox;
-
-        AttributeImageMultiLineOverlay multiLineOverlayData;
-        Dictionary<string, List<CameraMultiLineOverlayData>> deviceOSDList;
-        int RowHeight;
-
-        private string deviceLanguage = "English";
-        /// <summary>
-        /// These limits are static, so they are shared by every instance and by the position column
-        /// types, and they keep the values of the last camera loaded until SetPositionValues runs
-        /// again.
-        /// </summary>
-        public static int positionX_Maximum, positionX_Minimum, positionY_Maximum, positionY_Minimum;
-        public static long positionX_correction, positionY_correction;
-
         private void SetTitleGridView()
         {
             if (radTitleGridview.TableElement != null)

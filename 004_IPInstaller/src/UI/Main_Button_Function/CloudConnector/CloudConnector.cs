@@ -10,7 +10,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Text.RegularExpressions;
 using IP_Installer.LogManager;
-using static IP_Installer.Device.IDeviceFunction;
+using IP_Installer.Device.IDeviceFunction;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using System.Threading;

@@ -14,7 +14,7 @@ using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using IP_Installer.userControl;
 using static IP_Installer.Common.NetworkUtility;
-using static IP_Installer.CommonEnum;
+using IP_Installer.CommonEnum;
 
 namespace IP_Installer.UI.Main_Button_Function.IP_Install
 {

@@ -5,7 +5,7 @@ using IP_Installer.MultiLanguage;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static IP_Installer.CommonEnum;
+using IP_Installer.CommonEnum;
 using static IP_Installer.Common.ErrorCode;
 using static IP_Installer.Device.RemoteDevice;
 

@@ -7,7 +7,7 @@ using IP_Installer.Properties;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using static IP_Installer.CommonEnum;
+using IP_Installer.CommonEnum;
 
 namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 {

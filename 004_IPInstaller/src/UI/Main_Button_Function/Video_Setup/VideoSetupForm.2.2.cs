@@ -17,21 +17,9 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         /// Option row titles, indexed by IndexNum. The H265 variants share the H264 entries.
         /// </summary>
         private string[] _listViewDictionary;
-        private AllCheckIndex allCheckIndex;
-        private RemoteDevice _device;
-        private string _targetDefaultBitrate;
         /// <summary>
         /// NONE means no bitrate control is preselected in the list.
         /// </summary>
         private CommonEnum.BitrateControl _targetBitrateControl;
-        /// <summary>
-        /// Bits for the options currently ticked in the list. A bit is set on tick and cleared on
-        /// untick.
-        /// </summary>
-        private EnumVideoSetupActivate _isActivate;
-
-        private ColumnHeader columnCheckBox;
-        private CoustomListViewEx ListViewVideoProfile;
-        private CoustomListViewEx ListViewDevice;
     }
 }

@@ -13,7 +13,7 @@ using IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 
-using static IP_Installer.Device.IDeviceFunction;
+using IP_Installer.Device.IDeviceFunction;
 
 namespace IP_Installer.UI.Main_Button_Function._802_1x
 {

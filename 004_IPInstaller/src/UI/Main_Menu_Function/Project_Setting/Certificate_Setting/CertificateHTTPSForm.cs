@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using static IP_Installer.Device.IDeviceFunction;
+using IP_Installer.Device.IDeviceFunction;
 
 namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
 {
