@@ -1,5 +1,6 @@
 using IP_Installer.Common;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.MultiLanguage;
 using IP_Installer.UI.Control;
 using IP_Installer.UI.Main_Button_Function.CloudConnector;

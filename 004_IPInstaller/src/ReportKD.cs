@@ -1,6 +1,7 @@
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.UI.Admin;
 using IP_Installer.UI.Main_Button_Function.Report;
 using IP_Installer.Utils;

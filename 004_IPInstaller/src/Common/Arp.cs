@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 
 namespace IP_Installer.Common
 {

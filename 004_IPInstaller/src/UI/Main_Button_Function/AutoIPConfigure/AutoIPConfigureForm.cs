@@ -10,6 +10,7 @@ using System.ComponentModel;
 using IP_Installer.MultiLanguage;
 using System.Security.Cryptography;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 
 namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure

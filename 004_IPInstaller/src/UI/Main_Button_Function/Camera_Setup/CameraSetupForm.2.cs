@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.MultiLanguage;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;

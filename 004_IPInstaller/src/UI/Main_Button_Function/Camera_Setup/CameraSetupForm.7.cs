@@ -10,6 +10,7 @@ using IP_Installer.Common.Convert;
 using IP_Installer.Common.Value;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using IP_Installer.userControl;

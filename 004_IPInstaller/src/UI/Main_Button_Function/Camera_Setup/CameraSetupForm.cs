@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.Protocol_Sunapi;
 using IP_Installer.Common;
 using IP_Installer.UI.Menu_Function.Data_Backup;

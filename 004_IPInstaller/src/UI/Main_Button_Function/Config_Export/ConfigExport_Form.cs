@@ -14,6 +14,7 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Export
 	using IP_Installer.Common;
 	using IP_Installer.CommonEnum;
 	using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 	using IP_Installer.MultiLanguage;
 	using IP_Installer.TelerikUserControl;
     using IP_Installer.userControl;

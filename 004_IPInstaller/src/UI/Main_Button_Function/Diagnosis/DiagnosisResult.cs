@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.MultiLanguage;
 
 namespace IP_Installer.UI.Main_Button_Function.Diagnosis

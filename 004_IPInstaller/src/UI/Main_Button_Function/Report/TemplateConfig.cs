@@ -1,5 +1,6 @@
 using IP_Installer.Common;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.Device.Setting;
 using System;
 using System.Diagnostics;

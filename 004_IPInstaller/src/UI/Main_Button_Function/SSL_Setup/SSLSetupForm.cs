@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.CommonEnum;
 using IP_Installer.Common.Attribute;
 using Telerik.WinControls.UI;

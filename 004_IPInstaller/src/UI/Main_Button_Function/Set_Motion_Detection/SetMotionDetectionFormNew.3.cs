@@ -1,4 +1,5 @@
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using System;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI.Export;
 using IP_Installer.Common;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.EtcForm;
 using IP_Installer.userControl;
 using IP_Installer.MultiLanguage;

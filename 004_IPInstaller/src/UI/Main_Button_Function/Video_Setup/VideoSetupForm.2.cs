@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.Common;
 using IP_Installer.Common.VideoSetup;
 

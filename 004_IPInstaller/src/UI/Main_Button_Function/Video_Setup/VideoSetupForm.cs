@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.network;
 using IP_Installer.Common;
 using IP_Installer.userControl;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using Telerik.WinControls.UI;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.CommonEnum;
 using IP_Installer.Properties;
 using IP_Installer.MultiLanguage;

@@ -2,6 +2,7 @@ using Ionic.Zip;
 using IP_Installer.CommonEnum;
 using IP_Installer.Common;
 using IP_Installer.Device;
+using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.MultiLanguage;
 using IP_Installer.PM;
 using IP_Installer.Upgrade;
