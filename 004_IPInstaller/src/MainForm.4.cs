@@ -324,7 +324,7 @@ namespace IP_Installer
                     // the same device can show a different picture depending on its status. The
                     // file is opened read-only and the using block releases it even when reading
                     // fails.
-                    using (var fs = new System.IO.FileStream(DataDefine.GetImageFileName(device.LoginStatus.AsString().ToString(), device.DeviceName, device.Network.IPAddress), System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    using (var fs = new System.IO.FileStream(DataDefine.GetImageFileName(device.LoginStatus.AsString().ToString(), device.DeviceName, device.Network.IPAddress, 0), System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
                             Image image = Image.FromStream(fs);
                             if (newRowChildDevice.Cells["Snapshot"] != null)

@@ -10,7 +10,7 @@ namespace IP_Installer.UI
     internal static class Program
     {
         /// <summary>The open project (device list, bookmarks, project settings).</summary>
-        public static ProjectConfig DMProject { get; set; } = new ProjectConfig();
+        public static ProjectConfig DMProject { get; set; }
 
         /// <summary>The user settings, kept in UserConfig.xml beside the program.</summary>
         public static DeviceConfig GUserInfo { get; set; }
@@ -29,6 +29,7 @@ namespace IP_Installer.UI
 
             GUserInfo = new DeviceConfig();
             GUserInfo.LoadConfiguration();
+            DMProject = new ProjectConfig();
 
             Application.Run(new MainForm());
         }
