@@ -561,7 +561,7 @@ namespace IP_Installer
                 {
                     RemoteDevice device;
                     string mac = item.Cells["MacAddress"].Value.ToString();
-                    if (dms.GetDevice(mac, out device, FormType.All) == DEVICE_PARSER_STATUS.OK)
+                    if (dms.GetDevice(mac, out device, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         // These device protocol types are left out of certificate management, and
                         // their MACs never reach the form.
@@ -584,7 +584,7 @@ namespace IP_Installer
                 RemoteDevice remoteDevice = null;
                 foreach (string mac in ieee802Macs)
                 {
-                    if (dms.GetDevice(mac, out remoteDevice, FormType.All) == DEVICE_PARSER_STATUS.OK)
+                    if (dms.GetDevice(mac, out remoteDevice, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         // Network, HTTP, CA certificate and IEEE 802.1x information is queued for
                         // each device before the form opens, so that the form has this data to

@@ -7,6 +7,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
@@ -16,6 +17,32 @@ namespace IP_Installer.Device.IDeviceFunction
 {
     class SunapiWebRequest
     {
+        /// <summary>
+        /// The request as callers see it while the digest handshake still runs: its wait handle is
+        /// set when the HTTP response has arrived, so a caller's timeout wait covers the response.
+        /// If the request was never sent the handle stays unset and the caller's timeout fires.
+        /// </summary>
+        private class PendingResponse : IAsyncResult
+        {
+            private readonly ManualResetEvent done = new ManualResetEvent(false);
+            private IAsyncResult inner;
+
+            public PendingResponse(Task<IAsyncResult> task)
+            {
+                task.ContinueWith(t =>
+                {
+                    if (t.Status != TaskStatus.RanToCompletion || t.Result == null) return;
+                    inner = t.Result;
+                    ThreadPool.RegisterWaitForSingleObject(inner.AsyncWaitHandle, (s, timedOut) => done.Set(), null, -1, true);
+                });
+            }
+
+            public WaitHandle AsyncWaitHandle => done;
+            public object AsyncState => inner?.AsyncState;
+            public bool IsCompleted => done.WaitOne(0);
+            public bool CompletedSynchronously => false;
+        }
+
         private static string _realm;
         private static string _nonce;
         private static string _qop;
@@ -464,7 +491,9 @@ namespace IP_Installer.Device.IDeviceFunction
             }
         }
 
-        public async Task<IAsyncResult> BeginGetResponseAsync(AsyncCallback callback)
+        public IAsyncResult BeginGetResponseAsync(AsyncCallback callback) => new PendingResponse(BeginGetResponseAsyncTask(callback));
+
+        private async Task<IAsyncResult> BeginGetResponseAsyncTask(AsyncCallback callback)
         {
             string digestInfo = await GetDigestAuthInfoAsync(url1, device1.UserName, device1.Password);
             webRequest.Headers["Authorization"] = digestInfo;
@@ -539,7 +568,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 this.jsonBody = jsonBody;
             }
         }
-        public Task<IAsyncResult> NoDigestBeginGetResponse(AsyncCallback callback)
+        public IAsyncResult NoDigestBeginGetResponse(AsyncCallback callback)
         {
             try
             {
@@ -552,10 +581,12 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 LogManagerSingleton.Instance.WriteTempLog($"[NoDigestBeginGetResponse][Exception]" + ex);
             }
-            return Task.FromResult(webRequest.BeginGetResponse(callback, webRequest));
+            return webRequest.BeginGetResponse(callback, webRequest);
         }
 
-        public async Task<IAsyncResult> BeginGetResponse(AsyncCallback callback)
+        public IAsyncResult BeginGetResponse(AsyncCallback callback) => new PendingResponse(BeginGetResponseTask(callback));
+
+        private async Task<IAsyncResult> BeginGetResponseTask(AsyncCallback callback)
         {
             try
             {
@@ -577,7 +608,9 @@ namespace IP_Installer.Device.IDeviceFunction
             return webRequest.BeginGetResponse(callback, webRequest);
         }
 
-        public async Task<IAsyncResult> BeginGetResponse2(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback)
+        public IAsyncResult BeginGetResponse2(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback) => new PendingResponse(BeginGetResponse2Task(callback, ExceptionCallback));
+
+        private async Task<IAsyncResult> BeginGetResponse2Task(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback)
         {
             string digestInfo = await GetDigestAuthInfoAsync(url1, device1.UserName, device1.Password);
             webRequest.Headers["Authorization"] = digestInfo;
@@ -597,7 +630,9 @@ namespace IP_Installer.Device.IDeviceFunction
             return webRequest.BeginGetResponse(callback, webRequest);
         }
 
-        public async Task<IAsyncResult> BeginGetResponseRefer(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback, string body)
+        public IAsyncResult BeginGetResponseRefer(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback, string body) => new PendingResponse(BeginGetResponseReferTask(callback, ExceptionCallback, body));
+
+        private async Task<IAsyncResult> BeginGetResponseReferTask(AsyncCallback callback, DelegateCallback3RemoteDeviceAndStringAndObject ExceptionCallback, string body)
         {
             string digestInfo = await GetDigestAuthInfoAsync(url1, device1.UserName, device1.Password);
             webRequest.Headers["Authorization"] = digestInfo;

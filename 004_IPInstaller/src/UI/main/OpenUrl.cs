@@ -21,8 +21,8 @@ namespace IP_Installer.UI.main
                 System.Diagnostics.Trace.WriteLine("[Post]double click, mac=" + szMac);
 
                 RemoteDevice device;
-                DeviceReturn ret = deviceManager.GetDevice(szMac, out device, FormType.All);
-                if (ret == DeviceReturn.Ok)
+                Device.IDeviceFunction.FunctionErrorCode ret = deviceManager.GetDevice(szMac, out device, FormType.All);
+                if (ret == Device.IDeviceFunction.FunctionErrorCode.Success)
                 {
                     device.OpenUrl();
                 }

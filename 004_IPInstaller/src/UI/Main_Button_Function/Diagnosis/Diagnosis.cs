@@ -16,6 +16,7 @@ using IP_Installer.userControl;
 
 namespace IP_Installer.UI.Main_Button_Function.Diagnosis
 {
+    using Control = System.Windows.Forms.Control;
     public partial class Diagnosis : Form
     {
         private DeviceManagerSingleton _deviceManager = DeviceManagerSingleton.Instance;

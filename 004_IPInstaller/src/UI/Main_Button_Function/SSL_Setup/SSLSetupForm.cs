@@ -563,7 +563,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
             }
             // Only a successful reply fills the TLS columns; otherwise they keep their previous
             // text.
-            if (resultMessage.Equals(DeviceErrorCode.Success.ToString()))
+            if (resultMessage.Equals(IDeviceFunction.FunctionErrorCode.Success.ToString()))
             {
                 foreach (GridViewDataRowInfo gridDataRow in GridView_Device.Rows)
                 {
@@ -770,7 +770,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
                 return;
             }
 
-            if (resultMessage.Equals(DeviceErrorCode.Success.ToString()))
+            if (resultMessage.Equals(IDeviceFunction.FunctionErrorCode.Success.ToString()))
             {
                 setTag(device);
                 setCurrentValue(device);
@@ -784,14 +784,14 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
                     SetResultMessage(device, resultMessage);
                 }
             }
-            else if (resultMessage.Equals(DeviceErrorCode.ServiceUnavailable.ToString()) ||
-                resultMessage.Equals(DeviceErrorCode.Unauthorized.ToString()))
+            else if (resultMessage.Equals(System.Net.HttpStatusCode.ServiceUnavailable.ToString()) ||
+                resultMessage.Equals(System.Net.HttpStatusCode.Unauthorized.ToString()))
             {
                 // The wait pumps messages, so other callbacks and UI events can run before the
                 // retry goes out.
                 Delay(1000);
                 Console.WriteLine("Repeat " + device.Network.IPAddress + " :: " + resultMessage);
-                if (resultMessage.Equals(DeviceErrorCode.Unauthorized.ToString()))
+                if (resultMessage.Equals(System.Net.HttpStatusCode.Unauthorized.ToString()))
                 {
                     device.GetHttpInfo(CheckResult);
                 }
@@ -829,7 +829,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
                 return;
             }
 
-            if (resultMessage.Equals(DeviceErrorCode.Success.ToString()))
+            if (resultMessage.Equals(IDeviceFunction.FunctionErrorCode.Success.ToString()))
             {
                 setTag_TLS(device);
                 setCurrentValue(device);
@@ -866,7 +866,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
                 return;
             }
 
-            if (resultMessage.Equals(DeviceErrorCode.Success.ToString()))
+            if (resultMessage.Equals(IDeviceFunction.FunctionErrorCode.Success.ToString()))
             {
                 setTag_TLS(device);
                 setCurrentValue(device);

@@ -10,6 +10,7 @@ using IP_Installer.RestAPI_SDK;
 
 namespace IP_Installer.UI.Main_Button_Function.Save_Device_Log
 {
+    using Control = System.Windows.Forms.Control;
     public partial class SaveDeviceLogForm : Form
     {
         #region Fields

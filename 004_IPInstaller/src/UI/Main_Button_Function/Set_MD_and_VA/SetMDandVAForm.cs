@@ -10,11 +10,12 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.MultiLanguage;
 namespace IP_Installer.UI.Main_Button_Function.Set_MD_and_VA
 {
+    using Control = System.Windows.Forms.Control;
     public partial class SetMDandVAForm : Form
     {
         #region Fields
         private DeviceManagerSingleton deviceManager = DeviceManagerSingleton.Instance;
-        private AllCheckIndex allCheckIndex = AllCheckIndex.UnChecked;
+        private AllCheckIndex allCheckIndex = AllCheckIndex.AllUnchecked;
         private List<string> macList;
         #endregion
         #region Constructors

@@ -6,6 +6,7 @@ using System.Drawing;
 using IP_Installer.Common;//DataDefine
 
 using IP_Installer.Device;
+using ResultType = IP_Installer.Device.IDeviceFunction.FunctionErrorCode;
 using IP_Installer.CommonEnum;
 using IP_Installer.MultiLanguage;
 using IP_Installer.Properties;

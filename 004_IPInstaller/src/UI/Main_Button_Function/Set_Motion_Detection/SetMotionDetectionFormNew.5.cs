@@ -221,7 +221,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 
             // The heater needs separate ON and OFF commands, so it gets two fixed-name buttons
             // instead of one named after the type.
-            if (type == WaterRemove_Type.Heater_On)
+            if (type == WaterRemove_Type.HeaterOn)
             {
                 Button disableButton = new Button();
                 disableButton.Font = new Font("Tahoma", 9F);

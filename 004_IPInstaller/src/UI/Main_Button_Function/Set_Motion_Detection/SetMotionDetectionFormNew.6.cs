@@ -224,7 +224,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                 // The preview device is looked up again on each tick from the current combo
                 // selection. Changing the selection mid-run moves the refresh to the new camera.
                 // No selection, or a failed lookup, skips that tick without stopping the timer.
-                if (selectedCBI != null && (this.deviceManager.GetDevice(selectedCBI.Value, out device, FormType.Advance) == ErrorCodes.SUCCESS))
+                if (selectedCBI != null && (this.deviceManager.GetDevice(selectedCBI.Value, out device, FormType.Advance) == Device.IDeviceFunction.FunctionErrorCode.Success))
                 {
                     // Only SUNAPI devices are asked for a JPEG. Others let the tick pass without a
                     // request.

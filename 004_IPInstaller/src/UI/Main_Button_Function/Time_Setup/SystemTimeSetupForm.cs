@@ -17,6 +17,7 @@ using IP_Installer.MultiLanguage;
 
 namespace IP_Installer.UI.Main_Button_Function.Time_Setup
 {
+    using Control = System.Windows.Forms.Control;
     /// <summary>
     /// Dialog that sends date, time, time zone and NTP settings to the logged-in devices listed. It
     /// shows each device's result and keeps running success and failure counts.

@@ -981,7 +981,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             profileTypeData = new BindingList<string>();
 
             RemoteDevice device;
-            if (row.Cells["MacAddress"].Value != null && deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device) == CommonEnum.CommonEnum.ResultStatus.Success)
+            if (row.Cells["MacAddress"].Value != null && deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device) == Device.IDeviceFunction.FunctionErrorCode.Success)
             {
                 if (row.Cells["Codec"].Value != null && row.Cells["Resolution"].Value != null && row.Cells["ViewMode"].Value != null)
                 {

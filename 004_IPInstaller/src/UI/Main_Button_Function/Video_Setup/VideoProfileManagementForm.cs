@@ -206,7 +206,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     foreach (string macaddress in _macList)
                     {
                         RemoteDevice device;
-                        IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fault;
+                        IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fail;
                         getResult = this.deviceManager.GetDevice(this.mac, out device, FormType.All);
                         if (getResult.Equals(IDeviceFunction.FunctionErrorCode.Success))
                         {
@@ -227,7 +227,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     foreach (string macaddress in _macList)
                     {
                         RemoteDevice device;
-                        IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fault;
+                        IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fail;
                         getResult = this.deviceManager.GetDevice(this.mac, out device, FormType.All);
                         if (getResult.Equals(IDeviceFunction.FunctionErrorCode.Success))
                         {

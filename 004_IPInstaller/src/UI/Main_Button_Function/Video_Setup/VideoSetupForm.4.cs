@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 {
+    using Control = System.Windows.Forms.Control;
     public partial class VideoSetupForm : System.Windows.Forms.Form
     {
         const int RECORD_IDX = 2;

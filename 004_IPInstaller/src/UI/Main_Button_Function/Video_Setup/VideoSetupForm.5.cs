@@ -45,6 +45,7 @@ using IP_Installer.Core.Helper.device;
 
 namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 {
+    using Control = System.Windows.Forms.Control;
     public partial class VideoSetupForm : Form
     {
         /// <summary>

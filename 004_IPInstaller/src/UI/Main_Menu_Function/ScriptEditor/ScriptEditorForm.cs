@@ -15,6 +15,7 @@ using System.Threading;
 
 namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
 {
+    using Control = System.Windows.Forms.Control;
     using MessageBox = System.Windows.Forms.MessageBox;
 
     public class ScriptEditorForm : Form

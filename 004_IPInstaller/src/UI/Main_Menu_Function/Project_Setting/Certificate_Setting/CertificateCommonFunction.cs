@@ -333,8 +333,8 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SUBJECT, "Subject", certData.Subject);
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SUBJECT_ALTERNATIVE_NAME_WEB, "SubjectAlternativeName", certData.SubjectAlternativeName);
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ISSUER, "Issuer", certData.Issuer);
-                certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ISSUE_DATE, "Valid From", certData.IssueDate.ToLocalTime().ToString());
-                certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.EXPIRY_DATE, "Valid To", certData.ExpiryDate.ToLocalTime().ToString());
+                certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.FROM, "Valid From", certData.IssueDate.ToLocalTime().ToString());
+                certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.TO, "Valid To", certData.ExpiryDate.ToLocalTime().ToString());
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.VERSION, "Version", certData.Version);
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SERIAL, "Serial Number", certData.SerialNumber);
                 certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ALGORITHM, "Signature Algorithm", certData.Signature);
@@ -405,8 +405,8 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SUBJECT, "Subject", certData.Subject);
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SUBJECT_ALTERNATIVE_NAME_WEB, "SubjectAlternativeName", certData.SubjectAlternativeName);
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ISSUER, "Issuer", certData.Issuer);
-            certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ISSUE_DATE, "Valid From", certData.IssueDate.ToLocalTime().ToString());
-            certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.EXPIRY_DATE, "Valid To", certData.ExpiryDate.ToLocalTime().ToString());
+            certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.FROM, "Valid From", certData.IssueDate.ToLocalTime().ToString());
+            certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.TO, "Valid To", certData.ExpiryDate.ToLocalTime().ToString());
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.VERSION, "Version", certData.Version);
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.SERIAL, "Serial Number", certData.SerialNumber);
             certController.WriteCertInfo(certInfo, CertificateInfomation.INFO_TYPE.ALGORITHM, "Signature Algorithm", certData.Signature);

@@ -218,7 +218,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
 
                         if ((row.Cells[2] != null) && (row.Cells[2].Value != null))
                         {
-                            if (deviceManager.GetDevice((string)row.Cells[2].Value, out device, CommonEnum.FormType.All) == IDeviceFunction.FunctionErrorCode.None)
+                            if (deviceManager.GetDevice((string)row.Cells[2].Value, out device, CommonEnum.FormType.All) == IDeviceFunction.FunctionErrorCode.Success)
                             {
                                 // Every device starts with the disable half of a renewal still
                                 // pending.
@@ -557,7 +557,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 {
                     RemoteDevice device;
 
-                    if (deviceManager.GetDevice(mac, out device, CommonEnum.FormType.All) == IDeviceFunction.FunctionErrorCode.None)
+                    if (deviceManager.GetDevice(mac, out device, CommonEnum.FormType.All) == IDeviceFunction.FunctionErrorCode.Success)
                     {
                         this.radTargetList.BeginUpdate();
                         GridViewDataRowInfo rowInfo = new GridViewDataRowInfo(this.radTargetList.MasterView);
@@ -864,9 +864,9 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 DelegateCallback3RemoteDeviceAndStringAndObject callback = ResponseCertificateSslAndDot802;
                 FunctionErrorCode result = device.DeleteCertificateSsl(certName, "", callback);
 
-                // A non-None return is treated as final: the row fails and the chain ends here. A
-                // None return leaves the outcome to ResponseCertificateSslAndDot802.
-                if (result != IDeviceFunction.FunctionErrorCode.None)
+                // A non-Success return is treated as final: the row fails and the chain ends here. A
+                // Success return leaves the outcome to ResponseCertificateSslAndDot802.
+                if (result != IDeviceFunction.FunctionErrorCode.Success)
                 {
                     SetResult(row, result.ToString());
                     CertificateManagementForm.SettingProcess = -1;
@@ -910,9 +910,9 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                     result = device.InstallCertificateSsl("DMClientCertificate", crtFile, keyFile, "", callback);
                 }                
 
-                // As with delete: a non-None return fails the row at once, and otherwise state 104
+                // As with delete: a non-Success return fails the row at once, and otherwise state 104
                 // waits for the callback.
-                if (result != FunctionErrorCode.None)
+                if (result != FunctionErrorCode.Success)
                 {
                     SetResult(row, result.ToString());
                     CertificateManagementForm.SettingProcess = -1;

@@ -718,10 +718,10 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 }
 
 
-                // Any result other than kRequestSuccess means no callback will follow, so the
+                // Any result other than Success means no callback will follow, so the
                 // failure is counted and SettingProcess is freed here. Otherwise the queue would
                 // wait on this device forever.
-                if (funcRtn != IDeviceFunction.FunctionErrorCode.kRequestSuccess)
+                if (funcRtn != IDeviceFunction.FunctionErrorCode.Success)
                 {
                     SetResult(rowInfo, funcRtn.ToString());
                     CertificateManagementForm.SettingProcess = -1;
@@ -815,7 +815,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 }
 
                 // Same rule as for deletes: a request that was not sent must end the device here.
-                if (funcRtn != IDeviceFunction.FunctionErrorCode.kRequestSuccess)
+                if (funcRtn != IDeviceFunction.FunctionErrorCode.Success)
                 {
                     SetResult(rowInfo, funcRtn.ToString());
                     CertificateManagementForm.SettingProcess = -1;
