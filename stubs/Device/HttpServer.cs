@@ -1,0 +1,293 @@
+// Stands in for a network camera/recorder's web server: Digest-authenticated CGI (/stw-cgi, /cgi-bin,
+// /opensdk), the password-init CGI, uploads, config backup/restore, snapshots and a firmware list (/FW/).
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace DeviceStandIn
+{
+    static class HttpServer
+    {
+        static readonly HashSet<string> Bound = new HashSet<string>();
+        static readonly string[] IndexKeys = { "Channel", "Profile", "Index" };
+
+        public static void Start(Device d, IPAddress ip)
+        {
+            lock (Bound) if (!Bound.Add(ip + ":" + d.HttpPort)) return;
+            var l = new TcpListener(ip, d.HttpPort);
+            l.Start();
+            int port = d.HttpPort;
+            new Thread(() =>
+            {
+                while (d.HttpPort == port || !ip.Equals(IPAddress.Loopback))
+                {
+                    var c = l.AcceptTcpClient();
+                    new Thread(() => Serve(d, c)) { IsBackground = true }.Start();
+                }
+                l.Stop();
+            }) { IsBackground = true }.Start();
+        }
+
+        static string ReadLine(Stream s)
+        {
+            var b = new List<byte>();
+            int c;
+            while ((c = s.ReadByte()) >= 0 && c != '\n') if (c != '\r') b.Add((byte)c);
+            return c < 0 && b.Count == 0 ? null : Encoding.ASCII.GetString(b.ToArray());
+        }
+
+        static byte[] ReadN(Stream s, int n)
+        {
+            var b = new byte[n]; int r = 0, k;
+            while (r < n && (k = s.Read(b, r, n - r)) > 0) r += k;
+            return b;
+        }
+
+        static void Serve(Device d, TcpClient c)
+        {
+            using (c)
+            using (var s = c.GetStream())
+            {
+                try
+                {
+                    string line = ReadLine(s);
+                    if (string.IsNullOrEmpty(line)) return;
+                    var parts = line.Split(' ');
+                    var h = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    for (string l; !string.IsNullOrEmpty(l = ReadLine(s));) { int i = l.IndexOf(':'); if (i > 0) h[l.Substring(0, i).Trim()] = l.Substring(i + 1).Trim(); }
+                    string method = parts[0], uri = parts[1];
+                    bool free = uri.StartsWith("/FW/") || uri.StartsWith("/init-cgi/");
+                    string who = null;
+                    if (!free && (who = Check(d, method, h)) == null)
+                    {
+                        Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
+                        var nonce = MakeNonce();
+                        var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
+                        Reply(s, 401, "Unauthorized", "text/plain", Encoding.ASCII.GetBytes("Unauthorized"), method == "HEAD", string.Concat(auth));
+                        return;
+                    }
+                    byte[] body = new byte[0];
+                    string v;
+                    if (h.TryGetValue("Expect", out v) && v.Contains("100")) { var cont = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"); s.Write(cont, 0, cont.Length); }
+                    if (h.TryGetValue("Content-Length", out v)) body = ReadN(s, int.Parse(v));
+                    else if (h.TryGetValue("Transfer-Encoding", out v) && v.Contains("chunked"))
+                    {
+                        var ms = new MemoryStream();
+                        for (int n; (n = Convert.ToInt32(ReadLine(s).Split(';')[0].Trim(), 16)) > 0; ReadLine(s)) ms.Write(ReadN(s, n), 0, n);
+                        ReadLine(s);
+                        body = ms.ToArray();
+                    }
+                    string type = "text/plain";
+                    byte[] answer;
+                    int code = 200;
+                    lock (d) answer = Handle(d, method, uri, body, h, ref type, ref code);
+                    Program.Log("HTTP {0} {1} {2} ({3} bytes in) -> {4}, {5} bytes", d.Mac, method, uri, body.Length, code, answer.Length);
+                    Reply(s, code, code == 200 ? "OK" : "Not Found", type, answer, method == "HEAD", "");
+                }
+                catch (Exception e) { Program.Log("HTTP {0} error: {1}", d.Mac, e.Message); }
+            }
+        }
+
+        static void Reply(Stream s, int code, string text, string type, byte[] body, bool head, string extra)
+        {
+            var hd = Encoding.ASCII.GetBytes("HTTP/1.1 " + code + " " + text + "\r\n" + extra + "Content-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+            s.Write(hd, 0, hd.Length);
+            if (!head) s.Write(body, 0, body.Length);
+        }
+
+        // ---- Digest: the nonce carries its own time and a keyed hash, so every stand-in process accepts it for 10 minutes
+        const string Secret = "stand-in nonce key";
+        static string MakeNonce(long t = 0)
+        {
+            if (t == 0) t = DateTime.UtcNow.Ticks;
+            return t.ToString("x") + Hash("MD5", t + Secret).Substring(0, 16);
+        }
+
+        static string Hash(string algorithm, string text)
+        {
+            HashAlgorithm a = algorithm.ToUpper().Contains("SHA") ? (HashAlgorithm)SHA256.Create() : MD5.Create();
+            return string.Concat(a.ComputeHash(Encoding.ASCII.GetBytes(text)).Select(b => b.ToString("x2")));
+        }
+
+        static string Check(Device d, string method, Dictionary<string, string> h)
+        {
+            string v;
+            if (!d.Initialized || !h.TryGetValue("Authorization", out v) || !v.StartsWith("Digest ")) return null;
+            var f = Regex.Matches(v.Substring(7), "(\\w+)=(?:\"([^\"]*)\"|([^,\\s]*))").Cast<Match>()
+                .ToDictionary(m => m.Groups[1].Value.ToLower(), m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value);
+            string Fv(string k) { string r; return f.TryGetValue(k, out r) ? r : ""; }
+            string nonce = Fv("nonce"), alg = Fv("algorithm") == "" ? "MD5" : Fv("algorithm");
+            long t;
+            if (nonce.Length <= 16 || !long.TryParse(nonce.Substring(0, nonce.Length - 16), System.Globalization.NumberStyles.HexNumber, null, out t)
+                || MakeNonce(t) != nonce || DateTime.UtcNow.Ticks - t > TimeSpan.TicksPerMinute * 10) return null;
+            if (Fv("username") != d.User || Fv("realm") != d.Realm) return null;
+            string ha1 = Hash(alg, d.User + ":" + d.Realm + ":" + d.Password), ha2 = Hash(alg, method + ":" + Fv("uri"));
+            string expect = Fv("qop") == "" ? Hash(alg, ha1 + ":" + nonce + ":" + ha2)
+                : Hash(alg, ha1 + ":" + nonce + ":" + Fv("nc") + ":" + Fv("cnonce") + ":" + Fv("qop") + ":" + ha2);
+            return expect.Equals(Fv("response"), StringComparison.OrdinalIgnoreCase) ? d.User : null;
+        }
+
+        // ---- requests
+        static byte[] Text(string s) { return Encoding.UTF8.GetBytes(s); }
+
+        static byte[] Handle(Device d, string method, string uri, byte[] body, Dictionary<string, string> h, ref string type, ref int code)
+        {
+            int qi = uri.IndexOf('?');
+            string path = Uri.UnescapeDataString(qi < 0 ? uri : uri.Substring(0, qi));
+            var q = new List<KeyValuePair<string, string>>();
+            if (qi >= 0)
+                foreach (var p in uri.Substring(qi + 1).Replace("&amp;", "&").Split('&').Where(x => x != ""))
+                {
+                    int e = p.IndexOf('=');
+                    q.Add(new KeyValuePair<string, string>(Uri.UnescapeDataString(e < 0 ? p : p.Substring(0, e)), Uri.UnescapeDataString(e < 0 ? "" : p.Substring(e + 1).Replace('+', ' '))));
+                }
+            string Q(string k) { return q.Where(x => x.Key.Equals(k, StringComparison.OrdinalIgnoreCase)).Select(x => x.Value).FirstOrDefault(); }
+            string sub = Q("msubmenu"), action = Q("action") ?? "", name;
+            if (path.StartsWith("/FW/"))
+            {
+                if (d.Store.ContainsKey(path)) return Text(string.Join("\r\n", d.Store[path]));
+                var file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(d.File)), "fw", Path.GetFileName(path.Replace('\\', '/')));
+                if (File.Exists(file)) { type = "application/octet-stream"; return File.ReadAllBytes(file); }
+                code = 404; return Text("Not Found");
+            }
+            if (sub == null) name = path;
+            else name = (path.StartsWith("/stw-cgi/") ? path.Substring(9) : path.TrimStart('/')) + "/" + sub;
+
+            // password init: no authentication
+            if (path == "/init-cgi/pw_init.cgi")
+            {
+                if (sub == "statuscheck") return Text("Initialized=" + (d.Initialized ? "True" : "False") + "\r\nPublicKey=" + d.PublicKeyPem() + "\r\n");
+                if (d.Initialized) return Text("NG\r\nError Code: Already initialized\r\n");
+                string pw = Q("IsPasswordEncrypted") == "True" ? d.Decrypt(body) : Q("Password");
+                if (pw == null) return Text("NG\r\n");
+                d.Password = pw; d.Initialized = true;
+                return Text("OK");
+            }
+            switch (name)
+            {
+                case "system.cgi/configbackup":
+                    type = "application/octet-stream";
+                    return Text(d.Save());
+                case "system.cgi/configrestore":
+                    {
+                        string txt = Encoding.UTF8.GetString(body);
+                        try { txt = Encoding.UTF8.GetString(Convert.FromBase64String(txt.Trim())); } catch { }
+                        var restored = Device.Parse(txt.Split('\n'));
+                        if (restored.Count == 0) return Text("NG\r\n");
+                        foreach (var s in restored)
+                            if (!s.Key.Equals("device", StringComparison.OrdinalIgnoreCase) && !(Q("ExcludeSettings") == "Network" && s.Key.StartsWith("network.cgi", StringComparison.OrdinalIgnoreCase)))
+                                d.Store[s.Key] = s.Value;
+                        d.Set("system.cgi/deviceinfo", "ConnectedMACAddress", d.Mac);
+                        return Text("OK");
+                    }
+                case "system.cgi/factoryreset":
+                    d.Load(Q("ExcludeSettings") == "Network");
+                    return Text("OK");
+                case "security.cgi/rsa":
+                    return Text("PublicKey=" + d.PublicKeyPem() + "\r\n");
+                case "video.cgi/snapshot":
+                    using (var bmp = new Bitmap(640, 360))
+                    using (var g = Graphics.FromImage(bmp))
+                    using (var ms = new MemoryStream())
+                    {
+                        g.Clear(Color.DimGray);
+                        g.DrawString(d.Get("system.cgi/deviceinfo", "Model") + " " + d.Mac + " ch " + (Q("Channel") ?? "0") + "\n" + DateTime.Now, SystemFonts.DefaultFont, Brushes.White, 10, 10);
+                        bmp.Save(ms, ImageFormat.Jpeg);
+                        type = "image/jpeg";
+                        return ms.ToArray();
+                    }
+                case "system.cgi/firmwareupdate" when method == "POST":
+                    {
+                        // multipart body: the part's headers end at the first blank line, the file ends before the closing boundary
+                        string boundary = (h.ContainsKey("Content-Type") ? h["Content-Type"] : "").Split(new[] { "boundary=" }, StringSplitOptions.None).Last();
+                        string latin = Encoding.GetEncoding(28591).GetString(body);
+                        int start = latin.IndexOf("\r\n\r\n") + 4, end = latin.LastIndexOf("\r\n--" + boundary);
+                        if (start < 4 || end < start) return Text("NG\r\n");
+                        string fname = Path.GetFileName(Regex.Match(latin, "filename=\"([^\"]*)\"").Groups[1].Value.Replace('\\', '/'));
+                        var dir = Path.Combine(Path.GetTempPath(), "DeviceStandIn", d.Mac.Replace(":", ""));
+                        Directory.CreateDirectory(dir);
+                        File.WriteAllBytes(Path.Combine(dir, fname == "" ? "firmware.bin" : fname), body.Skip(start).Take(end - start).ToArray());
+                        d.Set(name, "FileName", fname); d.Set(name, "FileSize", (end - start).ToString());
+                        return Text("OK");
+                    }
+            }
+
+            List<string> sec;
+            if (!d.Store.TryGetValue(name, out sec)) d.Store[name] = sec = new List<string>();
+            bool raw = Device.IsRaw(name, sec) || (sub == null && body.Length > 0 && "{[<".IndexOf((char)body[0]) >= 0);
+            if (raw)
+            {
+                if (body.Length > 0 && method != "GET")
+                {
+                    d.Store[name] = Encoding.UTF8.GetString(body).Replace("\r", "").Split('\n').ToList();
+                    return Text("OK");
+                }
+                if (sub != null && !action.StartsWith("view"))
+                {
+                    // a JSON value named in the query: its text in the stored document is replaced
+                    string doc = string.Join("\n", sec);
+                    foreach (var kv in q.Where(x => x.Key != "msubmenu" && x.Key != "action" && !IndexKeys.Contains(x.Key)))
+                        doc = Regex.Replace(doc, "(\"" + Regex.Escape(kv.Key) + "\"\\s*:\\s*)(\"[^\"]*\"|[^,}\\]\\s]+)", m => m.Groups[1].Value + (m.Groups[2].Value.StartsWith("\"") ? "\"" + kv.Value + "\"" : kv.Value));
+                    d.Store[name] = doc.Split('\n').ToList();
+                    return Text("OK");
+                }
+                type = sec.Count > 0 && sec[0].TrimStart().StartsWith("<") ? "text/xml" : sec.Count > 0 && "{[".Contains(sec[0].TrimStart()[0]) ? "application/json" : "text/plain";
+                return Text(string.Join("\r\n", sec));
+            }
+            if (action.StartsWith("view") || (sub == null && method == "GET" && q.Count == 0)) return Text(string.Concat(sec.Select(l => l + "\r\n")));
+
+            // set / update / add / remove / control / apply ...: index parameters (Channel, Profile, Index) become key prefixes
+            var values = q.Where(x => x.Key != "msubmenu" && x.Key != "action").ToList();
+            if (body.Length > 0 && !(h.ContainsKey("Content-Type") && h["Content-Type"].StartsWith("multipart")))
+            {
+                if (Q("IsPasswordEncrypted") == "True")
+                {
+                    string pw = d.Decrypt(body);
+                    if (pw == null) return Text("NG\r\nError Code: 604\r\n");
+                    values.Add(new KeyValuePair<string, string>(name.StartsWith("network.cgi/snmp") ? "UserPassword" : "Password", pw));
+                }
+                else foreach (var p in Encoding.UTF8.GetString(body).Split('&', '\n').Select(x => x.Trim('\r')).Where(x => x.Contains("=")))
+                        values.Add(new KeyValuePair<string, string>(Uri.UnescapeDataString(p.Substring(0, p.IndexOf('='))), Uri.UnescapeDataString(p.Substring(p.IndexOf('=') + 1))));
+            }
+            string prefix = string.Concat(IndexKeys.Where(k => Q(k) != null).Select(k => k + "." + Q(k) + "."));
+            if (action == "add" && !IndexKeys.Skip(1).Any(k => Q(k) != null))
+            {
+                var used = sec.Select(l => Regex.Match(l, "^" + Regex.Escape(prefix) + "(Profile|Index)\\.(\\d+)\\.")).Where(m => m.Success).ToList();
+                string key = used.Count > 0 ? used[0].Groups[1].Value : "Index";
+                int next = used.Count == 0 ? 1 : used.Max(m => int.Parse(m.Groups[2].Value)) + 1;
+                prefix += key + "." + next + ".";
+            }
+            if (action == "remove" || action == "delete")
+            {
+                sec.RemoveAll(l => prefix != "" ? l.StartsWith(prefix) : values.Any(v => l.StartsWith(v.Key + "=") || l.StartsWith(v.Key + ".")));
+                return Text("OK");
+            }
+            foreach (var kv in values.Where(x => !IndexKeys.Contains(x.Key)))
+            {
+                string key = prefix + kv.Key;
+                if (prefix == "" && !sec.Any(l => l.StartsWith(key + "=")))
+                {
+                    var same = sec.Where(l => l.Split('=')[0].EndsWith("." + kv.Key)).ToList();
+                    if (same.Count == 1) key = same[0].Split('=')[0];
+                }
+                d.Set(name, key, kv.Value);
+            }
+            if (name == "security.cgi/users" && Q("UserID") == d.User)
+            {
+                var pw = values.LastOrDefault(x => x.Key == "Password").Value;
+                if (pw != null) d.Password = pw;
+            }
+            if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
+            return Text("OK");
+        }
+    }
+}
