@@ -190,15 +190,16 @@ namespace IP_Installer
 
         private void LoginAsyncCallback(RemoteDevice device, string resultMessage, object arg)
         {
-            if ("Success".Equals(resultMessage))
-            {
-                DeviceThreadRepeatAdd(device, InfoType.Network, 0);
-                DeviceThreadRepeatAdd(device, InfoType.Http, 0);
-                RequestStatusInfo(device);
-            }
             AddRadListViewItem(device);
             SetTreeviewStatusCount();
             SetToolStripStatusLabel();
+            if (!"Success".Equals(resultMessage))
+                return;
+            // Host name, DNS and the HTTP/HTTPS state come from the network reads.
+            DeviceThreadRepeatAdd(device, InfoType.Network, 0);
+            DeviceThreadRepeatAdd(device, InfoType.Http, 0);
+            RequestStatusInfo(device);
+            AddRadListViewItem(device);
         }
 
         /// <summary>
@@ -330,24 +331,26 @@ namespace IP_Installer
                 AddRadGridViewItem(device);
                 return;
             }
-            row.Cells["Model"].Value = device.DeviceName;
-            row.Cells["Status"].Value = device.IsNoPassword ? "Need PW" : device.LoginStatus.AsString();
-            row.Cells["Name"].Value = device.Name;
-            row.Cells["IpMode"].Value = device.NetworkMode;
-            row.Cells["IpAddress"].Value = ipAddressViewChange(device.Network.IPAddress);
-            row.Cells["Hostname"].Value = device.Network.HostName;
-            row.Cells["SerialNumber"].Value = device.SerialNumber;
-            row.Cells["FirmwareVersion"].Value = device.FirmwareVersion;
-            row.Cells["IspVersion"].Value = device.IspVersion;
-            row.Cells["LastRefreshed"].Value = device.LastRefreshTime.ToString();
-            row.Cells["Type"].Value = device.DeviceProtocol;
-            row.Cells["Http"].Value = device.Network.IsHttp == true ? "Enable" : "Disable";
-            row.Cells["Https"].Value = device.Network.IsHttps == true ? "Enable" : "Disable";
-            row.Cells["HttpPort"].Value = device.Network.Http;
-            row.Cells["HttpsPort"].Value = device.Network.Https;
-            row.Cells["Dns1"].Value = device.Network.Dns1;
-            row.Cells["Dns2"].Value = device.Network.Dns2;
-            row.Cells["Sunapi"].Value = device.GetStringSunapiVersion();
+            // Cells[...] is null for a column the grid does not have; such cells are skipped.
+            Action<string, object> set = (name, value) => { if (row.Cells[name] != null) row.Cells[name].Value = value; };
+            set("Model", device.DeviceName);
+            set("Status", device.IsNoPassword ? "Need PW" : device.LoginStatus.AsString());
+            set("Name", device.Name);
+            set("IpMode", device.NetworkMode);
+            set("IpAddress", ipAddressViewChange(device.Network.IPAddress));
+            set("Hostname", device.Network.HostName);
+            set("SerialNumber", device.SerialNumber);
+            set("FirmwareVersion", device.FirmwareVersion);
+            set("IspVersion", device.IspVersion);
+            set("LastRefreshed", device.LastRefreshTime.ToString());
+            set("Type", device.DeviceProtocol);
+            set("Http", device.Network.IsHttp == true ? "Enable" : "Disable");
+            set("Https", device.Network.IsHttps == true ? "Enable" : "Disable");
+            set("HttpPort", device.Network.Http);
+            set("HttpsPort", device.Network.Https);
+            set("Dns1", device.Network.Dns1);
+            set("Dns2", device.Network.Dns2);
+            set("Sunapi", device.GetStringSunapiVersion());
         }
 
         /// <summary>
@@ -369,11 +372,14 @@ namespace IP_Installer
             SetToolStripStatusLabel();
         }
 
+        /// <summary>
+        /// Lists the loaded project's devices; rows already shown (by the tree selection) are kept.
+        /// </summary>
         private void AddRadGridViewItem_ProjectLoad()
         {
             mainGridView.BeginUpdate();
             foreach (RemoteDevice device in _deviceManager.DeviceList.Values.ToList())
-                AddRadGridViewItem(device);
+                AddRadListViewItem(device);
             mainGridView.EndUpdate();
         }
 
