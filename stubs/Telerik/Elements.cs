@@ -63,6 +63,7 @@ namespace Telerik.WinControls
         public RadElement() { Children = new RadElementCollection(this); CreateChildElements(); }
         protected virtual void CreateChildElements() { }
         protected virtual Type ThemeEffectiveType => GetType();
+        public string ThemeRole => ThemeEffectiveType.Name;
 
         public RadElementCollection Children { get; }
         public RadElement Parent { get; internal set; }
@@ -143,11 +144,27 @@ namespace Telerik.WinControls
         public static readonly RadProperty TextProperty = new RadProperty("Text", typeof(string), "");
         public virtual string Text { get => Get<string>(TextProperty); set => SetValue(TextProperty, value ?? ""); }
         public string ToolTipText { get; set; }
+        /// <summary>The standard strip item that shows this item in a menu or status strip, if any.</summary>
+        protected internal virtual ToolStripItem StripItem => null;
     }
 
+    /// <summary>Items of a menu or strip; every change is mirrored into the standard strip items.</summary>
     public class RadItemCollection : Collection<RadItem>
     {
+        readonly ToolStripItemCollection target;
+        public RadItemCollection() { }
+        internal RadItemCollection(ToolStripItemCollection target) { this.target = target; }
         public void AddRange(params RadItem[] items) { foreach (var i in items) Add(i); }
+        protected override void InsertItem(int index, RadItem item) { base.InsertItem(index, item); Sync(); }
+        protected override void SetItem(int index, RadItem item) { base.SetItem(index, item); Sync(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Sync(); }
+        protected override void ClearItems() { base.ClearItems(); Sync(); }
+        void Sync()
+        {
+            if (target == null) return;
+            target.Clear();
+            foreach (var i in this) if (i.StripItem != null) target.Add(i.StripItem);
+        }
     }
 
     public class ToolTipTextNeededEventArgs : EventArgs
