@@ -195,7 +195,7 @@ namespace DeviceStandIn
                 int len = p[off] | p[off + 1] << 8;
                 string pw = Decrypt(p.Skip(off + 2).Take(len).ToArray());
                 Program.Log("InitPW {0}: {1}", Mac, pw == null ? "undecryptable" : "password set");
-                if (pw == null) return Info(Mode("InitPWNack"), p);
+                if (pw == null || Initialized) return Info(Mode("InitPWNack"), p);
                 Password = pw; Initialized = true;
                 return Info(Mode("InitPWAck"), p);
             }

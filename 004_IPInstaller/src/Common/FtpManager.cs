@@ -19,6 +19,8 @@ namespace IP_Installer.Common
         private DelegateCallback3ObjectAndIntAndString _callback;
 
         public String FwInfoVersion { get; set; }
+        // The firmware server's address; the appSettings key "FirmwareServerUrl" points it elsewhere (for a test server).
+        private static readonly String FwServerUrl = System.Configuration.ConfigurationSettings.AppSettings["FirmwareServerUrl"] ?? "https://update.vendor.example/FW/";
         private FtpManager()
         {
             _fwInfoList = new Dictionary<String, FwInfo>();
@@ -83,7 +85,7 @@ namespace IP_Installer.Common
             String fullUrl = "";
             if (_fwInfoList.ContainsKey(model))
             {
-                fullUrl = "https://update.vendor.example/FW/" + _fwInfoList[model].Folder + @"\" + _fwInfoList[model].Series + @"\" + _fwInfoList[model].FileName;
+                fullUrl = FwServerUrl + _fwInfoList[model].Folder + @"\" + _fwInfoList[model].Series + @"\" + _fwInfoList[model].FileName;
             }
             return fullUrl;
         }
@@ -349,7 +351,7 @@ namespace IP_Installer.Common
         {
             try
             {
-                var target = "https://update.vendor.example/FW/Update_FW_Info.txt";
+                var target = FwServerUrl + "Update_FW_Info.txt";
                 WebRequest webRequest = WebRequest.Create(target);
                 HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
