@@ -493,6 +493,54 @@ namespace IP_Installer.Device
                 _deviceList.Clear();
             }
         }
+        private AxXNSSDKDEVICELib.AxXnsSdkDevice _xnsSdkDevice;
+
+        /// <summary>
+        /// The SDK device control behind the Xns* functions, made on first use. Its status and frame
+        /// events go to the callbacks below, which the open SDK screen sets.
+        /// </summary>
+        public AxXNSSDKDEVICELib.AxXnsSdkDevice XnsSdkDevice
+        {
+            get
+            {
+                lock (_padlock)
+                {
+                    if (_xnsSdkDevice == null)
+                    {
+                        _xnsSdkDevice = new AxXNSSDKDEVICELib.AxXnsSdkDevice();
+                        _xnsSdkDevice.OnDeviceStatusChanged += (s, e) => ConnectStatusCallback?.Invoke(e);
+                        _xnsSdkDevice.OnVideoFrameInfoReceived += (s, e) => VideoFrameInfoCallback?.Invoke(e);
+                    }
+                    return _xnsSdkDevice;
+                }
+            }
+        }
+
+        /// <summary>
+        /// SDK video windows by slot; the screens that show video put theirs in slot 0.
+        /// </summary>
+        public AxXNSSDKWINDOWLib.AxXnsSdkWindow[] XnsSdkWindow { get; } = new AxXNSSDKWINDOWLib.AxXnsSdkWindow[1];
+
+        public DelegateCallbackConnectStatus ConnectStatusCallback { get; set; }
+
+        public DelegateCallbackVideoFrameInfoReceivedEvent VideoFrameInfoCallback { get; set; }
+
+        /// <summary>
+        /// As below, and gives the device's SDK handle (0 when none was created) as the index that
+        /// Disconnect and the RemoteDevice Xns* calls take.
+        /// </summary>
+        public FunctionErrorCode GetDeviceByID(int deviceID, out int index, out RemoteDevice device)
+        {
+            index = XnsSdkDevice.GetDeviceHandle(deviceID);
+            return GetDeviceByID(deviceID, out device);
+        }
+
+        public FunctionErrorCode Disconnect(int index)
+        {
+            XnsSdkDevice.Disconnect(index);
+            return FunctionErrorCode.Success;
+        }
+
         /// <summary>
         /// Linear scan; IDs can repeat after wrap, and then the first match in dictionary order
         /// wins.

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using IP_Installer.CommonEnum;
 using AxXNSSDKDEVICELib;
+using XNSSDKDEVICELib;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

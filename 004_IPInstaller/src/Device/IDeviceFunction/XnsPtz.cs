@@ -1,4 +1,5 @@
 using IP_Installer.CommonEnum;
+using XNSSDKDEVICELib;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

@@ -30,6 +30,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_MD_and_VA
             // whatever was there. The SDK window is initialized on the line before, so the manager
             // never holds an uninitialized window.
             this.deviceManager.XnsSdkWindow[0] = this.axXnsSdkWindow;
+            this.deviceManager.ConnectStatusCallback = this.ConnectStatusCallback;
             this.macList = macListArg;
             MakeCheckbox();
             // This must run after macList is assigned. Selecting index 0 here sets off the model

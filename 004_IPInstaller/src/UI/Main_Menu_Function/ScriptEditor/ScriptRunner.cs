@@ -77,6 +77,8 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
                 this.axXnsSdkWindow.Initialize(0, 0);
                 // The viewer control is registered in slot 0 of the manager's window list.
                 this.deviceManager.XnsSdkWindow[0] = this.axXnsSdkWindow;
+                this.deviceManager.ConnectStatusCallback = this.ConnectStatusCallback;
+                this.deviceManager.VideoFrameInfoCallback = this.VideoFrameInfoCallback;
 
                 this.macList = macList;
                 this.textBoxLogResult.Text = this.textBoxImageResult.Text
