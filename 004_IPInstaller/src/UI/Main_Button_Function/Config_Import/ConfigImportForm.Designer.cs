@@ -1,0 +1,67 @@
+namespace IP_Installer.UI.Main_Button_Function.Config_Import
+{
+    partial class ConfigImportForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panelTop = new System.Windows.Forms.FlowLayoutPanel();
+            this.buttonFile = new System.Windows.Forms.Button();
+            this.buttonImport = new System.Windows.Forms.Button();
+            this.radGridViewDevice = new Telerik.WinControls.UI.RadGridView();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.toolStripState = new System.Windows.Forms.ToolStripStatusLabel();
+            ((System.ComponentModel.ISupportInitialize)(this.radGridViewDevice)).BeginInit();
+            this.SuspendLayout();
+            // panelTop
+            this.panelTop.AutoSize = true;
+            this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelTop.Name = "panelTop";
+            this.panelTop.Controls.AddRange(new System.Windows.Forms.Control[] { this.buttonFile, this.buttonImport });
+            // buttonFile
+            this.buttonFile.Name = "buttonFile";
+            this.buttonFile.AutoSize = true;
+            this.buttonFile.Click += new System.EventHandler(this.buttonFile_Click);
+            // buttonImport
+            this.buttonImport.Name = "buttonImport";
+            this.buttonImport.AutoSize = true;
+            this.buttonImport.Click += new System.EventHandler(this.buttonImport_Click);
+            // radGridViewDevice
+            this.radGridViewDevice.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.radGridViewDevice.Name = "radGridViewDevice";
+            // statusStrip1
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripState });
+            this.toolStripState.Name = "toolStripState";
+            // ConfigImportForm
+            this.ClientSize = new System.Drawing.Size(860, 420);
+            this.Controls.Add(this.radGridViewDevice);
+            this.Controls.Add(this.panelTop);
+            this.Controls.Add(this.statusStrip1);
+            this.MinimizeBox = false;
+            this.ShowIcon = false;
+            this.Name = "ConfigImportForm";
+            ((System.ComponentModel.ISupportInitialize)(this.radGridViewDevice)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.FlowLayoutPanel panelTop;
+        private System.Windows.Forms.Button buttonFile;
+        private System.Windows.Forms.Button buttonImport;
+        private Telerik.WinControls.UI.RadGridView radGridViewDevice;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripState;
+    }
+}
