@@ -104,6 +104,7 @@ namespace Telerik.WinControls.UI
     public class RadLabel : Label, ISupportInitialize
     {
         RootRadElement root;
+        public bool AutoScroll { get; set; }
         public RootRadElement RootElement => ElementHost.Root(this, ref root);
         public string ThemeName { get; set; }
         public void BeginInit() { }

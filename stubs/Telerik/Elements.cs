@@ -78,6 +78,7 @@ namespace Telerik.WinControls
         public Size MaxSize { get; set; }
         public Padding Margin { get; set; }
         public Point Location { get; set; }
+        public Rectangle Bounds { get => new Rectangle(Location, Size); set { Location = value.Location; Size = value.Size; } }
         public ContentAlignment Alignment { get; set; }
         public Rectangle ControlBoundingRectangle => new Rectangle(LocationInControl(), Size);
         public ElementVisibility Visibility { get => Get<ElementVisibility>(VisibilityProperty); set => SetValue(VisibilityProperty, value); }

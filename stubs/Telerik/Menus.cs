@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
@@ -78,6 +79,12 @@ namespace Telerik.WinControls.UI
     {
         readonly ToolStripStatusLabel strip = new ToolStripStatusLabel { TextAlign = ContentAlignment.MiddleLeft };
         protected internal override ToolStripItem StripItem => strip;
+        public TextPrimitive LabelText { get; } = new TextPrimitive();
+        protected override void OnPropertyChanged(RadProperty p)
+        {
+            base.OnPropertyChanged(p);
+            if (p == TextProperty) LabelText.Text = Text;
+        }
     }
 
     /// <summary>A marquee bar that runs while waiting.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the commercial WinForms control suite: enumerations, shapes and marker types that
-// IP_Installer names, and the namespaces that its files import without using anything from them.
+// IP_Installer names, and the namespaces that its files import without using anything from them (a namespace
+// reaches other assemblies only with a type in it, hence the internal markers).
 namespace Telerik.WinControls.Enumerations
 {
     public enum TickStyles { None, TopLeft, BottomRight, Both }
@@ -22,16 +23,16 @@ namespace Telerik.WinControls.OldShapeEditor { public class CustomShape : Teleri
 namespace Telerik.WinControls.Tests { public class DonutShape : Telerik.WinControls.ElementShape { } }
 namespace Telerik.WinControls.Interfaces { public interface IAdaptiveItemContainer { } }
 
-namespace Telerik.WinControls.ChartView { }
-namespace Telerik.WinControls.Data { }
-namespace Telerik.WinControls.Elements { }
-namespace Telerik.WinControls.Export { }
-namespace Telerik.WinControls.Layouts { }
-namespace Telerik.WinControls.Localization { }
-namespace Telerik.WinControls.RenderingDesigners.Core { }
-namespace Telerik.WinControls.Styles { }
-namespace Telerik.WinControls.TreeView.Extensions { }
-namespace Telerik.WinControls.UI.Card { }
-namespace Telerik.WinControls.UI.Data { }
-namespace Telerik.WinControls.UI.Export { }
-namespace Telerik.WinControls.UI.Localization { }
+namespace Telerik.WinControls.ChartView { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Data { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Elements { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Export { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Layouts { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Localization { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.RenderingDesigners.Core { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.Styles { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.TreeView.Extensions { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.UI.Card { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.UI.Data { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.UI.Export { internal static class NamespaceMarker { } }
+namespace Telerik.WinControls.UI.Localization { internal static class NamespaceMarker { } }
