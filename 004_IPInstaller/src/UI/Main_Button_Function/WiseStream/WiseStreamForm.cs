@@ -7,6 +7,7 @@ using IP_Installer.Device;
 using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using IP_Installer.Common;
 

@@ -10,6 +10,7 @@ using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting;
 
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 
