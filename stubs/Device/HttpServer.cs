@@ -105,7 +105,7 @@ namespace DeviceStandIn
         }
 
         // ---- Digest: the nonce carries its own time and a keyed hash, so every stand-in process accepts it for 10 minutes
-        const string Secret = "stand-in nonce key";
+        const string Secret = "stand-in nonce key", FirmwareMark = "STAND-IN FIRMWARE ";
         static string MakeNonce(long t = 0)
         {
             if (t == 0) t = DateTime.UtcNow.Ticks;
@@ -157,6 +157,16 @@ namespace DeviceStandIn
                 if (d.Store.ContainsKey(path)) return Text(string.Join("\r\n", d.Store[path]));
                 var file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(d.File)), "fw", Path.GetFileName(path.Replace('\\', '/')));
                 if (File.Exists(file)) { type = "application/octet-stream"; return File.ReadAllBytes(file); }
+                // a file the list names but the fw folder lacks: a zip holding a firmware image marked with its model and version
+                var entry = d.Store.ContainsKey("/FW/Update_FW_Info.txt") ? d.Store["/FW/Update_FW_Info.txt"].Select(l => l.Split(',')).FirstOrDefault(f => f.Length >= 7 && f[4] == Path.GetFileName(file)) : null;
+                if (entry != null)
+                {
+                    var ms = new MemoryStream();
+                    using (var zip = new System.IO.Compression.ZipArchive(ms, System.IO.Compression.ZipArchiveMode.Create, true))
+                    using (var w = new StreamWriter(zip.CreateEntry(Path.GetFileNameWithoutExtension(entry[4]) + "." + entry[2]).Open()))
+                        w.Write(FirmwareMark + entry[0] + " " + entry[5] + "\n" + new string('.', 4096));
+                    type = "application/zip"; return ms.ToArray();
+                }
                 code = 404; return Text("Not Found");
             }
             if (sub == null) name = path;
@@ -217,6 +227,8 @@ namespace DeviceStandIn
                         Directory.CreateDirectory(dir);
                         File.WriteAllBytes(Path.Combine(dir, fname == "" ? "firmware.bin" : fname), body.Skip(start).Take(end - start).ToArray());
                         d.Set(name, "FileName", fname); d.Set(name, "FileSize", (end - start).ToString());
+                        var mark = Regex.Match(latin.Substring(start, Math.Min(200, end - start)), "^" + FirmwareMark + "(\\S+) (\\S+)");
+                        if (mark.Success && mark.Groups[1].Value == d.Get("system.cgi/deviceinfo", "Model")) d.Set("system.cgi/deviceinfo", "FirmwareVersion", mark.Groups[2].Value);
                         return Text("OK");
                     }
             }
