@@ -140,7 +140,7 @@ namespace Telerik.WinControls.UI
         {
             FillList();
             var host = dropDown.Items[0];
-            host.Size = new Size(Math.Max(Width, 120), Math.Min(300, Math.Max(1, Items.Count) * list.ItemHeight + 6));
+            host.Size = new Size(Math.Max(Width, 120), Math.Min(300, Math.Max(1, Items.Count) * (list.ItemHeight + 4) + 8));
             dropDown.Show(this, new Point(0, Height));
         }
         public void BeginInit() { }
