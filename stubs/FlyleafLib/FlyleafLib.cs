@@ -172,3 +172,9 @@ namespace FlyleafLib.Controls.WinForms
     // The screen imports this namespace but names nothing in it; a type makes the namespace exist.
     internal static class NamespaceMarker { }
 }
+
+namespace Flyleafs
+{
+    // The main window imports this namespace (MainForm.6.cs) but names nothing in it.
+    internal static class NamespaceMarker { }
+}
