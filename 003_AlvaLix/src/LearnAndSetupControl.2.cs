@@ -8,6 +8,7 @@ namespace AlvaLix
     using System.IO;
     using Newtonsoft.Json;
     using AlvaLix.Common;
+    using IP_Installer.MultiLanguage;
     using System.IO.Compression;
     using SsmSdkWrapper;
 

@@ -13,6 +13,7 @@ using OpenCvSharp;
 using System.Drawing;
 using OpenCvSharp.Extensions;
 using AlvaLix.Common;
+using IP_Installer.MultiLanguage;
 
 namespace AlvaLix
 {
@@ -655,6 +656,7 @@ namespace AlvaLix
 
             btnObjDelete.SetBounds((x + lvObj.Right - btnObjDelete.Width - 3),
                 (y + lvObj.Top), 23, 23);
+            btnObjDelete.Tag = e.Item.SubItems[1].Text;
             btnObjDelete.Visible = true;
         }
 

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.Drawing;
 using AlvaLix.Common;
+using IP_Installer.MultiLanguage;
 
 namespace AlvaLix
 {

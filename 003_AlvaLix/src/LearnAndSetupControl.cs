@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using AlvaLix.Common;
+using IP_Installer.MultiLanguage;
 using System.Linq;
 
 namespace AlvaLix

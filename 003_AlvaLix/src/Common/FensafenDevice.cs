@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices.ComTypes;
 using AlvaLix.Common.CoustomPanel;
-using AlvaLix.Core;
 using AlvaLix.DataModel;
 using static AlvaLix.Common.EnumList;
 using static AlvaLix.Common.FensafenConfig;

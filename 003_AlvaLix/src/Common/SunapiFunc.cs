@@ -475,7 +475,7 @@ namespace AlvaLix.Common
                                     // The version splits into integers, so "2.5.1" becomes {2, 5,
                                     // 1}. A part that is not a number makes int.Parse throw, and
                                     // only a WebException is caught here.
-                                    _device.SunapiVersion = Array.ConvertAll(line.Substring("CGIVersion=".Length).Split("."), int.Parse);
+                                    _device.SunapiVersion = Array.ConvertAll(line.Substring("CGIVersion=".Length).Split('.'), int.Parse);
                                 }
                                 else if (line.Contains("DeviceName="))
                                 {

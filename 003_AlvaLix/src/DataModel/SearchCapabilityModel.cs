@@ -11,7 +11,7 @@ namespace AlvaLix.DataModel
         public List<string> systemlogTypes { get; set; }
         public bool utcTimeSearch { get; set; }
         public bool localTimeSearch { get; set; }
-        public List<Capability> capabilities { get; set; }
+        public List<SearchCapability> capabilities { get; set; }
     }
 
     /// <summary>

@@ -12,4 +12,18 @@ namespace AlvaLix.DataModel
         public DistanceSpeedUnit distanceSpeedUnit { get; set; }
         public List<DetectionRules> detectionRules { get; set; }
     }
+
+    /// <summary>
+    /// Units of the traffic-jam settings; nothing reads its contents.
+    /// </summary>
+    public class DistanceSpeedUnit
+    {
+    }
+
+    /// <summary>
+    /// One traffic-jam detection rule; nothing reads its contents.
+    /// </summary>
+    public class DetectionRules
+    {
+    }
 }
