@@ -243,7 +243,7 @@ namespace Telerik.WinControls.UI
         public new ListViewDataItemCollection Items { get; }
         public ListViewType ViewType { get => viewType; set { viewType = value; View = value == ListViewType.DetailsView ? View.Details : value == ListViewType.IconsView ? View.LargeIcon : View.List; } }
         public event ListViewCellFormattingEventHandler CellFormatting;
-        public new bool ShowGridLines { get => GridLines; set => GridLines = value; }
+        public bool ShowGridLines { get => GridLines; set => GridLines = value; }
         public bool AllowArbitraryItemHeight { get; set; }
         public bool AutoScroll { get; set; }
         public bool AllowColumnResize { get; set; } = true;
