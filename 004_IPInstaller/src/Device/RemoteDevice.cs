@@ -2178,6 +2178,40 @@ namespace IP_Installer.Device
         }
         #endregion
 
+        #region Interface Xns connect / media play
+        /// <summary>
+        /// The SDK calls of the video screens (ScriptRunner, SetMDandVAForm). index is the SDK device
+        /// handle that DeviceManagerSingleton.GetDeviceByID gives; windowIndex is the slot in
+        /// DeviceManagerSingleton.XnsSdkWindow. The media player keeps this device's open source.
+        /// </summary>
+        private IDeviceFunction.IXNSMediaPlay xnsMediaPlay;
+
+        public virtual IDeviceFunction.FunctionErrorCode XnsConnectSync(ConnectType type)
+        {
+            return new IDeviceFunction.XnsConnect().Connect(this, type);
+        }
+
+        public virtual IDeviceFunction.FunctionErrorCode XnsDisconnect()
+        {
+            return new IDeviceFunction.XnsConnect().Disconnect(this);
+        }
+
+        public virtual IDeviceFunction.FunctionErrorCode XnsWindowOpenMedia(int index, int windowIndex, bool bShow, bool bAvi, string filePath)
+        {
+            return (this.xnsMediaPlay = this.xnsMediaPlay ?? new IDeviceFunction.XnsMediaPlay()).OpenMedia(this, index, windowIndex, bShow, bAvi, filePath);
+        }
+
+        public virtual IDeviceFunction.FunctionErrorCode XnsWindowCloseMedia(int index, int windowIndex, bool bAvi)
+        {
+            return (this.xnsMediaPlay = this.xnsMediaPlay ?? new IDeviceFunction.XnsMediaPlay()).CloseMedia(this, index, bAvi, windowIndex);
+        }
+
+        public virtual IDeviceFunction.FunctionErrorCode XnsWindowSaveSnapshot(string fileName, int windowIndex)
+        {
+            return (this.xnsMediaPlay = this.xnsMediaPlay ?? new IDeviceFunction.XnsMediaPlay()).SaveSnapShot(this, fileName, windowIndex);
+        }
+        #endregion
+
         #region Interface Cgi/Sunapi Video Info
         /// <summary>
         /// The CGI fallback does not receive channelNumber, so on that path the profile is chosen
