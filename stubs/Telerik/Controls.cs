@@ -173,18 +173,13 @@ namespace Telerik.WinControls.UI
         public RadWaitingBar() { Style = ProgressBarStyle.Blocks; }
         public RootRadElement RootElement => ElementHost.Root(this, ref root);
         public string ThemeName { get; set; }
-        public bool IsWaiting { get; private set; }
-        public void StartWaiting() { IsWaiting = true; Style = ProgressBarStyle.Marquee; MarqueeAnimationSpeed = 30; }
-        public void StopWaiting() { IsWaiting = false; Style = ProgressBarStyle.Blocks; Value = Minimum; }
+        public void StartWaiting() { Style = ProgressBarStyle.Marquee; MarqueeAnimationSpeed = 30; }
+        public void StopWaiting() { Style = ProgressBarStyle.Blocks; Value = Minimum; }
         public void BeginInit() { }
         public void EndInit() { }
     }
 
-    public class RadToolTip : ToolTip
-    {
-        public RadToolTip() { }
-        public RadToolTip(IContainer container) : base(container) { }
-    }
+    public class RadToolTip : ToolTip { }
 
     public class RadTitleBar : Label, ISupportInitialize
     {
@@ -248,7 +243,6 @@ namespace Telerik.WinControls.UI
         public string ThemeName { get; set; }
         public int SplitterWidth { get; set; } = 4;
         public Orientation Orientation { get => orientation; set { orientation = value; PerformLayout(); } }
-        public SplitPanel[] SplitPanels => Controls.OfType<SplitPanel>().ToArray();
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);

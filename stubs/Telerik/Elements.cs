@@ -108,7 +108,6 @@ namespace Telerik.WinControls
             themeOverrides.Add(Tuple.Create(p, value, state, childType));
             if (state == "") Apply(this, p, value, childType);
         }
-        public void SetThemeValueOverride(RadProperty p, object value, string state) => SetThemeValueOverride(p, value, state, null);
         static void Apply(RadElement e, RadProperty p, object value, Type type)
         {
             if (type == null || type.IsInstanceOfType(e)) e.SetValue(p, value);
@@ -124,7 +123,6 @@ namespace Telerik.WinControls
         public Color ForeColor { get => Get<Color>(ForeColorProperty); set => SetValue(ForeColorProperty, value); }
         public Color BackColor { get => Get<Color>(BackColorProperty); set => SetValue(BackColorProperty, value); }
         public Font Font { get => Get<Font>(FontProperty); set => SetValue(FontProperty, value); }
-        public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
     }
 
     /// <summary>Top element of a control's tree; the control it belongs to is <see cref="Control"/>.</summary>
@@ -172,7 +170,6 @@ namespace Telerik.WinControls
     {
         public ToolTipTextNeededEventArgs(string toolTipText) { ToolTipText = toolTipText; }
         public string ToolTipText { get; set; }
-        public Point Offset { get; set; }
     }
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
 
@@ -181,7 +178,6 @@ namespace Telerik.WinControls
     {
         readonly RadControl owner;
         public ComponentThemableElementTree(RadControl owner) { this.owner = owner; }
-        public RootRadElement RootElement => owner.RootElement;
         public RadElement GetElementAtPoint(Point p) => owner.ElementAtPoint(p);
     }
 
@@ -219,7 +215,6 @@ namespace Telerik.WinControls.Primitives
     public class FillPrimitive : BasePrimitive
     {
         public static readonly RadProperty GradientStyleProperty = new RadProperty("GradientStyle", typeof(GradientStyles), GradientStyles.Linear);
-        public GradientStyles GradientStyle { get => Get<GradientStyles>(GradientStyleProperty); set => SetValue(GradientStyleProperty, value); }
     }
     public class BorderPrimitive : BasePrimitive
     {
@@ -229,10 +224,7 @@ namespace Telerik.WinControls.Primitives
     {
         public string Text { get; set; }
     }
-    public class ImagePrimitive : BasePrimitive
-    {
-        public Image Image { get; set; }
-    }
+    public class ImagePrimitive : BasePrimitive { }
 }
 
 namespace Telerik.WinControls.UI

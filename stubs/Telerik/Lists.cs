@@ -20,10 +20,7 @@ namespace Telerik.WinControls.UI
     {
         public RadListDataItem() { }
         public RadListDataItem(string text) { Text = text; }
-        public RadListDataItem(string text, object value) { Text = text; Value = value; }
         public string Text { get; set; } = "";
-        public object Value { get; set; }
-        public object Tag { get; set; }
         public bool Enabled { get; set; } = true;
         public override string ToString() => Text;
     }
@@ -153,7 +150,6 @@ namespace Telerik.WinControls.UI
     {
         internal RadListView Owner;
         string headerText; float width = 100; bool visible = true;
-        public ListViewDetailColumn(string name) : this(name, name) { }
         public ListViewDetailColumn(string name, string headerText) { Name = name; this.headerText = headerText; }
         public string Name { get; }
         public string HeaderText { get => headerText; set { headerText = value; Owner?.RebuildColumns(); } }
@@ -165,7 +161,6 @@ namespace Telerik.WinControls.UI
     {
         readonly RadListView owner;
         internal ListViewDetailColumnCollection(RadListView owner) { this.owner = owner; }
-        public ListViewDetailColumn this[string name] => this.FirstOrDefault(c => c.Name == name);
         public void AddRange(params ListViewDetailColumn[] columns) { foreach (var c in columns) Add(c); }
         protected override void InsertItem(int index, ListViewDetailColumn item) { item.Owner = owner; base.InsertItem(index, item); owner.RebuildColumns(); }
         protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); owner.RebuildColumns(); }
@@ -188,12 +183,6 @@ namespace Telerik.WinControls.UI
             get => column < values.Count ? values[column] : null;
             set { while (values.Count <= column) values.Add(null); values[column] = value; Owner?.RefreshItem(this); }
         }
-        public object this[string column]
-        {
-            get => Owner == null ? null : this[Owner.Columns.IndexOf(Owner.Columns[column])];
-            set => this[Owner.Columns.IndexOf(Owner.Columns[column])] = value;
-        }
-        public object this[ListViewDetailColumn column] { get => this[column.Name]; set => this[column.Name] = value; }
     }
 
     public class ListViewDataItemCollection : Collection<ListViewDataItem>

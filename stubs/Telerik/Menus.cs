@@ -47,8 +47,6 @@ namespace Telerik.WinControls.UI
     public class RadMenuHeaderItem : RadStripItem
     {
         readonly ToolStripLabel strip = new ToolStripLabel { Font = new Font(Control.DefaultFont, FontStyle.Bold) };
-        public RadMenuHeaderItem() { }
-        public RadMenuHeaderItem(string text) { Text = text; }
         protected internal override ToolStripItem StripItem => strip;
     }
 
@@ -72,7 +70,6 @@ namespace Telerik.WinControls.UI
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
         public RadItemCollection Items => DropDown.Items;
         public string ThemeName { get => DropDown.ThemeName; set => DropDown.ThemeName = value; }
-        public void Show(Control control, Point location) => DropDown.Show(control, location);
     }
 
     public class RadLabelElement : RadStripItem
@@ -95,9 +92,8 @@ namespace Telerik.WinControls.UI
         protected internal override ToolStripItem StripItem => strip;
         public Size WaitingIndicatorSize { get; set; }
         public bool StretchIndicatorsHorizontally { get; set; }
-        public bool IsWaiting { get; private set; }
-        public void StartWaiting() { IsWaiting = true; strip.Style = ProgressBarStyle.Marquee; Visibility = ElementVisibility.Visible; }
-        public void StopWaiting() { IsWaiting = false; strip.Style = ProgressBarStyle.Blocks; Visibility = ElementVisibility.Hidden; }
+        public void StartWaiting() { strip.Style = ProgressBarStyle.Marquee; Visibility = ElementVisibility.Visible; }
+        public void StopWaiting() { strip.Style = ProgressBarStyle.Blocks; Visibility = ElementVisibility.Hidden; }
         public void ResetWaiting() { strip.Value = strip.Minimum; }
     }
 
