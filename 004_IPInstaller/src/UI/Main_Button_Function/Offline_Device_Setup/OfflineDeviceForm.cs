@@ -127,7 +127,7 @@ namespace IP_Installer.UI.Main_Button_Function.Offline_Device_Setup
                 device.Network.Rtsp = rtsp;
                 device.Network.Dns1 = info.Dns1;
                 device.Network.Dns2 = info.Dns2;
-                device.UserName = "admin";
+                device.UserName = Program.GUserInfo.UserName;
                 device.Password = info.Password;
                 device.SupportSunapi = true;
                 device.SupportSunapiStatus = CommonEnum.SunapiVersionStatus.Support;

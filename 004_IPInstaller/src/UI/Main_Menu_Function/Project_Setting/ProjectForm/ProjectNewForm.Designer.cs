@@ -1,0 +1,93 @@
+namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.ProjectForm
+{
+    partial class ProjectNewForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.panelTop = new System.Windows.Forms.FlowLayoutPanel();
+            this.labelName = new System.Windows.Forms.Label();
+            this.textBoxName = new System.Windows.Forms.TextBox();
+            this.labelPassword = new System.Windows.Forms.Label();
+            this.textBoxPassword = new System.Windows.Forms.TextBox();
+            this.labelConfirm = new System.Windows.Forms.Label();
+            this.textBoxConfirm = new System.Windows.Forms.TextBox();
+            this.buttonOk = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // panelTop
+            this.panelTop.AutoSize = true;
+            this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelTop.Name = "panelTop";
+            this.panelTop.Controls.AddRange(new System.Windows.Forms.Control[] { this.labelName, this.textBoxName, this.labelPassword, this.textBoxPassword, this.labelConfirm, this.textBoxConfirm, this.buttonOk, this.buttonCancel });
+            // labelName
+            this.labelName.Name = "labelName";
+            this.labelName.Width = 130;
+            this.labelName.AutoSize = false;
+            this.labelName.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+            // textBoxName
+            this.textBoxName.Name = "textBoxName";
+            this.textBoxName.Width = 200;
+            // labelPassword
+            this.labelPassword.Name = "labelPassword";
+            this.labelPassword.Width = 130;
+            this.labelPassword.AutoSize = false;
+            this.labelPassword.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+            // textBoxPassword
+            this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.Width = 200;
+            this.textBoxPassword.UseSystemPasswordChar = true;
+            // labelConfirm
+            this.labelConfirm.Name = "labelConfirm";
+            this.labelConfirm.Width = 130;
+            this.labelConfirm.AutoSize = false;
+            this.labelConfirm.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+            // textBoxConfirm
+            this.textBoxConfirm.Name = "textBoxConfirm";
+            this.textBoxConfirm.Width = 200;
+            this.textBoxConfirm.UseSystemPasswordChar = true;
+            // buttonOk
+            this.buttonOk.Name = "buttonOk";
+            this.buttonOk.AutoSize = true;
+            this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
+            // buttonCancel
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.AutoSize = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // ProjectNewForm
+            this.ClientSize = new System.Drawing.Size(360, 130);
+            this.Controls.Add(this.panelTop);
+            this.MinimizeBox = false;
+            this.ShowIcon = false;
+            this.Name = "ProjectNewForm";
+            this.AcceptButton = this.buttonOk;
+            this.CancelButton = this.buttonCancel;
+            this.MaximizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.FlowLayoutPanel panelTop;
+        private System.Windows.Forms.Label labelName;
+        private System.Windows.Forms.TextBox textBoxName;
+        private System.Windows.Forms.Label labelPassword;
+        private System.Windows.Forms.TextBox textBoxPassword;
+        private System.Windows.Forms.Label labelConfirm;
+        private System.Windows.Forms.TextBox textBoxConfirm;
+        private System.Windows.Forms.Button buttonOk;
+        private System.Windows.Forms.Button buttonCancel;
+    }
+}
