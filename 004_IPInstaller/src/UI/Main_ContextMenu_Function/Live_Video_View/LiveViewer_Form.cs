@@ -117,10 +117,15 @@ namespace IP_Installer.UI.Main_ContextMenu_Function.Live_Video_View
             }
         }
 
+        /// <summary>
+        /// The main window may be closing all viewers while it walks its list, so it forgets this
+        /// one afterwards.
+        /// </summary>
         private void LiveViewer_Form_FormClosed(object sender, FormClosedEventArgs e)
         {
             timerSnapshot.Stop();
-            _mainForm.DestroyLiveViewDialog(_device.DeviceID);
+            int deviceId = _device.DeviceID;
+            _mainForm.BeginInvoke(new Action(() => _mainForm.DestroyLiveViewDialog(deviceId)));
         }
     }
 }
