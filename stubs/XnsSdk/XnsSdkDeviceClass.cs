@@ -22,7 +22,7 @@ namespace XNSSDKDEVICELib
     {
         // The SDK's error codes (the program keeps them as CommonEnum.XnsActivexErrorCode).
         internal const int ErrSuccess = 0, ErrInvalidDeviceHandle = 0x14, ErrNotConnect = 0x22, ErrAlreadyConnect = 0x26,
-            ErrWrongPassword = 0x31, ErrLogin = 0x32, ErrNotSupportedCommand = 0x45, ErrInvalidObjid = 0x80, ErrMediaNotOpened = 0x82;
+            ErrWrongPassword = 0x31, ErrLogin = 0x32, ErrBadNetwork = 0x41, ErrNotSupportedCommand = 0x45, ErrInvalidObjid = 0x80, ErrMediaNotOpened = 0x82;
         // Model types answered by GetControlType (CommonEnum.XnsModelType) and the live capability type (CommonEnum.XnsMedia).
         const int Dvr = 0x01, Networkcam = 0x02, Video = 0x10, Nvr = 0x100, SunapiNvr = 0x200, CapTypeLive = 37;
 
@@ -223,16 +223,24 @@ namespace XNSSDKDEVICELib
         public int DivideAutoScan(int nTimeout, int nScanType)
         {
             var udp = new UdpClient();
-            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            udp.Client.Bind(new IPEndPoint(IPAddress.Any, 7711));
-            udp.EnableBroadcast = true;
             var request = new byte[334];
             request[0] = 6;
             request[1] = (byte)nScanType;
             var targets = new List<IPAddress> { IPAddress.Broadcast };
             if (IPAddress.TryParse(scanIP, out IPAddress ip) && IPAddress.TryParse(scanMask, out IPAddress mask))
                 targets.Add(new IPAddress(BitConverter.ToUInt32(ip.GetAddressBytes(), 0) | ~BitConverter.ToUInt32(mask.GetAddressBytes(), 0)));
-            foreach (IPAddress target in targets) udp.Send(request, request.Length, new IPEndPoint(target, 7701));
+            try
+            {
+                udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                udp.Client.Bind(new IPEndPoint(IPAddress.Any, 7711));
+                udp.EnableBroadcast = true;
+                foreach (IPAddress target in targets) udp.Send(request, request.Length, new IPEndPoint(target, 7701));
+            }
+            catch (SocketException)
+            {
+                udp.Close();
+                return ErrBadNetwork;
+            }
             Task.Run(() =>
             {
                 using (udp)
@@ -317,7 +325,7 @@ namespace XNSSDKDEVICELib
                     Status(m.Device, ErrNotConnect, 0);
                 }
             }
-            catch (WebException) { }
+            catch (Exception) { } // a refused request or a failing handler costs this frame only
             finally { Monitor.Exit(m); }
         }
 
