@@ -72,7 +72,7 @@ namespace DeviceStandIn
                         Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
                         var nonce = MakeNonce();
                         var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
-                        Reply(s, 401, "Unauthorized", "text/plain", Encoding.ASCII.GetBytes("Unauthorized"), method == "HEAD", string.Concat(auth));
+                        Reply(s, 401, "Unauthorized", "text/plain", new byte[0], true, string.Concat(auth)); // no body: the caller never closes this answer
                         return;
                     }
                     byte[] body = new byte[0];
@@ -138,6 +138,21 @@ namespace DeviceStandIn
 
         // ---- requests
         static byte[] Text(string s) { return Encoding.UTF8.GetBytes(s); }
+
+        // A view asked for as JSON (Accept: application/json; AlvaLix does): the "Channel.N.<Kind>.M.Key=Value"
+        // lines become {"<Top>":[{"Channel":N,"<Kind>s":[{"<Kind>":M,"Key":Value}]}]}, "Channel.N.Key=Value"
+        // a property of channel N; <Top> is "VideoProfiles" for videoprofile, else the submenu capitalised.
+        static string JsonView(string sub, List<string> sec, string channel)
+        {
+            string Val(string v) => Regex.IsMatch(v, "^-?\\d+$") ? v : v == "True" || v == "False" ? v.ToLower() : "\"" + v.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+            var lines = sec.Select(l => Regex.Match(l, "^Channel\\.(\\d+)\\.(?:(\\w+)\\.(\\d+)\\.)?([^=]+)=(.*)$")).Where(m => m.Success && (channel == null || m.Groups[1].Value == channel)).ToList();
+            var channels = lines.GroupBy(m => m.Groups[1].Value).Select(c =>
+                "{\"Channel\":" + c.Key + string.Concat(c.Where(m => m.Groups[2].Value == "").Select(m => ",\"" + m.Groups[4].Value + "\":" + Val(m.Groups[5].Value)))
+                + string.Concat(c.Where(m => m.Groups[2].Value != "").GroupBy(m => m.Groups[2].Value).Select(k => ",\"" + k.Key + "s\":[" + string.Join(",", k.GroupBy(m => m.Groups[3].Value).Select(i =>
+                    "{\"" + k.Key + "\":" + i.Key + string.Concat(i.Select(m => ",\"" + m.Groups[4].Value + "\":" + Val(m.Groups[5].Value))) + "}")) + "]")) + "}");
+            string top = sub == "videoprofile" ? "VideoProfiles" : char.ToUpper(sub[0]) + sub.Substring(1);
+            return "{\"" + top + "\":[" + string.Join(",", channels) + "]}";
+        }
 
         static byte[] Handle(Device d, string method, string uri, byte[] body, Dictionary<string, string> h, ref string type, ref int code)
         {
@@ -254,6 +269,11 @@ namespace DeviceStandIn
                 }
                 type = sec.Count > 0 && sec[0].TrimStart().StartsWith("<") ? "text/xml" : sec.Count > 0 && "{[".Contains(sec[0].TrimStart()[0]) ? "application/json" : "text/plain";
                 return Text(string.Join("\r\n", sec));
+            }
+            if (action.StartsWith("view") && h.TryGetValue("Accept", out string accept) && accept.Contains("json"))
+            {
+                type = "application/json";
+                return Text(JsonView(sub, sec, Q("Channel")));
             }
             if (action.StartsWith("view") || (sub == null && method == "GET" && q.Count == 0)) return Text(string.Concat(sec.Select(l => l + "\r\n")));
 
