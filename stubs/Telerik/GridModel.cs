@@ -131,6 +131,10 @@ namespace Telerik.WinControls.UI
         public bool ShowFilteringRow { get => showFilteringRow; set => Set(ref showFilteringRow, value); }
         public bool EnableSorting { get => enableSorting; set => Set(ref enableSorting, value); }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => autoSize; set => Set(ref autoSize, value); }
+        /// <summary>When false, no cell of the template can be edited.</summary>
+        public bool AllowEditRow { get; set; } = true;
+        /// <summary>Child levels; this stand-in keeps them but shows the master level only.</summary>
+        public Collection<GridViewTemplate> Templates { get; } = new Collection<GridViewTemplate>();
         public bool AllowColumnChooser { get; set; } = true;
         public bool AllowColumnHeaderContextMenu { get; set; } = true;
         public bool AllowCellContextMenu { get; set; } = true;
@@ -270,7 +274,10 @@ namespace Telerik.WinControls.UI
             Add(row);
             return row;
         }
+        /// <summary>Declared here so that a row argument never binds to Add(params object[]).</summary>
+        public new void Add(GridViewRowInfo row) => base.Add(row);
         public void AddRange(params GridViewRowInfo[] rows) { foreach (var r in rows) Add(r); }
+        public void AddRange(IEnumerable<GridViewRowInfo> rows) { foreach (var r in rows.ToList()) Add(r); }
         /// <summary>Adds an empty data row and makes it current.</summary>
         public GridViewRowInfo AddNew()
         {
@@ -326,6 +333,7 @@ namespace Telerik.WinControls.UI
         public bool Contains(string name) => Find(name) != null;
         public int IndexOf(string name) { var c = Find(name); return c == null ? -1 : IndexOf(c); }
         public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
+        public void AddRange(IEnumerable<GridViewDataColumn> columns) { foreach (var c in columns.ToList()) Add(c); }
         public void Move(int oldIndex, int newIndex)
         {
             if (oldIndex == newIndex) return;

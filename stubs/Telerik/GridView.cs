@@ -140,6 +140,40 @@ namespace Telerik.WinControls.UI
             return View.EndEdit();
         }
         public void CancelEdit() => View.CancelEdit();
+
+        /// <summary>Applies a saved column layout: each element under "Columns" names a column by its
+        /// Name attribute; the other attributes set the column's like-named properties, and the
+        /// elements' order becomes the column order.</summary>
+        public void LoadLayout(string fileName)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(fileName);
+            int index = 0;
+            BeginUpdate();
+            try
+            {
+                foreach (System.Xml.XmlElement node in doc.SelectNodes("//Columns/*"))
+                {
+                    var col = Columns.FirstOrDefault(c => c.Name == node.GetAttribute("Name"));
+                    if (col == null) continue;
+                    foreach (System.Xml.XmlAttribute a in node.Attributes)
+                    {
+                        var prop = col.GetType().GetProperty(a.Name);
+                        if (prop == null || !prop.CanWrite || a.Name == "Name") continue;
+                        try
+                        {
+                            var type = prop.PropertyType;
+                            prop.SetValue(col, type.IsEnum ? Enum.Parse(type, a.Value) : Convert.ChangeType(a.Value, type, System.Globalization.CultureInfo.InvariantCulture));
+                        }
+                        catch (Exception) { }
+                    }
+                    int from = Columns.IndexOf(col);
+                    if (from != index && index < Columns.Count) Columns.Move(from, index);
+                    index++;
+                }
+            }
+            finally { EndUpdate(); }
+        }
         public void ClearSelection() { foreach (var r in selected.ToList()) r.IsSelected = false; }
         public void SelectAll() { foreach (var r in ChildRows) r.IsSelected = true; }
 
@@ -357,7 +391,7 @@ namespace Telerik.WinControls.UI
 
         bool IsReadOnly(GridViewRowInfo row, GridViewDataColumn col)
         {
-            if (MasterTemplate.ReadOnly || col.ReadOnly || row.GetCell(col).ReadOnly) return true;
+            if (MasterTemplate.ReadOnly || !MasterTemplate.AllowEditRow || col.ReadOnly || row.GetCell(col).ReadOnly) return true;
             cellElements.TryGetValue(row, out var map);
             return map != null && map.TryGetValue(col, out var el) && !el.Enabled;
         }
