@@ -165,6 +165,14 @@ namespace IP_Installer.Device
 
         public NetworkObject Network { get; set; } = new NetworkObject();
 
+        /// <summary>
+        /// Shorthands of the Network values that the SDK (Xns*) code and its screens read.
+        /// </summary>
+        public string MacAddress => Network.MacAddress;
+        public string SubnetMask => Network.SubnetMask;
+        public string Gateway => Network.Gateway;
+        public int HttpPort => Network.Http;
+
         public AudioSetupObject Audio { get; set; } = new AudioSetupObject();
 
         internal AccessControlObject AccessControl { get; set; } = new AccessControlObject();
