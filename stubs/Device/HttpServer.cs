@@ -12,6 +12,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace DeviceStandIn
 {
@@ -142,6 +144,27 @@ namespace DeviceStandIn
         // A view asked for as JSON (Accept: application/json; AlvaLix does): the "Channel.N.<Kind>.M.Key=Value"
         // lines become {"<Top>":[{"Channel":N,"<Kind>s":[{"<Kind>":M,"Key":Value}]}]}, "Channel.N.Key=Value"
         // a property of channel N; <Top> is "VideoProfiles" for videoprofile, else the submenu capitalised.
+        static string Ids(JObject o) { return string.Join(",", o.Properties().Where(p => Regex.IsMatch(p.Name, "^(channel|index|profile|modelid|id|name)$", RegexOptions.IgnoreCase)).Select(p => p.Name.ToLower() + "=" + p.Value)); }
+        // merges from into into and returns the result (a new token where into is replaced)
+        static JToken Merge(JToken into, JToken from)
+        {
+            if (into is JObject o && from is JObject f)
+                foreach (var p in f.Properties())
+                {
+                    var cur = o.Property(p.Name, StringComparison.OrdinalIgnoreCase);
+                    var merged = cur != null ? Merge(cur.Value, p.Value) : p.Value.DeepClone();
+                    if (cur == null) o[p.Name] = merged; else if (!ReferenceEquals(merged, cur.Value)) cur.Value = merged;
+                }
+            else if (into is JArray a && from is JArray fa && fa.All(x => x is JObject && Ids((JObject)x) != ""))
+                foreach (JObject item in fa)
+                {
+                    var match = a.OfType<JObject>().FirstOrDefault(x => Ids(x) == Ids(item));
+                    if (match != null) Merge(match, item); else a.Add(item.DeepClone());
+                }
+            else return from.DeepClone();
+            return into;
+        }
+
         static string JsonView(string sub, List<string> sec, string channel)
         {
             string Val(string v) => Regex.IsMatch(v, "^-?\\d+$") ? v : v == "True" || v == "False" ? v.ToLower() : "\"" + v.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
@@ -253,18 +276,30 @@ namespace DeviceStandIn
             bool raw = Device.IsRaw(name, sec) || (sub == null && body.Length > 0 && "{[<".IndexOf((char)body[0]) >= 0);
             if (raw)
             {
-                if (body.Length > 0 && method != "GET")
+                string docText = string.Join("\n", sec), bodyText = Encoding.UTF8.GetString(body);
+                bool change = method == "DELETE" || (method != "GET" && method != "HEAD" && body.Length > 0) || (sub != null && !action.StartsWith("view"));
+                if (change && (docText.TrimStart().StartsWith("{") || docText.TrimStart().StartsWith("[") || (docText.Trim() == "" && bodyText.TrimStart().StartsWith("{"))))
                 {
-                    d.Store[name] = Encoding.UTF8.GetString(body).Replace("\r", "").Split('\n').ToList();
+                    // JSON: a body is merged in (array items by their channel/index/id), DELETE drops the items the query names,
+                    // query values are written into the objects of the query's channel
+                    JToken doc = docText.Trim() == "" ? new JObject() : JToken.Parse(docText);
+                    var named = q.Where(x => x.Key != "msubmenu" && x.Key != "action").ToList();
+                    if (method == "DELETE")
+                        foreach (var o in doc.SelectTokens("$..*").OfType<JObject>().Where(o => o.Parent is JArray && named.All(kv => (string)o.GetValue(kv.Key, StringComparison.OrdinalIgnoreCase) == kv.Value)).ToList()) o.Remove();
+                    else if (body.Length > 0) doc = Merge(doc, JToken.Parse(bodyText));
+                    else
+                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")))
+                            foreach (var kv in named.Where(x => !IndexKeys.Contains(x.Key)))
+                            {
+                                var prop = o.Property(kv.Key, StringComparison.OrdinalIgnoreCase);
+                                if (prop != null) prop.Value = prop.Value.Type == JTokenType.Integer && long.TryParse(kv.Value, out long n) ? new JValue(n) : prop.Value.Type == JTokenType.Boolean ? new JValue(kv.Value.ToLower() == "true") : new JValue(kv.Value);
+                            }
+                    d.Store[name] = doc.ToString(Formatting.Indented).Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
                 }
-                if (sub != null && !action.StartsWith("view"))
+                if (change && body.Length > 0)
                 {
-                    // a JSON value named in the query: its text in the stored document is replaced
-                    string doc = string.Join("\n", sec);
-                    foreach (var kv in q.Where(x => x.Key != "msubmenu" && x.Key != "action" && !IndexKeys.Contains(x.Key)))
-                        doc = Regex.Replace(doc, "(\"" + Regex.Escape(kv.Key) + "\"\\s*:\\s*)(\"[^\"]*\"|[^,}\\]\\s]+)", m => m.Groups[1].Value + (m.Groups[2].Value.StartsWith("\"") ? "\"" + kv.Value + "\"" : kv.Value));
-                    d.Store[name] = doc.Split('\n').ToList();
+                    d.Store[name] = bodyText.Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
                 }
                 type = sec.Count > 0 && sec[0].TrimStart().StartsWith("<") ? "text/xml" : sec.Count > 0 && "{[".Contains(sec[0].TrimStart()[0]) ? "application/json" : "text/plain";
