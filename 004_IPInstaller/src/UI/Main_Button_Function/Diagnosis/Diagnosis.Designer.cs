@@ -29,8 +29,8 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
             this.textBoxPacketSize = new System.Windows.Forms.TextBox();
             this.labelByteRange = new System.Windows.Forms.Label();
             this.checkBoxFragmentation = new System.Windows.Forms.CheckBox();
-            this.CustomTextBox_StartIP = new IP_Installer.UI.Main_Button_Function.Diagnosis.CustomIPInputBoxEx();
-            this.CustomTextBox_EndIP = new IP_Installer.UI.Main_Button_Function.Diagnosis.CustomIPInputBoxEx();
+            this.CustomTextBox_StartIP = new IP_Installer.CustomIPInputBoxEx();
+            this.CustomTextBox_EndIP = new IP_Installer.CustomIPInputBoxEx();
             this.ListView_Device = new IP_Installer.userControl.CoustomListViewEx();
             this.columnCheckBox = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.columnMacAddress = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));

@@ -348,7 +348,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
             this.CustomTextBox_StartIP.MinimumSize = new System.Drawing.Size(133, 21);
             this.CustomTextBox_StartIP.Name = "CustomTextBox_StartIP";
             this.CustomTextBox_StartIP.Size = new System.Drawing.Size(133, 21);
-            this.CustomTextBox_StartIP.Style = IP_Installer.Common.CustomIPInputBoxEx.CustomIPInputBoxEx_Style.Default;
+            this.CustomTextBox_StartIP.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
             this.CustomTextBox_StartIP.TabIndex = 3;
             this.CustomTextBox_StartIP.Text = "...";
             // 
@@ -373,7 +373,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
             this.CustomTextBox_Subnet.MinimumSize = new System.Drawing.Size(133, 21);
             this.CustomTextBox_Subnet.Name = "CustomTextBox_Subnet";
             this.CustomTextBox_Subnet.Size = new System.Drawing.Size(133, 21);
-            this.CustomTextBox_Subnet.Style = IP_Installer.Common.CustomIPInputBoxEx.CustomIPInputBoxEx_Style.Default;
+            this.CustomTextBox_Subnet.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
             this.CustomTextBox_Subnet.TabIndex = 5;
             this.CustomTextBox_Subnet.Text = "...";
             // 
@@ -398,7 +398,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
             this.CustomTextBox_Gateway.MinimumSize = new System.Drawing.Size(133, 21);
             this.CustomTextBox_Gateway.Name = "CustomTextBox_Gateway";
             this.CustomTextBox_Gateway.Size = new System.Drawing.Size(133, 21);
-            this.CustomTextBox_Gateway.Style = IP_Installer.Common.CustomIPInputBoxEx.CustomIPInputBoxEx_Style.Default;
+            this.CustomTextBox_Gateway.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
             this.CustomTextBox_Gateway.TabIndex = 6;
             this.CustomTextBox_Gateway.Text = "...";
             // 

@@ -347,7 +347,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
       this.CustomTextBox_IP.MinimumSize = new System.Drawing.Size(173, 21);
       this.CustomTextBox_IP.Name = "CustomTextBox_IP";
       this.CustomTextBox_IP.Size = new System.Drawing.Size(173, 21);
-      this.CustomTextBox_IP.Style = IP_Installer.CustomIPInputBox.E_Style.Style1;
+      this.CustomTextBox_IP.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
       this.CustomTextBox_IP.TabIndex = 1;
       this.CustomTextBox_IP.Text = "...";
       // 
@@ -370,7 +370,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
       this.CustomTextBox_Gateway.MinimumSize = new System.Drawing.Size(173, 21);
       this.CustomTextBox_Gateway.Name = "CustomTextBox_Gateway";
       this.CustomTextBox_Gateway.Size = new System.Drawing.Size(173, 21);
-      this.CustomTextBox_Gateway.Style = IP_Installer.CustomIPInputBox.E_Style.Style1;
+      this.CustomTextBox_Gateway.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
       this.CustomTextBox_Gateway.TabIndex = 3;
       this.CustomTextBox_Gateway.Text = "...";
       // 
@@ -393,7 +393,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
       this.CustomTextBox_Subnet.MinimumSize = new System.Drawing.Size(173, 21);
       this.CustomTextBox_Subnet.Name = "CustomTextBox_Subnet";
       this.CustomTextBox_Subnet.Size = new System.Drawing.Size(173, 21);
-      this.CustomTextBox_Subnet.Style = IP_Installer.CustomIPInputBox.E_Style.Style1;
+      this.CustomTextBox_Subnet.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
       this.CustomTextBox_Subnet.TabIndex = 2;
       this.CustomTextBox_Subnet.Text = "...";
       // 

@@ -275,7 +275,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Multicast
             this.customTextBoxEndIP.Location = new System.Drawing.Point(346, 50);
             this.customTextBoxEndIP.Name = "customTextBoxEndIP";
             this.customTextBoxEndIP.Size = new System.Drawing.Size(173, 21);
-            this.customTextBoxEndIP.Style = IP_Installer.CustomIPInputBoxEx.ControlStyle.StandardStyle;
+            this.customTextBoxEndIP.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
             this.customTextBoxEndIP.TabIndex = 109;
             this.customTextBoxEndIP.Text = "...";
             // 
@@ -298,7 +298,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Multicast
             this.customTextBoxStartIP.Location = new System.Drawing.Point(120, 50);
             this.customTextBoxStartIP.Name = "customTextBoxStartIP";
             this.customTextBoxStartIP.Size = new System.Drawing.Size(173, 21);
-            this.customTextBoxStartIP.Style = IP_Installer.CustomIPInputBoxEx.ControlStyle.StandardStyle;
+            this.customTextBoxStartIP.Style = IP_Installer.UI.Main_Button_Function.Diagnosis.TextBoxStatus.Normal;
             this.customTextBoxStartIP.TabIndex = 108;
             this.customTextBoxStartIP.Text = "...";
             // 

@@ -9,7 +9,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
     using IP_Installer.Common;
     using IP_Installer.CommonEnum;
     using IP_Installer.Device;
-using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
+    using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
     using IP_Installer.LogManager;
     using IP_Installer.MultiLanguage;
 
