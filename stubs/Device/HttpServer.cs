@@ -325,6 +325,24 @@ namespace DeviceStandIn
                 else foreach (var p in Encoding.UTF8.GetString(body).Split('&', '\n').Select(x => x.Trim('\r')).Where(x => x.Contains("=")))
                         values.Add(new KeyValuePair<string, string>(Uri.UnescapeDataString(p.Substring(0, p.IndexOf('='))), Uri.UnescapeDataString(p.Substring(p.IndexOf('=') + 1))));
             }
+            if (name == "security.cgi/users" && Q("UserID") == d.User && values.Any(x => x.Key == "Password")) d.Password = values.Last(x => x.Key == "Password").Value;
+            if (sec.Count > 0 && Regex.IsMatch(sec[0], "^\\w+=[^=]*/"))
+            {
+                // a table: the first line names the columns ("Columns=UserID/Password/..."), rows are "Users.<Index>=a/b/..."
+                var cols = sec[0].Substring(sec[0].IndexOf('=') + 1).Split('/');
+                var row = sec.Skip(1).Select(l => Regex.Match(l, "^(\\w+)\\.(\\d+)=")).FirstOrDefault(m => m.Success);
+                string rowName = row != null ? row.Groups[1].Value : "Users";
+                string index = Q("Index") ?? (action == "add" ? (sec.Skip(1).Select(l => Regex.Match(l, "^\\w+\\.(\\d+)=")).Where(m => m.Success).Select(m => int.Parse(m.Groups[1].Value)).DefaultIfEmpty(-1).Max() + 1).ToString() : null);
+                if (index == null) return Text("NG\r\nError Code: 600\r\n");
+                int at = sec.FindIndex(l => l.StartsWith(rowName + "." + index + "="));
+                if (action == "remove") { if (at > 0) sec.RemoveAt(at); return Text("OK"); }
+                var cells = at > 0 ? sec[at].Substring(sec[at].IndexOf('=') + 1).Split('/') : new string[cols.Length];
+                for (int i = 0; i < cols.Length && i < cells.Length; i++)
+                    if (cols[i] != "Password") cells[i] = values.Where(x => x.Key == cols[i]).Select(x => x.Value).LastOrDefault() ?? cells[i] ?? "";
+                string line = rowName + "." + index + "=" + string.Join("/", cells);
+                if (at > 0) sec[at] = line; else sec.Add(line);
+                return Text("OK");
+            }
             string prefix = string.Concat(IndexKeys.Where(k => Q(k) != null).Select(k => k + "." + Q(k) + "."));
             if (action == "add" && !IndexKeys.Skip(1).Any(k => Q(k) != null))
             {
@@ -347,11 +365,6 @@ namespace DeviceStandIn
                     if (same.Count == 1) key = same[0].Split('=')[0];
                 }
                 d.Set(name, key, kv.Value);
-            }
-            if (name == "security.cgi/users" && Q("UserID") == d.User)
-            {
-                var pw = values.LastOrDefault(x => x.Key == "Password").Value;
-                if (pw != null) d.Password = pw;
             }
             if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
             return Text("OK");
