@@ -91,7 +91,7 @@ namespace AlvaLix
             this.listView1.Columns.Add("HTTPS", 45);
             this.listView1.Columns.Add("MAC", 110);
             this.panelObjButtons.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelObjButtons.Height = 32;
+            this.panelObjButtons.Height = 62;
             this.panelObjButtons.Controls.AddRange(new System.Windows.Forms.Control[] { this.button_new, this.btnObjImport, this.btnObjExport, this.btn_Import });
             this.button_new.Text = "New Object";
             this.button_new.AutoSize = true;
@@ -108,7 +108,7 @@ namespace AlvaLix
             this.lvObj.FullRowSelect = true;
             this.lvObj.HideSelection = false;
             this.lvObj.MultiSelect = false;
-            this.lvObj.Columns.Add("", 0);
+            this.lvObj.Columns.Add(" ", 20);
             this.lvObj.Columns.Add("No", 40);
             this.lvObj.Columns.Add("Name", 220);
             this.lvObj.ItemMouseHover += new System.Windows.Forms.ListViewItemMouseHoverEventHandler(this.lvObj_ItemMouseHover);
@@ -140,9 +140,8 @@ namespace AlvaLix
             this.btnCh3.Click += new System.EventHandler(this.btnCh3_Click);
             this.btnCh4.Click += new System.EventHandler(this.btnCh4_Click);
             this.button_pause.Text = "Snapshot";
-            this.button_pause.Size = new System.Drawing.Size(100, 26);
-            this.button_pause.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.button_pause.Location = new System.Drawing.Point(790, 4);
+            this.button_pause.Width = 100;
+            this.button_pause.Dock = System.Windows.Forms.DockStyle.Right;
             this.button_pause.Click += new System.EventHandler(this.button_pause_Click);
             // panelTools: drawing tools, shown once an image is held
             this.panelTools.Dock = System.Windows.Forms.DockStyle.Top;
@@ -186,7 +185,7 @@ namespace AlvaLix
             this.splitContainer2.Panel2.Controls.Add(this.panel_sen);
             this.splitContainer2.Panel2.Controls.Add(this.panel_col);
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBox1.BackColor = System.Drawing.Color.DimGray;
+            this.pictureBox1.BackColor = System.Drawing.Color.Black;
             this.pictureBox1.Visible = false;
             this.pictureBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox_MouseDown);
             this.pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox_MouseMove);

@@ -84,6 +84,12 @@ namespace Cyotek.Windows.Forms
             return new Point((int)((point.X - view.X) / ZoomFactor), (int)((point.Y - view.Y) / ZoomFactor));
         }
 
+        /// <summary>Image rectangle to client rectangle (whole pixels), at the current zoom and offset.</summary>
+        public virtual Rectangle GetOffsetRectangle(Rectangle source)
+        {
+            return Rectangle.Round(GetOffsetRectangle((RectangleF)source));
+        }
+
         /// <summary>Image rectangle to client rectangle, at the current zoom and offset.</summary>
         public virtual RectangleF GetOffsetRectangle(RectangleF source)
         {

@@ -35,7 +35,11 @@ namespace AlvaLix.Common
             : this(url, device, bRedirect)
         {
             if (methodOrContentType.Contains("/"))
+            {
+                // The reply is then read as JSON, so JSON is asked for.
                 webRequest.ContentType = methodOrContentType;
+                webRequest.Accept = "application/json";
+            }
             else
             {
                 webRequest.Method = methodOrContentType;
