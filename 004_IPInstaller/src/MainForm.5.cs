@@ -44,7 +44,7 @@ namespace IP_Installer
             // with the tree views attached, once the password passes.
             ProjectConfig projectInfo = new ProjectConfig(path, password, null, null);
             // project Password 맞음
-            if (projectInfo.IsCorrectPassword(password) == CommonEnum.RetCode.OK) 
+            if (projectInfo.IsCorrectPassword(password) == Device.IDeviceFunction.FunctionErrorCode.Success) 
             {
                 // The previous project's Site bookmarks are reset before the new project is built.
                 // Nodes[0] is taken as the Site root, so the tree needs at least one node.
@@ -153,7 +153,7 @@ namespace IP_Installer
                 if (row.Cells["MacAddress"] != null && row.Cells["MacAddress"].Value != null)
                 {
                     RemoteDevice device = null;
-                    if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == CommonEnum.RetCode.OK)
+                    if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         if (device.ModelType.Contains("NVR"))
                         {
@@ -196,7 +196,7 @@ namespace IP_Installer
                 {
                     contextMenuStripListviewDevice.Tag = mainGridView.SelectedRows[0].Cells["MacAddress"].Value.ToString();
 
-                    if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == CommonEnum.RetCode.OK)
+                    if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         radPanelRightMenu.Visible = false;
                         // The order of these checks decides the kind: the first match wins, so a

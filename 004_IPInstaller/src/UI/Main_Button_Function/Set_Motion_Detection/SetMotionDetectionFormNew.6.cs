@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IP_Installer.CommonEnum;
-using static IP_Installer.Common.ErrorCode;
+using static IP_Installer.CommonEnum.ErrorCode;
 using static IP_Installer.Device.RemoteDevice;
 
 using IP_Installer.Common;

@@ -213,7 +213,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 RemoteDevice deviceInfo = null;
                 foreach (string macAddress in this.TargetList)
                 {
-                    UInt32 result = this.deviceManager.GetDevice(macAddress, out deviceInfo);
+                    UInt32 result = (UInt32)this.deviceManager.GetDevice(macAddress, out deviceInfo);
                     if (result == (UInt32)ErrorCode.ERR_NULL) // 정상 추출
                     {
                         // && binds tighter than ||, so a device is listed when IsHttps has no
