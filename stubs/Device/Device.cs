@@ -61,7 +61,24 @@ namespace DeviceStandIn
             User = Get("device", "User"); Password = Get("device", "Password"); Realm = Get("device", "Realm");
             Initialized = Get("device", "Initialized") != "False";
             Set("system.cgi/deviceinfo", "ConnectedMACAddress", Mac);
+            Set("network.cgi/interface", "MACAddress", Mac);
+            Network(false);
             if (_n > 0) Set("system.cgi/deviceinfo", "SerialNumber", Get("system.cgi/deviceinfo", "SerialNumber") + "-" + _n);
+        }
+
+        // Keeps the addresses and ports and the network sections alike (fromStore: after an HTTP set) and serves HTTP
+        // where the device now is: a new port, or a new address in 127/8 (another loopback address).
+        public void Network(bool fromStore)
+        {
+            string[,] map = { { "network.cgi/interface", "IPv4Address" }, { "network.cgi/interface", "SubnetMask" }, { "network.cgi/interface", "Gateway" }, { "network.cgi/portconf", "HTTPPort" }, { "network.cgi/portconf", "HTTPSPort" }, { "network.cgi/portconf", "RTSPPort" } };
+            string[] mine = { Ip, Mask, Gateway, HttpPort.ToString(), HttpsPort.ToString(), DevicePort.ToString() };
+            for (int i = 0; i < mine.Length; i++)
+                if (!fromStore) Set(map[i, 0], map[i, 1], mine[i]);
+                else if (Get(map[i, 0], map[i, 1]) != "") mine[i] = Get(map[i, 0], map[i, 1]);
+            Ip = mine[0]; Mask = mine[1]; Gateway = mine[2]; HttpPort = int.Parse(mine[3]); HttpsPort = int.Parse(mine[4]); DevicePort = int.Parse(mine[5]);
+            if (!Program.Started) return;
+            HttpServer.Start(this, System.Net.IPAddress.Loopback);
+            if (Ip.StartsWith("127.") && Ip != "127.0.0.1") HttpServer.Start(this, System.Net.IPAddress.Parse(Ip));
         }
 
         public static bool IsRaw(string name, List<string> lines)
@@ -182,10 +199,10 @@ namespace DeviceStandIn
                 NetworkMode = p[132];
                 if (NetworkMode == 0) { Ip = Str(p, 37, 16); Mask = Str(p, 53, 16); Gateway = Str(p, 69, 16); }
                 int http = p[106] | p[107] << 8, rtsp = p[122] | p[123] << 8, https = p[330] | p[331] << 8;
-                if (http != 0 && http != HttpPort) { HttpPort = http; HttpServer.Start(this, System.Net.IPAddress.Loopback); }
+                if (http != 0) HttpPort = http;
                 if (rtsp != 0) DevicePort = rtsp;
                 if (https != 0) HttpsPort = https;
-                if (Ip.StartsWith("127.") && Ip != "127.0.0.1") HttpServer.Start(this, System.Net.IPAddress.Parse(Ip));
+                Network(false);
                 Nonce = NewNonce();
                 return Info(Mode(NetworkMode == 1 ? "SetIPAckDhcp" : "SetIPAckStatic"), p);
             }

@@ -186,7 +186,7 @@ namespace DeviceStandIn
                 foreach (var p in uri.Substring(qi + 1).Replace("&amp;", "&").Split('&').Where(x => x != ""))
                 {
                     int e = p.IndexOf('=');
-                    q.Add(new KeyValuePair<string, string>(Uri.UnescapeDataString(e < 0 ? p : p.Substring(0, e)), Uri.UnescapeDataString(e < 0 ? "" : p.Substring(e + 1).Replace('+', ' '))));
+                    q.Add(new KeyValuePair<string, string>(Uri.UnescapeDataString(e < 0 ? p : p.Substring(0, e)), Uri.UnescapeDataString(e < 0 ? "" : p.Substring(e + 1))));
                 }
             string Q(string k) { return q.Where(x => x.Key.Equals(k, StringComparison.OrdinalIgnoreCase)).Select(x => x.Value).FirstOrDefault(); }
             string sub = Q("msubmenu"), action = Q("action") ?? "", name;
@@ -235,6 +235,7 @@ namespace DeviceStandIn
                             if (!s.Key.Equals("device", StringComparison.OrdinalIgnoreCase) && !(Q("ExcludeSettings") == "Network" && s.Key.StartsWith("network.cgi", StringComparison.OrdinalIgnoreCase)))
                                 d.Store[s.Key] = s.Value;
                         d.Set("system.cgi/deviceinfo", "ConnectedMACAddress", d.Mac);
+                        d.Network(true);
                         return Text("OK");
                     }
                 case "system.cgi/factoryreset":
@@ -366,6 +367,7 @@ namespace DeviceStandIn
                 }
                 d.Set(name, key, kv.Value);
             }
+            if (name == "network.cgi/interface" || name == "network.cgi/portconf") d.Network(true);
             if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
             return Text("OK");
         }

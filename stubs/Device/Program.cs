@@ -17,6 +17,7 @@ namespace DeviceStandIn
     {
         internal static readonly List<Device> Devices = new List<Device>();
         internal static readonly object Lock = new object();
+        internal static bool Started;
 
         static void Main(string[] args)
         {
@@ -30,9 +31,10 @@ namespace DeviceStandIn
             if (files.Count == 0) files.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini"));
             foreach (var f in files)
                 for (int n = 0; n < count; n++) Devices.Add(new Device(f, n));
+            Started = true;
             foreach (var d in Devices)
             {
-                HttpServer.Start(d, IPAddress.Loopback);
+                d.Network(false);
                 Log("device {0} model {1} http 127.0.0.1:{2} user {3}", d.Mac, d.Get("system.cgi/deviceinfo", "Model"), d.HttpPort, d.User);
             }
             new Thread(UdpLoop) { IsBackground = true }.Start();
