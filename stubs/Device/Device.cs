@@ -81,6 +81,15 @@ namespace DeviceStandIn
             if (Ip.StartsWith("127.") && Ip != "127.0.0.1") HttpServer.Start(this, System.Net.IPAddress.Parse(Ip));
         }
 
+        // the device's own logs (system.cgi systemlog / accesslog / eventlog views): "[time] text" lines, the last 500
+        public void Event(string log, string text)
+        {
+            List<string> l;
+            if (!Store.TryGetValue("system.cgi/" + log, out l)) Store["system.cgi/" + log] = l = new List<string>();
+            l.Add("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + text);
+            if (l.Count > 500) l.RemoveAt(0);
+        }
+
         public static bool IsRaw(string name, List<string> lines)
         {
             return name.StartsWith("/") || (lines.Count > 0 && "{[<".IndexOf(lines[0].TrimStart().FirstOrDefault()) >= 0);
@@ -195,6 +204,7 @@ namespace DeviceStandIn
                 byte[] got = p.Skip(85).Take(20).ToArray();
                 bool ok = user == User && got.Take(expect.Length).SequenceEqual(expect) && got.Skip(expect.Length).All(b => b == 0);
                 Program.Log("SetIP {0}: user {1} {2}", Mac, user, ok ? "accepted" : "refused");
+                Event("systemlog", "IP setting from the installer " + (ok ? "applied" : "refused") + " (user " + user + ")");
                 if (!ok) return Info(Mode("SetIPNack"), p);
                 NetworkMode = p[132];
                 if (NetworkMode == 0) { Ip = Str(p, 37, 16); Mask = Str(p, 53, 16); Gateway = Str(p, 69, 16); }

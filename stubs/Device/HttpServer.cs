@@ -72,6 +72,7 @@ namespace DeviceStandIn
                     if (!free && (who = Check(d, method, h)) == null)
                     {
                         Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
+                        if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login failed from " + c.Client.RemoteEndPoint);
                         var nonce = MakeNonce();
                         var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
                         Reply(s, 401, "Unauthorized", "text/plain", new byte[0], true, string.Concat(auth)); // no body: the caller never closes this answer
@@ -91,7 +92,12 @@ namespace DeviceStandIn
                     string type = "text/plain";
                     byte[] answer;
                     int code = 200;
-                    lock (d) answer = Handle(d, method, uri, body, h, ref type, ref code);
+                    lock (d)
+                    {
+                        answer = Handle(d, method, uri, body, h, ref type, ref code);
+                        if (uri.Contains("msubmenu=deviceinfo&action=view")) d.Event("accesslog", "Login " + who + " from " + c.Client.RemoteEndPoint);
+                        else if (answer.Length == 2 && answer[0] == 'O' && answer[1] == 'K') d.Event("systemlog", method + " " + uri.Split('?')[0] + " " + Regex.Match(uri, "msubmenu=[^&]*&action=[^&]*").Value + " by " + (who ?? "(no login)"));
+                    }
                     Program.Log("HTTP {0} {1} {2} ({3} bytes in) -> {4}, {5} bytes", d.Mac, method, uri, body.Length, code, answer.Length);
                     Reply(s, code, code == 200 ? "OK" : "Not Found", type, answer, method == "HEAD", "");
                 }
