@@ -14,6 +14,7 @@ using IP_Installer.Device.IDeviceFunction;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using IP_Installer.UI;
+using IP_Installer.UI.Control;
 using IP_Installer.UI.main;
 using IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting;
 using IP_Installer.UI.Main_Menu_Function.Project_Setting.Change_Setting;
