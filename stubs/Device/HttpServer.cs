@@ -69,7 +69,7 @@ namespace DeviceStandIn
                     string method = parts[0], uri = parts[1];
                     bool free = uri.StartsWith("/FW/") || uri.StartsWith("/init-cgi/");
                     string who = null;
-                    if (!free && (who = Check(d, method, h)) == null)
+                    if (!free && (who = Check(d, method, uri, h)) == null)
                     {
                         Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
                         if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login failed from " + c.Client.RemoteEndPoint);
@@ -102,6 +102,15 @@ namespace DeviceStandIn
                     Reply(s, code, code == 200 ? "OK" : "Not Found", type, answer, method == "HEAD", "");
                 }
                 catch (Exception e) { Program.Log("HTTP {0} error: {1}", d.Mac, e.Message); }
+                try
+                {
+                    // close gently: what the caller still sends is read away, so the answer is not lost to a reset
+                    c.Client.Shutdown(SocketShutdown.Send);
+                    c.ReceiveTimeout = 2000;
+                    var rest = new byte[8192];
+                    while (s.Read(rest, 0, rest.Length) > 0) { }
+                }
+                catch (Exception) { }
             }
         }
 
@@ -126,7 +135,7 @@ namespace DeviceStandIn
             return string.Concat(a.ComputeHash(Encoding.ASCII.GetBytes(text)).Select(b => b.ToString("x2")));
         }
 
-        static string Check(Device d, string method, Dictionary<string, string> h)
+        static string Check(Device d, string method, string target, Dictionary<string, string> h)
         {
             string v;
             if (!d.Initialized || !h.TryGetValue("Authorization", out v) || !v.StartsWith("Digest ")) return null;
@@ -137,7 +146,7 @@ namespace DeviceStandIn
             long t;
             if (nonce.Length <= 16 || !long.TryParse(nonce.Substring(0, nonce.Length - 16), System.Globalization.NumberStyles.HexNumber, null, out t)
                 || MakeNonce(t) != nonce || DateTime.UtcNow.Ticks - t > TimeSpan.TicksPerMinute * 10) return null;
-            if (Fv("username") != d.User || Fv("realm") != d.Realm) return null;
+            if (Fv("username") != d.User || Fv("realm") != d.Realm || !Uri.UnescapeDataString(Fv("uri")).EndsWith(Uri.UnescapeDataString(target))) return null;
             string ha1 = Hash(alg, d.User + ":" + d.Realm + ":" + d.Password), ha2 = Hash(alg, method + ":" + Fv("uri"));
             string expect = Fv("qop") == "" ? Hash(alg, ha1 + ":" + nonce + ":" + ha2)
                 : Hash(alg, ha1 + ":" + nonce + ":" + Fv("nc") + ":" + Fv("cnonce") + ":" + Fv("qop") + ":" + ha2);
