@@ -149,7 +149,7 @@ namespace Telerik.WinControls.UI
         public bool IsVisible
         {
             get => isVisible;
-            set { if (isVisible == value) return; isVisible = value; view.ViewTemplate.Owner?.ScheduleSync(false); Raise("IsVisible", !value, value); }
+            set { if (isVisible == value) return; isVisible = value; view.ViewTemplate.Owner?.OnSearchRowVisible(value); Raise("IsVisible", !value, value); }
         }
         public bool ShowCloseButton { get; set; } = true;
         public bool CloseOnEscape { get; set; } = true;

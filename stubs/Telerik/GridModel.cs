@@ -440,7 +440,7 @@ namespace Telerik.WinControls.UI
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
         public bool EnableHeaderCheckBox { get; set; }
-        public ContentAlignment HeaderCheckBoxAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public ContentAlignment HeaderCheckBoxAlignment { get; set; } = ContentAlignment.MiddleCenter;
         /// <summary>When true, toggling the header checkbox sets every data row's value.</summary>
         public bool ShouldCheckDataRows { get; set; } = true;
         /// <summary>State of the header checkbox.</summary>

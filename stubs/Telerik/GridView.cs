@@ -30,7 +30,8 @@ namespace Telerik.WinControls.UI
         GridViewRowInfo currentRow;
         GridViewDataColumn currentColumn;
         int updateLevel, groupBands;
-        bool syncPending, columnsDirty = true, syncing, initializing;
+        bool syncPending, columnsDirty = true, syncing, initializing, pushing, selectionPending, editorValueChanged;
+        List<GridViewRowInfo> lastSelection = new List<GridViewRowInfo>();
         string searchText;
 
         public RadGridView()
@@ -135,7 +136,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Commits the value being edited; false when validation kept the editor open.</summary>
         public bool EndEdit()
         {
-            if (!View.IsCurrentCellInEditMode) return true;
+            if (!View.IsCurrentCellInEditMode || pushing) return true;
             View.CommitEdit(DataGridViewDataErrorContexts.Commit);
             return View.EndEdit();
         }
@@ -195,7 +196,22 @@ namespace Telerik.WinControls.UI
             }
             else selected.Remove(row);
             ScheduleSync(false);
-            if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty);
+            RaiseSelectionChanged();
+        }
+
+        /// <summary>Raises SelectionChanged once the current burst of changes is over, when the
+        /// selected rows differ from those of the last raise.</summary>
+        void RaiseSelectionChanged()
+        {
+            if (selectionPending || !IsHandleCreated) return;
+            selectionPending = true;
+            BeginInvoke((Action)(() =>
+            {
+                selectionPending = false;
+                if (lastSelection.SequenceEqual(selected)) return;
+                lastSelection = selected.ToList();
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            }));
         }
 
         void SelectOnly(GridViewRowInfo row)
@@ -210,6 +226,12 @@ namespace Telerik.WinControls.UI
             cellElements.Remove(row);
             rowElements.Remove(row);
             if (currentRow == row) CurrentRow = null;
+        }
+
+        internal void OnSearchRowVisible(bool visible)
+        {
+            searchPanel.Visible = AllowSearchRow && visible;
+            if (searchPanel.Visible) searchBox.Focus(); else View.Focus();
         }
 
         internal void OnSearch(string criteria)
@@ -461,9 +483,15 @@ namespace Telerik.WinControls.UI
                 var cell = row.GetCell(col);
                 object val = ConvertTo(e.Value, cell.Value, col);
                 if (Equals(val, cell.Value)) return;
-                var args = new ValueChangingEventArgs(val, cell.Value);
-                ValueChanging?.Invoke(this, args);
-                if (!args.Cancel) cell.Value = args.NewValue;
+                pushing = true;
+                try
+                {
+                    if (ActiveEditor is RadCheckBoxEditor && !editorValueChanged) OnEditorValueChanged(this, EventArgs.Empty);
+                    var args = new ValueChangingEventArgs(val, cell.Value);
+                    ValueChanging?.Invoke(this, args);
+                    if (!args.Cancel) cell.Value = args.NewValue;
+                }
+                finally { pushing = false; }
             };
             v.CellFormatting += OnViewCellFormatting;
             v.CellPainting += OnViewCellPainting;
@@ -480,6 +508,7 @@ namespace Telerik.WinControls.UI
             {
                 var row = RowAt(e.RowIndex); var col = ColumnAt(e.ColumnIndex);
                 if (row == null || col == null || IsReadOnly(row, col) || col is GridViewCommandColumn || col is GridViewImageColumn) { e.Cancel = true; return; }
+                editorValueChanged = false;
                 ActiveEditor = col is GridViewCheckBoxColumn ? new RadCheckBoxEditor() : col is GridViewComboBoxColumn ? new RadDropDownListEditor() : (BaseGridEditor)null;
                 var args = new GridViewCellCancelEventArgs(row, col, ActiveEditor);
                 CellBeginEdit?.Invoke(this, args);
@@ -504,7 +533,7 @@ namespace Telerik.WinControls.UI
                 }
                 CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, col, ActiveEditor));
             };
-            v.CurrentCellDirtyStateChanged += (s, e) => { if (v.IsCurrentCellDirty && ActiveEditor is RadCheckBoxEditor) ValueChanged?.Invoke(this, EventArgs.Empty); };
+            v.CurrentCellDirtyStateChanged += (s, e) => { if (v.IsCurrentCellDirty && ActiveEditor is RadCheckBoxEditor) OnEditorValueChanged(this, EventArgs.Empty); };
             v.CellValidating += (s, e) =>
             {
                 if (!v.IsCurrentCellInEditMode || CellValidating == null) return;
@@ -538,7 +567,7 @@ namespace Telerik.WinControls.UI
                     foreach (var r in shownRows.Where(now.Contains)) r.IsSelected = true;
                 }
                 finally { syncing = false; }
-                SelectionChanged?.Invoke(this, EventArgs.Empty);
+                RaiseSelectionChanged();
             };
             v.CurrentCellChanged += (s, e) =>
             {
@@ -621,7 +650,23 @@ namespace Telerik.WinControls.UI
             v.KeyPress += (s, e) => OnKeyPress(e);
         }
 
-        void OnEditorValueChanged(object sender, EventArgs e) => ValueChanged?.Invoke(this, EventArgs.Empty);
+        void OnEditorValueChanged(object sender, EventArgs e) { editorValueChanged = true; ValueChanged?.Invoke(this, EventArgs.Empty); }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var search = MasterView.TableSearchRow;
+            if (keyData == (Keys.Control | Keys.F) && AllowSearchRow)
+            {
+                if (search.IsVisible) searchBox.Focus(); else search.IsVisible = true;
+                return true;
+            }
+            if (keyData == Keys.Escape && searchPanel.Visible && search.CloseOnEscape && !View.IsCurrentCellInEditMode)
+            {
+                search.IsVisible = false;
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
 
         MouseEventArgs Translate(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta);
 
@@ -795,7 +840,7 @@ namespace Telerik.WinControls.UI
             {
                 var box = HeaderBox(bounds, cc);
                 box.Inflate(3, 3);
-                if (box.Contains(e.Location)) { ToggleHeader(cc); return; }
+                if (box.Contains(e.Location) || string.IsNullOrEmpty(cc.HeaderText)) { ToggleHeader(cc); return; }
             }
             if (!MasterTemplate.EnableSorting || !col.AllowSort || e.Y < band) return;
             EndEdit();
