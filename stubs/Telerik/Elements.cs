@@ -143,6 +143,7 @@ namespace Telerik.WinControls
         public static readonly RadProperty TextProperty = new RadProperty("Text", typeof(string), "");
         public virtual string Text { get => Get<string>(TextProperty); set => SetValue(TextProperty, value ?? ""); }
         public string ToolTipText { get; set; }
+        public string AccessibleName { get; set; } = "";
         /// <summary>The standard strip item that shows this item in a menu or status strip, if any.</summary>
         protected internal virtual ToolStripItem StripItem => null;
     }

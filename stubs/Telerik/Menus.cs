@@ -92,8 +92,9 @@ namespace Telerik.WinControls.UI
         protected internal override ToolStripItem StripItem => strip;
         public Size WaitingIndicatorSize { get; set; }
         public bool StretchIndicatorsHorizontally { get; set; }
-        public void StartWaiting() { strip.Style = ProgressBarStyle.Marquee; Visibility = ElementVisibility.Visible; }
-        public void StopWaiting() { strip.Style = ProgressBarStyle.Blocks; Visibility = ElementVisibility.Hidden; }
+        public bool IsWaiting { get; private set; }
+        public void StartWaiting() { IsWaiting = true; strip.Style = ProgressBarStyle.Marquee; Visibility = ElementVisibility.Visible; }
+        public void StopWaiting() { IsWaiting = false; strip.Style = ProgressBarStyle.Blocks; Visibility = ElementVisibility.Hidden; }
         public void ResetWaiting() { strip.Value = strip.Minimum; }
     }
 
