@@ -179,7 +179,17 @@ namespace Telerik.WinControls.UI
         public void EndInit() { }
     }
 
-    public class RadToolTip : ToolTip { }
+    /// <summary>Shows a tip at a screen point over the active form.</summary>
+    public class RadToolTip : ToolTip
+    {
+        Form shownOn;
+        public void Show(string text, Point screenPoint, int duration)
+        {
+            shownOn = Form.ActiveForm;
+            if (shownOn != null) Show(text, shownOn, shownOn.PointToClient(screenPoint), duration);
+        }
+        public void Hide() { if (shownOn != null) Hide(shownOn); shownOn = null; }
+    }
 
     public class RadTitleBar : Label, ISupportInitialize
     {
