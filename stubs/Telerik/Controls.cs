@@ -147,6 +147,7 @@ namespace Telerik.WinControls.UI
         public string ThemeName { get; set; }
         public int LargeTickFrequency { get => TickFrequency; set { TickFrequency = value; LargeChange = value; } }
         public int SmallTickFrequency { get => SmallChange; set => SmallChange = value; }
+        public new float Value { get => base.Value; set => base.Value = (int)Math.Round(value); }
         public new TickStyles TickStyle
         {
             get => (TickStyles)(int)base.TickStyle;
