@@ -100,7 +100,8 @@ namespace IP_Installer.Common
                 if (der[pos] == 0x30)
                 {
                     // SubjectPublicKeyInfo: skip the algorithm, then the key is inside the bit string.
-                    pos += ReadTag(der, ref pos, 0x30);
+                    int algorithmLength = ReadTag(der, ref pos, 0x30);
+                    pos += algorithmLength;
                     ReadTag(der, ref pos, 0x03);
                     pos++;
                     ReadTag(der, ref pos, 0x30);
