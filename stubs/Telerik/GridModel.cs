@@ -113,7 +113,7 @@ namespace Telerik.WinControls.UI
         }
 
         IGridViewDefinition viewDefinition = new TableViewDefinition();
-        public IGridViewDefinition ViewDefinition { get => viewDefinition; set { viewDefinition = value ?? new TableViewDefinition(); Changed(true); } }
+        public IGridViewDefinition ViewDefinition { get => viewDefinition; set { viewDefinition = value ?? new TableViewDefinition(); if (viewDefinition is ColumnGroupsViewDefinition d) d.Owner = this; Changed(true); } }
 
         bool readOnly, multiSelect, showRowHeader = true, allowAdd = true, allowDelete = true, allowRowResize = true,
             allowColReorder = true, allowColResize = true, enableFiltering, showFilteringRow = true, enableSorting = true;
@@ -168,7 +168,9 @@ namespace Telerik.WinControls.UI
         public GridViewCellInfoCollection Cells { get; }
         public object Tag { get; set; }
         public bool AllowResize { get; set; } = true;
-        public int Height { get; set; } = 24;
+        internal int ExplicitHeight;
+        /// <summary>Height in pixels; a value set here overrides the grid's row height.</summary>
+        public int Height { get => ExplicitHeight > 0 ? ExplicitHeight : 24; set { ExplicitHeight = value; Changed(); } }
         public int MinHeight { get; set; }
         /// <summary>Position in the template's Rows, or -1 when the row belongs to none.</summary>
         public int Index => ViewTemplate == null ? -1 : ViewTemplate.Rows.IndexOf(this);
@@ -490,30 +492,42 @@ namespace Telerik.WinControls.UI
     /// groups' rows show, in that order.</summary>
     public class ColumnGroupsViewDefinition : IGridViewDefinition
     {
-        public ColumnGroupCollection ColumnGroups { get; } = new ColumnGroupCollection();
+        public ColumnGroupsViewDefinition() { ColumnGroups = new ColumnGroupCollection(() => this); }
+        internal GridViewTemplate Owner;
+        public ColumnGroupCollection ColumnGroups { get; }
         /// <summary>The leaf groups from left to right.</summary>
         internal IEnumerable<GridViewColumnGroup> Leaves() => ColumnGroups.SelectMany(g => g.Leaves());
     }
 
     public class ColumnGroupCollection : Collection<GridViewColumnGroup>
     {
+        internal readonly Func<ColumnGroupsViewDefinition> Definition;
+        internal ColumnGroupCollection(Func<ColumnGroupsViewDefinition> definition) { Definition = definition; }
+        protected override void InsertItem(int index, GridViewColumnGroup item) { item.Parent = this; base.InsertItem(index, item); item.Changed(); }
+        protected override void RemoveItem(int index) { var g = this[index]; base.RemoveItem(index); g.Changed(); g.Parent = null; }
         /// <summary>The group with that Name, or null.</summary>
         public GridViewColumnGroup this[string name] => this.FirstOrDefault(g => g.Name == name);
     }
 
     public class GridViewColumnGroup
     {
-        public GridViewColumnGroup() { }
-        public GridViewColumnGroup(string text) { Text = text; }
-        public GridViewColumnGroup(string text, string name) { Text = text; Name = name; }
-        public string Text { get; set; } = "";
+        string text = "";
+        bool isVisible = true;
+        internal ColumnGroupCollection Parent;
+        public GridViewColumnGroup() { Groups = new ColumnGroupCollection(() => Parent?.Definition()); }
+        public GridViewColumnGroup(string text) : this() { Text = text; }
+        public GridViewColumnGroup(string text, string name) : this() { Text = text; Name = name; }
+        /// <summary>The grid showing this group's definition redraws its columns.</summary>
+        internal void Changed() => Parent?.Definition()?.Owner?.Changed(true);
+        public string Text { get => text; set { text = value ?? ""; Changed(); } }
         public string Name { get; set; } = "";
-        public bool IsVisible { get; set; } = true;
+        public bool IsVisible { get => isVisible; set { isVisible = value; Changed(); } }
         public bool ShowHeader { get; set; } = true;
         public bool IsPinned { get; set; }
-        public ColumnGroupCollection Groups { get; } = new ColumnGroupCollection();
+        public ColumnGroupCollection Groups { get; }
         public Collection<GridViewColumnGroupRow> Rows { get; } = new Collection<GridViewColumnGroupRow>();
-        internal IEnumerable<GridViewColumnGroup> Leaves() => Groups.Count == 0 ? new[] { this } : Groups.SelectMany(g => g.Leaves());
+        /// <summary>The visible groups without subgroups under (and including) this one.</summary>
+        internal IEnumerable<GridViewColumnGroup> Leaves() => !IsVisible ? Enumerable.Empty<GridViewColumnGroup>() : Groups.Count == 0 ? new[] { this } : Groups.SelectMany(g => g.Leaves());
     }
 
     public class GridViewColumnGroupRow

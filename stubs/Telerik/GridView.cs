@@ -275,10 +275,11 @@ namespace Telerik.WinControls.UI
                 if (MasterView.TableSearchRow.MaxHeight > 0) searchPanel.Height = Math.Min(26, MasterView.TableSearchRow.MaxHeight);
                 if (columnsDirty) SyncColumns();
                 shownRows = ChildRows.ToList();
-                if (View.RowCount != shownRows.Count)
+                if (View.RowCount != shownRows.Count) View.RowCount = shownRows.Count;
+                for (int i = 0; i < shownRows.Count; i++)
                 {
-                    View.RowCount = 0;
-                    View.RowCount = shownRows.Count;
+                    int h = shownRows[i].ExplicitHeight > 0 ? shownRows[i].ExplicitHeight : View.RowTemplate.Height;
+                    if (View.Rows.SharedRow(i).Height != h) View.Rows[i].Height = h;
                 }
                 View.ClearSelection();
                 for (int i = 0; i < shownRows.Count; i++)
@@ -308,7 +309,7 @@ namespace Telerik.WinControls.UI
             groupBands = 0;
             if (groups != null && groups.ColumnGroups.Count > 0)
             {
-                var names = groups.Leaves().Where(g => g.IsVisible).SelectMany(g => g.Rows).SelectMany(r => r.ColumnNames).ToList();
+                var names = groups.Leaves().SelectMany(g => g.Rows).SelectMany(r => r.ColumnNames).ToList();
                 order = names.Select(n => t.Columns[n]).Where(c => c != null && c.IsVisible).Distinct().ToList();
                 groupBands = groups.ColumnGroups.Max(g => Depth(g));
             }
