@@ -186,7 +186,7 @@ namespace Telerik.WinControls.UI
         Form shownOn;
         public void Show(string text, Point screenPoint, int duration)
         {
-            shownOn = Form.ActiveForm;
+            shownOn = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().LastOrDefault();
             if (shownOn != null) Show(text, shownOn, shownOn.PointToClient(screenPoint), duration);
         }
         public void Hide() { if (shownOn != null) Hide(shownOn); shownOn = null; }
