@@ -58,7 +58,6 @@ namespace Telerik.WinControls
         public static readonly RadProperty VisibilityProperty = new RadProperty("Visibility", typeof(ElementVisibility), ElementVisibility.Visible);
         public static readonly RadProperty EnabledProperty = new RadProperty("Enabled", typeof(bool), true);
         public static readonly RadProperty PaddingProperty = new RadProperty("Padding", typeof(Padding), Padding.Empty);
-        readonly List<Tuple<RadProperty, object, string, Type>> themeOverrides = new List<Tuple<RadProperty, object, string, Type>>();
 
         public RadElement() { Children = new RadElementCollection(this); CreateChildElements(); }
         protected virtual void CreateChildElements() { }
@@ -101,11 +100,10 @@ namespace Telerik.WinControls
         public virtual void PerformClick() => OnClick(EventArgs.Empty);
         protected virtual void OnClick(EventArgs e) => Click?.Invoke(this, e);
 
-        /// <summary>Sets a value that the element (state "") or its descendants of the given type use.
-        /// State values other than "" are kept for states the stand-in never enters.</summary>
+        /// <summary>Sets a value on this element's descendants of the given type for the normal state
+        /// (""); other states (MouseOver, ...) are never entered by the stand-in, so they are dropped.</summary>
         public void SetThemeValueOverride(RadProperty p, object value, string state, Type childType)
         {
-            themeOverrides.Add(Tuple.Create(p, value, state, childType));
             if (state == "") Apply(this, p, value, childType);
         }
         static void Apply(RadElement e, RadProperty p, object value, Type type)
