@@ -112,6 +112,13 @@ namespace Telerik.WinControls.UI
             Owner?.ScheduleSync(columns);
         }
 
+        /// <summary>A row's values changed: the shown rows change only when filters or a sort apply.</summary>
+        internal void RowChanged()
+        {
+            if (FilterDescriptors.Count > 0 || SortColumn != null) childRows = null;
+            Owner?.ScheduleSync(false);
+        }
+
         IGridViewDefinition viewDefinition = new TableViewDefinition();
         public IGridViewDefinition ViewDefinition { get => viewDefinition; set { viewDefinition = value ?? new TableViewDefinition(); if (viewDefinition is ColumnGroupsViewDefinition d) d.Owner = this; Changed(true); } }
 
@@ -192,7 +199,8 @@ namespace Telerik.WinControls.UI
             if (!cells.TryGetValue(column, out var c)) cells[column] = c = new GridViewCellInfo(this, column);
             return c;
         }
-        internal void Changed() => ViewTemplate?.Changed(false);
+        /// <summary>A value or look of the row changed.</summary>
+        internal void Changed() => ViewTemplate?.RowChanged();
     }
 
     public class GridViewDataRowInfo : GridViewRowInfo

@@ -346,7 +346,8 @@ namespace Telerik.WinControls.UI
                 int w = Math.Max(col.MinimumWidth, c.MaxWidth > 0 ? Math.Min(c.MaxWidth, c.Width) : c.Width);
                 if (col.Width != w) col.Width = w;
                 col.FillWeight = Math.Max(1, w);
-                if (c.MaxWidth > 0 && c.MaxWidth <= c.MinWidth) col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                // A column with a maximum width keeps its width when the others fill the grid.
+                col.AutoSizeMode = c.MaxWidth > 0 ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
                 col.Resizable = c.AllowResize ? DataGridViewTriState.True : DataGridViewTriState.False;
                 col.DefaultCellStyle.Alignment = Align(c.TextAlignment);
                 col.HeaderCell.SortGlyphDirection = MasterTemplate.SortColumn != c ? SortOrder.None : MasterTemplate.SortDescending ? SortOrder.Descending : SortOrder.Ascending;
@@ -508,7 +509,7 @@ namespace Telerik.WinControls.UI
             v.CellBeginEdit += (s, e) =>
             {
                 var row = RowAt(e.RowIndex); var col = ColumnAt(e.ColumnIndex);
-                if (row == null || col == null || IsReadOnly(row, col) || col is GridViewCommandColumn || col is GridViewImageColumn) { e.Cancel = true; return; }
+                if (row == null || col == null || IsReadOnly(row, col) || col is GridViewCommandColumn || col is GridViewImageColumn || !EditsAsText(CellElementOf(row, col))) { e.Cancel = true; return; }
                 editorValueChanged = false;
                 ActiveEditor = col is GridViewCheckBoxColumn ? new RadCheckBoxEditor() : col is GridViewComboBoxColumn ? new RadDropDownListEditor() : (BaseGridEditor)null;
                 var args = new GridViewCellCancelEventArgs(row, col, ActiveEditor);
@@ -591,7 +592,7 @@ namespace Telerik.WinControls.UI
                     (el as GridCommandCellElement)?.CommandButton.PerformClick();
                     CommandCellClick?.Invoke(el, new GridViewCellEventArgs(row, col, null));
                 }
-                if (child is RadTrackBarElement tbe && !IsReadOnly(row, col)) SetTrack(tbe, e.X - child.Location.X);
+                if (child is RadTrackBarElement tbe && !IsReadOnly(row, col)) SetTrack(tbe, e.X - OffsetIn(el, child));
                 CellClick?.Invoke(el, new GridViewCellEventArgs(row, col, ActiveEditor));
                 if (col is GridViewComboBoxColumn && !IsReadOnly(row, col)) v.BeginEdit(true);
             };
@@ -602,7 +603,7 @@ namespace Telerik.WinControls.UI
                 if (row == null || col == null || IsReadOnly(row, col)) return;
                 var el = CellElementOf(row, col);
                 var child = ChildAt(el, e.Location);
-                if (child is RadTrackBarElement tbe) SetTrack(tbe, e.X - child.Location.X);
+                if (child is RadTrackBarElement tbe) SetTrack(tbe, e.X - OffsetIn(el, child));
             };
             v.CellMouseDoubleClick += (s, e) =>
             {
@@ -670,6 +671,22 @@ namespace Telerik.WinControls.UI
         }
 
         MouseEventArgs Translate(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + View.Left, e.Y + View.Top, e.Delta);
+
+        /// <summary>The x of <paramref name="child"/> in the coordinates of its ancestor <paramref name="cell"/>.</summary>
+        static int OffsetIn(RadElement cell, RadElement child)
+        {
+            int x = 0;
+            for (var e = child; e != null && e != cell; e = e.Parent) x += e.Location.X;
+            return x;
+        }
+
+        /// <summary>Custom cells that draw their own elements are edited through those, not as text.</summary>
+        static bool EditsAsText(GridCellElement el)
+        {
+            var t = el.GetType();
+            bool builtIn = t == typeof(GridDataCellElement) || t == typeof(GridComboBoxCellElement) || t == typeof(GridCheckBoxCellElement);
+            return el.IsEditable && (builtIn || el.Children.Count == 0);
+        }
 
         static void SetTrack(RadTrackBarElement t, int x)
         {
