@@ -27,7 +27,6 @@ namespace Telerik.WinControls.UI
         public int RowIndex => RowInfo?.Index ?? -1;
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public virtual string ThemeRole => GetType().Name;
-        public string AccessibleName { get; set; }
         /// <summary>The value of the cell this element shows; setting it writes the cell.</summary>
         public virtual object Value
         {
@@ -305,18 +304,18 @@ namespace Telerik.WinControls.UI.Localization
     /// <summary>Texts the grid shows (menu items, search row, messages), looked up by id.</summary>
     public class RadGridLocalizationProvider
     {
+        /// <summary>Default text: the id's words, e.g. "SortAscendingMenuItem" gives "Sort Ascending".</summary>
         public virtual string GetLocalizedString(string id)
         {
-            switch (id)
+            if (string.IsNullOrEmpty(id)) return id;
+            if (id.EndsWith("MenuItem") && id.Length > 8) id = id.Substring(0, id.Length - 8);
+            var sb = new System.Text.StringBuilder();
+            for (int i = 0; i < id.Length; i++)
             {
-                case "SearchRowTextBoxNullText": return "Enter text to search";
-                case "SearchRowChooseColumns": return "Search in columns";
-                case "CopyMenuItem": return "Copy";
-                case "PasteMenuItem": return "Paste";
-                case "DeleteRowMenuItem": return "Delete Row";
-                case "PleaseSetValidCellValue": return "Please set a valid cell value";
-                default: return id;
+                if (i > 0 && char.IsUpper(id[i]) && !char.IsUpper(id[i - 1])) sb.Append(' ');
+                sb.Append(id[i]);
             }
+            return sb.ToString();
         }
         /// <summary>The current grid provider's text for an id.</summary>
         internal static string Text(string id) =>

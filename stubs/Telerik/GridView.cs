@@ -920,6 +920,7 @@ namespace Telerik.WinControls.UI
         static void AddItem(RadDropDownMenu menu, string id, Action action)
         {
             var item = new RadMenuItem(RadGridLocalizationProvider.Text(id));
+            item.AccessibleName = item.Text;
             item.Click += (s, e) => action();
             menu.Items.Add(item);
         }
