@@ -281,9 +281,10 @@ namespace Telerik.WinControls.UI
                     int h = shownRows[i].ExplicitHeight > 0 ? shownRows[i].ExplicitHeight : View.RowTemplate.Height;
                     if (View.Rows.SharedRow(i).Height != h) View.Rows[i].Height = h;
                 }
+                if (currentRow == null && View.CurrentCell != null) adopt = RowAt(View.CurrentCell.RowIndex);
                 View.ClearSelection();
                 for (int i = 0; i < shownRows.Count; i++)
-                    if (shownRows[i].IsSelected) View.Rows.SharedRow(i).Selected = true;
+                    if (shownRows[i].IsSelected) View.Rows[i].Selected = true;
                 int ri = currentRow == null ? -1 : shownRows.IndexOf(currentRow);
                 int ci = currentColumn == null ? -1 : shownColumns.IndexOf(currentColumn);
                 if (ri >= 0 && shownColumns.Count > 0)
@@ -292,13 +293,18 @@ namespace Telerik.WinControls.UI
                     if (View.CurrentCell == null || View.CurrentCell.RowIndex != ri || View.CurrentCell.ColumnIndex != ci)
                     {
                         View.CurrentCell = View[ci, ri];
-                        for (int i = 0; i < shownRows.Count; i++) View.Rows.SharedRow(i).Selected = shownRows[i].IsSelected;
+                        View.ClearSelection();
+                        for (int i = 0; i < shownRows.Count; i++) if (shownRows[i].IsSelected) View.Rows[i].Selected = true;
                     }
                 }
                 View.Invalidate();
             }
             finally { syncing = false; }
+            // The table makes its first row current when rows appear; the grid follows it.
+            if (adopt != null && currentRow == null) { CurrentRow = adopt; adopt = null; }
         }
+
+        GridViewRowInfo adopt;
 
         void SyncColumns()
         {
@@ -312,6 +318,7 @@ namespace Telerik.WinControls.UI
                 var names = groups.Leaves().SelectMany(g => g.Rows).SelectMany(r => r.ColumnNames).ToList();
                 order = names.Select(n => t.Columns[n]).Where(c => c != null && c.IsVisible).Distinct().ToList();
                 groupBands = groups.ColumnGroups.Max(g => Depth(g));
+                View.ColumnHeadersHeight = Math.Max(View.ColumnHeadersHeight, 22 * (groupBands + 1));
             }
             if (order.SequenceEqual(shownColumns) && View.Columns.Count == order.Count) { UpdateColumnLooks(); return; }
             View.Columns.Clear();
