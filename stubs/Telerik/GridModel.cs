@@ -31,8 +31,10 @@ namespace Telerik.WinControls.UI
     public enum RadGridViewNewRowEnterKeyMode { None, EnterMovesToNextCell, EnterMovesToNextRow, EnterMovesToLastAddedRow }
 
     /// <summary>The rows and columns of one grid level, with the settings that decide how they show.</summary>
-    public class GridViewTemplate
+    public class GridViewTemplate : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() => Owner?.BeginInit();
+        public void EndInit() => Owner?.EndInit();
         internal RadGridView Owner;
         List<GridViewRowInfo> childRows;
         internal GridViewDataColumn SortColumn;
