@@ -163,7 +163,8 @@ namespace Telerik.WinControls.UI
             SearchCriteria = criteria;
             Raise("SearchCriteria", old, criteria);
             view.ViewTemplate.Owner?.OnSearch(criteria);
-            SearchProgressChanged?.Invoke(this, new SearchProgressChangedEventArgs(criteria, true));
+            // A cleared search (null) is reported as the empty text, so listeners drop their search filters.
+            SearchProgressChanged?.Invoke(this, new SearchProgressChangedEventArgs(criteria ?? "", true));
         }
         void Raise(string name, object oldValue, object newValue) => PropertyChanged?.Invoke(this, new GridPropertyChangedEventArgs(name, oldValue, newValue));
     }

@@ -252,6 +252,7 @@ namespace Telerik.WinControls.UI
         }
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); SyncNow(); }
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); TableElement.Location = View.Location; TableElement.Size = View.Size; }
 
         /// <summary>Rebuilds the shown columns and rows from the template, keeping selection and the current cell.</summary>
         internal void SyncNow()
