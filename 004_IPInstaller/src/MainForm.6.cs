@@ -9,7 +9,6 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Windows.Threading;
 using Facility.Definition.Http;
 using Flyleafs;
 using IP_Installer.BookmarkManager;

@@ -11,7 +11,6 @@ using IP_Installer.UI.Option.TimeSync;
 using IP_Installer.UI.DeviceStatusMonitor;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using LicenseManager;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -31,8 +30,6 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
 using Timer = System.Windows.Forms.Timer;
-using View = IP_Installer.Model.View;
-using IP_Installer.Model;
 using IP_Installer.Logic;
 using IP_Installer.Common.UIBase;
 

@@ -13,10 +13,8 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Threading.Tasks;
 using IP_Installer.MultiLanguage;
-using static IP_Installer.CommonEnum.CommonEnumClass;
 using System.Threading;
 using IP_Installer.LogManager;
-using static IP_Installer.UI.Main_Button_Function.Report.ReportColList;
 
 namespace IP_Installer
 {

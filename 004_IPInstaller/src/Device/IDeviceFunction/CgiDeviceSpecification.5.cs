@@ -2,13 +2,11 @@ using Common;
 using Common.Process;
 using IP_Installer.Device.IDeviceFunction.Cgi;
 using IP_Installer.Device.IDeviceFunction.Cgi.CgiGlobal;
-using IP_Installer.Device.IDeviceFunction.Common;
 using IP_Installer.Device.IDeviceFunction.Responses.Common;
 using IP_Installer.Device.IDeviceFunction.Responses.Network;
 using IP_Installer.Device.IDeviceFunction.Responses.System;
 using IP_Installer.Device.IDeviceFunction.SetRequest;
 using IP_Installer.Device.IDeviceFunction.SetRequest.SetUser;
-using IP_Installer.Model;
 using IP_Installer.Properties;
 using IP_Installer.Static;
 using IP_Installer.Utility;
@@ -20,11 +18,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using System.Xml.Linq;
-using static Common.Attribute.AttributesEventGroup;
-using static IP_Installer.Common.Attribute.AttributesCommonGroup;
 using static IP_Installer.Common.Attribute.AttributesImageGroup;
-using static IP_Installer.Common.Attribute.AttributesNetworkGroup;
-using static IP_Installer.Device.IDeviceFunction.CgiIpDevice.CgiIpDeviceAttribute;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

@@ -1,5 +1,4 @@
 using IP_Installer.Common.Attribute;
-using IP_Installer.Device.Object;
 using IP_Installer.Device.RestAPI;
 using IP_Installer.Group.Object;
 using System;

@@ -6,8 +6,6 @@ using IP_Installer.Common;
 using IP_Installer.Common.ModelInfo;
 using IP_Installer.Common.NetWork;
 using IP_Installer.Common.VideoSetup;
-using IP_Installer.Control;
-using IP_Installer.Model;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

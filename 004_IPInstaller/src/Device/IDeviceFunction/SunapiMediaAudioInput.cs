@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Xml.Linq;
 using System.Threading;
-using static IP_Installer.CommonEnum.DeviceCommandEnum;
 using System.IO;
 
 namespace IP_Installer.Device.IDeviceFunction

@@ -10,7 +10,6 @@ using IP_Installer.Discover.IDiscoverProvider;
 using IP_Installer.Device;
 using IP_Installer.Device.DeviceList;
 using IP_Installer.Device.Update;
-using IP_Installer.Control.Action;
 using IP_Installer.TreeviewAction.Local;
 using IP_Installer.TreeviewAction.LayoutAction;
 using IP_Installer.TreeviewAction.LayoutAction.Video;

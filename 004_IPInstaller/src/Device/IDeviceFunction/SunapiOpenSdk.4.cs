@@ -3,13 +3,8 @@ using System.Net;
 using System.Threading;
 using IP_Installer.Common;
 using IP_Installer.Device.WiseAI;
-using IP_Installer.Device.Info;
-using IP_Installer.Model.Function;
-using static IP_Installer.TransferData.SendData;
-using static IP_Installer.Model.Function.ConnectData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static IP_Installer.Device.Info.RemoteDevice;
 
 namespace IP_Installer.Device.IDeviceFunction
 {

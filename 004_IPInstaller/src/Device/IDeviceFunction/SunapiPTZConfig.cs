@@ -1,5 +1,4 @@
 using IP_Installer.Common;
-using IP_Installer.Model;
 using System;
 using System.Collections.Generic;
 using System.Net;

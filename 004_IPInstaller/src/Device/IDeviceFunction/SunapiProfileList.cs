@@ -1,6 +1,5 @@
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
-using IP_Installer.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -9,7 +9,6 @@ using IP_Installer.Device.IDeviceFunction.Channel;
 using IP_Installer.Device.IDeviceFunction.Codec;
 using IP_Installer.Device.IDeviceFunction.Network;
 using IP_Installer.Device.IDeviceFunction.Session;
-using IP_Installer.Device.IDeviceFunction.System;
 using IP_Installer.Common;
 using IP_Installer.Common.Value;
 using IP_Installer.LogManager;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using IP_Installer.Common;
-using IP_Installer.Common.Convert;
 using IP_Installer.Common.Value;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.Common.Attribute;
 using IP_Installer.Common.Value;
-using IP_Installer.Control;
 using IP_Installer.Device;
 using IP_Installer.Net_Helper;
-using IP_Installer.Resources.Message;
 using IP_Installer.userControl;
 
 // AW-2020:APP-640

@@ -1,6 +1,7 @@
 using System;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
+using IP_Installer.UI.Main_Button_Function.Firmware_Upgrade;
 
 namespace IP_Installer.UI.Main_Button_Function.Report
 {

@@ -10,9 +10,6 @@ using static IP_Installer.CommonEnum.ErrorCode;
 using static IP_Installer.Device.RemoteDevice;
 
 using IP_Installer.Common;
-using IP_Installer.Payload.SUNAPI;
-using static IP_Installer.Payload.SUNAPI.Video;
-using static IP_Installer.Payload.SUNAPI.Media;
 using System.Linq;
 using Telerik.WinControls.UI;
 using static Telerik.WinControls.UI.RadTreeNode;

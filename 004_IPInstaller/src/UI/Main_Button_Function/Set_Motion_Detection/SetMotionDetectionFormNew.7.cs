@@ -9,7 +9,6 @@ using IP_Installer.CommonEnum;
 using IP_Installer.Device;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
-using IP_Installer.UI.Common;
 using IP_Installer.UI.Translations;
 using System.Linq;
 using System.IO;

@@ -15,7 +15,6 @@ using IP_Installer.UI.main_ui;
 using IP_Installer.UI.Main_Button_Function.IC.IC_Single_Setting_Operation;
 using IP_Installer.Core.Protocol.Channel_Based.Camera_Modules;
 using SUNAPI.Security;
-using static IP_Installer.UI.MessgaeBoxNew.CheckMessgaeBox;
 
 #endregion
 

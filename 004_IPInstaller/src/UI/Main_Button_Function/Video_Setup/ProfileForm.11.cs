@@ -1,6 +1,5 @@
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
-using IP_Installer.Control;
 using IP_Installer.Device;
 using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 using IP_Installer.Device.AttributesController;

@@ -1,4 +1,3 @@
-using IP_Installer.Model.Device;
 using IP_Installer.Util;
 using System;
 using System.Collections.Generic;
@@ -11,13 +10,8 @@ using IP_Installer.Lang;
 using IP_Installer.Lang.Video;
 using System.Drawing.Drawing2D;
 using Mime;
-using IP_Installer.Model;
-using IP_Installer.Model.Management;
-using IP_Installer.Model.MacroConfig;
 using IP_Installer.Util.Main_Button_Function.Video_Setup;
 using static IP_Installer.UI.Main_Button_Function.Video_Setup.ProfileForm;
-using TelerikDataType = IP_Installer.Model.Management.TelerikDataType;
-using IP_Installer.Model.Management.Command;
 using ErrorManager;
 using IP_Installer.UI.Main_Button_Function.General_Config;
 

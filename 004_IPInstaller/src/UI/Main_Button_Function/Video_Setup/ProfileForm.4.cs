@@ -4,7 +4,6 @@ using IP_Installer.Device;
 using IP_Installer.LogManager;
 using IP_Installer.MultiLanguage;
 using IP_Installer.Properties;
-using IP_Installer.UI.Common;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Export;
 using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI;
-using static IP_Installer.Common.VideoUtility;
 
 namespace IP_Installer.UI.Main_Button_Function.Video_Setup { 
 	public partial class ProfileForm : Form

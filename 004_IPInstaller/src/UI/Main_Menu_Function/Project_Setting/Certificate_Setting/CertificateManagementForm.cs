@@ -13,7 +13,6 @@ using IP_Installer.MultiLanguage;
 using IP_Installer.LogManager;
 using IP_Installer.Device;
 using IP_Installer.CommonEnum;
-using static IP_Installer.Property.UserPreferenceSingleton;
 
 namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
 {
