@@ -42,6 +42,13 @@ namespace IP_Installer.MultiLanguage
             return GetTable().TryGetValue(text, out translated) ? translated : text;
         }
 
+        /// <summary>The translation with {0}, {1}, ... filled from args.</summary>
+        public static string GetTransText(string text, params string[] args)
+        {
+            string translated = GetTransText(text);
+            return args == null || args.Length == 0 || translated == null ? translated : string.Format(translated, args);
+        }
+
         private static Dictionary<string, string> GetTable()
         {
             lock (tableLock)

@@ -190,7 +190,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 row.Cells[0].ReadOnly = true;
                 row.Cells["MegaPixel"].ReadOnly = true;
 
-                Certificate_Setting.TaskUtil.Start(new Action(
+                Main_Menu_Function.Project_Setting.Certificate_Setting.TaskUtil.Start(new Action(
                      async () =>
                      {
                          // The short delay lets the UI finish its current work before the device
