@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace Telerik.WinControls.Data
 {
-    public enum FilterOperator { None, IsEqualTo, IsNotEqualTo, Contains, NotContains, StartsWith, EndsWith, IsNull, IsNotNull }
+    public enum FilterOperator { None, IsEqualTo, Contains }
     public enum FilterLogicalOperator { And, Or }
 
     /// <summary>One condition on a named property (a grid column's Name or FieldName).</summary>
@@ -23,7 +23,7 @@ namespace Telerik.WinControls.Data
 
         /// <summary>True when the item passes; <paramref name="lookup"/> gives a property's value and
         /// false when the item has no such property (the condition then does not apply).</summary>
-        public virtual bool Evaluate(Func<string, Tuple<bool, object>> lookup)
+        internal virtual bool Evaluate(Func<string, Tuple<bool, object>> lookup)
         {
             var found = lookup(PropertyName);
             if (!found.Item1) return true;
@@ -33,13 +33,7 @@ namespace Telerik.WinControls.Data
             switch (Operator)
             {
                 case FilterOperator.IsEqualTo: return Equal(v, s, f);
-                case FilterOperator.IsNotEqualTo: return !Equal(v, s, f);
                 case FilterOperator.Contains: return f == null || (s != null && s.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0);
-                case FilterOperator.NotContains: return f == null || s == null || s.IndexOf(f, StringComparison.OrdinalIgnoreCase) < 0;
-                case FilterOperator.StartsWith: return f == null || (s != null && s.StartsWith(f, StringComparison.OrdinalIgnoreCase));
-                case FilterOperator.EndsWith: return f == null || (s != null && s.EndsWith(f, StringComparison.OrdinalIgnoreCase));
-                case FilterOperator.IsNull: return v == null || v is DBNull;
-                case FilterOperator.IsNotNull: return !(v == null || v is DBNull);
                 default: return true;
             }
         }
@@ -58,7 +52,7 @@ namespace Telerik.WinControls.Data
     {
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public FilterLogicalOperator LogicalOperator { get; set; }
-        public override bool Evaluate(Func<string, Tuple<bool, object>> lookup) => FilterDescriptors.Evaluate(lookup, LogicalOperator);
+        internal override bool Evaluate(Func<string, Tuple<bool, object>> lookup) => FilterDescriptors.Evaluate(lookup, LogicalOperator);
     }
 
     public class FilterDescriptorCollection : Collection<FilterDescriptor>
@@ -85,7 +79,7 @@ namespace Telerik.WinControls.Data
             }
             return op == FilterLogicalOperator.And;
         }
-        public bool Evaluate(Func<string, Tuple<bool, object>> lookup) => Evaluate(lookup, LogicalOperator);
+        internal bool Evaluate(Func<string, Tuple<bool, object>> lookup) => Evaluate(lookup, LogicalOperator);
         void Changed() => CollectionChanged?.Invoke(this, EventArgs.Empty);
         protected override void InsertItem(int index, FilterDescriptor item) { base.InsertItem(index, item); Changed(); }
         protected override void SetItem(int index, FilterDescriptor item) { base.SetItem(index, item); Changed(); }

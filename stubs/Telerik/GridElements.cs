@@ -22,8 +22,6 @@ namespace Telerik.WinControls.UI
         public GridViewColumn ColumnInfo { get; internal set; }
         public GridRowElement RowElement { get; internal set; }
         public GridViewRowInfo RowInfo => RowElement?.RowInfo;
-        public GridViewTemplate ViewTemplate => RowInfo?.ViewTemplate;
-        public RadGridView GridControl => ViewTemplate?.Owner;
         public int RowIndex => RowInfo?.Index ?? -1;
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public virtual string ThemeRole => GetType().Name;
@@ -72,11 +70,11 @@ namespace Telerik.WinControls.UI
     public class GridCommandCellElement : GridDataCellElement
     {
         public GridCommandCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { Children.Add(CommandButton = new RadButtonElement()); }
-        public RadButtonElement CommandButton { get; }
+        internal RadButtonElement CommandButton { get; }
         protected override void SetContentCore(object value)
         {
             var col = ColumnInfo as GridViewCommandColumn;
-            if (col != null && col.UseDefaultText) CommandButton.Text = col.DefaultText;
+            if (col != null && col.UseDefaultText) CommandButton.Text = col.HeaderText;
             else if (value != null) CommandButton.Text = Convert.ToString(value);
         }
     }
@@ -99,7 +97,7 @@ namespace Telerik.WinControls.UI
     {
         public GridDataRowElement(GridViewRowInfo row) : base(row) { }
     }
-    public class GridTableHeaderRowElement : GridRowElement
+    internal class GridTableHeaderRowElement : GridRowElement
     {
         public GridTableHeaderRowElement() : base(null) { }
     }
@@ -125,7 +123,6 @@ namespace Telerik.WinControls.UI
         internal GridTableElement(RadGridView grid) { this.grid = grid; VScrollBar = new GridScrollBar(grid.View); }
         public GridScrollBar VScrollBar { get; }
         public int TableHeaderHeight { get => grid.View.ColumnHeadersHeight; set => grid.View.ColumnHeadersHeight = Math.Max(4, value); }
-        public int RowHeight { get => grid.View.RowTemplate.Height; set => grid.View.RowTemplate.Height = value; }
         /// <summary>The element of a shown cell, or null when the row is filtered out.</summary>
         public GridCellElement GetCellElement(GridViewRowInfo row, GridViewColumn column) => grid.CellElementOf(row, column);
         /// <summary>Redraws now with the current rows.</summary>

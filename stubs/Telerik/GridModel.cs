@@ -25,10 +25,10 @@ namespace Telerik.WinControls.Data
 namespace Telerik.WinControls.UI
 {
     public enum GridViewAutoSizeColumnsMode { None, Fill }
-    [Flags] public enum BestFitColumnMode { None = 0, HeaderCells = 1, DataCells = 2, DisplayedDataCells = 4, SummaryRowCells = 8, SystemCells = 16, FilterCells = 32, DisplayedCells = 64, AllCells = 127 }
-    public enum GridViewClipboardCopyMode { Disable, Enable, EnableWithoutHeaderText, EnableAlwaysIncludeHeaderText }
-    public enum GridViewClipboardPasteMode { Disable, Enable }
-    public enum RadGridViewNewRowEnterKeyMode { None, EnterMovesToNextCell, EnterMovesToNextRow, EnterMovesToLastAddedRow }
+    [Flags] public enum BestFitColumnMode { None = 0, DisplayedDataCells = 1, AllCells = 2 }
+    public enum GridViewClipboardCopyMode { Enable, EnableAlwaysIncludeHeaderText }
+    public enum GridViewClipboardPasteMode { Enable, Disable }
+    public enum RadGridViewNewRowEnterKeyMode { None }
 
     /// <summary>The rows and columns of one grid level, with the settings that decide how they show.</summary>
     public class GridViewTemplate : System.ComponentModel.ISupportInitialize
@@ -51,7 +51,7 @@ namespace Telerik.WinControls.UI
 
         public GridViewColumnCollection Columns { get; }
         public GridViewRowCollection Rows { get; }
-        public GridViewInfo MasterViewInfo { get; }
+        internal GridViewInfo MasterViewInfo { get; }
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
         public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
 
@@ -173,14 +173,13 @@ namespace Telerik.WinControls.UI
         bool isSelected;
         public GridViewRowInfo(GridViewInfo viewInfo) { ViewInfo = viewInfo; Cells = new GridViewCellInfoCollection(this); }
         public GridViewInfo ViewInfo { get; internal set; }
-        public GridViewTemplate ViewTemplate => ViewInfo?.ViewTemplate;
+        internal GridViewTemplate ViewTemplate => ViewInfo?.ViewTemplate;
         public GridViewCellInfoCollection Cells { get; }
         public object Tag { get; set; }
         public bool AllowResize { get; set; } = true;
         internal int ExplicitHeight;
         /// <summary>Height in pixels; a value set here overrides the grid's row height.</summary>
         public int Height { get => ExplicitHeight > 0 ? ExplicitHeight : 24; set { ExplicitHeight = value; Changed(); } }
-        public int MinHeight { get; set; }
         /// <summary>Position in the template's Rows, or -1 when the row belongs to none.</summary>
         public int Index => ViewTemplate == null ? -1 : ViewTemplate.Rows.IndexOf(this);
         public bool IsSelected
@@ -224,8 +223,6 @@ namespace Telerik.WinControls.UI
         public Color BackColor { get => back; set { back = value; owner.RowInfo.Changed(); } }
         public Color ForeColor { get => fore; set { fore = value; owner.RowInfo.Changed(); } }
         public Font Font { get => font; set { font = value; owner.RowInfo.Changed(); } }
-        public bool CustomizeFill { get; set; }
-        public bool DrawFill { get; set; }
     }
 
     public class GridViewCellInfo
@@ -237,7 +234,6 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
         public object Tag { get; set; }
-        public string ErrorText { get; set; }
         public GridViewCellStyle Style => style ?? (style = new GridViewCellStyle(this));
         public bool ReadOnly { get => readOnly; set { readOnly = value; RowInfo.Changed(); } }
         public object Value
@@ -290,14 +286,6 @@ namespace Telerik.WinControls.UI
         public new void Add(GridViewRowInfo row) => base.Add(row);
         public void AddRange(params GridViewRowInfo[] rows) { foreach (var r in rows) Add(r); }
         public void AddRange(IEnumerable<GridViewRowInfo> rows) { foreach (var r in rows.ToList()) Add(r); }
-        /// <summary>Adds an empty data row and makes it current.</summary>
-        public GridViewRowInfo AddNew()
-        {
-            var row = Add(new object[0]);
-            if (template.Owner != null) template.Owner.CurrentRow = row;
-            return row;
-        }
-
         protected override void InsertItem(int index, GridViewRowInfo item)
         {
             if (item.ViewTemplate != template) item.ViewInfo = template.MasterViewInfo;
@@ -405,9 +393,7 @@ namespace Telerik.WinControls.UI
         public bool IsVisible { get => isVisible; set => Set(ref isVisible, value); }
         public bool ReadOnly { get => readOnly; set => Set(ref readOnly, value); }
         public ContentAlignment TextAlignment { get => textAlignment; set => Set(ref textAlignment, value); }
-        public ContentAlignment HeaderTextAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public BestFitColumnMode AutoSizeMode { get => autoSizeMode; set => Set(ref autoSizeMode, value); }
-        public bool WrapText { get; set; }
         public bool AllowResize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowFiltering { get; set; } = true;
@@ -419,7 +405,6 @@ namespace Telerik.WinControls.UI
         public bool IsGrouped => false;
         public object Tag { get; set; }
         public int Index => OwnerTemplate == null ? -1 : OwnerTemplate.Columns.IndexOf((GridViewDataColumn)this);
-        public GridViewTemplate OwnerTemplateInfo => OwnerTemplate;
 
         /// <summary>The element type that shows this column's cell in <paramref name="row"/>.</summary>
         public virtual Type GetCellType(GridViewRowInfo row) => typeof(GridDataCellElement);
@@ -432,7 +417,7 @@ namespace Telerik.WinControls.UI
         public GridViewDataColumn() { }
         public GridViewDataColumn(string fieldName) { FieldName = fieldName; Name = fieldName; }
         public GridViewDataColumn(string uniqueName, string fieldName) { Name = uniqueName; FieldName = fieldName; }
-        public Type DataType { get => (Type)GetValue(DataTypeProperty); set => SetValue(DataTypeProperty, value); }
+        internal Type DataType { get => (Type)GetValue(DataTypeProperty); set => SetValue(DataTypeProperty, value); }
         /// <summary>Sets the value that stands when nothing else was set.</summary>
         public void SetDefaultValueOverride(RadProperty property, object value) => SetValue(property, value);
     }
@@ -487,9 +472,8 @@ namespace Telerik.WinControls.UI
         public GridViewCommandColumn() { }
         public GridViewCommandColumn(string fieldName) : base(fieldName) { }
         public GridViewCommandColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
-        /// <summary>When true, every button shows <see cref="DefaultText"/> instead of the cell value.</summary>
+        /// <summary>When true, every button shows the column's header text instead of the cell value.</summary>
         public bool UseDefaultText { get; set; }
-        public string DefaultText { get; set; } = "";
         public override Type GetCellType(GridViewRowInfo row) => typeof(GridCommandCellElement);
     }
 
@@ -532,8 +516,6 @@ namespace Telerik.WinControls.UI
         public string Text { get => text; set { text = value ?? ""; Changed(); } }
         public string Name { get; set; } = "";
         public bool IsVisible { get => isVisible; set { isVisible = value; Changed(); } }
-        public bool ShowHeader { get; set; } = true;
-        public bool IsPinned { get; set; }
         public ColumnGroupCollection Groups { get; }
         public Collection<GridViewColumnGroupRow> Rows { get; } = new Collection<GridViewColumnGroupRow>();
         /// <summary>The visible groups without subgroups under (and including) this one.</summary>

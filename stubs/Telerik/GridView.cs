@@ -67,7 +67,6 @@ namespace Telerik.WinControls.UI
         /// <summary>The selected rows, in the order they were selected.</summary>
         public IList<GridViewRowInfo> SelectedRows => selected.AsReadOnly();
         public BaseGridEditor ActiveEditor { get; private set; }
-        public GridViewDataColumn CurrentColumn => currentColumn;
         /// <summary>The element of the current cell, or null without a current row.</summary>
         public GridDataCellElement CurrentCell => currentRow == null || currentColumn == null ? null : CellElementOf(currentRow, currentColumn) as GridDataCellElement;
         public GridViewRowInfo CurrentRow
@@ -85,26 +84,31 @@ namespace Telerik.WinControls.UI
         }
 
         public bool MultiSelect { get => MasterTemplate.MultiSelect; set => MasterTemplate.MultiSelect = value; }
+
         public bool ReadOnly { get => MasterTemplate.ReadOnly; set => MasterTemplate.ReadOnly = value; }
-        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterTemplate.AutoSizeColumnsMode; set => MasterTemplate.AutoSizeColumnsMode = value; }
         public bool AutoGenerateColumns { get => MasterTemplate.AutoGenerateColumns; set => MasterTemplate.AutoGenerateColumns = value; }
         public bool EnableFiltering { get => MasterTemplate.EnableFiltering; set => MasterTemplate.EnableFiltering = value; }
         public bool ShowFilteringRow { get => MasterTemplate.ShowFilteringRow; set => MasterTemplate.ShowFilteringRow = value; }
-        public bool EnableGrouping { get => MasterTemplate.EnableGrouping; set => MasterTemplate.EnableGrouping = value; }
-        public bool EnableSorting { get => MasterTemplate.EnableSorting; set => MasterTemplate.EnableSorting = value; }
         public bool AllowAddNewRow { get => MasterTemplate.AllowAddNewRow; set => MasterTemplate.AllowAddNewRow = value; }
-        public bool AllowDeleteRow { get => MasterTemplate.AllowDeleteRow; set => MasterTemplate.AllowDeleteRow = value; }
-        public bool AllowColumnReorder { get => MasterTemplate.AllowColumnReorder; set => MasterTemplate.AllowColumnReorder = value; }
-        public bool AllowColumnResize { get => MasterTemplate.AllowColumnResize; set => MasterTemplate.AllowColumnResize = value; }
-        public bool AllowRowResize { get => MasterTemplate.AllowRowResize; set => MasterTemplate.AllowRowResize = value; }
-        public bool ShowRowHeaderColumn { get => MasterTemplate.ShowRowHeaderColumn; set => MasterTemplate.ShowRowHeaderColumn = value; }
+        /// <summary>This stand-in has no group panel; the setting is kept.</summary>
+        public bool ShowGroupPanel { get; set; } = true;
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterTemplate.AutoSizeColumnsMode; set => MasterTemplate.AutoSizeColumnsMode = value; }
+
+
+
+
+
+
+
+
+
+
+
         public bool AllowCellContextMenu { get => MasterTemplate.AllowCellContextMenu; set => MasterTemplate.AllowCellContextMenu = value; }
         public bool AllowColumnHeaderContextMenu { get => MasterTemplate.AllowColumnHeaderContextMenu; set => MasterTemplate.AllowColumnHeaderContextMenu = value; }
         /// <summary>Lets Ctrl+F open the search row.</summary>
         public bool AllowSearchRow { get; set; }
         public bool EnableGestures { get; set; } = true;
-        public bool EnableHotTracking { get; set; } = true;
-        public bool ShowGroupPanel { get; set; } = true;
         public bool ShowItemToolTips { get => View.ShowCellToolTips; set => View.ShowCellToolTips = value; }
         public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
 
@@ -796,9 +800,7 @@ namespace Telerik.WinControls.UI
             var args = new CellFormattingEventArgs(el);
             ViewCellFormatting?.Invoke(this, args);
             var style = e.CellStyle.Clone();
-            style.Alignment = Align(col.HeaderTextAlignment);
             ApplyLook(el, style);
-            style.Alignment = Align(col.HeaderTextAlignment);
             var r = e.CellBounds;
             int band = groupBands == 0 ? 0 : r.Height * groupBands / (groupBands + 1);
             var bounds = new Rectangle(r.X, r.Y + band, r.Width, r.Height - band);
@@ -811,7 +813,7 @@ namespace Telerik.WinControls.UI
                 CheckBoxRenderer.DrawCheckBox(e.Graphics, box.Location, cc.Checked == ToggleState.On ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
                 if (box.X < bounds.X + bounds.Width / 2) text = new Rectangle(box.Right + 2, bounds.Y, Math.Max(0, bounds.Right - box.Right - 2), bounds.Height);
             }
-            var flags = Flags(col.HeaderTextAlignment) & ~TextFormatFlags.SingleLine | (el.TextWrap || el.Text.Contains("\n") ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
+            var flags = Flags(ContentAlignment.MiddleCenter) & ~TextFormatFlags.SingleLine | (el.TextWrap || el.Text.Contains("\n") ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
             if (el.Visibility == ElementVisibility.Visible)
                 TextRenderer.DrawText(e.Graphics, el.Text, style.Font, text, style.ForeColor, flags);
             if (e.CellStyle != null && View.Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection != SortOrder.None)
@@ -848,7 +850,7 @@ namespace Telerik.WinControls.UI
                     var r = new Rectangle(rects.Min(x => x.X), level * bandH, rects.Max(x => x.Right) - rects.Min(x => x.X), bottom - level * bandH);
                     g.FillRectangle(SystemBrushes.Control, r);
                     using (var p = new Pen(View.GridColor)) g.DrawRectangle(p, r.X, r.Y, r.Width - 1, r.Height - 1);
-                    if (grp.ShowHeader) TextRenderer.DrawText(g, grp.Text, View.ColumnHeadersDefaultCellStyle.Font ?? Font, r, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                    TextRenderer.DrawText(g, grp.Text, View.ColumnHeadersDefaultCellStyle.Font ?? Font, r, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
                 foreach (var sub in grp.Groups) Draw(sub, level + 1);
             }
