@@ -263,7 +263,6 @@ namespace Telerik.WinControls.UI
         public GridViewCellInfo this[int index] => index >= 0 && index < Count ? row.GetCell(Columns[index]) : null;
         /// <summary>Null when the template has no column of that name.</summary>
         public GridViewCellInfo this[string name] { get { var c = Columns?.Find(name); return c == null ? null : row.GetCell(c); } }
-        public GridViewCellInfo this[GridViewColumn column] => row.GetCell(column);
         public IEnumerator<GridViewCellInfo> GetEnumerator() => (Columns ?? Enumerable.Empty<GridViewDataColumn>()).Select(c => row.GetCell(c)).ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
