@@ -267,7 +267,12 @@ namespace Telerik.WinControls.UI
             syncing = true;
             try
             {
-                if (View.IsCurrentCellInEditMode && columnsDirty) View.EndEdit();
+                var newRows = ChildRows.ToList();
+                if (View.IsCurrentCellInEditMode)
+                {
+                    int r = View.CurrentCell.RowIndex;
+                    if (columnsDirty || r >= newRows.Count || newRows[r] != RowAt(r)) View.EndEdit();
+                }
                 var t = MasterTemplate;
                 View.ReadOnly = false;
                 View.MultiSelect = t.MultiSelect;
@@ -279,7 +284,7 @@ namespace Telerik.WinControls.UI
                 searchPanel.Visible = AllowSearchRow && MasterView.TableSearchRow.IsVisible;
                 if (MasterView.TableSearchRow.MaxHeight > 0) searchPanel.Height = Math.Min(26, MasterView.TableSearchRow.MaxHeight);
                 if (columnsDirty) SyncColumns();
-                shownRows = ChildRows.ToList();
+                shownRows = newRows;
                 if (View.RowCount != shownRows.Count) View.RowCount = shownRows.Count;
                 for (int i = 0; i < shownRows.Count; i++)
                 {
