@@ -53,5 +53,11 @@ namespace IP_Installer.Properties
         internal static global::System.Drawing.Bitmap icon_search => GetBitmap("icon_search");
         internal static global::System.Drawing.Bitmap icon_search_over => GetBitmap("icon_search_over");
         internal static global::System.Drawing.Bitmap icon_search_press => GetBitmap("icon_search_press");
+        internal static global::System.Drawing.Bitmap OK => GetBitmap("OK");
+        internal static global::System.Drawing.Bitmap NG => GetBitmap("NG");
+        internal static global::System.Drawing.Bitmap Error => GetBitmap("Error");
+        internal static global::System.Drawing.Bitmap Ready => GetBitmap("Ready");
+        internal static global::System.Drawing.Bitmap dalbeRex_installer_StatusOn => GetBitmap("dalbeRex_installer_StatusOn");
+        internal static global::System.Drawing.Bitmap dalbeRex_installer_StatusOff => GetBitmap("dalbeRex_installer_StatusOff");
     }
 }
