@@ -57,7 +57,7 @@ namespace IP_Installer.Properties
         internal static global::System.Drawing.Bitmap NG => GetBitmap("NG");
         internal static global::System.Drawing.Bitmap Error => GetBitmap("Error");
         internal static global::System.Drawing.Bitmap Ready => GetBitmap("Ready");
-        internal static global::System.Drawing.Bitmap dalbeRex_installer_StatusOn => GetBitmap("dalbeRex_installer_StatusOn");
-        internal static global::System.Drawing.Bitmap dalbeRex_installer_StatusOff => GetBitmap("dalbeRex_installer_StatusOff");
+        internal static global::System.Drawing.Icon dalbeRex_installer_StatusOn => (global::System.Drawing.Icon)ResourceManager.GetObject("dalbeRex_installer_StatusOn", Culture);
+        internal static global::System.Drawing.Icon dalbeRex_installer_StatusOff => (global::System.Drawing.Icon)ResourceManager.GetObject("dalbeRex_installer_StatusOff", Culture);
     }
 }
