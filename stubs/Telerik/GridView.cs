@@ -30,7 +30,7 @@ namespace Telerik.WinControls.UI
         GridViewRowInfo currentRow;
         GridViewDataColumn currentColumn;
         int updateLevel, groupBands;
-        bool syncPending, columnsDirty = true, syncing, initializing, pushing, selectionPending, editorValueChanged;
+        bool syncPending, columnsDirty = true, syncing, initializing, pushing, selectionPending, editorValueChanged, quietSearchBox;
         List<GridViewRowInfo> lastSelection = new List<GridViewRowInfo>();
         string searchText;
 
@@ -47,9 +47,8 @@ namespace Telerik.WinControls.UI
             Controls.Add(View);
             Controls.Add(searchPanel);
             WireView();
-            searchBox.TextChanged += (s, e) => { searchTimer.Stop(); if (MasterView.TableSearchRow.DeferredSearch) searchTimer.Start(); else MasterView.TableSearchRow.Search(searchBox.Text); };
+            searchBox.TextChanged += (s, e) => { searchTimer.Stop(); if (quietSearchBox) return; if (MasterView.TableSearchRow.DeferredSearch) searchTimer.Start(); else MasterView.TableSearchRow.Search(searchBox.Text); };
             searchTimer.Tick += (s, e) => { searchTimer.Stop(); MasterView.TableSearchRow.Search(searchBox.Text); };
-            searchBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape && MasterView.TableSearchRow.CloseOnEscape) MasterView.TableSearchRow.IsVisible = false; };
             searchClose.Click += (s, e) => MasterView.TableSearchRow.IsVisible = false;
         }
 
@@ -241,7 +240,7 @@ namespace Telerik.WinControls.UI
         internal void OnSearch(string criteria)
         {
             searchText = string.IsNullOrEmpty(criteria) ? null : criteria;
-            if (criteria == null && searchBox.Text.Length > 0) { searchTimer.Stop(); searchBox.Text = ""; searchTimer.Stop(); }
+            if (criteria == null && searchBox.Text.Length > 0) { quietSearchBox = true; searchBox.Text = ""; quietSearchBox = false; }
             View.Invalidate();
         }
 
@@ -464,7 +463,7 @@ namespace Telerik.WinControls.UI
             foreach (var c in parent.Children)
             {
                 if (c.Visibility != ElementVisibility.Visible || !new Rectangle(c.Location, c.Size).Contains(p)) continue;
-                return ChildAt(c, new Point(p.X - c.Location.X, p.Y - c.Location.Y)) ?? c;
+                return c is RadButtonElement ? c : ChildAt(c, new Point(p.X - c.Location.X, p.Y - c.Location.Y)) ?? c;
             }
             return null;
         }
@@ -611,7 +610,7 @@ namespace Telerik.WinControls.UI
                 }
                 if (child is RadTrackBarElement tbe && !IsReadOnly(row, col)) SetTrack(tbe, e.X - OffsetIn(el, child));
                 CellClick?.Invoke(el, new GridViewCellEventArgs(row, col, ActiveEditor));
-                if (col is GridViewComboBoxColumn && !IsReadOnly(row, col)) v.BeginEdit(true);
+                if (col is GridViewComboBoxColumn && !(child is RadButtonElement) && !IsReadOnly(row, col)) v.BeginEdit(true);
             };
             v.CellMouseMove += (s, e) =>
             {
@@ -726,6 +725,7 @@ namespace Telerik.WinControls.UI
             var el = CellElementOf(row, col);
             var bounds = View.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
             if (bounds.Width > 0) Place(el, bounds);
+            el.TextAlignment = col.TextAlignment;
             el.SetContent();
             var args = new CellFormattingEventArgs(el);
             ViewCellFormatting?.Invoke(this, args);
