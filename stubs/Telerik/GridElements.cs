@@ -169,7 +169,6 @@ namespace Telerik.WinControls.UI
     // Editors: what ActiveEditor returns while a cell is in edit mode.
     public class BaseGridEditor
     {
-        public object Value { get; set; }
         public virtual RadElement EditorElement => null;
     }
     public class RadCheckBoxEditor : BaseGridEditor { }
