@@ -44,7 +44,7 @@ namespace IP_Installer.Common
         public bool IsH265SmartCodecEnable { get; set; }
         public string ViewModeType { get; set; } = "";
         public bool IsAudioInputEnable { get; set; }
-        public bool IsBncOn { get; set; }
+        public bool? IsBncOn { get; set; }
         public string VideoOutputType { get; set; } = "";
         public bool HorizontalFlipEnable { get; set; }
         public bool VerticalFlipEnable { get; set; }

@@ -699,7 +699,7 @@ namespace IP_Installer.Device {
                             // AlreadyExist is treated as success, so a repeated key overwrites the
                             // earlier device's fields. Tags are appended to that device's existing
                             // list.
-                            IDeviceFunction.FunctionErrorCode res = this._deviceManager.AddDevice(deviceName, modelType, macAddress, out newDev);
+                            IDeviceFunction.FunctionErrorCode res = this._deviceManager.AddDevice(deviceName, modelType, macAddress, ref newDev);
                             if (res == IDeviceFunction.FunctionErrorCode.Success || res == IDeviceFunction.FunctionErrorCode.AlreadyExist) {
                                 newDev.DeviceName = deviceName;
                                 newDev.Network.IPAddress = ipAddress;

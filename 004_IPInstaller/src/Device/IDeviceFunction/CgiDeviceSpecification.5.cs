@@ -326,7 +326,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 // Any failure while reading is only logged here, so the caller sees no error and
                 // the per-channel support stays partly filled.
-                ex.FileLineNumber();
+                new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
             }
         }
         /// <summary>

@@ -109,7 +109,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         private SunapiHttpClient(RemoteDevice device, string query,
                                string cookie, string boundary, int postDataLength,
-                               bool isPostRequest, string referer, string location, bool bRedirect, string jsonBody = "", TimeoutMode timeoutMode = TimeoutMode.Normal)
+                               bool isPostRequest, string referer, string location, bool bRedirect = false, string jsonBody = "", TimeoutMode timeoutMode = TimeoutMode.Normal)
         {
             _device = device ?? throw new ArgumentNullException(nameof(device));
             _query = query ?? throw new ArgumentNullException(nameof(query));

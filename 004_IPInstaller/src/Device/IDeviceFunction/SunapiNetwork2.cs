@@ -201,7 +201,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessNetworkInterfaceResponse(redirectResponse, device, callback);
@@ -363,7 +363,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessNetworkDnsResponse(redirectResponse, device, callback);
@@ -428,7 +428,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessNetworkRtspResponse(redirectResponse, device, callback);
@@ -486,7 +486,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessPortsResponse(redirectResponse, device, callback);
@@ -545,7 +545,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSSLPolicyResponse(redirectResponse, device, callback);
@@ -776,7 +776,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessCaCertificateResponse(redirectResponse, device, callback);
@@ -927,7 +927,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessTlsVersionResponse(redirectResponse, device, callback);
@@ -1318,7 +1318,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetTlsVersionResponse(redirectResponse, device, callback);
@@ -1470,7 +1470,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetDnsResponse(redirectResponse, device, callback);
@@ -1552,7 +1552,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetRtspPortResponse(redirectResponse, device, callback);
@@ -1692,7 +1692,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSimpleSetResponse(redirectResponse, device, callback);
@@ -1793,7 +1793,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetNetworkInterfaceResponse(redirectResponse, device, callback);
@@ -1903,7 +1903,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetDNSResponse(redirectResponse, device, callback);
@@ -2198,7 +2198,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessAttributeVideoProfilePolicyResponse(redirectResponse, device, callback);
@@ -2265,7 +2265,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetProfileSessionPolicyResponse(redirectResponse, device, callback);
@@ -2507,7 +2507,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessGetUPnPResponse(redirectResponse, device, callback);
@@ -2539,7 +2539,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetUPnPResponse(redirectResponse, device, callback);
@@ -2571,7 +2571,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessGetBonjourResponse(redirectResponse, device, callback);
@@ -2601,7 +2601,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessSetBonjourResponse(redirectResponse, device, callback);
@@ -2662,7 +2662,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessGetDataResponse(redirectResponse, device, callback);
@@ -2722,7 +2722,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 if (await HandleRedirectionAsync(response, async () =>
                 {
                     string redirectUrl = response.Headers.Location?.ToString();
-                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, useDigest: true))
+                    using (var redirectClient = new SunapiHttpClient(device, redirectUrl, true))
                     {
                         var redirectResponse = await redirectClient.GetResponseAsync();
                         await ProcessInitialPWResponse(redirectResponse, device, callback);

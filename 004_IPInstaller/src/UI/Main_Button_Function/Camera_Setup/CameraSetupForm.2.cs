@@ -282,7 +282,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             }
         }
 
-        private void UpdateListView(RemoteDevice device, string resultMessage, object arg)
+        private void UpdateListView(RemoteDevice device, string resultMessage, object arg = null)
         {
             if (listViewDevice.InvokeRequired)
             {

@@ -104,14 +104,14 @@ namespace IP_Installer.UI.Main_Button_Function.DeviceRegister {
                   this.SetResult(device.Network.IPAddress, MultilingualOperation.GetTransText(resultMessage));
                }
             } else {
-               Device.RemoteDevice.DelegateCallback3 infoDelegate = new Device.RemoteDevice.DelegateCallback3(this.UpdateNetwork);
+               DelegateCallback3RemoteDeviceAndStringAndObject infoDelegate = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateNetwork);
                device.GetNetwork(infoDelegate);
             }
          } else {
             device.SupportSunapi = false;
             device.SupportSunapiStatus = CommonEnum.SunapiVersionStatus.Unknown;
 
-            Device.RemoteDevice.DelegateCallback3 infoDelegate = new Device.RemoteDevice.DelegateCallback3(this.UpdateInfo);
+            DelegateCallback3RemoteDeviceAndStringAndObject infoDelegate = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateInfo);
             device.LoginAsync(infoDelegate);
          }
       }
@@ -125,7 +125,7 @@ namespace IP_Installer.UI.Main_Button_Function.DeviceRegister {
       /// </summary>
       public void UpdateInfo(Device.RemoteDevice device, string resultMessage, object arg) {
          if(resultMessage.Equals("Success")) {
-            Device.RemoteDevice.DelegateCallback3 infoDelegate = new Device.RemoteDevice.DelegateCallback3(this.UpdateNetwork);
+            DelegateCallback3RemoteDeviceAndStringAndObject infoDelegate = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateNetwork);
             if(device.GetNetwork(infoDelegate).Equals(Device.IDeviceFunction.FunctionErrorCode.NoSupport)) {
                // 리스트뷰에 아이템 추가.
                this.mainform.AddRadListViewItem(device);
@@ -516,7 +516,7 @@ namespace IP_Installer.UI.Main_Button_Function.DeviceRegister {
                device.Network.MacAddress = item[3].ToString();
                deviceManager.AddDevice(device, device.Network.IPAddress, "Unknown");
             } else {
-               device.LoginAsync(new Device.RemoteDevice.DelegateCallback3(this.UpdateLoginInfoSunapi));
+               device.LoginAsync(new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateLoginInfoSunapi));
             }
          }
          this.radListView.EndUpdate();

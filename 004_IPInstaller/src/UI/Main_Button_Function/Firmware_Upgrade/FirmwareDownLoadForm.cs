@@ -60,7 +60,7 @@ namespace IP_Installer.UI.Main_Button_Function.Firmware_Upgrade
 
             while (iterator.MoveNext())
             {
-                var info = iterator.Value as FwInfo;
+                var info = iterator.Current.Value as FwInfo;
                 if (info != null)
                 {
                     if (!listFolder.Contains(info.Folder))
@@ -92,11 +92,11 @@ namespace IP_Installer.UI.Main_Button_Function.Firmware_Upgrade
 
             while (iterator.MoveNext())
             {
-                if (iterator.Key.Equals(""))
+                if (iterator.Current.Key.Equals(""))
                 {
                     continue;
                 }
-                var info = iterator.Value as FwInfo;
+                var info = iterator.Current.Value as FwInfo;
                 if (info != null)
                 {
                     // Drops the last four characters of the file name, so a 12-character name

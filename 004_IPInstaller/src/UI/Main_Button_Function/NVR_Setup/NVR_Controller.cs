@@ -718,7 +718,7 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                 // Any failure shows one message, whether it is a parse error, an index past the
                 // list, a null value or an IO error. The output file may already exist from the
                 // first write step.
-                MessageBox.Show("Save Fail ");
+                System.Windows.Forms.MessageBox.Show("Save Fail ");
                 Console.WriteLine("xml Modify Error" + e.Message);
             }
         }

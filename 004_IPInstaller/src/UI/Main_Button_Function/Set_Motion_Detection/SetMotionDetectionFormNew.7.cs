@@ -127,7 +127,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 
 		private void setRefreshTag(RemoteDevice device, bool isPossible)
 		{
-			GridViewDataRowInfo rowByMac = SetMotionDetectionFormNew.GetRowByMac(this.GridView, device.Network.MacAddress);
+			GridViewDataRowInfo rowByMac = this.GetRowByMac(this.GridView, device.Network.MacAddress);
 			if (rowByMac != null && rowByMac.Cells["Result"] != null)
 			{
 				rowByMac.Cells["Result"].Tag = isPossible;

@@ -1321,7 +1321,7 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                     {
                         if (resultMessage.Equals("Success"))
                         {
-                            setTag(device, device.Network.MacAddress);
+                            setTag(device, device.Network.MacAddress, "");
                             //성공하면 CurrentValue 설정
                             setCurrentValue(device);
                             SetResultMessage(device.Network.MacAddress);
