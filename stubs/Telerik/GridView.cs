@@ -38,7 +38,9 @@ namespace Telerik.WinControls.UI
         {
             MasterTemplate = new GridViewTemplate { Owner = this };
             TableElement = new GridTableElement(this);
-            TableElement.Parent = RootElement;
+            // Cell elements live under a root of the hosted table, so their bounds and
+            // PointToScreen are in its coordinates.
+            TableElement.Parent = new RootRadElement(View);
             headerRow.Parent = TableElement;
             View.Dock = DockStyle.Fill;
             searchClose.FlatAppearance.BorderSize = 0;
@@ -255,7 +257,6 @@ namespace Telerik.WinControls.UI
         }
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); SyncNow(); }
-        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); TableElement.Location = View.Location; TableElement.Size = View.Size; }
 
         /// <summary>Rebuilds the shown columns and rows from the template, keeping selection and the current cell.</summary>
         internal void SyncNow()
@@ -436,7 +437,7 @@ namespace Telerik.WinControls.UI
             return map != null && map.TryGetValue(col, out var el) && !el.Enabled;
         }
 
-        /// <summary>Sets the element's layout box to the cell's bounds (relative to the table).</summary>
+        /// <summary>Sets the element's layout box to the cell's bounds in the hosted table.</summary>
         void Place(RadElement el, Rectangle bounds)
         {
             el.Location = bounds.Location;
@@ -945,6 +946,9 @@ namespace Telerik.WinControls.UI
     internal class GridHost : DataGridView
     {
         public GridHost() { DoubleBuffered = true; }
+        // Colours that cell elements give their primitives must not restyle the whole table.
+        public override Color BackColor { get => base.BackColor; set { } }
+        public override Color ForeColor { get => base.ForeColor; set { } }
     }
 
     /// <summary>A text cell whose editor is a drop-down of the combo column's choices.</summary>
