@@ -22,7 +22,9 @@ namespace Telerik.WinControls.UI
         public GridViewColumn ColumnInfo { get; internal set; }
         public GridRowElement RowElement { get; internal set; }
         public GridViewRowInfo RowInfo => RowElement?.RowInfo;
-        public int RowIndex => RowInfo?.Index ?? -1;
+        /// <summary>Position of the row among the shown rows (ChildRows); event arguments give the
+        /// position in Rows instead.</summary>
+        public int RowIndex => RowInfo?.ViewTemplate?.ChildRows.IndexOf(RowInfo) ?? -1;
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public virtual string ThemeRole => GetType().Name;
         /// <summary>The value of the cell this element shows; setting it writes the cell.</summary>

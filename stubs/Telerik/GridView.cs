@@ -110,7 +110,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Lets Ctrl+F open the search row.</summary>
         public bool AllowSearchRow { get; set; }
         public bool EnableGestures { get; set; } = true;
-        public bool ShowItemToolTips { get => View.ShowCellToolTips; set => View.ShowCellToolTips = value; }
+        public bool ShowItemToolTips { get; set; } = true;
         public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
 
         public event CellFormattingEventHandler CellFormatting;
@@ -483,7 +483,7 @@ namespace Telerik.WinControls.UI
             v.BorderStyle = BorderStyle.None;
             v.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             v.RowHeadersWidth = 24;
-            v.ShowCellToolTips = true;
+            v.ShowCellToolTips = false;
             v.RowTemplate.Height = 24;
 
             v.CellValueNeeded += (s, e) =>
@@ -515,14 +515,6 @@ namespace Telerik.WinControls.UI
             v.CellFormatting += OnViewCellFormatting;
             v.CellPainting += OnViewCellPainting;
             v.Paint += (s, e) => PaintGroupHeaders(e.Graphics);
-            v.CellToolTipTextNeeded += (s, e) =>
-            {
-                var col = ColumnAt(e.ColumnIndex);
-                if (col == null) return;
-                GridCellElement el = e.RowIndex < 0 ? (GridCellElement)HeaderElementOf(col) : CellElementOf(RowAt(e.RowIndex), col);
-                if (el == null) return;
-                e.ToolTipText = OnToolTipTextNeeded(el, el.ToolTipText ?? "") ?? "";
-            };
             v.CellBeginEdit += (s, e) =>
             {
                 var row = RowAt(e.RowIndex); var col = ColumnAt(e.ColumnIndex);
@@ -653,12 +645,12 @@ namespace Telerik.WinControls.UI
             };
             v.MouseDown += (s, e) => { OnMouseDown(Translate(e)); if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
             v.MouseUp += (s, e) => OnMouseUp(Translate(e));
-            v.MouseMove += (s, e) => OnMouseMove(Translate(e));
+            v.MouseMove += (s, e) => { UpdateToolTip(e.Location); OnMouseMove(Translate(e)); };
             v.MouseClick += (s, e) => OnMouseClick(Translate(e));
             v.MouseDoubleClick += (s, e) => OnMouseDoubleClick(Translate(e));
             v.Click += (s, e) => OnClick(e);
             v.DoubleClick += (s, e) => OnDoubleClick(e);
-            v.MouseLeave += (s, e) => OnMouseLeave(e);
+            v.MouseLeave += (s, e) => { tipTarget = null; tip.SetToolTip(v, ""); OnMouseLeave(e); };
             v.MouseEnter += (s, e) => OnMouseEnter(e);
             v.KeyDown += (s, e) =>
             {
@@ -667,6 +659,29 @@ namespace Telerik.WinControls.UI
             };
             v.KeyUp += (s, e) => OnKeyUp(e);
             v.KeyPress += (s, e) => OnKeyPress(e);
+        }
+
+        readonly ToolTip tip = new ToolTip();
+        RadElement tipTarget;
+
+        /// <summary>When the mouse reaches another element (a cell, a header or an element a custom
+        /// cell holds), asks ToolTipTextNeeded with that element as sender for its tooltip.</summary>
+        void UpdateToolTip(Point p)
+        {
+            if (!ShowItemToolTips) return;
+            var hit = View.HitTest(p.X, p.Y);
+            var col = ColumnAt(hit.ColumnIndex);
+            RadElement target = null;
+            if (hit.Type == DataGridViewHitTestType.ColumnHeader && col != null) target = HeaderElementOf(col);
+            else if (hit.Type == DataGridViewHitTestType.Cell && col != null && RowAt(hit.RowIndex) != null)
+            {
+                var el = CellElementOf(RowAt(hit.RowIndex), col);
+                var b = View.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+                target = ChildAt(el, new Point(p.X - b.X, p.Y - b.Y)) ?? el;
+            }
+            if (target == tipTarget) return;
+            tipTarget = target;
+            tip.SetToolTip(View, target == null ? "" : OnToolTipTextNeeded(target, (target as RadItem)?.ToolTipText ?? "") ?? "");
         }
 
         void OnEditorValueChanged(object sender, EventArgs e) { editorValueChanged = true; ValueChanged?.Invoke(this, EventArgs.Empty); }
