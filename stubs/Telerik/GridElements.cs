@@ -99,10 +99,6 @@ namespace Telerik.WinControls.UI
     {
         public GridDataRowElement(GridViewRowInfo row) : base(row) { }
     }
-    internal class GridTableHeaderRowElement : GridRowElement
-    {
-        public GridTableHeaderRowElement() : base(null) { }
-    }
 
     /// <summary>The vertical scroll position of the table, counted in rows.</summary>
     public class GridScrollBar

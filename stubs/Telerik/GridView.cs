@@ -24,7 +24,7 @@ namespace Telerik.WinControls.UI
         readonly Dictionary<GridViewRowInfo, Dictionary<GridViewColumn, GridCellElement>> cellElements = new Dictionary<GridViewRowInfo, Dictionary<GridViewColumn, GridCellElement>>();
         readonly Dictionary<GridViewRowInfo, GridRowElement> rowElements = new Dictionary<GridViewRowInfo, GridRowElement>();
         readonly Dictionary<GridViewColumn, GridHeaderCellElement> headerElements = new Dictionary<GridViewColumn, GridHeaderCellElement>();
-        readonly GridTableHeaderRowElement headerRow = new GridTableHeaderRowElement();
+        readonly GridRowElement headerRow;
         List<GridViewDataColumn> shownColumns = new List<GridViewDataColumn>();
         List<GridViewRowInfo> shownRows = new List<GridViewRowInfo>();
         GridViewRowInfo currentRow;
@@ -41,7 +41,9 @@ namespace Telerik.WinControls.UI
             // Cell elements live under a root of the hosted table, so their bounds and
             // PointToScreen are in its coordinates.
             TableElement.Parent = new RootRadElement(View);
-            headerRow.Parent = TableElement;
+            // The header row's cells hold the header texts, so formatting handlers that read
+            // e.Row.Cells[...] of a header cell get text rather than nothing.
+            headerRow = new GridRowElement(new GridViewRowInfo(MasterView)) { Parent = TableElement };
             View.Dock = DockStyle.Fill;
             searchClose.FlatAppearance.BorderSize = 0;
             searchPanel.Controls.Add(searchBox);
@@ -424,6 +426,7 @@ namespace Telerik.WinControls.UI
             }
             el.AccessibleName = column.HeaderText;
             el.Text = column.HeaderText;
+            foreach (var c in Columns) headerRow.RowInfo.GetCell(c).Value = c.HeaderText;
             return el;
         }
 
