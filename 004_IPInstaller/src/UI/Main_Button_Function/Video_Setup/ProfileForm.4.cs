@@ -451,6 +451,52 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         }
 
         /// <summary>
+        /// Gives a combo cell's editor the choices the row's device offers for the row's codec,
+        /// view mode and profile type; numbers stay numbers, as the cells hold them.
+        /// </summary>
+        private void ComboBoxDynamicListUp(GridViewCellEventArgs e)
+        {
+            GridViewComboBoxColumn column = e.Column as GridViewComboBoxColumn;
+            RemoteDevice device;
+            if (column == null || !(e.ActiveEditor is RadDropDownListEditor) || e.Row.Cells["MacAddress"].Value == null
+                || deviceManager.GetDevice(e.Row.Cells["MacAddress"].Value.ToString(), out device) != IP_Installer.Device.IDeviceFunction.FunctionErrorCode.Success)
+                return;
+            var vp = device.MediaAttributes.Videoprofile;
+            string codec = Convert.ToString(e.Row.Cells["Codec"].Value), viewMode = Convert.ToString(e.Row.Cells["ViewMode"].Value);
+            string profileType = Convert.ToString(e.Row.Cells["ProfileType"].Value);
+            var mp = vp.CodecProperty.ContainsKey(codec) ? vp.CodecProperty[codec] : null;
+            Func<int?, int?, IEnumerable<object>> range = (min, max) => min.HasValue && max.HasValue && max >= min ? Enumerable.Range(min.Value, max.Value - min.Value + 1).Cast<object>() : new object[0];
+            IEnumerable<object> items = new object[0];
+            switch (column.Name)
+            {
+                case "Codec": items = vp.CodecProperty.Keys; break;
+                case "ViewMode": items = vp.ViewModeType; break;
+                case "Resolution":
+                    // Same keys as SetResolutionDefault: "Codec.Resolution" for Overview, else "Codec.ViewMode.Resolution".
+                    var support = device.Attributes.Media.Support[cbChannel.SelectedIndex];
+                    IEnumerable<string> keys = profileType.Contains("DigitalPTZ") ? support.DPTZList.Keys : profileType.Contains("VoIP") ? (IEnumerable<string>)support.VOIPList.Keys : support.GeneralList.Keys;
+                    string prefix = codec + "." + (viewMode == "Overview" ? "" : viewMode + ".");
+                    items = keys.Where(k => !string.IsNullOrEmpty(viewMode) && k.StartsWith(prefix) && !k.Substring(prefix.Length).Contains('.')).Select(k => k.Substring(prefix.Length));
+                    break;
+                case "FrameRate":
+                    TagObject tag = e.Row.Cells["FrameRate"].Tag as TagObject;
+                    if (tag != null) items = range(tag.Min, tag.Max);
+                    break;
+                case "MegaPixel": items = (device.SensorCaptureData as SensorCaptureData)?.MegaModeList ?? new List<string>(); break;
+                case "ATCMode": items = vp.ATCMode; break;
+                case "ATCSensitivity": items = vp.ATCSensitivity; break;
+                case "BitrateControl": if (mp != null) items = mp.BitrateControlType; break;
+                case "EncodingPriority": if (mp != null) items = mp.PriorityType; break;
+                case "Profile": if (mp != null) items = mp.Profile; break;
+                case "EntropyCoding": if (mp != null) items = mp.EntropyCoding; break;
+                case "SmartCodec": items = new object[] { MultilingualOperation.GetTransText("Enable"), MultilingualOperation.GetTransText("Disable") }; break;
+                case "DynamicGOV": if (mp != null) items = new object[] { MultilingualOperation.GetTransText("Disable") }.Concat(range(mp.MinDynamicGOVLength, mp.MaxDynamicGOVLength)); break;
+                case "DynamicFPS": if (mp != null) items = new object[] { MultilingualOperation.GetTransText("Disable") }.Concat(range(mp.MinMinDynamicFPS, mp.MaxMinDynamicFPS)); break;
+            }
+            column.DataSource = items.ToList();
+        }
+
+        /// <summary>
         /// Picks a resolution that fits the row's codec and view mode. Keys have the form
         /// "Codec.Resolution" for Overview and "Codec.ViewMode.Resolution" otherwise. For example,
         /// codec "C" with view "Fisheye" and key "C.Fisheye.1920x1080" gives "1920x1080".
