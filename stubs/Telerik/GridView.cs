@@ -539,13 +539,14 @@ namespace Telerik.WinControls.UI
                     tb.PasswordChar = '\0';
                     tb.MaxLength = col is GridViewTextBoxColumn tc && tc.MaxLength > 0 ? tc.MaxLength : 32767;
                 }
-                else if (e.Control is GridComboEditor cb)
+                CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, col, ActiveEditor));
+                if (e.Control is GridComboEditor cb)
                 {
+                    // Filled after the handlers, which may give the column its choices.
                     cb.Fill(col as GridViewComboBoxColumn, row.GetCell(col).Value);
                     cb.SelectionChangeCommitted -= OnEditorValueChanged;
                     cb.SelectionChangeCommitted += OnEditorValueChanged;
                 }
-                CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, col, ActiveEditor));
             };
             v.CurrentCellDirtyStateChanged += (s, e) => { if (v.IsCurrentCellDirty && ActiveEditor is RadCheckBoxEditor) OnEditorValueChanged(this, EventArgs.Empty); };
             v.CellValidating += (s, e) =>
