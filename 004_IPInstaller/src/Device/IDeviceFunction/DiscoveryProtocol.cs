@@ -52,7 +52,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 udpClient.Client.Bind(new IPEndPoint(localIP, 0));
                 udpClient.Ttl = 64;
                 udpClient.EnableBroadcast = true;
-                udpClient.SendAsync(sendByte, sendByte.Length, sendEndPoint);
+                udpClient.Send(sendByte, sendByte.Length, sendEndPoint);
                 string strByte = BitConverter.ToString(sendByte);
                 strByte = strByte.Replace("-", "");
 
@@ -71,7 +71,7 @@ namespace IP_Installer.Device.IDeviceFunction
             udpClient2.EnableBroadcast = true;
 
             IPEndPoint sendEndPoint2 = new IPEndPoint(IPAddress.Broadcast, PORT_NUMBER_SEND);
-            udpClient2.SendAsync(sendByte2, sendByte2.Length, sendEndPoint2);
+            udpClient2.Send(sendByte2, sendByte2.Length, sendEndPoint2);
             string strByte2 = BitConverter.ToString(sendByte2);
             strByte2 = strByte2.Replace("-", "");
 
