@@ -344,6 +344,15 @@ namespace AlvaLix
             MakeObjectJson();
         }
 
+        /// <summary>Choosing an object brings back its settings and its learned samples.</summary>
+        private void lvObj_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lvObj.SelectedItems.Count == 0)
+                return;
+            ReadJsonData(lvObj.SelectedItems[0].SubItems[2].Text);
+            ShowSamples(lvObj.SelectedItems[0].SubItems[2].Text);
+        }
+
         /// <summary>Creates a folder named baseName, or baseName_2, _3... when taken, and returns its name.</summary>
         private string MakeObjectDirFile(string baseName)
         {

@@ -111,6 +111,7 @@ namespace AlvaLix
             this.lvObj.Columns.Add(" ", 20);
             this.lvObj.Columns.Add("No", 40);
             this.lvObj.Columns.Add("Name", 220);
+            this.lvObj.SelectedIndexChanged += new System.EventHandler(this.lvObj_SelectedIndexChanged);
             this.lvObj.ItemMouseHover += new System.Windows.Forms.ListViewItemMouseHoverEventHandler(this.lvObj_ItemMouseHover);
             this.lvObj.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.lvObj_MouseWheel);
             this.btnObjDelete.Text = "X";
