@@ -522,7 +522,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                                 if(EstimateScriptSplitter(item))
                                 {
                                     DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateGetVideoInfo);
-                                    this._device.GetVideoInfo(currentProfileNumber, 0, callback);
+                                    this._device.GetProfilePolicy(currentProfileNumber, 0, callback);
                                     break;
                                 }
                                 else
