@@ -235,7 +235,9 @@ namespace AlvaLix
                         }
                     }
                     catch (Exception) { }
-                    BeginInvoke((MethodInvoker)delegate () { ShowSnapshot(frame, device, channel); });
+                    // The window may have closed while the image was on its way.
+                    if (!IsDisposed && IsHandleCreated)
+                        BeginInvoke((MethodInvoker)delegate () { ShowSnapshot(frame, device, channel); });
                 });
             }
             catch (WebException)
