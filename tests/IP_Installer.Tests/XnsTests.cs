@@ -42,6 +42,7 @@ namespace IP_Installer.Tests
 
         private static RemoteDevice Camera(int httpPort, string password)
         {
+            if (UI.Program.GUserInfo == null) UI.Program.GUserInfo = new DeviceConfig();
             RemoteDevice device = RemoteDevice.DeviceFactory("Camera");
             device.DeviceID = DeviceManagerSingleton.GetNewID();
             device.Network.IPAddress = "127.0.0.1";
