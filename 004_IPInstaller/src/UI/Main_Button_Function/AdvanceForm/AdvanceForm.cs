@@ -83,7 +83,7 @@ namespace IP_Installer.UI.Main_Button_Function.AdvanceForm
                     continue;
                 }
                 _newNetwork[device] = info;
-                if ((info.Dns1 != "" && info.Dns1 != device.Network.Dns1) || (info.Dns2 != "" && info.Dns2 != device.Network.Dns2))
+                if (info.Dns1 != (device.Network.Dns1 ?? "") || info.Dns2 != (device.Network.Dns2 ?? ""))
                 {
                     DeviceResultGrid.Run(radGridViewDevice, toolStripState, device, () => device.SetDNS(info, UpdateSetDns));
                 }
@@ -109,7 +109,7 @@ namespace IP_Installer.UI.Main_Button_Function.AdvanceForm
         private void SetInterface(RemoteDevice device)
         {
             NetworkInfo info = _newNetwork[device];
-            if (info.IPv4Address == device.Network.IPAddress && info.IPv4SubnetMask == device.Network.SubnetMask && info.IPv4Gateway == device.Network.Gateway)
+            if (info.IPv4Address == device.Network.IPAddress && info.IPv4SubnetMask == (device.Network.SubnetMask ?? "") && info.IPv4Gateway == (device.Network.Gateway ?? ""))
             {
                 DeviceResultGrid.SetResult(radGridViewDevice, toolStripState, device, "Success");
                 return;

@@ -17,7 +17,9 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Import
         {
             this.components = new System.ComponentModel.Container();
             this.panelTop = new System.Windows.Forms.FlowLayoutPanel();
-            this.buttonFile = new System.Windows.Forms.Button();
+            this.labelPath = new System.Windows.Forms.Label();
+            this.textBoxPath = new System.Windows.Forms.TextBox();
+            this.buttonPath = new System.Windows.Forms.Button();
             this.buttonImport = new System.Windows.Forms.Button();
             this.radGridViewDevice = new Telerik.WinControls.UI.RadGridView();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -28,11 +30,18 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Import
             this.panelTop.AutoSize = true;
             this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelTop.Name = "panelTop";
-            this.panelTop.Controls.AddRange(new System.Windows.Forms.Control[] { this.buttonFile, this.buttonImport });
-            // buttonFile
-            this.buttonFile.Name = "buttonFile";
-            this.buttonFile.AutoSize = true;
-            this.buttonFile.Click += new System.EventHandler(this.buttonFile_Click);
+            this.panelTop.Controls.AddRange(new System.Windows.Forms.Control[] { this.labelPath, this.textBoxPath, this.buttonPath, this.buttonImport });
+            // labelPath
+            this.labelPath.Name = "labelPath";
+            this.labelPath.AutoSize = true;
+            this.labelPath.Margin = new System.Windows.Forms.Padding(3, 7, 3, 0);
+            // textBoxPath
+            this.textBoxPath.Name = "textBoxPath";
+            this.textBoxPath.Width = 360;
+            // buttonPath
+            this.buttonPath.Name = "buttonPath";
+            this.buttonPath.AutoSize = true;
+            this.buttonPath.Click += new System.EventHandler(this.buttonPath_Click);
             // buttonImport
             this.buttonImport.Name = "buttonImport";
             this.buttonImport.AutoSize = true;
@@ -58,7 +67,9 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Import
         }
 
         private System.Windows.Forms.FlowLayoutPanel panelTop;
-        private System.Windows.Forms.Button buttonFile;
+        private System.Windows.Forms.Label labelPath;
+        private System.Windows.Forms.TextBox textBoxPath;
+        private System.Windows.Forms.Button buttonPath;
         private System.Windows.Forms.Button buttonImport;
         private Telerik.WinControls.UI.RadGridView radGridViewDevice;
         private System.Windows.Forms.StatusStrip statusStrip1;

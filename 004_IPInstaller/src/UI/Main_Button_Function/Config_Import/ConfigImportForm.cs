@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.Device;
@@ -10,8 +9,9 @@ using Telerik.WinControls.UI;
 namespace IP_Installer.UI.Main_Button_Function.Config_Import
 {
     /// <summary>
-    /// Restores a saved configuration file to each checked device (system.cgi configrestore)
-    /// through ConfigImport, showing the transfer progress.
+    /// Saves the configuration of each checked device to a file in the chosen folder (system.cgi
+    /// configbackup) through ConfigImport, showing the transfer progress. Each file name is
+    /// model_ip_mac with the device's config extension, and can be edited.
     /// </summary>
     public partial class ConfigImportForm : Form
     {
@@ -19,58 +19,54 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Import
         {
             InitializeComponent();
             TranslateFormLanguage();
-            DeviceResultGrid.Init(radGridViewDevice, true, "File:File");
-            DeviceResultGrid.Fill(radGridViewDevice, macList);
+            DeviceResultGrid.Init(radGridViewDevice, true, "File:File Name:edit");
+            foreach (RemoteDevice device in DeviceResultGrid.Fill(radGridViewDevice, macList))
+            {
+                DeviceResultGrid.Set(radGridViewDevice, device, "File", ConfigImport.Instance.MakeDefaultFileName(device));
+            }
+            textBoxPath.Text = ConfigImport.Instance.ProcessPath();
             toolStripState.Text = DeviceResultGrid.Count(radGridViewDevice);
         }
 
         private void TranslateFormLanguage()
         {
             Text = MultilingualOperation.GetTransText("Config Import");
-            buttonFile.Text = MultilingualOperation.GetTransText("File Open");
+            labelPath.Text = MultilingualOperation.GetTransText("Path");
+            buttonPath.Text = "...";
             buttonImport.Text = MultilingualOperation.GetTransText("Import");
         }
 
-        /// <summary>
-        /// The chosen file goes to every checked device whose config extension it has.
-        /// </summary>
-        private void buttonFile_Click(object sender, EventArgs e)
+        private void buttonPath_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog())
+            using (var dialog = new FolderBrowserDialog())
             {
-                dialog.Filter = "Config (*.bin;*.dat)|*.bin;*.dat|All files (*.*)|*.*";
-                dialog.InitialDirectory = ConfigImport.Instance.ProcessPath();
-                if (dialog.ShowDialog(this) != DialogResult.OK)
+                dialog.SelectedPath = textBoxPath.Text;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    return;
-                }
-                foreach (GridViewRowInfo row in DeviceResultGrid.Checked(radGridViewDevice))
-                {
-                    bool accepted = ConfigImport.Instance.CheckFileName(DeviceResultGrid.Cell(row, "MacAddress"), Path.GetFileName(dialog.FileName));
-                    row.Cells["File"].Value = accepted ? dialog.FileName : "";
-                    row.Cells["Result"].Value = accepted ? "" : MultilingualOperation.GetTransText("Invalid file");
+                    textBoxPath.Text = dialog.SelectedPath;
                 }
             }
         }
 
         private void buttonImport_Click(object sender, EventArgs e)
         {
+            string path = ConfigImport.Instance.ProcessPath(textBoxPath.Text.Trim());
             foreach (GridViewRowInfo row in DeviceResultGrid.Checked(radGridViewDevice))
             {
                 RemoteDevice device = (RemoteDevice)row.Tag;
-                string file = DeviceResultGrid.Cell(row, "File");
-                if (!File.Exists(file))
+                string fileName = DeviceResultGrid.Cell(row, "File");
+                if (!ConfigImport.Instance.CheckFileName(device.Network.MacAddress, fileName))
                 {
-                    row.Cells["Result"].Value = MultilingualOperation.GetTransText("Select a file");
+                    row.Cells["Result"].Value = MultilingualOperation.GetTransText("Invalid file name");
                     continue;
                 }
                 DeviceResultGrid.SetResult(radGridViewDevice, toolStripState, device, "Processing");
-                ConfigImport.Instance.ProcessConfigImport(device, Path.GetDirectoryName(file), Path.GetFileName(file), UpdateResult);
+                ConfigImport.Instance.ProcessConfigImport(device, path, fileName, UpdateResult);
             }
         }
 
         /// <summary>
-        /// "Transfer" carries the percentage sent so far.
+        /// "Transfer" carries the percentage received so far.
         /// </summary>
         public void UpdateResult(RemoteDevice device, string resultMessage, object arg)
         {

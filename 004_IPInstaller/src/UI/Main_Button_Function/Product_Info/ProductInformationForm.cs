@@ -29,13 +29,9 @@ namespace IP_Installer.UI.Main_Button_Function.Product_Info
                 comboBoxLanguage.Items.AddRange(SupportLanguage.GetLanguage(_devices[0].DeviceName).ToArray());
             }
             comboBoxLanguage.SelectedIndex = 0;
-            foreach (GridViewRowInfo row in radGridViewDevice.Rows)
+            foreach (RemoteDevice device in _devices)
             {
-                RemoteDevice device = (RemoteDevice)row.Tag;
-                row.Cells["SerialNumber"].Value = device.SerialNumber;
-                row.Cells["FirmwareVersion"].Value = device.FirmwareVersion;
-                row.Cells["Language"].Value = device.DeviceLanguage;
-                row.Cells["DeviceName"].Value = device.Name;
+                ShowInfo(device);
             }
             toolStripState.Text = DeviceResultGrid.Count(radGridViewDevice);
         }
@@ -53,17 +49,28 @@ namespace IP_Installer.UI.Main_Button_Function.Product_Info
             buttonRefresh_Click(sender, e);
         }
 
+        private void ShowInfo(RemoteDevice device)
+        {
+            DeviceResultGrid.Set(radGridViewDevice, device, "SerialNumber", device.SerialNumber);
+            DeviceResultGrid.Set(radGridViewDevice, device, "FirmwareVersion", device.FirmwareVersion);
+            DeviceResultGrid.Set(radGridViewDevice, device, "Language", device.DeviceLanguage);
+            DeviceResultGrid.Set(radGridViewDevice, device, "DeviceName", device.Name);
+        }
+
+        /// <summary>
+        /// The device information is read again through the login request (deviceinfo view).
+        /// </summary>
         private void buttonRefresh_Click(object sender, EventArgs e)
         {
             foreach (RemoteDevice device in _devices)
             {
-                DeviceResultGrid.Run(radGridViewDevice, toolStripState, device, () => device.GetProductInfo(UpdateInfo));
+                DeviceResultGrid.Run(radGridViewDevice, toolStripState, device, () => device.LoginAsync(UpdateInfo));
             }
         }
 
         public void UpdateInfo(RemoteDevice device, string resultMessage, object arg)
         {
-            DeviceResultGrid.Set(radGridViewDevice, device, "DeviceName", device.Name);
+            ShowInfo(device);
             DeviceResultGrid.SetResult(radGridViewDevice, toolStripState, device, resultMessage);
         }
 
