@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using IP_Installer.Common;
+using IP_Installer.Common.Value;
+using IP_Installer.Device;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // Camera setup (CameraSetupForm): image.cgi through the RemoteDevice calls the form makes.
+    [Collection("camera")]
+    public class CameraSetupTests
+    {
+        private readonly StandInCamera _camera;
+        public CameraSetupTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void IrLedSetReadsBackThroughTheFormsGet()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetIrLedData(new IrLedData { IrMode = "Manual", IrLevel = "30" }, cb, 0));
+            var read = (IrLedData)DeviceCall.Run(cb => device.GetIrLedData(cb, 0)).Item2;
+            Assert.Equal("Manual", read.IrMode);
+            Assert.Equal("30", read.IrLevel);
+        }
+
+        [Fact]
+        public void WhiteBalanceLevelsGoOnlyInManualAndSsdrOffKeepsItsLevel()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetWhiteBalance(new WhiteBalanceData { Mode = "Manual", RedLevel = 41, BlueLevel = 62 }, cb, 0));
+            Assert.Equal("41", DeviceCall.Value(device, "image.cgi", "whitebalance", "Channel.0.WhiteBalanceManualRedLevel"));
+            DeviceCall.Ok(cb => device.SetWhiteBalance(new WhiteBalanceData { Mode = "ATW", RedLevel = 5, BlueLevel = 5 }, cb, 0));
+            Assert.Equal("ATW", DeviceCall.Value(device, "image.cgi", "whitebalance", "Channel.0.WhiteBalanceMode"));
+            Assert.Equal("62", DeviceCall.Value(device, "image.cgi", "whitebalance", "Channel.0.WhiteBalanceManualBlueLevel"));
+
+            DeviceCall.Ok(cb => device.SetSsdr(new SsdrData { Enable = true, Level = 7 }, cb, 0));
+            DeviceCall.Ok(cb => device.SetSsdr(new SsdrData { Enable = false, Level = 2 }, cb, 0));
+            Assert.Equal("False", DeviceCall.Value(device, "image.cgi", "ssdr", "Channel.0.Enable"));
+            Assert.Equal("7", DeviceCall.Value(device, "image.cgi", "ssdr", "Channel.0.Level"));
+        }
+
+        [Fact]
+        public void MultiLineOverlayAddedReadsBackWithItsSpaces()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            var osd = new CameraMultiLineOverlayData { Index = "3", Enable = "True", OSDType = "Title", OSD = "Gate 7 North", PositionX = "10", PositionY = "20" };
+            DeviceCall.Ok(cb => device.SetCameraMultiLineOverlayData(osd, cb, 0));
+            var list = (List<CameraMultiLineOverlayData>)DeviceCall.Run(cb => device.GetCameraMultiLineOverlayData(cb, 0)).Item2;
+            CameraMultiLineOverlayData read = list.Find(o => o.Index == "3");
+            Assert.Equal("Gate 7 North", read.OSD);
+            Assert.Equal("20", read.PositionY);
+        }
+    }
+
+    // Focus (FocusSetupForm): simple focus and focus reset as image.cgi focus controls.
+    [Collection("camera")]
+    public class FocusTests
+    {
+        private readonly StandInCamera _camera;
+        public FocusTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void SimpleFocusAndResetReachTheDevice()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetSimpleFocus(0, cb));
+            Assert.Equal("SimpleFocus", DeviceCall.Value(device, "image.cgi", "focus", "Channel.0.Mode"));
+            DeviceCall.Ok(cb => device.SetFocusInit(0, cb));
+            Assert.Equal("Reset", DeviceCall.Value(device, "image.cgi", "focus", "Channel.0.Mode"));
+        }
+    }
+
+    // Colour palette (ColorPaletteForm): image.cgi camera ThermalColorPalette, read back into the channel.
+    [Collection("camera")]
+    public class ColorPaletteTests
+    {
+        private readonly StandInCamera _camera;
+        public ColorPaletteTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void PaletteSetReadsBackIntoTheChannel()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetColorPalette(new ThermalObject { ThermalColorPalette = "Rainbow", ThermalVariationSensitivity = 4 }, "0", cb));
+            DeviceCall.Ok(cb => device.GetColorPalette(cb));
+            Assert.Equal("Rainbow", device.Channel[0].CamSetup.Thermal.ThermalColorPalette);
+            Assert.Equal(4, device.Channel[0].CamSetup.Thermal.ThermalVariationSensitivity);
+        }
+    }
+
+    // Device setup (DeviceSetupAdvanceForm): flip/mirror/rotate, video output and USB.
+    [Collection("camera")]
+    public class DeviceSetupTests
+    {
+        private readonly StandInCamera _camera;
+        public DeviceSetupTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void FlipVideoOutputAndUsbAreSetAndReadBack()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetFlip(new FlipInfo { FlipEnable = true, MirrorEnable = false, Rotate = "90" }, 0, cb));
+            DeviceCall.Ok(cb => device.GetFlip(cb, 0));
+            Assert.True(device.Channel[0].VideoSetup.Flip.VerticalFlipEnable);
+            Assert.False(device.Channel[0].VideoSetup.Flip.HorizontalFlipEnable);
+            Assert.Equal("90", device.Channel[0].VideoSetup.Flip.Rotate);
+
+            device.ProfileData.IsBncOn = true;
+            device.ProfileData.VideoOutputType = "CVBS";
+            DeviceCall.Ok(cb => device.SetAdjustCamera(0, cb));
+            Assert.Equal("CVBS", DeviceCall.Value(device, "media.cgi", "videooutput", "Channel.0.Type"));
+
+            DeviceCall.Ok(cb => device.SetUsbConfig(false, cb));
+            device.usbConfigEnable = true;
+            DeviceCall.Ok(cb => device.GetUsbConfig(cb));
+            Assert.False(device.usbConfigEnable);
+        }
+
+        [Fact]
+        public void ARefusedLoginIsReportedAndMarksTheDevice()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Password = "wrong";
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetUsbConfig(true, cb)).Item1);
+            Assert.Equal(CommonEnum.DeviceLoginStatus.LoginFail, device.LoginStatus);
+        }
+
+        [Fact]
+        public void UnifiedFlipSendsTheMirrorAsTheOnlyFlip()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Attributes.Image.Support[0].UnifiedFlip = true;
+            DeviceCall.Ok(cb => device.SetFlip(new FlipInfo { FlipEnable = false, MirrorEnable = true, Rotate = "180" }, 0, cb));
+            Assert.Equal("True", DeviceCall.Value(device, "image.cgi", "flip", "Channel.0.VerticalFlipEnable"));
+            Assert.NotEqual("180", DeviceCall.Value(device, "image.cgi", "flip", "Channel.0.Rotate"));
+        }
+    }
+}
