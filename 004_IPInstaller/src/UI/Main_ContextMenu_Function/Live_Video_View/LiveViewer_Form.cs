@@ -125,7 +125,14 @@ namespace IP_Installer.UI.Main_ContextMenu_Function.Live_Video_View
         {
             timerSnapshot.Stop();
             int deviceId = _device.DeviceID;
-            _mainForm.BeginInvoke(new Action(() => _mainForm.DestroyLiveViewDialog(deviceId)));
+            if (_mainForm.IsHandleCreated)
+            {
+                _mainForm.BeginInvoke(new Action(() => _mainForm.DestroyLiveViewDialog(deviceId)));
+            }
+            else
+            {
+                _mainForm.DestroyLiveViewDialog(deviceId);
+            }
         }
     }
 }
