@@ -1,0 +1,81 @@
+using IP_Installer.Common;
+using IP_Installer.CommonEnum;
+using IP_Installer.Device;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // Video profiles (ProfileForm): media.cgi videoprofile / videoprofilepolicy / videosource through the RemoteDevice calls the form makes.
+    [Collection("camera")]
+    public class VideoProfileTests
+    {
+        private readonly StandInCamera _camera;
+        public VideoProfileTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void ProfileUpdateReadsBackIntoTheChannelsProfileList()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.ProfileData.IsActivate = EnumVideoSetupActivate.Resolution | EnumVideoSetupActivate.Bitrate | EnumVideoSetupActivate.Framerate;
+            device.ProfileData.Resoultion = "1280x720";
+            device.ProfileData.Bitrate = 2048;
+            device.ProfileData.Framerate = 15;
+            DeviceCall.Ok(cb => device.SetVideoInfo(2, 0, cb));
+            DeviceCall.Ok(cb => device.GetAllVideoProfileInfo(cb));
+            ProfileObject profile = device.Channel[0].ProfileList[2];
+            Assert.Equal("1280x720", profile.Resolution);
+            Assert.Equal(2048, profile.Bitrate);
+            Assert.Equal(15, profile.FrameRate);
+            Assert.Equal(30, device.Channel[0].ProfileList[1].FrameRate);
+        }
+
+        [Fact]
+        public void AddedProfileBecomesDefaultAndIsRemoved()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.ProfileData.ProfileName = "Lobby";
+            DeviceCall.Ok(cb => device.AddVideoInfo(0, "Lobby", 0, 0, cb));
+            DeviceCall.Ok(cb => device.GetAllVideoProfileInfo(cb));
+            int added = -1;
+            foreach (var p in device.Channel[0].ProfileList) if (p.Value.Name == "Lobby") added = p.Key;
+            Assert.True(added > 2);
+
+            device.ProfileData.IsActivate = EnumVideoSetupActivate.DefaultProfile | EnumVideoSetupActivate.RecordProfile;
+            device.ProfileData.IsDefaultProfile = true;
+            device.ProfileData.IsRecordProfile = false;
+            DeviceCall.Ok(cb => device.SetVideoProfilePolicy(added, 0, cb));
+            DeviceCall.Ok(cb => device.GetAllProfilePolicy(cb));
+            Assert.Equal(added, device.Channel[0].Profilepolicy.DefaultProfile);
+            Assert.Equal(2, device.Channel[0].Profilepolicy.RecordProfile);
+
+            Assert.Equal("Delete", DeviceCall.Run(cb => device.DeleteVideoInfo(0, added, cb)).Item1);
+            Assert.Null(DeviceCall.Value(device, "media.cgi", "videoprofile", "Channel.0.Profile." + added + ".Name"));
+        }
+
+        [Fact]
+        public void SensorCaptureSizeIsSet()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetMediaVideoSourceSensorCaptureSize("2560x1440", cb, 0));
+            Assert.Equal("2560x1440", DeviceCall.Value(device, "media.cgi", "videosource", "Channel.0.SensorCaptureSize"));
+        }
+    }
+
+    // WiseStream (WiseStreamForm): media.cgi wisestream, read back into the channel.
+    [Collection("camera")]
+    public class WiseStreamTests
+    {
+        private readonly StandInCamera _camera;
+        public WiseStreamTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void ModeSetReadsBackIntoTheChannel()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetWisestream(new WiseStreamData { Mode = "High", AISupportEnable = true }, cb, 0));
+            DeviceCall.Ok(cb => device.GetWisestream(cb, 0));
+            Assert.Equal("High", device.Channel[0].WiseStream.Mode);
+            Assert.True(device.Channel[0].WiseStream.AISupportEnable);
+        }
+    }
+}
