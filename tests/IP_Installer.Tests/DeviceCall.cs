@@ -42,6 +42,14 @@ namespace IP_Installer.Tests
             return result;
         }
 
+        // the device's public key as the forms keep it after GetPWRsaKey: the base64 body alone
+        public static void RsaKey(RemoteDevice d)
+        {
+            Ok(cb => d.GetPWRsaKey(cb));
+            foreach (string s in new[] { "PublicKey=", "-----BEGIN RSA PUBLIC KEY-----", "-----END RSA PUBLIC KEY-----", "-----BEGIN PUBLIC KEY-----", "-----END PUBLIC KEY-----", "\n", " " })
+                d.PasswordRsaKey = d.PasswordRsaKey.Replace(s, "");
+        }
+
         public static string View(RemoteDevice d, string query)
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + d.Network.Http + query);

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Diagnostics;
+using System.Security.Cryptography.X509Certificates;
+using IP_Installer.Common;
+using IP_Installer.Common.Value;
+using IP_Installer.Device;
+using IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // HTTPS (SSLSetupForm): security.cgi ssl policy and tlsversion.
+    [Collection("camera")]
+    public class HttpsTests
+    {
+        private readonly StandInCamera _camera;
+        public HttpsTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void PolicyAndCipherModeAreSetAndReadBack()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            try
+            {
+                DeviceCall.Ok(cb => device.SetSslPolicy("HTTPandHTTPSProprietary", "", "", cb));
+                Assert.True(device.Network.IsHttps);
+                device.Network.IsHttps = false;
+                DeviceCall.Ok(cb => device.GetHttpInfo(cb));
+                Assert.Equal("HTTPandHTTPSProprietary", device.Security.SSL.Policy);
+                Assert.True(device.Network.IsHttp == true && device.Network.IsHttps == true);
+
+                DeviceCall.Ok(cb => device.SetTlsVersion(new TlsData { CipherMode = "Secure" }, cb));
+                DeviceCall.Run(cb => device.GetTlsVersion(cb));
+                Assert.Equal("Secure", device.Network.TLS.CipherMode);
+            }
+            finally { DeviceCall.Run(cb => device.SetSslPolicy("HTTP", "", "", cb)); }
+        }
+    }
+
+    // 802.1x (_802_1xForm): security.cgi 802Dot1x in plain text and with the EAPOL password encrypted.
+    [Collection("camera")]
+    public class Dot1xTests
+    {
+        private readonly StandInCamera _camera;
+        public Dot1xTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void EnableWithCertificatesReadsBack()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.Set802Dot1x(new Data802Dot1x { Enable = true, EAPOLVersion = "2", EAPOLId = "cam9000", EAPOLPassword = "eap-Pass1" }, "", "ProjectCA", "DMClient", false, cb));
+            Assert.Equal("cam9000", DeviceCall.Value(device, "security.cgi", "802Dot1x", "EAPOLId"));
+            Assert.Equal("ProjectCA", DeviceCall.Value(device, "security.cgi", "802Dot1x", "CACertificateInUse"));
+            DeviceCall.Ok(cb => device.Get802Dot1x(cb));
+            Assert.True(device.Security.Data802Dot1x.Enable);
+
+            DeviceCall.Ok(cb => device.Set802Dot1x(new Data802Dot1x { Enable = false }, "", "", "", false, cb));
+            DeviceCall.Ok(cb => device.Get802Dot1x(cb));
+            Assert.False(device.Security.Data802Dot1x.Enable);
+        }
+    }
+
+    // Certificates (CertificateManagementForm): a client certificate issued by the project CA and installed for HTTPS.
+    [Collection("camera")]
+    public class CertificateTests
+    {
+        private readonly StandInCamera _camera;
+        public CertificateTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void ClientCertificateIssuedByTheProjectCaIsInstalled()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ipi-cert-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var previous = UI.Program.DMProject;
+            try
+            {
+                UI.Program.DMProject = new ProjectConfig();
+                UI.Program.DMProject.DataCertificate.CaCertPath = Path.Combine(folder, "ca.pfx");
+                // the project CA, made as a user makes one (a PKCS#12 file with its key)
+                string ca = Path.Combine(folder, "ca");
+                OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout " + ca + ".key -out " + ca + ".crt -days 365 -subj \"/CN=Test Project CA\"");
+                OpenSsl("pkcs12 -export -in " + ca + ".crt -inkey " + ca + ".key -out " + ca + ".pfx -passout pass:ca-pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+                Assert.Equal("Test Project CA", SSLcertificateWrapper.Instance.GetIssuerCN(UI.Program.DMProject.DataCertificate.CaCertPath, "ca-pw"));
+                Assert.False(SSLcertificateWrapper.Instance.GenerateClientCert("", "Another CA", "ca-pw", 0, "cam9000", "127.0.0.1", folder, 30));
+                Assert.True(SSLcertificateWrapper.Instance.GenerateClientCert("", "Test Project CA", "ca-pw", 0, "cam9000", "127.0.0.1", folder, 30));
+                string crt = Path.Combine(folder, "127.0.0.1.crt"), key = Path.Combine(folder, "127.0.0.1.key");
+                using (var client = new X509Certificate2(crt))
+                {
+                    Assert.Equal("CN=Test Project CA", client.Issuer);
+                    Assert.Equal("CN=cam9000", client.Subject);
+                    Assert.InRange((client.NotAfter.ToUniversalTime() - DateTime.UtcNow).TotalDays, 29, 31);
+                }
+
+                RemoteDevice device = _camera.Sunapi();
+                DeviceCall.Ok(cb => device.InstallCertificateSsl("DMClientCertificate", crt, key, "", cb));
+                Assert.Contains("msubmenu=ssl&action=install", DeviceCall.View(device, "/stw-cgi/system.cgi?msubmenu=systemlog&action=view"));
+            }
+            finally { UI.Program.DMProject = previous; Directory.Delete(folder, true); }
+        }
+
+        private static void OpenSsl(string arguments)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+    }
+
+    // SNMP (SunapiSnmpSetting): network.cgi snmp, the v3 password sent RSA-encrypted when the device asks for it.
+    [Collection("camera")]
+    public class SnmpTests
+    {
+        private readonly StandInCamera _camera;
+        public SnmpTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void CommunitiesV3PasswordAndTrapReachTheDevice()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetSnmp(new SnmpData { Version1 = false, Version2 = true, ReadCommunity = "ro-9000", WriteCommunity = "rw-9000", Version3 = true, UserPassword = "Snmp3-Pass" }, cb));
+            Assert.Equal("ro-9000", DeviceCall.Value(device, "network.cgi", "snmp", "ReadCommunity"));
+            Assert.Equal("Snmp3-Pass", DeviceCall.Value(device, "network.cgi", "snmp", "UserPassword"));
+            DeviceCall.Ok(cb => device.SetSnmpTrap(new SnmpTrapData { VersionTrap = true, IPAddress = "127.0.0.7", Community = "trap-9000" }, cb));
+            Assert.Equal("127.0.0.7", DeviceCall.Value(device, "network.cgi", "snmptrap", "Trap.0.Address"));
+            DeviceCall.Run(cb => device.GetSnmp(cb));
+            Assert.True(device.Network.SnmpData.Version2);
+            Assert.Equal("rw-9000", device.Network.SnmpData.WriteCommunity);
+        }
+    }
+
+    // Users (UserForm): security.cgi users add / update / remove, the password RSA-encrypted.
+    [Collection("camera")]
+    public class UserTests
+    {
+        private readonly StandInCamera _camera;
+        public UserTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void UserIsAddedUpdatedAndRemoved()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.RsaKey(device);
+            device.SecurityAttributes.Users.IsPasswordEncrypted = true;
+            DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "add", Index = 5, UserID = "operator5", Password = "Op3rator-5", Enable = true, VideoProfileAccess = true, PTZAccess = true }, cb));
+            DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "update", Index = 5, UserID = "operator5", PTZAccess = false }, cb));
+            DeviceCall.Run(cb => device.GetUsers(cb));
+            UsersData user = device.Security.Users.Find(u => u.UserID == "operator5");
+            Assert.True(user.VideoProfileAccess);
+            Assert.False(user.PTZAccess);
+
+            DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "remove", Index = 5 }, cb));
+            DeviceCall.Run(cb => device.GetUsers(cb));
+            Assert.DoesNotContain(device.Security.Users, u => u.UserID == "operator5");
+        }
+    }
+
+    // User access list (UserAccessListForm): system.cgi profileaccessinfo, one entry per connected client.
+    [Collection("camera")]
+    public class UserAccessListTests
+    {
+        private readonly StandInCamera _camera;
+        public UserAccessListTests(StandInCamera camera) { _camera = camera; }
+
+        [Fact]
+        public void ConnectedClientsAreListed()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            // a client watching profile 2, as the device reports it
+            DeviceCall.View(device, "/stw-cgi/system.cgi?msubmenu=profileaccessinfo&action=set&Channel=0&Profile=2&User.1.ClientIPAddress=127.0.0.9"
+                + "&User.1.ClientBitrate=4096&User.1.ProfileNameList=H.264&User.1.ClientNetworkConnectionStatus=Connected");
+            DeviceCall.Ok(cb => device.GetProfileAccess2(cb));
+            UserAccessInfo info = Assert.Single(device.UserAccessInfo);
+            Assert.Equal("127.0.0.9", info.Ipaddress);
+            Assert.Equal("H.264", info.ProfileName);
+            Assert.Equal("Connected", info.ConnectionStatus);
+        }
+    }
+}
