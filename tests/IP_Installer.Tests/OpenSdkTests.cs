@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using IP_Installer.Common;
+using IP_Installer.Device;
+using IP_Installer.Device.IDeviceFunction;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // Open platform apps (NewOpenSDKForm), the cloud connector app (CloudConnector), host communication
+    // (HostCommunication), IoT/BLE (IotDevice) and the debug log (DebugLogForm), through the device calls
+    // those forms make, against the stand-in camera.
+    [Collection("camera")]
+    public class OpenSdkTests
+    {
+        private readonly StandInCamera _camera;
+        public OpenSdkTests(StandInCamera camera) { _camera = camera; }
+
+        // Starts a device call and gives the result its callback brings.
+        internal static string Call(Func<DelegateCallback3RemoteDeviceAndStringAndObject, FunctionErrorCode> start)
+        {
+            var done = new ManualResetEventSlim();
+            string result = null;
+            Assert.Equal(FunctionErrorCode.Success, start((d, message, arg) => { result = message; done.Set(); }));
+            Assert.True(done.Wait(15000), "no answer");
+            return result;
+        }
+
+        private static AppInfo App(RemoteDevice device, string id)
+        {
+            Assert.Equal("Success", Call(device.GetOpenSdkInfo));
+            AppInfo app;
+            return device.OpenSDK.AppList.TryGetValue(id, out app) ? app : null;
+        }
+
+        [Fact]
+        public void AppInstalledFromAFileIsListedRunningAndRemoved()
+        {
+            RemoteDevice device = _camera.Camera();
+            string file = Path.Combine(Path.GetTempPath(), "PeopleCounter.cap");
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4 });
+            // as NewOpenSDKForm: the app is named by the file, then chosen by its ID
+            Assert.Equal("Installed", Call(cb => device.InstallOpenSdk(file, Path.GetFileNameWithoutExtension(file), cb)));
+            Assert.Equal("Running", App(device, "PeopleCounter").Status);
+            Assert.Equal("Uninstalled", Call(cb => device.RemoveOpenSdk("PeopleCounter", cb)));
+            Assert.Null(App(device, "PeopleCounter"));
+            Assert.Equal("Fail", Call(cb => device.RemoveOpenSdk("PeopleCounter", cb)));
+        }
+
+        [Fact]
+        public void CloudConnectorAppIsStartedWhenItIsNotRunning()
+        {
+            RemoteDevice device = _camera.Camera();
+            Assert.Equal("Stopped", App(device, "CloudConnector").Status);
+            Assert.Equal("1.2.0", device.OpenSDK.AppList["CloudConnector"].Version);
+            try
+            {
+                Assert.Equal("Success", Call(cb => device.StartOpenSdk("CloudConnector", cb)));
+                Assert.Equal("Running", App(device, "CloudConnector").Status);
+            }
+            finally { Call(cb => device.StopOpenSdk("CloudConnector", cb)); }
+        }
+
+        [Fact]
+        public void HostCommunicationModeSetReadsBack()
+        {
+            RemoteDevice device = _camera.Camera();
+            Assert.Equal("Success", Call(device.GetHostCommunication));
+            string before = device.AccessControl.Mode;
+            try
+            {
+                Assert.Equal("Success", Call(cb => device.SetHostCommunication("Cloud", cb)));
+                Assert.Equal("Success", Call(device.GetHostCommunication));
+                Assert.Equal("Cloud", device.AccessControl.Mode);
+            }
+            finally { Call(cb => device.SetHostCommunication(before, cb)); }
+        }
+
+        [Fact]
+        public void BleSettingAndBeaconListAreReadFromTheDevice()
+        {
+            RemoteDevice device = _camera.Camera();
+            // as IotDevice: the attribute, then the setting, then the beacons (an empty message is success)
+            Assert.Equal("Success", Call(device.GetIoTDeviceAttribute));
+            Assert.Equal("", Call(device.GetIoTDeviceSetting));
+            Assert.Contains("Enable=True", device.CommandResult);
+            Assert.Equal("", Call(device.GetIoTDeviceBeaconList));
+            Assert.Contains("Beacon.1.UUID=E2C56DB5-DFFB-48D2-B060-D0F5A71096E0", device.CommandResult);
+        }
+
+        [Fact]
+        public void DebugLogIsPassedOnOnlyWhileDebugLoggingIsOn()
+        {
+            foreach (bool on in new[] { true, false })
+            {
+                UI.Program.isDebugLog = on;
+                RemoteDevice device = _camera.Camera();
+                var messages = new List<string>();
+                var done = new ManualResetEventSlim();
+                Assert.Equal(FunctionErrorCode.Success, device.GetDeviceDebugLog((d, message, arg) =>
+                {
+                    lock (messages) messages.Add(message + ":" + arg);
+                    if (message == "Success" || message == "DebugError") done.Set();
+                }));
+                Assert.True(done.Wait(15000));
+                Assert.Equal(on, messages.Any(m => m.StartsWith("DebugLog:stand-in debug log: started")));
+                Assert.StartsWith("Success", messages.Last());
+            }
+        }
+    }
+}
