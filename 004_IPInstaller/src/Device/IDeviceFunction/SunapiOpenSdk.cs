@@ -440,7 +440,9 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
                 // Success is any body containing "OK" anywhere, not an exact status line.
-                if (streamReader.ReadToEnd().Contains("OK"))
+                bool removed = streamReader.ReadToEnd().Contains("OK");
+                httpWebResponse.Close(); // an answer left open holds one of the few connections to the device
+                if (removed)
                 {
                     _callback(_device, "Uninstalled", null);
                 }
@@ -488,7 +490,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
 
                 StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
-                if (streamReader.ReadToEnd().Contains("OK"))
+                bool done = streamReader.ReadToEnd().Contains("OK");
+                httpWebResponse.Close();
+                if (done)
                 {
                     _callback(_device, "Success", null);
                 }
@@ -591,6 +595,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                     // The install request runs from inside this callback and reports through
                     // ResponseInstallOpenSdk; its return code is not checked here.
+                    httpWebResponse.Close();
                     InstallOpenSdk();
                 }
                 else
@@ -639,7 +644,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
 
                 StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
-                if (streamReader.ReadToEnd().Contains("OK"))
+                bool installed = streamReader.ReadToEnd().Contains("OK");
+                httpWebResponse.Close();
+                if (installed)
                 {
                     // The message follows the InstallType kept from the upload step: "New" reports
                     // Installed, everything else Updated.
@@ -741,6 +748,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                     StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
                     string receivemessage = streamReader.ReadToEnd();
+                    httpWebResponse.Close();
 
                     // Splits "appId.prop=value" at the first dot and the first "=" after it, so a
                     // value may itself contain "=". Example: "App1.Status=Running" gives appId
