@@ -20,7 +20,7 @@ namespace DeviceStandIn
     static class HttpServer
     {
         static readonly HashSet<string> Bound = new HashSet<string>();
-        static readonly string[] IndexKeys = { "Channel", "Profile", "Index" };
+        static readonly string[] IndexKeys = { "Channel", "Profile", "Index", "Preset" };
 
         public static void Start(Device d, IPAddress ip)
         {
@@ -269,6 +269,21 @@ namespace DeviceStandIn
                         type = "image/jpeg";
                         return ms.ToArray();
                     }
+                case "opensdk.cgi/apps" when action == "install" || action == "remove" || action == "control":
+                    {
+                        // apps are "<AppID>.<Key>=<Value>" lines: an upload answers with its install type, the install
+                        // that follows adds the app (running), remove drops it, control starts or stops it
+                        string app = Q("AppID") ?? "";
+                        List<string> apps;
+                        if (!d.Store.TryGetValue(name, out apps)) d.Store[name] = apps = new List<string>();
+                        bool known = apps.Any(l => l.StartsWith(app + "."));
+                        if (method == "POST") return Text("InstallType=" + (known ? "Upgrade" : "New") + "\r\nApplicationSessionId=" + app + "\r\n");
+                        if (action != "install" && !known) return Text("NG\r\nError Code: 600\r\n");
+                        apps.RemoveAll(l => l.StartsWith(app + (action == "control" ? ".Status=" : ".")));
+                        if (action == "control") apps.Add(app + ".Status=" + (Q("Mode") == "Start" ? "Running" : "Stopped"));
+                        if (action == "install") apps.AddRange(new[] { app + ".Status=Running", app + ".AppName=" + app, app + ".Priority=1", app + ".AutoStart=True" });
+                        return Text("OK");
+                    }
                 case "system.cgi/firmwareupdate" when method == "POST":
                     {
                         // multipart body: the part's headers end at the first blank line, the file ends before the closing boundary
@@ -360,6 +375,7 @@ namespace DeviceStandIn
                 return Text("OK");
             }
             string prefix = string.Concat(IndexKeys.Where(k => Q(k) != null).Select(k => k + "." + Q(k) + "."));
+            if (Q("Channel") == null && prefix != "" && sec.Any(l => l.StartsWith("Channel.0." + prefix))) prefix = "Channel.0." + prefix; // no Channel: channel 0
             if (action == "add" && !IndexKeys.Skip(1).Any(k => Q(k) != null))
             {
                 var used = sec.Select(l => Regex.Match(l, "^" + Regex.Escape(prefix) + "(Profile|Index)\\.(\\d+)\\.")).Where(m => m.Success).ToList();
