@@ -40,6 +40,7 @@ namespace IP_Installer.UI.Main_Button_Function.Report
             }
             DeviceResultGrid.Init(radGridViewDevice, false);
             DeviceResultGrid.Fill(radGridViewDevice, macList);
+            toolStripState.Text = DeviceResultGrid.Count(radGridViewDevice);
             NotifyControlStatus(true);
         }
 
