@@ -135,10 +135,17 @@ namespace AlvaLix
             videoCheckTimer = new System.Threading.Timer(checkVideoData, null, 1000, 1000);
         }
 
+        /// <summary>
+        /// Keeps where a drag starts. In selection mode a press on a selected box makes it the box
+        /// (at) that a move or resize of the selection updates when the button is released.
+        /// </summary>
         private void pictureBox_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
-                downPoint = pictureBox1.PointToImage(e.Location);
+            if (e.Button != MouseButtons.Left)
+                return;
+            downPoint = pictureBox1.PointToImage(e.Location);
+            if (isSelect)
+                at = AOIList.FindIndex(a => a.IsSelected && pointInRect(downPoint.X, downPoint.Y, a.reg.X, a.reg.Y, a.reg.Width, a.reg.Height));
         }
 
         #region Camera
