@@ -700,9 +700,9 @@ namespace IP_Installer
             {
                 Process _proc = new Process();
                 string filePath
-                    = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AlvaLix\\AlvaLix.exe";
+                    = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "AlvaLix", "AlvaLix.exe");
                 string filePathAlt
-                    = Path.GetDirectoryName(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)) + "\\AlvaLix\\AlvaLix.exe";
+                    = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)), "AlvaLix", "AlvaLix.exe");
 
                 // The detector is looked for next to the executing assembly first. If it is not
                 // there, the parent of the application base directory is tried, and that path
