@@ -333,6 +333,13 @@ namespace DeviceStandIn
                     d.Store[name] = bodyText.Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
                 }
+                if (sec.Count == 0 && path.StartsWith("/stw-cgi/attributes.cgi"))
+                {
+                    // attributes the data file does not give: an XML document that lists none
+                    type = "text/xml";
+                    var part = path.Substring(23).Trim('/').Split('/');
+                    return Text("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n" + (part[0] == "" ? "<attributes/>" : "<cgi name=\"" + part[0] + "\"/>"));
+                }
                 type = sec.Count > 0 && sec[0].TrimStart().StartsWith("<") ? "text/xml" : sec.Count > 0 && "{[".Contains(sec[0].TrimStart()[0]) ? "application/json" : "text/plain";
                 return Text(string.Join("\r\n", sec));
             }
