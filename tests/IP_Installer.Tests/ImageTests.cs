@@ -117,12 +117,17 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
-        public void ARefusedLoginIsReportedAndMarksTheDevice()
+        public void ARefusedLoginAndADeviceThatDoesNotAnswerAreReported()
         {
             RemoteDevice device = _camera.Sunapi();
             device.Password = "wrong";
             Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetUsbConfig(true, cb)).Item1);
             Assert.Equal(CommonEnum.DeviceLoginStatus.LoginFail, device.LoginStatus);
+
+            RemoteDevice gone = _camera.Sunapi();
+            gone.Network.Http = 1;
+            Assert.Equal("NotConnect", DeviceCall.Run(cb => gone.SetUsbConfig(true, cb)).Item1);
+            Assert.Equal(CommonEnum.DeviceLoginStatus.ConnectFail, gone.LoginStatus);
         }
 
         [Fact]

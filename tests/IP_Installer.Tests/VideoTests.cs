@@ -77,5 +77,13 @@ namespace IP_Installer.Tests
             Assert.Equal("High", device.Channel[0].WiseStream.Mode);
             Assert.True(device.Channel[0].WiseStream.AISupportEnable);
         }
+
+        [Fact]
+        public void AMalformedAnswerIsAFailure()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.View(device, "/stw-cgi/media.cgi?msubmenu=wisestream&action=set&Channel=0&AISupportEnable=Maybe");
+            Assert.Equal("Fail", DeviceCall.Run(cb => device.GetWisestream(cb, 0)).Item1);
+        }
     }
 }
