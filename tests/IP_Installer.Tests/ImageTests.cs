@@ -24,6 +24,18 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void ExposureSetsTheCameraThenTheBrightness()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetExposure(new ExposureData { Brightness = 61, Agc = "Low", MaxShutter = "1/60", MinShutter = "1/10000", Ssnr = "True", SsnrLevel = 7, Iris = "DC", AntiFlicker = "False" }, cb, 0));
+            var read = (ExposureData)DeviceCall.Run(cb => device.GetExposure(cb, 0)).Item2;
+            Assert.Equal(61, read.Brightness);
+            Assert.Equal("Low", read.Agc);
+            Assert.Equal("1/60", read.MaxShutter);
+            Assert.Equal(7, read.SsnrLevel);
+        }
+
+        [Fact]
         public void WhiteBalanceLevelsGoOnlyInManualAndSsdrOffKeepsItsLevel()
         {
             RemoteDevice device = _camera.Sunapi();
