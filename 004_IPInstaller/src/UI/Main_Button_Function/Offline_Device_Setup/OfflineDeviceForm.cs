@@ -21,7 +21,7 @@ namespace IP_Installer.UI.Main_Button_Function.Offline_Device_Setup
     public partial class OfflineDeviceForm : Form
     {
         private readonly MainForm _mainForm;
-        private static readonly string[] Columns = { "Model", "MacAddress", "Serial", "IpAddress", "Newip", "Subnetmask", "Gateway", "Http", "Https", "Rtsp", "Dns1", "Dns2", "Password" };
+        private static readonly string[] Columns = { "Model", "IpAddress", "MacAddress", "Serial", "Newip", "Subnetmask", "Gateway", "Http", "Https", "Rtsp", "Dns1", "Dns2", "Password" };
         private readonly Dictionary<RemoteDevice, DeviceOfflineInfo> _infos = new Dictionary<RemoteDevice, DeviceOfflineInfo>();
 
         public OfflineDeviceForm(MainForm mainForm)

@@ -75,6 +75,7 @@ namespace IP_Installer.UI.Main_Button_Function.SNMP
             this.textBoxPassword.Name = "textBoxPassword";
             this.textBoxPassword.Width = 110;
             this.textBoxPassword.UseSystemPasswordChar = true;
+            this.panelTop.SetFlowBreak(this.textBoxPassword, true);
             // checkBoxTrap
             this.checkBoxTrap.Name = "checkBoxTrap";
             this.checkBoxTrap.AutoSize = true;
@@ -110,7 +111,7 @@ namespace IP_Installer.UI.Main_Button_Function.SNMP
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripState });
             this.toolStripState.Name = "toolStripState";
             // SnmpSetupForm
-            this.ClientSize = new System.Drawing.Size(860, 460);
+            this.ClientSize = new System.Drawing.Size(940, 460);
             this.Controls.Add(this.radGridViewDevice);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.statusStrip1);
