@@ -156,7 +156,7 @@ namespace IP_Installer
             }
             this.flowLayoutPanel1.Controls.AddRange(new Control[] { this.radButtonSearch, this.radDropDownDeviceRegister, this.radButtonUpdateAll, this.radDropDownDeviceCredential, this.radButtonIpAssign, this.radDropDownButtonFW, this.radDropDownButtonConfig, this.radButtonReport, this.radButtonSelectAll, this.radButtonClear, this.radButtonReverse, this.btnListSearch });
 
-            this.radPanelStatusMonitor = new RadPanel { Name = "radPanelStatusMonitor", Dock = DockStyle.Right, Width = 230 };
+            this.radPanelStatusMonitor = new RadPanel { Name = "radPanelStatusMonitor", Dock = DockStyle.Right, Width = 220 };
             this.radLabelStatusMonitor = new RadLabel { Name = "radLabelStatusMonitor", Text = "Status Monitor :", Location = new Point(8, 22), AutoSize = true };
             // Checked means monitoring is off: the handler turns it on when the button is unchecked.
             this.radToggleButtonMonitor = new RadToggleButton { Name = "radToggleButtonMonitor", Text = " OFF", Location = new Point(125, 16), Size = new Size(90, 30), Image = Properties.Resources.CheckboxEmpty, IsChecked = true };
@@ -310,6 +310,7 @@ namespace IP_Installer
             this.ClientSize = new Size(1280, 760);
             this.MinimumSize = new Size(1024, 600);
             this.StartPosition = FormStartPosition.CenterScreen;
+            this.splitContainer.SplitterDistance = 240;
             this.Shown += MainForm_Shown;
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -325,14 +326,14 @@ namespace IP_Installer
 
         private static RadButton ToolButton(string name, string text, Image image, EventHandler click)
         {
-            RadButton button = new RadButton { Name = name, Text = text, Image = image, Size = new Size(96, 56), TextImageRelation = TextImageRelation.ImageAboveText };
+            RadButton button = new RadButton { Name = name, Text = text, Image = image, Size = new Size(78, 56), TextImageRelation = TextImageRelation.ImageAboveText };
             button.Click += click;
             return button;
         }
 
         private static RadDropDownButton DropDown(string name, string text, Image image)
         {
-            return new RadDropDownButton { Name = name, Text = text, Image = image, Size = new Size(110, 56), TextImageRelation = TextImageRelation.ImageAboveText };
+            return new RadDropDownButton { Name = name, Text = text, Image = image, Size = new Size(92, 56), TextImageRelation = TextImageRelation.ImageAboveText };
         }
 
         private static RadMenuItem RadItem(RadDropDownButton owner, string name, string text, EventHandler click)
