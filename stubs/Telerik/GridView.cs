@@ -80,7 +80,7 @@ namespace Telerik.WinControls.UI
                 if (currentRow == value) return;
                 var old = currentRow;
                 currentRow = value;
-                if (value != null && !MultiSelect) SelectOnly(value);
+                if (value != null) SelectOnly(value);
                 CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
                 ScheduleSync(false);
             }
@@ -313,7 +313,8 @@ namespace Telerik.WinControls.UI
             }
             finally { syncing = false; }
             // The table makes its first row current when rows appear; the grid follows it.
-            if (adopt != null && currentRow == null) { CurrentRow = adopt; adopt = null; }
+            if (adopt != null && currentRow == null) { currentRow = adopt; CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(null, adopt)); }
+            adopt = null;
         }
 
         GridViewRowInfo adopt;
