@@ -152,13 +152,19 @@ namespace IP_Installer.Common
         }
 
         /// <summary>
-        /// "Total : n, Success : n, Fail : n" from the Result column.
+        /// "Total : n, Success : n, Fail : n" from the Result column: a result that is neither an
+        /// error, nor "Processing", nor a percentage counts as a success.
         /// </summary>
         public static string Count(RadGridView grid)
         {
-            int success = grid.Rows.Count(r => Cell(r, "Result") == MultilingualOperation.GetTransText("Success"));
-            int fail = grid.Rows.Count(r => new[] { "Fail", "NotConnect", "Not Supported", "NoSupport" }.Any(f => Cell(r, "Result").Contains(MultilingualOperation.GetTransText(f))));
+            int fail = grid.Rows.Count(r => Failed(Cell(r, "Result")));
+            int success = grid.Rows.Count(r => Cell(r, "Result") != "" && !Failed(Cell(r, "Result")) && Cell(r, "Result") != MultilingualOperation.GetTransText("Processing") && !Cell(r, "Result").EndsWith("%"));
             return $"{MultilingualOperation.GetTransText("Total")} : {grid.Rows.Count}, {MultilingualOperation.GetTransText("Success")} : {success}, {MultilingualOperation.GetTransText("Fail")} : {fail}";
+        }
+
+        private static bool Failed(string result)
+        {
+            return new[] { "Fail", "NotConnect", "Not Supported", "NoSupport", "Invalid", "Timeout", "Select" }.Any(f => result.Contains(MultilingualOperation.GetTransText(f)));
         }
     }
 }
