@@ -37,7 +37,8 @@ namespace IP_Installer.Tests
                 Encoding.ASCII.GetBytes("00:16:6C:00:00:01").CopyTo(reply, 19);
                 Encoding.ASCII.GetBytes("127.0.0.1").CopyTo(reply, 37);
                 BitConverter.GetBytes((ushort)8080).CopyTo(reply, 120);
-                device.Send(reply, reply.Length, new IPEndPoint(IPAddress.Loopback, 7711));
+                device.EnableBroadcast = true; // as a device does: every socket of the program on 7711 gets it
+                device.Send(reply, reply.Length, new IPEndPoint(IPAddress.Broadcast, 7711));
 
                 Assert.True(got.Wait(5000));
                 var found = Assert.IsType<IPinstallerObject>(received);
