@@ -30,7 +30,7 @@ namespace Telerik.WinControls.UI
         GridViewRowInfo currentRow;
         GridViewDataColumn currentColumn;
         int updateLevel, groupBands;
-        bool syncPending, columnsDirty = true, syncing, initializing, pushing, selectionPending, editorValueChanged, quietSearchBox;
+        bool syncPending, columnsDirty = true, syncing, initializing, pushing, selectionPending, quietSearchBox;
         List<GridViewRowInfo> lastSelection = new List<GridViewRowInfo>();
         string searchText;
 
@@ -143,6 +143,7 @@ namespace Telerik.WinControls.UI
         /// <summary>Commits the value being edited; false when validation kept the editor open.</summary>
         public bool EndEdit()
         {
+            if (pendingCheck != null) { CommitCheck(); return true; }
             if (!View.IsCurrentCellInEditMode || pushing) return true;
             View.CommitEdit(DataGridViewDataErrorContexts.Commit);
             return View.EndEdit();
@@ -345,7 +346,8 @@ namespace Telerik.WinControls.UI
         static DataGridViewColumn MakeColumn(GridViewDataColumn c)
         {
             DataGridViewColumn col;
-            if (c is GridViewCheckBoxColumn) col = new DataGridViewCheckBoxColumn { ThreeState = false };
+            // Checkbox cells are toggled by the grid itself (ToggleCheck), never edited by the table.
+            if (c is GridViewCheckBoxColumn) col = new DataGridViewCheckBoxColumn { ThreeState = false, ReadOnly = true };
             else if (c is GridViewImageColumn) col = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom, DefaultCellStyle = { NullValue = null } };
             else if (c is GridViewComboBoxColumn) col = new DataGridViewColumn(new ComboTextCell());
             else col = new DataGridViewTextBoxColumn();
@@ -509,7 +511,6 @@ namespace Telerik.WinControls.UI
                 pushing = true;
                 try
                 {
-                    if (ActiveEditor is RadCheckBoxEditor && !editorValueChanged) OnEditorValueChanged(this, EventArgs.Empty);
                     var args = new ValueChangingEventArgs(val, cell.Value);
                     ValueChanging?.Invoke(this, args);
                     if (!args.Cancel) cell.Value = args.NewValue;
@@ -523,13 +524,11 @@ namespace Telerik.WinControls.UI
             {
                 var row = RowAt(e.RowIndex); var col = ColumnAt(e.ColumnIndex);
                 if (row == null || col == null || IsReadOnly(row, col) || col is GridViewCommandColumn || col is GridViewImageColumn || !EditsAsText(CellElementOf(row, col))) { e.Cancel = true; return; }
-                editorValueChanged = false;
-                ActiveEditor = col is GridViewCheckBoxColumn ? new RadCheckBoxEditor() : col is GridViewComboBoxColumn ? new RadDropDownListEditor() : (BaseGridEditor)null;
+                ActiveEditor = col is GridViewComboBoxColumn ? new RadDropDownListEditor() : null;
                 var args = new GridViewCellCancelEventArgs(row, col, ActiveEditor);
                 CellBeginEdit?.Invoke(this, args);
                 e.Cancel = args.Cancel;
                 if (e.Cancel) ActiveEditor = null;
-                else if (ActiveEditor is RadCheckBoxEditor) CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, col, ActiveEditor));
             };
             v.EditingControlShowing += (s, e) =>
             {
@@ -549,7 +548,6 @@ namespace Telerik.WinControls.UI
                     cb.SelectionChangeCommitted += OnEditorValueChanged;
                 }
             };
-            v.CurrentCellDirtyStateChanged += (s, e) => { if (v.IsCurrentCellDirty && ActiveEditor is RadCheckBoxEditor) OnEditorValueChanged(this, EventArgs.Empty); };
             v.CellValidating += (s, e) =>
             {
                 if (!v.IsCurrentCellInEditMode || CellValidating == null) return;
@@ -607,6 +605,7 @@ namespace Telerik.WinControls.UI
                     CommandCellClick?.Invoke(el, new GridViewCellEventArgs(row, col, null));
                 }
                 if (child is RadTrackBarElement tbe && !IsReadOnly(row, col)) SetTrack(tbe, e.X - OffsetIn(el, child));
+                if (col is GridViewCheckBoxColumn) ToggleCheck(row, col);
                 CellClick?.Invoke(el, new GridViewCellEventArgs(row, col, ActiveEditor));
                 if (col is GridViewComboBoxColumn && !(child is RadButtonElement) && !IsReadOnly(row, col)) v.BeginEdit(true);
             };
@@ -660,6 +659,7 @@ namespace Telerik.WinControls.UI
             v.KeyDown += (s, e) =>
             {
                 OnKeyDown(e);
+                if (!e.Handled && e.KeyCode == Keys.Space && currentRow != null && currentColumn is GridViewCheckBoxColumn) { ToggleCheck(currentRow, currentColumn); e.Handled = true; }
                 if (!e.Handled && e.Control && e.KeyCode == Keys.F && AllowSearchRow) { MasterView.TableSearchRow.IsVisible = true; e.Handled = true; }
             };
             v.KeyUp += (s, e) => OnKeyUp(e);
@@ -689,7 +689,42 @@ namespace Telerik.WinControls.UI
             tip.SetToolTip(View, target == null ? "" : OnToolTipTextNeeded(target, (target as RadItem)?.ToolTipText ?? "") ?? "");
         }
 
-        void OnEditorValueChanged(object sender, EventArgs e) { editorValueChanged = true; ValueChanged?.Invoke(this, EventArgs.Empty); }
+        void OnEditorValueChanged(object sender, EventArgs e) => ValueChanged?.Invoke(this, EventArgs.Empty);
+
+        GridViewCellInfo pendingCheck;
+        bool pendingCheckValue;
+
+        /// <summary>A click or Space on a checkbox cell: edit with a RadCheckBoxEditor, raise
+        /// ValueChanged with the new state pending, then commit it (EndEdit in a handler commits at once).</summary>
+        void ToggleCheck(GridViewRowInfo row, GridViewDataColumn col)
+        {
+            if (IsReadOnly(row, col) || pendingCheck != null) return;
+            EndEdit();
+            var editor = new RadCheckBoxEditor();
+            ActiveEditor = editor;
+            var args = new GridViewCellCancelEventArgs(row, col, editor);
+            CellBeginEdit?.Invoke(this, args);
+            if (args.Cancel) { ActiveEditor = null; return; }
+            CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, col, editor));
+            var cell = row.GetCell(col);
+            pendingCheck = cell;
+            pendingCheckValue = !(cell.Value is bool b ? b : cell.Value != null && bool.TryParse(cell.Value.ToString(), out b) && b);
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+            CommitCheck();
+        }
+
+        void CommitCheck()
+        {
+            var cell = pendingCheck;
+            if (cell == null) return;
+            pendingCheck = null;
+            var args = new ValueChangingEventArgs(pendingCheckValue, cell.Value);
+            ValueChanging?.Invoke(this, args);
+            if (!args.Cancel) cell.Value = args.NewValue;
+            var editor = ActiveEditor;
+            ActiveEditor = null;
+            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(cell.RowInfo, cell.ColumnInfo, editor));
+        }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
