@@ -31,6 +31,18 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void TamperingIsSetAndReadBackIntoTheChannel()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetTampering(new DetectionData { Enable = true, SensitivityLevel = 7, Sensitivity = "High", DarknessDetection = true }, 0, cb));
+            Assert.Null(DeviceCall.Value(device, "eventsources.cgi", "tamperingdetection", "Channel.0.Sensitivity"));
+            DeviceCall.Run(cb => device.GetTampering(cb));
+            Assert.True(device.Channel[0].Analytics.TamperingDetection.Enable);
+            Assert.Equal(7, device.Channel[0].Analytics.TamperingDetection.SensitivityLevel);
+            Assert.True(device.Channel[0].Analytics.TamperingDetection.DarknessDetection);
+        }
+
+        [Fact]
         public void SnapshotIsSavedAsFullImageAndThumbnail()
         {
             RemoteDevice device = _camera.Sunapi();
