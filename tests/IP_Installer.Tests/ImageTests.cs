@@ -62,6 +62,16 @@ namespace IP_Installer.Tests
             Assert.Equal("Gate 7 North", read.OSD);
             Assert.Equal("20", read.PositionY);
         }
+
+        [Fact]
+        public void ASetRefusedByTheDeviceIsNotReportedAsDone()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Password = "wrong";
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetIrLedData(new IrLedData { IrMode = "Off" }, cb, 0)).Item1);
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetExposure(new ExposureData { Brightness = 1 }, cb, 0)).Item1);
+            Assert.Equal(CommonEnum.DeviceLoginStatus.LoginFail, device.LoginStatus);
+        }
     }
 
     // Focus (FocusSetupForm): simple focus and focus reset as image.cgi focus controls.

@@ -480,7 +480,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             catch (WebException e)
             {
                 Console.WriteLine("[ResponseSetExposure]" + e.Message.ToString());
-                resultString = device.StateChange(WebExceptionStatus.Success, "");
+                resultString = device.StateChange(e.Status, "");
             }
             finally
             {
@@ -931,8 +931,8 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 Console.WriteLine("[ResponseSet]" + e.Message.ToString());
                 // On a WebException, the result string comes from the device's own state handling
-                // instead of from the reply.
-                resultString = device.StateChange(WebExceptionStatus.Success, "");
+                // of that error (a refused login gives "LoginFail"), not from the reply.
+                resultString = device.StateChange(e.Status, "");
             }
             finally
             {
@@ -1003,7 +1003,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             catch (WebException e)
             {
                 Console.WriteLine("[ResponseMultiLineOverlay]" + e.Message.ToString());
-                resultString = device.StateChange(WebExceptionStatus.Success, "");
+                resultString = device.StateChange(e.Status, "");
             }
             finally
             {
