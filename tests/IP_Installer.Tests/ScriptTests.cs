@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IP_Installer.Device;
+using IP_Installer.UI.Main_Menu_Function.ScriptEditor;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // Scripts / CGI sender: ScriptEditorForm saves and opens its list through FileScriptEditor (file dialogs),
+    // and ScriptRunner sends each command line to the device (RemoteDevice.SetCommandLine).
+    [Collection("camera")]
+    public class ScriptTests
+    {
+        private readonly StandInCamera _camera;
+        public ScriptTests(StandInCamera camera) { _camera = camera; }
+
+        // Runs action while a file dialog that opens is answered with path.
+        private static T WithFileDialog<T>(string path, System.Func<T> action)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        var controls = new List<Control>();
+                        for (int i = -1; i < controls.Count; i++)
+                            controls.AddRange((i < 0 ? dialog : controls[i]).Controls.Cast<Control>());
+                        ComboBox name = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        Button ok = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+                        if (name == null || ok == null) continue;
+                        name.Text = path;
+                        ok.PerformClick();
+                    }
+                };
+                timer.Start();
+                return action();
+            }
+        }
+
+        [Fact]
+        public void ScriptSavedToAFileOpensWithItsLines()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.script.xml");
+            File.Delete(path);
+            // the editor's list: number, action, CGI, type and result columns by name
+            var list = new ListView();
+            var item = new ListViewItem("1");
+            item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "Action", Text = "Scheduler on" });
+            item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "CGI", Text = "/stw-cgi/eventrules.cgi?msubmenu=scheduler&action=set&Enable=True" });
+            item.SubItems.Add(new ListViewItem.ListViewSubItem { Name = "ScriptType", Text = "Command" });
+            list.Items.Add(item);
+            WithFileDialog(path, () => { FileScriptEditor.Instance.SaveFile("CAM-9000", "1.41.00", list); return 0; });
+            Assert.True(File.Exists(path));
+
+            ScriptManager script = WithFileDialog(path, () => FileScriptEditor.Instance.OpenFile());
+            Assert.Equal("CAM-9000", script.ModelName);
+            Assert.Equal("1.41.00", script.FwVersion);
+            Script line = Assert.Single(script.List);
+            Assert.Equal("Scheduler on", line.Conditon);
+            Assert.Equal("/stw-cgi/eventrules.cgi?msubmenu=scheduler&action=set&Enable=True", line.Cgi);
+            Assert.Equal("Command", line.Type);
+        }
+
+        [Fact]
+        public void CommandLineReachesTheDeviceAndARefusedOneFails()
+        {
+            RemoteDevice device = _camera.Camera();
+            // a line without the leading slash is sent from the root
+            Assert.Equal("Success", OpenSdkTests.Call(cb => device.SetCommandLine("stw-cgi/eventrules.cgi?msubmenu=scheduler&action=set&Enable=True", cb)));
+            Assert.Equal("Success", OpenSdkTests.Call(cb => device.SetCommandLine("/stw-cgi/eventrules.cgi?msubmenu=scheduler&action=view", cb)));
+            Assert.Equal("Enable=True", device.CommandResult.Trim());
+            device.Password = "wrong";
+            Assert.Equal("Fail", OpenSdkTests.Call(cb => device.SetCommandLine("/stw-cgi/eventrules.cgi?msubmenu=scheduler&action=view", cb)));
+        }
+    }
+}
