@@ -112,8 +112,23 @@ namespace IP_Installer.UI.Main_Button_Function.SNMP
             foreach (GridViewRowInfo row in DeviceResultGrid.Checked(radGridViewDevice))
             {
                 RemoteDevice device = (RemoteDevice)row.Tag;
-                DeviceResultGrid.Run(radGridViewDevice, toolStripState, device, () => device.SetSnmp(_snmp, UpdateSetSnmp));
+                DeviceResultGrid.Run(radGridViewDevice, toolStripState, device, () => device.NetworkAttributes.Snmp.IsPasswordEncrypted
+                    ? device.GetPWRsaKey(UpdateRsaKey) : device.SetSnmp(_snmp, UpdateSetSnmp));
             }
+        }
+
+        /// <summary>
+        /// Where the device wants the v3 password RSA-encrypted, its key is read first (as the user form does).
+        /// </summary>
+        public void UpdateRsaKey(RemoteDevice device, string resultMessage, object arg)
+        {
+            if (device.LoginStatus != CommonEnum.DeviceLoginStatus.Ok)
+            {
+                DeviceResultGrid.SetResult(radGridViewDevice, toolStripState, device, MultilingualOperation.GetTransText("Failed to get RSAKey"));
+                return;
+            }
+            device.PasswordRsaKey = System.Text.RegularExpressions.Regex.Replace(device.PasswordRsaKey ?? "", "PublicKey=|-----(BEGIN|END) (RSA )?PUBLIC KEY-----|\n| ", "");
+            device.SetSnmp(_snmp, UpdateSetSnmp);
         }
 
         public void UpdateSetSnmp(RemoteDevice device, string resultMessage, object arg)
