@@ -42,7 +42,8 @@ namespace IP_Installer.Tests
                 report.EventHappened += message => finished |= message == "finish";
                 report.InitReportKD();
                 report.GatherInformation();
-                Assert.True(MessagePump.Until(() => finished && File.Exists(file)));
+                // a read the device leaves unanswered is retried after the program's 25 s timeout
+                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 60000));
             }
             string[] lines = File.ReadAllLines(file);
             Assert.Equal(2, lines.Length);
