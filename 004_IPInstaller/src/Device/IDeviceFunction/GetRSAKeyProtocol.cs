@@ -48,7 +48,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     udpClient.Client.Bind(new IPEndPoint(localIP, 0));
                     udpClient.Ttl = 64;
                     udpClient.EnableBroadcast = true;
-                    udpClient.SendAsync(sendByte, sendByte.Length, sendEndPoint);
+                    udpClient.Send(sendByte, sendByte.Length, sendEndPoint);
                     string strByte = BitConverter.ToString(sendByte);
                     strByte = strByte.Replace("-", "");
 
@@ -62,9 +62,9 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             byte[] sendByte2 = setData(8);
 
-            UdpClient udpClient2 = new UdpClient();
+            UdpClient udpClient2 = new UdpClient() { Ttl = 64, EnableBroadcast = true };
             IPEndPoint sendEndPoint2 = new IPEndPoint(IPAddress.Broadcast, PORT_NUMBER_SEND);
-            udpClient2.SendAsync(sendByte2, sendByte2.Length, sendEndPoint2);
+            udpClient2.Send(sendByte2, sendByte2.Length, sendEndPoint2);
 
             udpClient2.Ttl = 64;
             udpClient2.EnableBroadcast = true;

@@ -58,7 +58,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     client.EnableBroadcast = true;
 
                     IPEndPoint endPoint = new IPEndPoint(broadcastAddress, PORT_NUMBER_SEND);
-                    client.SendAsync(sendBytes, sendBytes.Length, endPoint);
+                    client.Send(sendBytes, sendBytes.Length, endPoint);
 
                     // 로그 기록
                     string hex = BitConverter.ToString(sendBytes);
@@ -75,7 +75,7 @@ namespace IP_Installer.Device.IDeviceFunction
             UdpClient globalClient = new UdpClient() { Ttl = 64, EnableBroadcast = true };
             IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, PORT_NUMBER_SEND);
 
-            globalClient.SendAsync(bytes, bytes.Length, ep);
+            globalClient.Send(bytes, bytes.Length, ep);
 
             string hex2 = BitConverter.ToString(bytes);
             hex2 = hex2.Replace("-", "");

@@ -53,7 +53,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 client.EnableBroadcast = true;
 
                 IPEndPoint endPoint = new IPEndPoint(broadcastAddress, PORT_NUMBER_SEND);
-                client.SendAsync(sendBytes, sendBytes.Length, endPoint);
+                client.Send(sendBytes, sendBytes.Length, endPoint);
 
                 // 로그 기록
                 string hex = BitConverter.ToString(sendBytes);
@@ -66,10 +66,10 @@ namespace IP_Installer.Device.IDeviceFunction
 
             byte[] bytes = setData(mac, payload);
 
-            UdpClient globalClient = new UdpClient();
+            UdpClient globalClient = new UdpClient() { Ttl = 64, EnableBroadcast = true };
             IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, PORT_NUMBER_SEND);
 
-            globalClient.SendAsync(bytes, bytes.Length, ep);
+            globalClient.Send(bytes, bytes.Length, ep);
             globalClient.Ttl = 64;
             globalClient.EnableBroadcast = true;
 

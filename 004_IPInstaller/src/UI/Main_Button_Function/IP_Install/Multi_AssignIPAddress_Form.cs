@@ -776,6 +776,10 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
                     {
                         remoteDevice.Network.Gateway = item.SubItems["NewGateway"].Text;
                     }
+                    if (item.SubItems["HttpPort"] != null)
+                    {
+                        remoteDevice.Network.Http = Int32.Parse(item.SubItems["HttpPort"].Text);
+                    }
                     remoteDevice.UserName = device.UserName;
                     remoteDevice.Password = device.Password;
                     remoteDevice.Network.MacAddress = device.Network.MacAddress;
