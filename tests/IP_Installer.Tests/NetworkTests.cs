@@ -56,6 +56,26 @@ namespace IP_Installer.Tests
         private readonly StandInCamera _camera;
         public NetworkTests(StandInCamera camera) { _camera = camera; }
 
+        // Manual register (DeviceRegister): a device known only by address and ports is asked for its password state
+        // (pw_init.cgi, no login), logged in, then its network read: its MAC becomes its key in the device list.
+        [Fact]
+        public void ManualRegisterLearnsTheDeviceFromItsAddress()
+        {
+            RemoteDevice device = RemoteDevice.DeviceFactory("Camera");
+            device.Network.IPAddress = "127.0.0.1";
+            device.Network.Http = StandInCamera.HttpPort;
+            device.UserName = StandInCamera.User;
+            device.Password = StandInCamera.Password;
+            device.SupportSunapi = true;
+            Assert.Equal("Success", Jobs.Run(device.GetinitCgiStatus));
+            Assert.False(device.IsNoPassword);
+            Assert.Equal("Success", Jobs.Run(device.LoginAsync));
+            Assert.Equal("Success", Jobs.Run(device.GetNetwork));
+            Assert.Equal(StandInCamera.Mac, device.Network.MacAddress.ToUpper());
+            Assert.Equal("CAM-9000", device.DeviceName);
+            Assert.True(device.IsSupportIpInstall);
+        }
+
         [Fact]
         public void PortsSetThroughIpAndPortReadBackFromTheDevice()
         {
