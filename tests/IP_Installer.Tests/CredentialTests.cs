@@ -66,22 +66,32 @@ namespace IP_Installer.Tests
 
         private static T Field<T>(object form, string name) { return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
 
-        [Fact]
-        public void InitialPasswordByMacGoesOutEncryptedWithTheDevicesKeyAndTheDeviceTakesIt()
+        // DeviceLoginForm in initial-password mode, MAC based: its timer walks the row through Request RSA, Get RSA Key
+        // and Set PW to the device's answer.
+        private static string InitialPasswordByMac(int n)
         {
-            RemoteDevice device = _new.Camera(0);
-            using (var form = new DeviceLoginForm(new List<string> { NewCameras.Mac(0) }, true, null))
+            using (var form = new DeviceLoginForm(new List<string> { NewCameras.Mac(n) }, true, null))
             {
                 Field<TextBox>(form, "textBox_InitPW").Text = Field<TextBox>(form, "textBox_InitPW_Confirm").Text = NewPassword;
                 typeof(DeviceLoginForm).GetMethod("ButtonApplyClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 ListViewItem row = Field<ListView>(form, "listViewLoginDevice2").Items[0];
-                // the form's timer walks each row through Request RSA, Get RSA Key, Set PW to the device's answer
                 for (var until = DateTime.Now.AddSeconds(25); DateTime.Now < until && row.SubItems[5].Text != "Success" && row.SubItems[5].Text != "Failed"; Thread.Sleep(50))
                     Application.DoEvents();
-                Assert.Equal("Success", row.SubItems[5].Text);
+                // closing the form leaves its timer running (it stops by itself only when no row is left checked)
+                Field<System.Windows.Forms.Timer>(form, "getRSAKey").Stop();
+                return row.SubItems[5].Text;
             }
+        }
+
+        [Fact]
+        public void InitialPasswordByMacGoesOutEncryptedWithTheDevicesKeyAndTheDeviceTakesIt()
+        {
+            RemoteDevice device = _new.Camera(0);
+            Assert.Equal("Success", InitialPasswordByMac(0));
             device.Password = NewPassword;
             Assert.Equal("Success", Jobs.Run(device.LoginAsync));
+            // a device that has its password refuses another first password
+            Assert.Equal("Failed", InitialPasswordByMac(0));
         }
 
         [Fact]
