@@ -79,6 +79,7 @@ namespace IP_Installer.Tests
                     Application.DoEvents();
                 // closing the form leaves its timer running (it stops by itself only when no row is left checked)
                 Field<System.Windows.Forms.Timer>(form, "getRSAKey").Stop();
+                typeof(DeviceLoginForm).GetMethod("DeviceLoginForm_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
                 return row.SubItems[5].Text;
             }
         }

@@ -197,7 +197,13 @@ namespace IP_Installer.Tests
                 setting.StopListening();
                 return mode;
             }
-            finally { form.Dispose(); }
+            finally
+            {
+                // what closing the form stops: its queue timer and its listeners
+                ((System.Windows.Forms.Timer)typeof(Multi_AssignIPAddress_Form).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Stop();
+                typeof(Multi_AssignIPAddress_Form).GetMethod("Multi_AssignIPAddress_Form_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                form.Dispose();
+            }
         }
 
         [Fact]
