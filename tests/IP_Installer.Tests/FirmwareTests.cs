@@ -75,5 +75,15 @@ namespace IP_Installer.Tests
             Assert.Equal("Success", Jobs.Run(device.LoginAsync));
             Assert.Equal(Running, device.FirmwareVersion);
         }
+
+        [Fact]
+        public void FirmwareUpgradeRefusedByTheDeviceLeavesItsVersion()
+        {
+            RemoteDevice device = _camera.Camera();
+            device.SupportSunapi = true;
+            device.Password = "not-the-password";
+            Assert.Equal("Not Supported", Upgrade(device, Latest));
+            Assert.Contains("FirmwareVersion=" + Running, Jobs.View("/stw-cgi/system.cgi?msubmenu=deviceinfo&action=view"));
+        }
     }
 }
