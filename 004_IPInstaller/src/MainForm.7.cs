@@ -196,9 +196,11 @@ namespace IP_Installer
             SetToolStripStatusLabel();
             if (!"Success".Equals(resultMessage))
                 return;
-            // Host name, DNS and the HTTP/HTTPS state come from the network reads.
+            // Host name, DNS and the HTTP/HTTPS state come from the network reads; the channels and what
+            // the device supports (the setup forms index device.Channel) from the attributes.
             DeviceThreadRepeatAdd(device, InfoType.Network, 0);
             DeviceThreadRepeatAdd(device, InfoType.Http, 0);
+            DeviceThreadRepeatAdd(device, InfoType.AttributesAll, 0);
             RequestStatusInfo(device);
             AddRadListViewItem(device);
         }

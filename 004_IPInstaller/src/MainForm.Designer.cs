@@ -310,10 +310,10 @@ namespace IP_Installer
             this.ClientSize = new Size(1280, 760);
             this.MinimumSize = new Size(1024, 600);
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.splitContainer.SplitterDistance = 240;
             this.Shown += MainForm_Shown;
             this.ResumeLayout(false);
             this.PerformLayout();
+            this.splitContainer.SplitterDistance = 240;
         }
 
         private static ToolStripMenuItem MenuItem(string name, string text, EventHandler click)
