@@ -197,10 +197,13 @@ namespace IP_Installer
             if (!"Success".Equals(resultMessage))
                 return;
             // Host name, DNS and the HTTP/HTTPS state come from the network reads; the channels and what
-            // the device supports (the setup forms index device.Channel) from the attributes.
+            // the device supports (the setup forms index device.Channel) from the attributes, the profile
+            // list the video profile form shows from the video reads.
             DeviceThreadRepeatAdd(device, InfoType.Network, 0);
             DeviceThreadRepeatAdd(device, InfoType.Http, 0);
             DeviceThreadRepeatAdd(device, InfoType.AttributesAll, 0);
+            DeviceThreadRepeatAdd(device, InfoType.VideoAll, 0);
+            DeviceThreadRepeatAdd(device, InfoType.ProfilePolicy, 0);
             RequestStatusInfo(device);
             AddRadListViewItem(device);
         }

@@ -340,9 +340,14 @@ namespace DeviceStandIn
                     type = "text/xml";
                     var part = path.Substring(23).Trim('/').Split('/');
                     List<string> all;
-                    var found = d.Store.TryGetValue("/stw-cgi/attributes.cgi", out all) && all.Count > 0 && part[0] != "" ? new List<System.Xml.Linq.XElement> { System.Xml.Linq.XDocument.Parse(string.Join("\n", all)).Root } : new List<System.Xml.Linq.XElement>();
-                    foreach (var p in part.Where(x => !x.Equals("attributes", StringComparison.OrdinalIgnoreCase)))
-                        found = found.SelectMany(e => e.Descendants().Where(x => p.Equals((string)x.Attribute("name"), StringComparison.OrdinalIgnoreCase))).ToList();
+                    var found = new List<System.Xml.Linq.XElement>();
+                    foreach (var cmp in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase }) // the name as spelt first
+                        if (found.Count == 0 && d.Store.TryGetValue("/stw-cgi/attributes.cgi", out all) && all.Count > 0 && part[0] != "")
+                        {
+                            found.Add(System.Xml.Linq.XDocument.Parse(string.Join("\n", all)).Root);
+                            foreach (var p in part.Where(x => !x.Equals("attributes", StringComparison.OrdinalIgnoreCase)))
+                                found = found.SelectMany(e => e.Descendants().Where(x => p.Equals((string)x.Attribute("name"), cmp))).ToList();
+                        }
                     return Text("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n" + (found.Count > 0 ? found[0].ToString() : part[0] == "" ? "<attributes/>" : "<cgi name=\"" + part[0] + "\"/>"));
                 }
                 type = sec.Count > 0 && sec[0].TrimStart().StartsWith("<") ? "text/xml" : sec.Count > 0 && "{[".Contains(sec[0].TrimStart()[0]) ? "application/json" : "text/plain";
