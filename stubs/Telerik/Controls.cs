@@ -143,6 +143,7 @@ namespace Telerik.WinControls.UI
     public class RadTrackBar : TrackBar
     {
         RootRadElement root;
+        public RadTrackBar() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); } // designers set a transparent back colour
         public RootRadElement RootElement => ElementHost.Root(this, ref root);
         public string ThemeName { get; set; }
         public int LargeTickFrequency { get => TickFrequency; set { TickFrequency = value; LargeChange = value; } }
