@@ -75,8 +75,8 @@ namespace DeviceStandIn
                         if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login failed from " + c.Client.RemoteEndPoint);
                         var nonce = MakeNonce();
                         var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
-                        string cl; // a body sent without waiting for "100 Continue" is read first, as the caller is still writing it
-                        if (!h.ContainsKey("Expect") && h.TryGetValue("Content-Length", out cl)) ReadN(s, int.Parse(cl));
+                        string cl; // a body the caller sends anyway is read first (for at most a second), as it is still writing it
+                        if (h.TryGetValue("Content-Length", out cl)) try { c.ReceiveTimeout = 1000; ReadN(s, int.Parse(cl)); } catch (IOException) { }
                         Reply(s, 401, "Unauthorized", "text/plain", new byte[0], true, string.Concat(auth)); // no body: the caller never closes this answer
                         return;
                     }

@@ -24,15 +24,9 @@ namespace IP_Installer.Tests
 
         public NewCameras()
         {
-            string dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Device"));
-            File.WriteAllText(_file, File.ReadAllText(Path.Combine(dir, "device.ini")).Replace("MAC=00:09:18:A0:00:01", "MAC=" + Mac(0))
+            File.WriteAllText(_file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini")).Replace("MAC=00:09:18:A0:00:01", "MAC=" + Mac(0))
                 .Replace("Initialized=True", "Initialized=False").Replace("HttpPort=18080", "HttpPort=" + HttpPort).Replace("HttpsPort=18443", "HttpsPort=18543").Replace("DevicePort=14520", "DevicePort=14620"));
-            _process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "bin/Debug/DeviceStandIn.exe") + "\" --count 2 \"" + _file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
-            for (int i = 0; i < 100; i++, Thread.Sleep(100))
-                try { using (new TcpClient("127.0.0.1", HttpPort + 1)) return; } catch (SocketException) { }
-            throw new InvalidOperationException("the new stand-in cameras did not start");
+            _process = StandInCamera.Start("--count 2 \"" + _file + "\"", HttpPort + 1);
         }
 
         // Camera n as the device list holds it after a search (known MAC, no password yet).
@@ -51,7 +45,7 @@ namespace IP_Installer.Tests
 
         public void Dispose()
         {
-            try { _process.Kill(); } catch (InvalidOperationException) { }
+            StandInCamera.Stop(_process);
             File.Delete(_file);
         }
     }

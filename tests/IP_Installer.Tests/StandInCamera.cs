@@ -18,15 +18,29 @@ namespace IP_Installer.Tests
         public const int HttpPort = 18080;
         private readonly Process _process;
 
-        public StandInCamera()
+        public static readonly string Dir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Device"));
+
+        public StandInCamera() { _process = Start("", HttpPort); }
+
+        // Starts DeviceStandIn.exe with the arguments and waits until the HTTP port answers; it ends with the tests at the latest.
+        public static Process Start(string arguments, int port)
         {
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/Device/bin/Debug/DeviceStandIn.exe"));
-            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
+            var process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "bin/Debug/DeviceStandIn.exe") + "\" " + arguments)
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop(process);
             for (int i = 0; i < 100; i++, Thread.Sleep(100))
-                try { using (new TcpClient("127.0.0.1", HttpPort)) return; } catch (SocketException) { }
-            throw new InvalidOperationException("the stand-in camera did not start: " + exe);
+                try { using (new TcpClient("127.0.0.1", port)) return process; } catch (SocketException) { }
+            Stop(process);
+            throw new InvalidOperationException("the stand-in camera did not start: " + arguments);
+        }
+
+        public static void Stop(Process process)
+        {
+            try { process.Kill(); } catch (InvalidOperationException) { }
         }
 
         // A logged-in camera as the program holds it after a search and login.
@@ -43,10 +57,7 @@ namespace IP_Installer.Tests
             return device;
         }
 
-        public void Dispose()
-        {
-            try { _process.Kill(); } catch (InvalidOperationException) { }
-        }
+        public void Dispose() { Stop(_process); }
     }
 
     [CollectionDefinition("camera")]
