@@ -299,8 +299,9 @@ namespace DeviceStandIn
                         File.WriteAllBytes(Path.Combine(dir, fname == "" ? "firmware.bin" : fname), body.Skip(start).Take(end - start).ToArray());
                         d.Set(name, "FileName", fname); d.Set(name, "FileSize", (end - start).ToString());
                         var mark = Regex.Match(latin.Substring(start, Math.Min(200, end - start)), "^" + FirmwareMark + "(\\S+) (\\S+)");
-                        if (mark.Success && mark.Groups[1].Value == d.Get("system.cgi/deviceinfo", "Model")) d.Set("system.cgi/deviceinfo", "FirmwareVersion", mark.Groups[2].Value);
-                        return Text("OK");
+                        if (!mark.Success || mark.Groups[1].Value != d.Get("system.cgi/deviceinfo", "Model")) return Text("Status=Fail\r\n"); // not an image of this model
+                        d.Set("system.cgi/deviceinfo", "FirmwareVersion", mark.Groups[2].Value);
+                        return Text("Status=DownloadOK\r\nFirmwareModule=None\r\nProgress=100%\r\nStatus=End\r\n"); // the upgrade's progress, as the device reports it
                     }
             }
 
