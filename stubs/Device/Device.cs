@@ -70,7 +70,7 @@ namespace DeviceStandIn
         // where the device now is: a new port, or a new address in 127/8 (another loopback address).
         public void Network(bool fromStore)
         {
-            string[,] map = { { "network.cgi/interface", "IPv4Address" }, { "network.cgi/interface", "SubnetMask" }, { "network.cgi/interface", "Gateway" }, { "network.cgi/portconf", "HTTPPort" }, { "network.cgi/portconf", "HTTPSPort" }, { "network.cgi/portconf", "RTSPPort" } };
+            string[,] map = { { "network.cgi/interface", "IPv4Address" }, { "network.cgi/interface", "IPv4SubnetMask" }, { "network.cgi/interface", "IPv4Gateway" }, { "network.cgi/portconf", "HTTPPort" }, { "network.cgi/portconf", "HTTPSPort" }, { "network.cgi/portconf", "RTSPPort" } };
             string[] mine = { Ip, Mask, Gateway, HttpPort.ToString(), HttpsPort.ToString(), DevicePort.ToString() };
             for (int i = 0; i < mine.Length; i++)
                 if (!fromStore) Set(map[i, 0], map[i, 1], mine[i]);
