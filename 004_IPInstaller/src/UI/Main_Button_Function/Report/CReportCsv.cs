@@ -19,7 +19,8 @@ namespace IP_Installer.UI.Main_Button_Function.Report
     {
         private static readonly CReportCsv instance = new CReportCsv();
 
-        private static readonly Dictionary<EnumReportActivate, Func<RemoteDevice, object>> Items = new Dictionary<EnumReportActivate, Func<RemoteDevice, object>>
+        // The report items and how each is read off a device; the report viewer shows the same.
+        internal static readonly Dictionary<EnumReportActivate, Func<RemoteDevice, object>> Items = new Dictionary<EnumReportActivate, Func<RemoteDevice, object>>
         {
             { EnumReportActivate.SystemTime, d => d.DeviceCurrentSystemTime + " " + d.DeviceTimeZone },
             { EnumReportActivate.MotionDetection, d => d.MotionStatus },

@@ -27,24 +27,12 @@ namespace IP_Installer.UI.Main_Button_Function.Report
             { "Dns1", d => d.Network.Dns1 }, { "Dns2", d => d.Network.Dns2 }, { "Tag", d => string.Join(",", d.TagList) }
         };
 
-        private static readonly Dictionary<EnumReportActivate, Func<RemoteDevice, object>> ItemColumns = new Dictionary<EnumReportActivate, Func<RemoteDevice, object>>
-        {
-            { EnumReportActivate.SystemTime, d => d.DeviceCurrentSystemTime + " " + d.DeviceTimeZone },
-            { EnumReportActivate.MotionDetection, d => d.MotionStatus },
-            { EnumReportActivate.TamperingDetection, d => d.TamperingStatus },
-            { EnumReportActivate.NetworkDisconnection, d => d.NetworkDisconnetStatus },
-            { EnumReportActivate.SSL, d => "HTTP " + Converter.Enable(d.Network.IsHttp) + ", HTTPS " + Converter.Enable(d.Network.IsHttps) + " " + d.Security.SSL.CertificateInUse },
-            { EnumReportActivate.TLS, d => d.Network.TLS.CipherMode },
-            { EnumReportActivate.DNS, d => d.Network.Dns1 + " " + d.Network.Dns2 },
-            { EnumReportActivate.OpenSDK, d => string.Join(", ", d.OpenSDK.AppList.Values.Select(x => x.AppID + " (" + x.Status + ")")) }
-        };
-
         public ReportViewerForm(List<string> macList, EnumReportActivate reportActivate, bool isHighRes, Dictionary<string, bool> main_colList)
         {
             InitializeComponent();
             Text = MultilingualOperation.GetTransText("Report");
             var columns = MainColumns.Where(x => main_colList.ContainsKey(x.Key) && main_colList[x.Key]).Select(x => x.Key + ":" + x.Key).ToList();
-            var items = ItemColumns.Keys.Where(x => (reportActivate & x) == x).ToList();
+            var items = CReportCsv.Items.Keys.Where(x => (reportActivate & x) == x).ToList();
             columns.AddRange(items.Select(x => x + ":" + x));
             DeviceResultGrid.Init(radGridViewDevice, false, columns.ToArray());
             foreach (string mac in macList)
@@ -61,7 +49,7 @@ namespace IP_Installer.UI.Main_Button_Function.Report
                 }
                 foreach (EnumReportActivate item in items)
                 {
-                    row.Cells[item.ToString()].Value = Convert.ToString(ItemColumns[item](device));
+                    row.Cells[item.ToString()].Value = Convert.ToString(CReportCsv.Items[item](device));
                 }
                 row.Cells["Result"].Value = MultilingualOperation.GetTransText(device.LoginStatus.ToString());
             }
