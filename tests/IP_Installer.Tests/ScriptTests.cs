@@ -16,7 +16,9 @@ namespace IP_Installer.Tests
         private readonly StandInCamera _camera;
         public ScriptTests(StandInCamera camera) { _camera = camera; }
 
-        // Runs action while a file dialog that opens is answered with path.
+        // Runs action while a file dialog that opens is answered with path. Mono's dialog starts in the folder it
+        // remembers (~/.mono/mwf_config), or in the Desktop folder when that one is gone, and saves nothing while
+        // the folder it is in does not exist: the Desktop folder is one that exists.
         private static T WithFileDialog<T>(string path, System.Func<T> action)
         {
             using (var timer = new Timer { Interval = 200 })
@@ -36,6 +38,7 @@ namespace IP_Installer.Tests
                     }
                 };
                 timer.Start();
+                System.Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
                 return action();
             }
         }
@@ -43,8 +46,8 @@ namespace IP_Installer.Tests
         [Fact]
         public void ScriptSavedToAFileOpensWithItsLines()
         {
-            string path = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.script.xml");
-            File.Delete(path);
+            // a name of its own: a file that is there already would be asked about
+            string path = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests." + System.Guid.NewGuid().ToString("N") + ".xml");
             // the editor's list: number, action, CGI, type and result columns by name
             var list = new ListView();
             var item = new ListViewItem("1");
@@ -62,6 +65,7 @@ namespace IP_Installer.Tests
             Assert.Equal("Scheduler on", line.Conditon);
             Assert.Equal("/stw-cgi/eventrules.cgi?msubmenu=scheduler&action=set&Enable=True", line.Cgi);
             Assert.Equal("Command", line.Type);
+            File.Delete(path);
         }
 
         [Fact]
