@@ -27,6 +27,8 @@ namespace Telerik.WinControls.UI
         public int RowIndex => RowInfo?.ViewTemplate?.ChildRows.IndexOf(RowInfo) ?? -1;
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public virtual string ThemeRole => GetType().Name;
+        /// <summary>The font set on this cell, else the grid's.</summary>
+        public override Font Font { get => base.Font ?? ElementTreeControl?.Font; set => base.Font = value; }
         /// <summary>The value of the cell this element shows; setting it writes the cell.</summary>
         public virtual object Value
         {

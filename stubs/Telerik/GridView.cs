@@ -647,7 +647,9 @@ namespace Telerik.WinControls.UI
                     if (from >= 0 && to >= 0 && from != to) Columns.Move(from, to);
                 }));
             };
-            v.MouseDown += (s, e) => { OnMouseDown(Translate(e)); if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
+            MouseEventHandler down = (s, e) => { OnMouseDown(Translate(e)); if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
+            v.MouseDown += down;
+            v.RightDownOnSelection += down;
             v.MouseUp += (s, e) => OnMouseUp(Translate(e));
             v.MouseMove += (s, e) => { UpdateToolTip(e.Location); OnMouseMove(Translate(e)); };
             v.MouseClick += (s, e) => OnMouseClick(Translate(e));
@@ -808,7 +810,7 @@ namespace Telerik.WinControls.UI
         {
             if (!el.BackColor.IsEmpty && el.BackColor.A > 0) style.BackColor = el.BackColor;
             if (!el.ForeColor.IsEmpty) style.ForeColor = el.ForeColor;
-            if (el.Font != null) style.Font = el.Font;
+            if (el.HasLocalValue(VisualElement.FontProperty)) style.Font = el.Font;
             if (el.TextWrap) style.WrapMode = DataGridViewTriState.True;
             style.Alignment = Align(el.TextAlignment);
             if (el.Padding != Padding.Empty) style.Padding = el.Padding;
@@ -1001,6 +1003,15 @@ namespace Telerik.WinControls.UI
     internal class GridHost : DataGridView
     {
         public GridHost() { DoubleBuffered = true; }
+        /// <summary>A right press on a selected row: the table's own press (which would select that row
+        /// alone, for any button) is left out, so the selection the context menu works on stays.</summary>
+        public event MouseEventHandler RightDownOnSelection;
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var hit = HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.RowIndex >= 0 && Rows[hit.RowIndex].Selected) RightDownOnSelection?.Invoke(this, e);
+            else base.OnMouseDown(e);
+        }
         // Colours that cell elements give their primitives must not restyle the whole table.
         public override Color BackColor { get => base.BackColor; set { } }
         public override Color ForeColor { get => base.ForeColor; set { } }
