@@ -15,14 +15,14 @@ namespace DeviceStandIn
         // "[/path]" or a section starting with '{' / '[' / '<' is served verbatim.
         public Dictionary<string, List<string>> Store = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         public readonly string File; readonly int _n;
-        public string Mac, Ip = "127.0.0.1", Mask, Gateway, User, Password, Realm, Nonce;
+        public string Mac, Ip, Mask, Gateway, User, Password, Realm, Nonce;
         public int HttpPort, HttpsPort, DevicePort, NetworkMode;
         public bool Initialized;
         public readonly RSACryptoServiceProvider Rsa = new RSACryptoServiceProvider(2048);
 
-        public Device(string file, int n)
+        public Device(string file, int n, string ip)
         {
-            File = file; _n = n;
+            File = file; _n = n; Ip = ip;
             Load(false);
             Nonce = NewNonce();
             System.Threading.ThreadPool.QueueUserWorkItem(_ => { lock (Rsa) Rsa.ExportParameters(false); }); // makes the key pair now, not on the first request

@@ -2,6 +2,7 @@
 // RSA-key and initial-password packets (ports 7701 -> 7711) and serves the HTTP CGI (Digest auth)
 // that the program uses. Its first values come from a data file (device.ini); it keeps what it is sent.
 // Usage: mono DeviceStandIn.exe [--count N] [data.ini ...]   (run inside the isolated network namespace)
+// Device k (over all files) is at 127.0.0.(k+1); each device also answers HTTP on 127.0.0.1 at its own port.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,12 +31,12 @@ namespace DeviceStandIn
             }
             if (files.Count == 0) files.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini"));
             foreach (var f in files)
-                for (int n = 0; n < count; n++) Devices.Add(new Device(f, n));
+                for (int n = 0; n < count; n++) Devices.Add(new Device(f, n, "127.0.0." + (Devices.Count + 1))); // each its own loopback address
             Started = true;
             foreach (var d in Devices)
             {
                 d.Network(false);
-                Log("device {0} model {1} http 127.0.0.1:{2} user {3}", d.Mac, d.Get("system.cgi/deviceinfo", "Model"), d.HttpPort, d.User);
+                Log("device {0} model {1} http {2}:{3} user {4}", d.Mac, d.Get("system.cgi/deviceinfo", "Model"), d.Ip, d.HttpPort, d.User);
             }
             new Thread(UdpLoop) { IsBackground = true }.Start();
             Thread.Sleep(Timeout.Infinite);
