@@ -322,11 +322,19 @@ namespace DeviceStandIn
                         foreach (var o in doc.SelectTokens("$..*").OfType<JObject>().Where(o => o.Parent is JArray && named.All(kv => (string)o.GetValue(kv.Key, StringComparison.OrdinalIgnoreCase) == kv.Value)).ToList()) o.Remove();
                     else if (body.Length > 0) doc = Merge(doc, JToken.Parse(bodyText));
                     else
-                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")))
+                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")).ToList())
                             foreach (var kv in named.Where(x => !IndexKeys.Contains(x.Key)))
                             {
                                 var prop = o.Property(kv.Key, StringComparison.OrdinalIgnoreCase);
                                 if (prop != null) prop.Value = prop.Value.Type == JTokenType.Integer && long.TryParse(kv.Value, out long n) ? new JValue(n) : prop.Value.Type == JTokenType.Boolean ? new JValue(kv.Value.ToLower() == "true") : new JValue(kv.Value);
+                                var item = Regex.Match(kv.Key, "^(\\w+)\\.(\\d+)\\.(\\w+)$");
+                                if (prop == null && item.Success && o.GetValue(item.Groups[1].Value + "s", StringComparison.OrdinalIgnoreCase) is JArray list)
+                                {
+                                    // "ROI.1.SensitivityLevel": that key of the item of "ROIs" whose "ROI" is 1 (added when missing)
+                                    var it = list.OfType<JObject>().FirstOrDefault(x => (string)x[item.Groups[1].Value] == item.Groups[2].Value);
+                                    if (it == null) list.Add(it = new JObject { [item.Groups[1].Value] = int.Parse(item.Groups[2].Value) });
+                                    it[item.Groups[3].Value] = long.TryParse(kv.Value, out long v) ? new JValue(v) : new JValue(kv.Value);
+                                }
                             }
                     d.Store[name] = doc.ToString(Formatting.Indented).Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
