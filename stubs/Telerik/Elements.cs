@@ -120,7 +120,7 @@ namespace Telerik.WinControls
         public static readonly RadProperty FontProperty = new RadProperty("Font", typeof(Font), null);
         public Color ForeColor { get => Get<Color>(ForeColorProperty); set => SetValue(ForeColorProperty, value); }
         public Color BackColor { get => Get<Color>(BackColorProperty); set => SetValue(BackColorProperty, value); }
-        public Font Font { get => Get<Font>(FontProperty); set => SetValue(FontProperty, value); }
+        public Font Font { get => Get<Font>(FontProperty) ?? (Parent as VisualElement)?.Font ?? ElementTreeControl?.Font ?? Control.DefaultFont; set => SetValue(FontProperty, value); } // inherited when not set here
     }
 
     /// <summary>Top element of a control's tree; the control it belongs to is <see cref="Control"/>.</summary>

@@ -20,7 +20,7 @@ namespace Telerik.WinControls.UI
             else if (p == EnabledProperty) s.Enabled = Enabled;
             else if (p == VisibilityProperty) s.Visible = Visibility == ElementVisibility.Visible;
             else if (p == ForeColorProperty) s.ForeColor = ForeColor;
-            else if (p == FontProperty && Font != null) s.Font = Font;
+            else if (p == FontProperty && HasLocalValue(FontProperty)) s.Font = Font;
         }
     }
 
