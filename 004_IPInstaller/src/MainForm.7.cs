@@ -198,12 +198,13 @@ namespace IP_Installer
                 return;
             // Host name, DNS and the HTTP/HTTPS state come from the network reads; the channels and what
             // the device supports (the setup forms index device.Channel) from the attributes, the profile
-            // list the video profile form shows from the video reads.
+            // list the video profile form shows from the video reads, its frame rate and bitrate ranges from the codec info.
             DeviceThreadRepeatAdd(device, InfoType.Network, 0);
             DeviceThreadRepeatAdd(device, InfoType.Http, 0);
             DeviceThreadRepeatAdd(device, InfoType.AttributesAll, 0);
             DeviceThreadRepeatAdd(device, InfoType.VideoAll, 0);
             DeviceThreadRepeatAdd(device, InfoType.ProfilePolicy, 0);
+            DeviceThreadRepeatAdd(device, InfoType.CodecInfo, 0);
             RequestStatusInfo(device);
             AddRadListViewItem(device);
         }
