@@ -30,6 +30,20 @@ namespace IP_Installer.Tests
             Assert.Equal("Off", DeviceCall.Value(device, "eventsources.cgi", "videoanalysis", "Channel.0.DetectionType"));
         }
 
+        // Event Setup on a camera with videoanalysis2: the ROI's sensitivity and duration are set and read back into the channel
+        [Fact]
+        public void MotionDetectionRoiIsSetAndReadBackIntoTheChannel()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.EventAttributes.Videoanalysis2.UseAttribute = true;
+            device.Attributes.Eventsource.Limit[0] = new AttributesEventsourceGroup.EventsourceLimit { ROICoordinateMaxX = 1919, ROICoordinateMaxY = 1079 };
+            DeviceCall.Ok(cb => device.SetMotionDetection(new DetectionData { Enable = true, SensitivityLevel = 60, Duration = 3 }, 0, cb));
+            DeviceCall.Run(cb => device.GetVideoAnalysis2(cb));
+            Assert.Equal("MotionDetection", device.Channel[0].Analytics.MotionDetection.DetectionType);
+            Assert.Equal(60, device.Channel[0].Analytics.MotionDetection.Rois[0].SensitivityLevel);
+            Assert.Equal(3, device.Channel[0].Analytics.MotionDetection.Rois[0].Duration);
+        }
+
         [Fact]
         public void TamperingIsSetAndReadBackIntoTheChannel()
         {
