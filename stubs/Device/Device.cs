@@ -50,20 +50,20 @@ namespace DeviceStandIn
             var fresh = Parse(System.IO.File.ReadAllLines(File));
             foreach (var s in fresh)
                 if (!(keepNetwork && s.Key.StartsWith("network.cgi", StringComparison.OrdinalIgnoreCase))) Store[s.Key] = s.Value;
-            if (keepNetwork) return;
             var mac = Get("device", "MAC").Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
             mac[5] += (byte)_n;
             Mac = string.Join(":", mac.Select(b => b.ToString("X2")));
+            Set("system.cgi/deviceinfo", "ConnectedMACAddress", Mac);
+            if (_n > 0) Set("system.cgi/deviceinfo", "SerialNumber", Get("system.cgi/deviceinfo", "SerialNumber") + "-" + _n);
+            if (keepNetwork) return;
             Mask = Get("device", "SubnetMask"); Gateway = Get("device", "Gateway");
             HttpPort = int.Parse(Get("device", "HttpPort")) + _n;
             HttpsPort = int.Parse(Get("device", "HttpsPort")) + _n;
             DevicePort = int.Parse(Get("device", "DevicePort")) + _n;
             User = Get("device", "User"); Password = Get("device", "Password"); Realm = Get("device", "Realm");
             Initialized = Get("device", "Initialized") != "False";
-            Set("system.cgi/deviceinfo", "ConnectedMACAddress", Mac);
             Set("network.cgi/interface", "MACAddress", Mac);
             Network(false);
-            if (_n > 0) Set("system.cgi/deviceinfo", "SerialNumber", Get("system.cgi/deviceinfo", "SerialNumber") + "-" + _n);
         }
 
         // Keeps the addresses and ports and the network sections alike (fromStore: after an HTTP set) and serves HTTP
@@ -76,17 +76,18 @@ namespace DeviceStandIn
                 if (!fromStore) Set(map[i, 0], map[i, 1], mine[i]);
                 else if (Get(map[i, 0], map[i, 1]) != "") mine[i] = Get(map[i, 0], map[i, 1]);
             Ip = mine[0]; Mask = mine[1]; Gateway = mine[2]; HttpPort = int.Parse(mine[3]); HttpsPort = int.Parse(mine[4]); DevicePort = int.Parse(mine[5]);
+            Set("network.cgi/rtsp", "Port", mine[5]); // one RTSP port, under both keys
             if (!Program.Started) return;
             HttpServer.Start(this, System.Net.IPAddress.Loopback);
             if (Ip.StartsWith("127.") && Ip != "127.0.0.1") HttpServer.Start(this, System.Net.IPAddress.Parse(Ip));
         }
 
-        // the device's own logs (system.cgi systemlog / accesslog / eventlog views): "[time] text" lines, the last 500
-        public void Event(string log, string text)
+        // the device's own logs (system.cgi systemlog / accesslog / eventlog views): "[time] [type] text" lines, the last 500
+        public void Event(string log, string type, string text)
         {
             List<string> l;
             if (!Store.TryGetValue("system.cgi/" + log, out l)) Store["system.cgi/" + log] = l = new List<string>();
-            l.Add("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + text);
+            l.Add("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] [" + type + "] " + text);
             if (l.Count > 500) l.RemoveAt(0);
         }
 
@@ -204,9 +205,10 @@ namespace DeviceStandIn
                 byte[] got = p.Skip(85).Take(20).ToArray();
                 bool ok = user == User && got.Take(expect.Length).SequenceEqual(expect) && got.Skip(expect.Length).All(b => b == 0);
                 Program.Log("SetIP {0}: user {1} {2}", Mac, user, ok ? "accepted" : "refused");
-                Event("systemlog", "IP setting from the installer " + (ok ? "applied" : "refused") + " (user " + user + ")");
+                Event("systemlog", "Network", "IP setting from the installer " + (ok ? "applied" : "refused") + " (user " + user + ")");
                 if (!ok) return Info(Mode("SetIPNack"), p);
                 NetworkMode = p[132];
+                Set("network.cgi/interface", "IPv4Type", NetworkMode == 1 ? "DHCP" : "Manual");
                 if (NetworkMode == 0) { Ip = Str(p, 37, 16); Mask = Str(p, 53, 16); Gateway = Str(p, 69, 16); }
                 int http = p[106] | p[107] << 8, rtsp = p[122] | p[123] << 8, https = p[330] | p[331] << 8;
                 if (http != 0) HttpPort = http;

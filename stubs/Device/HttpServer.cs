@@ -72,7 +72,7 @@ namespace DeviceStandIn
                     if (!free && (who = Check(d, method, uri, h)) == null)
                     {
                         Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
-                        if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login failed from " + c.Client.RemoteEndPoint);
+                        if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login", "Failed from " + c.Client.RemoteEndPoint);
                         var nonce = MakeNonce();
                         var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
                         string cl; // a body the caller sends anyway is read first (for at most a second), as it is still writing it
@@ -97,8 +97,8 @@ namespace DeviceStandIn
                     lock (d)
                     {
                         answer = Handle(d, method, uri, body, h, ref type, ref code);
-                        if (uri.Contains("msubmenu=deviceinfo&action=view")) d.Event("accesslog", "Login " + who + " from " + c.Client.RemoteEndPoint);
-                        else if (answer.Length == 2 && answer[0] == 'O' && answer[1] == 'K') d.Event("systemlog", method + " " + uri.Split('?')[0] + " " + Regex.Match(uri, "msubmenu=[^&]*&action=[^&]*").Value + " by " + (who ?? "(no login)"));
+                        if (uri.Contains("msubmenu=deviceinfo&action=view")) d.Event("accesslog", "Login", who + " from " + c.Client.RemoteEndPoint);
+                        else if (answer.Length == 2 && answer[0] == 'O' && answer[1] == 'K') d.Event("systemlog", "Setting", method + " " + uri.Split('?')[0] + " " + Regex.Match(uri, "msubmenu=[^&]*&action=[^&]*").Value + " by " + (who ?? "(no login)"));
                     }
                     Program.Log("HTTP {0} {1} {2} ({3} bytes in) -> {4}, {5} bytes", d.Mac, method, uri, body.Length, code, answer.Length);
                     Reply(s, code, code == 200 ? "OK" : "Not Found", type, answer, method == "HEAD", "");
@@ -286,6 +286,27 @@ namespace DeviceStandIn
                         if (action == "install") apps.AddRange(new[] { app + ".Status=Running", app + ".AppName=" + app, app + ".Priority=1", app + ".AutoStart=True" });
                         return Text("OK");
                     }
+                case "/cgi-bin/stw.cgi" when method == "POST":
+                    {
+                        // an open platform app's own requests (<Get|SetSDK_APP_DATA><AppName/><Data><Request><Command/>...): the app
+                        // keeps its data in "[/cgi-bin/stw.cgi/<AppName>]"; a Get command answers the element it names
+                        // (GetDeviceConfig: DeviceConfig), the elements a Set command sends replace those of their names
+                        type = "text/xml";
+                        var req = System.Xml.Linq.XElement.Parse(Encoding.UTF8.GetString(body));
+                        string app = (string)req.Element("AppName"), key = path + "/" + app;
+                        var r = req.Element("Data").Element("Request");
+                        List<string> apps, data;
+                        if (!d.Store.TryGetValue("opensdk.cgi/apps", out apps) || !apps.Contains(app + ".Status=Running") || !d.Store.TryGetValue(key, out data)) return Text("<Error>-1</Error>");
+                        var doc = System.Xml.Linq.XElement.Parse(string.Join("\n", data));
+                        if (req.Name.LocalName.StartsWith("Set"))
+                        {
+                            foreach (var e in r.Elements().Where(x => x.Name != "Command" && x.Name != "Tid")) { doc.Element(e.Name)?.Remove(); doc.Add(e); }
+                            d.Store[key] = doc.ToString().Replace("\r", "").Split('\n').ToList();
+                            return Text("<Response_SetSDK_APP_DATA><Data>Success</Data></Response_SetSDK_APP_DATA>");
+                        }
+                        string cmd = (string)r.Element("Command") ?? "";
+                        return Text("<Response_GetSDK_APP_DATA><Data><Response>" + r.Element("Command") + r.Element("Tid") + doc.Element(cmd.StartsWith("Get") ? cmd.Substring(3) : cmd) + "</Response></Data></Response_GetSDK_APP_DATA>");
+                    }
                 case "system.cgi/firmwareupdate" when method == "POST":
                     {
                         // multipart body: the part's headers end at the first blank line, the file ends before the closing boundary
@@ -418,7 +439,8 @@ namespace DeviceStandIn
                 }
                 d.Set(name, key, kv.Value);
             }
-            if (name == "network.cgi/interface" || name == "network.cgi/portconf") d.Network(true);
+            if (name == "network.cgi/rtsp") d.Set("network.cgi/portconf", "RTSPPort", d.Get(name, "Port"));
+            if (name == "network.cgi/interface" || name == "network.cgi/portconf" || name == "network.cgi/rtsp") d.Network(true);
             if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
             return Text("OK");
         }

@@ -49,6 +49,9 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => device.SetUsbConfig(false, cb));
             Assert.Equal("Factory Reset Except Network", DeviceCall.Run(cb => device.SetFactoryResetExceptNetwork(cb)).Item1);
             Assert.Equal("True", DeviceCall.Value(device, "system.cgi", "usbconfig", "Enable"));
+            device.SerialNumber = ""; // the device info read after the reset is taken: it names this device's MAC
+            DeviceCall.Ok(cb => new SunapiLogin().GetDeviceInfo(device, cb));
+            Assert.Equal("SN0000000001", device.SerialNumber);
         }
     }
 
@@ -95,7 +98,7 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => new SunapiLogin().GetDeviceInfo(device, cb));
             var shown = DeviceCall.Run(cb => device.GetDeviceViewLog(DeviceLogType.AccessLog, null, null, null, null, cb));
             Assert.Equal("Success", shown.Item1);
-            Assert.Contains("Login admin", (string)shown.Item2);
+            Assert.Contains("] [Login] admin from", (string)shown.Item2); // date, type, text: the three parts the log viewer splits
         }
     }
 }
