@@ -17,13 +17,14 @@ using Newtonsoft.Json.Linq;
 
 namespace DeviceStandIn
 {
-    static class HttpServer
+    static partial class HttpServer
     {
         static readonly HashSet<string> Bound = new HashSet<string>();
         static readonly string[] IndexKeys = { "Channel", "Profile", "Index", "Preset" };
 
         public static void Start(Device d, IPAddress ip)
         {
+            StartHttps(d, ip);
             lock (Bound) if (!Bound.Add(ip + ":" + d.HttpPort)) return;
             var l = new TcpListener(ip, d.HttpPort);
             l.Start();
@@ -54,10 +55,10 @@ namespace DeviceStandIn
             return b;
         }
 
-        static void Serve(Device d, TcpClient c)
+        static void Serve(Device d, TcpClient c, Stream tls = null)
         {
             using (c)
-            using (var s = c.GetStream())
+            using (var s = tls ?? c.GetStream())
             {
                 try
                 {

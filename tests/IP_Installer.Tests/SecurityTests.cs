@@ -10,7 +10,7 @@ using Xunit;
 
 namespace IP_Installer.Tests
 {
-    // HTTPS (SSLSetupForm): security.cgi ssl policy and tlsversion.
+    // HTTPS (SSLSetupForm): security.cgi ssl policy, then tlsversion over HTTPS on the device's HTTPS port.
     [Collection("camera")]
     public class HttpsTests
     {
@@ -21,18 +21,21 @@ namespace IP_Installer.Tests
         public void PolicyAndCipherModeAreSetAndReadBack()
         {
             RemoteDevice device = _camera.Sunapi();
+            device.Network.Https = 18443;
             try
             {
-                DeviceCall.Ok(cb => device.SetSslPolicy("HTTPandHTTPSProprietary", "", "", cb));
+                DeviceCall.Ok(cb => device.SetSslPolicy("HTTPSProprietary", "", "", cb));
                 Assert.True(device.Network.IsHttps);
                 device.Network.IsHttps = false;
                 DeviceCall.Ok(cb => device.GetHttpInfo(cb));
-                Assert.Equal("HTTPandHTTPSProprietary", device.Security.SSL.Policy);
-                Assert.True(device.Network.IsHttp == true && device.Network.IsHttps == true);
+                Assert.Equal("HTTPSProprietary", device.Security.SSL.Policy);
+                Assert.True(device.Network.IsHttp == false && device.Network.IsHttps == true);
 
-                DeviceCall.Ok(cb => device.SetTlsVersion(new TlsData { CipherMode = "Secure" }, cb));
-                DeviceCall.Run(cb => device.GetTlsVersion(cb));
-                Assert.Equal("Secure", device.Network.TLS.CipherMode);
+                DeviceCall.Ok(cb => device.GetTlsVersion(cb));
+                DeviceCall.Ok(cb => device.SetTlsVersion(new TlsData { CipherMode = "Compatible", TLSVersion = { new TlsVersion("TLSv1_1") { Enable = true } } }, cb));
+                DeviceCall.Ok(cb => device.GetTlsVersion(cb));
+                Assert.Equal("Compatible", device.Network.TLS.CipherMode);
+                Assert.True(device.Network.TLS.getTlsVerseion("TLSv1_1").Enable);
             }
             finally { DeviceCall.Run(cb => device.SetSslPolicy("HTTP", "", "", cb)); }
         }

@@ -1,0 +1,63 @@
+// Stands in for a network camera/recorder's HTTPS server: the same CGI as HttpServer, over TLS on the
+// device's HTTPS port, with a self-signed certificate the device makes from its own RSA key when it starts serving.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+
+namespace DeviceStandIn
+{
+    static partial class HttpServer
+    {
+        static readonly Dictionary<Device, X509Certificate2> Certificates = new Dictionary<Device, X509Certificate2>();
+
+        public static void StartHttps(Device d, IPAddress ip)
+        {
+            lock (Bound) if (!Bound.Add("https " + ip + ":" + d.HttpsPort)) return;
+            var l = new TcpListener(ip, d.HttpsPort);
+            l.Start();
+            int port = d.HttpsPort;
+            new Thread(() =>
+            {
+                while (d.HttpsPort == port || !ip.Equals(IPAddress.Loopback))
+                {
+                    var c = l.AcceptTcpClient();
+                    new Thread(() =>
+                    {
+                        var tls = new SslStream(c.GetStream());
+                        try { tls.AuthenticateAsServer(Certificate(d)); }
+                        catch (Exception e) { Program.Log("HTTPS {0} handshake failed: {1}", d.Mac, e.Message); c.Close(); return; }
+                        Program.Log("HTTPS {0} {1} connection on port {2}", d.Mac, tls.SslProtocol, port);
+                        Serve(d, c, tls);
+                    }) { IsBackground = true }.Start();
+                }
+                l.Stop();
+            }) { IsBackground = true }.Start();
+        }
+
+        // self-signed, named for the device's address, valid from yesterday for ten years; Mono builds the PKCS#12 that carries the key
+        static X509Certificate2 Certificate(Device d)
+        {
+            lock (Certificates)
+            {
+                X509Certificate2 cert;
+                if (Certificates.TryGetValue(d, out cert)) return cert;
+                lock (d.Rsa)
+                {
+                    var b = new Mono.Security.X509.X509CertificateBuilder(3)
+                    {
+                        SerialNumber = new byte[] { 1 }, IssuerName = "CN=" + d.Ip, SubjectName = "CN=" + d.Ip, Hash = "SHA256",
+                        NotBefore = DateTime.UtcNow.AddDays(-1), NotAfter = DateTime.UtcNow.AddYears(10), SubjectPublicKey = d.Rsa
+                    };
+                    var p12 = new Mono.Security.X509.PKCS12 { Password = d.Mac };
+                    p12.AddCertificate(new Mono.Security.X509.X509Certificate(b.Sign(d.Rsa)));
+                    p12.AddPkcs8ShroudedKeyBag(d.Rsa);
+                    return Certificates[d] = new X509Certificate2(p12.GetBytes(), d.Mac);
+                }
+            }
+        }
+    }
+}
