@@ -240,6 +240,13 @@ namespace DeviceStandIn
             }
             switch (name)
             {
+                case "system.cgi/configbackup" when d.Store.ContainsKey(RecorderXml):
+                    type = "application/octet-stream";
+                    return RecorderBackup(d);
+                case "system.cgi/configrestore" when d.Store.ContainsKey(RecorderXml):
+                    return RecorderRestore(d, body);
+                case "bypass.cgi/bypass":
+                    return Bypass(d, method, uri, body, h, ref type, ref code);
                 case "system.cgi/configbackup":
                     type = "application/octet-stream";
                     return Text(d.Save());

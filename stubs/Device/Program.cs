@@ -31,6 +31,7 @@ namespace DeviceStandIn
             if (files.Count == 0) files.Add(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini"));
             foreach (var f in files)
                 for (int n = 0; n < count; n++) Devices.Add(new Device(f, n));
+            foreach (var d in Devices) HttpServer.ConnectCameras(d);
             Started = true;
             foreach (var d in Devices)
             {
