@@ -329,8 +329,8 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
             // folders are the same.
             fileExport.MakeFileData(Application.StartupPath + "\\nvrconfig2.dat");
             _device.Description = "Config Restore";
-            DelegateCallback3RemoteDeviceAndStringAndObject ax = new DelegateCallback3RemoteDeviceAndStringAndObject(configFileExport);
-            // The upload runs asynchronously, and configFileExport receives its result.
+            DelegateCallback3RemoteDeviceAndStringAndObject ax = new DelegateCallback3RemoteDeviceAndStringAndObject((d, r, o) => UdateImportProgress(d, r, o as int? ?? 0));
+            // The upload runs asynchronously, and UdateImportProgress receives its result.
             _device.ConfigExportAsync(fileExport, ax);
         }
         public void ConfigExport(RemoteDevice nvrdevice)
@@ -343,7 +343,7 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                 File.Delete("nvrconfig2.dat");
                 File.Delete("nvrconfig2.xml");
             }
-            DelegateCallback3RemoteDeviceAndStringAndObject a = new DelegateCallback3RemoteDeviceAndStringAndObject(configFileExport);
+            DelegateCallback3RemoteDeviceAndStringAndObject a = new DelegateCallback3RemoteDeviceAndStringAndObject((d, r, o) => UpdateExport(d, r, o as int? ?? 0));
             nvrdevice.ConfigImportAsync("nvrconfig.dat", "", a);
 
         }

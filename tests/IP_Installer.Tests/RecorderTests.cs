@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IP_Installer.Common;
+using IP_Installer.Common.Value;
+using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.NVR_Setup;
+using IP_Installer.userControl;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // The stand-in recorder (stubs/Device/recorder.ini: 4 channels, cameras behind channels 0 and 1) for NVR Setup
+    // (its configuration backup) and NVR firmware bypass (bypass.cgi to the cameras behind it).
+    public sealed class StandInRecorder : IDisposable
+    {
+        public const int HttpPort = 18380;
+        private readonly Process _process = StandInCamera.Start("\"" + Path.Combine(StandInCamera.Dir, "bin/Debug/recorder.ini") + "\"", HttpPort);
+
+        // the recorder as the device list holds it after a search and login
+        public RemoteDevice Recorder()
+        {
+            if (UI.Program.GUserInfo == null) UI.Program.GUserInfo = new DeviceConfig();
+            RemoteDevice device = RemoteDevice.DeviceFactory("Recorder");
+            device.DeviceID = DeviceManagerSingleton.GetNewID();
+            device.Network.IPAddress = "127.0.0.1";
+            device.Network.Http = HttpPort;
+            device.Network.MacAddress = "00:09:18:B0:00:01";
+            device.UserName = StandInCamera.User;
+            device.Password = StandInCamera.Password;
+            device.SupportSunapi = true;
+            device.Attributes.System.Limit.MaxChannel = 4;
+            return device;
+        }
+
+        public void Dispose() { StandInCamera.Stop(_process); }
+    }
+
+    public class RecorderTests : IClassFixture<StandInRecorder>
+    {
+        private readonly StandInRecorder _nvr;
+        public RecorderTests(StandInRecorder nvr) { _nvr = nvr; }
+
+        // NVR Setup as opened from the main window; the list is filled from the recorder's backup
+        private static NVRSetup Open(RemoteDevice recorder, out ListViewEx list)
+        {
+            var form = new NVRSetup(DeviceManagerSingleton.Instance, recorder);
+            form.Show();
+            list = (ListViewEx)form.Controls.Find("listViewCameraList", true)[0];
+            var l = list;
+            Assert.True(MessagePump.Until(() => l.Items[1].SubItems["MAC Address"].Text != ""));
+            return form;
+        }
+
+        [Fact]
+        public void NvrSetupShowsTheCamerasOfTheBackupAndSavesANameThatReadsBack()
+        {
+            RemoteDevice recorder = _nvr.Recorder();
+            ListViewEx list;
+            string dir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Application.StartupPath; // as the program runs: it names its files (nvrconfig*) both ways
+            try
+            {
+                using (NVRSetup form = Open(recorder, out list))
+                {
+                    Assert.Equal("00:09:18:A0:00:12", list.Items[1].SubItems["MAC Address"].Text);
+                    Assert.Equal("", list.Items[2].SubItems["Model"].Text);
+                    list.GetEmbeddedControl(2, 0).Text = "Lobby";
+                    int shown = MessagePump.Shown.Count;
+                    form.ConfigImport();
+                    Assert.True(MessagePump.Until(() => MessagePump.Shown.Skip(shown).Any(t => t.Contains("Success"))));
+                }
+                using (Open(recorder, out list))
+                    Assert.Equal("Lobby", list.GetEmbeddedControl(2, 0).Text);
+            }
+            finally { Environment.CurrentDirectory = dir; }
+        }
+
+        [Fact]
+        public void BypassListsTheCamerasBehindAndUpgradesOne()
+        {
+            RemoteDevice recorder = _nvr.Recorder();
+            DeviceCall.Ok(cb => recorder.GetNVRMaxChannel(cb));
+            Assert.Equal(4, recorder.Attributes.System.Limit.MaxChannel);
+            Func<int, NVRInCamData> camera = channel => DeviceCall.Run(cb => recorder.GetNVRinCamInfo(channel, cb)).Item2 as NVRInCamData;
+            Assert.Equal("00:09:18:A0:00:12", camera(1).MacAddr);
+            Assert.Null(camera(2));
+
+            string file = Path.Combine(Path.GetTempPath(), "cam9000-bypass.img");
+            File.WriteAllText(file, "STAND-IN FIRMWARE CAM-9000 1.50.00_20250101\n" + new string('.', 1024));
+            DeviceCall.Ok(cb => recorder.SendBypassFW(file, Path.GetFileName(file), 1, cb));
+            Assert.Equal("1.50.00_20250101", camera(1).CurrentVersion);
+        }
+    }
+}
