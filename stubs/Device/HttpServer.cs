@@ -17,13 +17,14 @@ using Newtonsoft.Json.Linq;
 
 namespace DeviceStandIn
 {
-    static class HttpServer
+    static partial class HttpServer
     {
         static readonly HashSet<string> Bound = new HashSet<string>();
         static readonly string[] IndexKeys = { "Channel", "Profile", "Index", "Preset" };
 
         public static void Start(Device d, IPAddress ip)
         {
+            StartHttps(d, ip);
             lock (Bound) if (!Bound.Add(ip + ":" + d.HttpPort)) return;
             var l = new TcpListener(ip, d.HttpPort);
             l.Start();
@@ -54,10 +55,10 @@ namespace DeviceStandIn
             return b;
         }
 
-        static void Serve(Device d, TcpClient c)
+        static void Serve(Device d, TcpClient c, Stream tls = null)
         {
             using (c)
-            using (var s = c.GetStream())
+            using (var s = tls ?? c.GetStream())
             {
                 try
                 {
@@ -72,7 +73,7 @@ namespace DeviceStandIn
                     if (!free && (who = Check(d, method, uri, h)) == null)
                     {
                         Program.Log("HTTP {0} {1} {2} -> 401", d.Mac, method, uri);
-                        if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login failed from " + c.Client.RemoteEndPoint);
+                        if (h.ContainsKey("Authorization")) lock (d) d.Event("accesslog", "Login", "Failed from " + c.Client.RemoteEndPoint);
                         var nonce = MakeNonce();
                         var auth = d.Get("device", "Algorithm").Split(',').Select(a => "WWW-Authenticate: Digest realm=\"" + d.Realm + "\", nonce=\"" + nonce + "\", qop=\"auth\", algorithm=\"" + a.Trim() + "\"\r\n");
                         string cl; // a body the caller sends anyway is read first (for at most a second), as it is still writing it
@@ -97,8 +98,8 @@ namespace DeviceStandIn
                     lock (d)
                     {
                         answer = Handle(d, method, uri, body, h, ref type, ref code);
-                        if (uri.Contains("msubmenu=deviceinfo&action=view")) d.Event("accesslog", "Login " + who + " from " + c.Client.RemoteEndPoint);
-                        else if (answer.Length == 2 && answer[0] == 'O' && answer[1] == 'K') d.Event("systemlog", method + " " + uri.Split('?')[0] + " " + Regex.Match(uri, "msubmenu=[^&]*&action=[^&]*").Value + " by " + (who ?? "(no login)"));
+                        if (uri.Contains("msubmenu=deviceinfo&action=view")) d.Event("accesslog", "Login", who + " from " + c.Client.RemoteEndPoint);
+                        else if (answer.Length == 2 && answer[0] == 'O' && answer[1] == 'K') d.Event("systemlog", "Setting", method + " " + uri.Split('?')[0] + " " + Regex.Match(uri, "msubmenu=[^&]*&action=[^&]*").Value + " by " + (who ?? "(no login)"));
                     }
                     Program.Log("HTTP {0} {1} {2} ({3} bytes in) -> {4}, {5} bytes", d.Mac, method, uri, body.Length, code, answer.Length);
                     Reply(s, code, code == 200 ? "OK" : "Not Found", type, answer, method == "HEAD", "");
@@ -239,6 +240,13 @@ namespace DeviceStandIn
             }
             switch (name)
             {
+                case "system.cgi/configbackup" when d.Store.ContainsKey(RecorderXml):
+                    type = "application/octet-stream";
+                    return RecorderBackup(d);
+                case "system.cgi/configrestore" when d.Store.ContainsKey(RecorderXml):
+                    return RecorderRestore(d, body);
+                case "bypass.cgi/bypass":
+                    return Bypass(d, method, uri, body, h, ref type, ref code);
                 case "system.cgi/configbackup":
                     type = "application/octet-stream";
                     return Text(d.Save());
@@ -286,6 +294,27 @@ namespace DeviceStandIn
                         if (action == "install") apps.AddRange(new[] { app + ".Status=Running", app + ".AppName=" + app, app + ".Priority=1", app + ".AutoStart=True" });
                         return Text("OK");
                     }
+                case "/cgi-bin/stw.cgi" when method == "POST":
+                    {
+                        // an open platform app's own requests (<Get|SetSDK_APP_DATA><AppName/><Data><Request><Command/>...): the app
+                        // keeps its data in "[/cgi-bin/stw.cgi/<AppName>]"; a Get command answers the element it names
+                        // (GetDeviceConfig: DeviceConfig), the elements a Set command sends replace those of their names
+                        type = "text/xml";
+                        var req = System.Xml.Linq.XElement.Parse(Encoding.UTF8.GetString(body));
+                        string app = (string)req.Element("AppName"), key = path + "/" + app;
+                        var r = req.Element("Data").Element("Request");
+                        List<string> apps, data;
+                        if (!d.Store.TryGetValue("opensdk.cgi/apps", out apps) || !apps.Contains(app + ".Status=Running") || !d.Store.TryGetValue(key, out data)) return Text("<Error>-1</Error>");
+                        var doc = System.Xml.Linq.XElement.Parse(string.Join("\n", data));
+                        if (req.Name.LocalName.StartsWith("Set"))
+                        {
+                            foreach (var e in r.Elements().Where(x => x.Name != "Command" && x.Name != "Tid")) { doc.Element(e.Name)?.Remove(); doc.Add(e); }
+                            d.Store[key] = doc.ToString().Replace("\r", "").Split('\n').ToList();
+                            return Text("<Response_SetSDK_APP_DATA><Data>Success</Data></Response_SetSDK_APP_DATA>");
+                        }
+                        string cmd = (string)r.Element("Command") ?? "";
+                        return Text("<Response_GetSDK_APP_DATA><Data><Response>" + r.Element("Command") + r.Element("Tid") + doc.Element(cmd.StartsWith("Get") ? cmd.Substring(3) : cmd) + "</Response></Data></Response_GetSDK_APP_DATA>");
+                    }
                 case "system.cgi/firmwareupdate" when method == "POST":
                     {
                         // multipart body: the part's headers end at the first blank line, the file ends before the closing boundary
@@ -322,11 +351,19 @@ namespace DeviceStandIn
                         foreach (var o in doc.SelectTokens("$..*").OfType<JObject>().Where(o => o.Parent is JArray && named.All(kv => (string)o.GetValue(kv.Key, StringComparison.OrdinalIgnoreCase) == kv.Value)).ToList()) o.Remove();
                     else if (body.Length > 0) doc = Merge(doc, JToken.Parse(bodyText));
                     else
-                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")))
+                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")).ToList())
                             foreach (var kv in named.Where(x => !IndexKeys.Contains(x.Key)))
                             {
                                 var prop = o.Property(kv.Key, StringComparison.OrdinalIgnoreCase);
                                 if (prop != null) prop.Value = prop.Value.Type == JTokenType.Integer && long.TryParse(kv.Value, out long n) ? new JValue(n) : prop.Value.Type == JTokenType.Boolean ? new JValue(kv.Value.ToLower() == "true") : new JValue(kv.Value);
+                                var item = Regex.Match(kv.Key, "^(\\w+)\\.(\\d+)\\.(\\w+)$");
+                                if (prop == null && item.Success && o.GetValue(item.Groups[1].Value + "s", StringComparison.OrdinalIgnoreCase) is JArray list)
+                                {
+                                    // "ROI.1.SensitivityLevel": that key of the item of "ROIs" whose "ROI" is 1 (added when missing)
+                                    var it = list.OfType<JObject>().FirstOrDefault(x => (string)x[item.Groups[1].Value] == item.Groups[2].Value);
+                                    if (it == null) list.Add(it = new JObject { [item.Groups[1].Value] = int.Parse(item.Groups[2].Value) });
+                                    it[item.Groups[3].Value] = long.TryParse(kv.Value, out long v) ? new JValue(v) : new JValue(kv.Value);
+                                }
                             }
                     d.Store[name] = doc.ToString(Formatting.Indented).Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
@@ -418,7 +455,8 @@ namespace DeviceStandIn
                 }
                 d.Set(name, key, kv.Value);
             }
-            if (name == "network.cgi/interface" || name == "network.cgi/portconf") d.Network(true);
+            if (name == "network.cgi/rtsp") d.Set("network.cgi/portconf", "RTSPPort", d.Get(name, "Port"));
+            if (name == "network.cgi/interface" || name == "network.cgi/portconf" || name == "network.cgi/rtsp") d.Network(true);
             if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
             return Text("OK");
         }

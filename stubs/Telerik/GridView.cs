@@ -1120,7 +1120,7 @@ namespace Telerik.WinControls.UI
             var r = new Rectangle(e.Location, e.Size);
             if (r.Width <= 0 || r.Height <= 0) return;
             var lve = e as LightVisualElement;
-            var f = lve?.Font ?? font;
+            var f = lve != null && lve.HasLocalValue(VisualElement.FontProperty) ? lve.Font : font;
             var fore = lve != null && !lve.ForeColor.IsEmpty ? lve.ForeColor : SystemColors.ControlText;
             if (!enabled || !e.Enabled) fore = SystemColors.GrayText;
             switch (e)
