@@ -120,7 +120,8 @@ namespace Telerik.WinControls
         public static readonly RadProperty FontProperty = new RadProperty("Font", typeof(Font), null);
         public Color ForeColor { get => Get<Color>(ForeColorProperty); set => SetValue(ForeColorProperty, value); }
         public Color BackColor { get => Get<Color>(BackColorProperty); set => SetValue(BackColorProperty, value); }
-        public Font Font { get => Get<Font>(FontProperty); set => SetValue(FontProperty, value); }
+        /// <summary>A font not set on the element is the one it inherits: its control's, else the default.</summary>
+        public Font Font { get => Get<Font>(FontProperty) ?? ElementTreeControl?.Font ?? System.Windows.Forms.Control.DefaultFont; set => SetValue(FontProperty, value); }
     }
 
     /// <summary>Top element of a control's tree; the control it belongs to is <see cref="Control"/>.</summary>

@@ -808,7 +808,7 @@ namespace Telerik.WinControls.UI
         {
             if (!el.BackColor.IsEmpty && el.BackColor.A > 0) style.BackColor = el.BackColor;
             if (!el.ForeColor.IsEmpty) style.ForeColor = el.ForeColor;
-            if (el.Font != null) style.Font = el.Font;
+            if (el.HasLocalValue(VisualElement.FontProperty)) style.Font = el.Font;
             if (el.TextWrap) style.WrapMode = DataGridViewTriState.True;
             style.Alignment = Align(el.TextAlignment);
             if (el.Padding != Padding.Empty) style.Padding = el.Padding;
@@ -1109,7 +1109,7 @@ namespace Telerik.WinControls.UI
             var r = new Rectangle(e.Location, e.Size);
             if (r.Width <= 0 || r.Height <= 0) return;
             var lve = e as LightVisualElement;
-            var f = lve?.Font ?? font;
+            var f = lve != null && lve.HasLocalValue(VisualElement.FontProperty) ? lve.Font : font;
             var fore = lve != null && !lve.ForeColor.IsEmpty ? lve.ForeColor : SystemColors.ControlText;
             if (!enabled || !e.Enabled) fore = SystemColors.GrayText;
             switch (e)

@@ -272,7 +272,7 @@ namespace Telerik.WinControls.UI
                 var sub = new ListViewItem.ListViewSubItem(lvi, v?.ToString() ?? "");
                 if (!cell.ForeColor.IsEmpty) sub.ForeColor = cell.ForeColor;
                 if (!cell.BackColor.IsEmpty) sub.BackColor = cell.BackColor;
-                if (cell.Font != null) sub.Font = cell.Font;
+                if (cell.HasLocalValue(VisualElement.FontProperty)) sub.Font = cell.Font;
                 cells.Add(sub);
             }
             lvi.SubItems.Clear();
