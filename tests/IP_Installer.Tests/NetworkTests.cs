@@ -220,6 +220,22 @@ namespace IP_Installer.Tests
             RestorePorts();
         }
 
+        // IP & Port (IP_Port_Form_Extend): a new RTSP port is read back, through portconf and the rtsp view that follows it
+        [Fact]
+        public void RtspPortSetReadsBack()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            Assert.Equal("Success", Jobs.Run(device.GetPorts));
+            int before = device.Network.Rtsp;
+            try
+            {
+                Assert.Equal("Success", Jobs.Run(cb => device.SetPorts(device.Network.Http, device.Network.Https, 15540, cb)));
+                Assert.Equal("Success", Jobs.Run(device.GetPorts));
+                Assert.Equal(15540, device.Network.Rtsp);
+            }
+            finally { Jobs.Run(cb => device.SetPorts(device.Network.Http, device.Network.Https, before, cb)); }
+        }
+
         [Fact]
         public void AssignIpWithAWrongPasswordIsRefusedAndChangesNothing()
         {

@@ -60,6 +60,10 @@ namespace IP_Installer.Tests
             {
                 Assert.Equal("Success", Call(cb => device.StartOpenSdk("CloudConnector", cb)));
                 Assert.Equal("Running", App(device, "CloudConnector").Status);
+                // the running app takes the organization and reads it back (CloudConnector's Apply)
+                Assert.Equal("Success", Call(cb => device.SetCloudConnection(new CloudConnectionObject { OrgID = "3f2b8c1e-4a5d-4e6f-9a0b-1c2d3e4f5a6b", OrgShortName = "acme01" }, cb)));
+                Assert.Equal("Success", Call(device.GetCloudConnection));
+                Assert.Equal("acme01", device.CloudConnection.OrgShortName);
             }
             finally { Call(cb => device.StopOpenSdk("CloudConnector", cb)); }
         }

@@ -64,6 +64,16 @@ namespace IP_Installer.Tests
             Assert.Equal("Command", line.Type);
         }
 
+        // the editor's choices come from the video profile attributes
+        [Fact]
+        public void EditorReadsTheVideoProfileOptions()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            var capability = Assert.IsType<Common.Capability>(DeviceCall.Run(device.GetCapability).Item2);
+            Assert.Equal("MJPEG,H264", capability.StrVideoEncoding);
+            Assert.Equal("10", capability.StrVideoNumProfile);
+        }
+
         [Fact]
         public void CommandLineReachesTheDeviceAndARefusedOneFails()
         {
