@@ -17,13 +17,14 @@ using Newtonsoft.Json.Linq;
 
 namespace DeviceStandIn
 {
-    static class HttpServer
+    static partial class HttpServer
     {
         static readonly HashSet<string> Bound = new HashSet<string>();
         static readonly string[] IndexKeys = { "Channel", "Profile", "Index", "Preset" };
 
         public static void Start(Device d, IPAddress ip)
         {
+            StartHttps(d, ip);
             lock (Bound) if (!Bound.Add(ip + ":" + d.HttpPort)) return;
             var l = new TcpListener(ip, d.HttpPort);
             l.Start();
@@ -54,10 +55,10 @@ namespace DeviceStandIn
             return b;
         }
 
-        static void Serve(Device d, TcpClient c)
+        static void Serve(Device d, TcpClient c, Stream tls = null)
         {
             using (c)
-            using (var s = c.GetStream())
+            using (var s = tls ?? c.GetStream())
             {
                 try
                 {
@@ -239,6 +240,13 @@ namespace DeviceStandIn
             }
             switch (name)
             {
+                case "system.cgi/configbackup" when d.Store.ContainsKey(RecorderXml):
+                    type = "application/octet-stream";
+                    return RecorderBackup(d);
+                case "system.cgi/configrestore" when d.Store.ContainsKey(RecorderXml):
+                    return RecorderRestore(d, body);
+                case "bypass.cgi/bypass":
+                    return Bypass(d, method, uri, body, h, ref type, ref code);
                 case "system.cgi/configbackup":
                     type = "application/octet-stream";
                     return Text(d.Save());
@@ -343,11 +351,19 @@ namespace DeviceStandIn
                         foreach (var o in doc.SelectTokens("$..*").OfType<JObject>().Where(o => o.Parent is JArray && named.All(kv => (string)o.GetValue(kv.Key, StringComparison.OrdinalIgnoreCase) == kv.Value)).ToList()) o.Remove();
                     else if (body.Length > 0) doc = Merge(doc, JToken.Parse(bodyText));
                     else
-                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")))
+                        foreach (var o in new[] { doc }.Concat(doc.SelectTokens("$..*")).OfType<JObject>().Where(o => Q("Channel") == null || (string)o.GetValue("Channel", StringComparison.OrdinalIgnoreCase) == Q("Channel")).ToList())
                             foreach (var kv in named.Where(x => !IndexKeys.Contains(x.Key)))
                             {
                                 var prop = o.Property(kv.Key, StringComparison.OrdinalIgnoreCase);
                                 if (prop != null) prop.Value = prop.Value.Type == JTokenType.Integer && long.TryParse(kv.Value, out long n) ? new JValue(n) : prop.Value.Type == JTokenType.Boolean ? new JValue(kv.Value.ToLower() == "true") : new JValue(kv.Value);
+                                var item = Regex.Match(kv.Key, "^(\\w+)\\.(\\d+)\\.(\\w+)$");
+                                if (prop == null && item.Success && o.GetValue(item.Groups[1].Value + "s", StringComparison.OrdinalIgnoreCase) is JArray list)
+                                {
+                                    // "ROI.1.SensitivityLevel": that key of the item of "ROIs" whose "ROI" is 1 (added when missing)
+                                    var it = list.OfType<JObject>().FirstOrDefault(x => (string)x[item.Groups[1].Value] == item.Groups[2].Value);
+                                    if (it == null) list.Add(it = new JObject { [item.Groups[1].Value] = int.Parse(item.Groups[2].Value) });
+                                    it[item.Groups[3].Value] = long.TryParse(kv.Value, out long v) ? new JValue(v) : new JValue(kv.Value);
+                                }
                             }
                     d.Store[name] = doc.ToString(Formatting.Indented).Replace("\r", "").Split('\n').ToList();
                     return Text("OK");
