@@ -336,6 +336,8 @@ namespace DeviceStandIn
 
             List<string> sec;
             if (!d.Store.TryGetValue(name, out sec)) d.Store[name] = sec = new List<string>();
+            if (action == "view" && new[] { "system.cgi/systemlog", "system.cgi/accesslog", "system.cgi/eventlog" }.Contains(name)) // the log lines of the days FromDate..ToDate
+                sec = sec.Where(l => l.Length > 11 && string.CompareOrdinal(l.Substring(1, 10), Q("FromDate") ?? "") >= 0 && string.CompareOrdinal(l.Substring(1, 10), Q("ToDate") ?? "~") <= 0).ToList();
             bool raw = Device.IsRaw(name, sec) || (sub == null && body.Length > 0 && "{[<".IndexOf((char)body[0]) >= 0);
             if (raw)
             {
