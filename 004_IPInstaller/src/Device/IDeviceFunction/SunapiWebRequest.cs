@@ -43,13 +43,13 @@ namespace IP_Installer.Device.IDeviceFunction
             public bool CompletedSynchronously => false;
         }
 
-        private static string _realm;
-        private static string _nonce;
-        private static string _qop;
-        private static string _cnonce;
-        private static string _algorithm;
-        private static DateTime _cnonceDate;
-        private static int _nc;
+        private string _realm;
+        private string _nonce;
+        private string _qop;
+        private string _cnonce;
+        private string _algorithm;
+        private DateTime _cnonceDate;
+        private int _nc;
 
         private List<byte[]> dataList;
         private WebRequest webRequest;
