@@ -262,6 +262,10 @@ namespace IP_Installer
             this.radButtonLogBackup = RightButton("radButtonLogBackup", "Log Backup", RadMenuItemSaveDeviceLogClick);
             this.radButtonNetworkDiag = RightButton("radButtonNetworkDiag", "Network Diagnosis", RadButtonDiagnosisClick);
             this.radButtonCGISender = RightButton("radButtonCGISender", "CGI Sender", ScriptEditorToolStripMenuItemClick);
+            RightButton("radButtonAdvance", "IP Setup", RadButtonAdvanceClick);
+            RightButton("radMenuItemIotDevice", "IoT Device", RadMenuItemIotDeviceClick);
+            RightButton("radMenuItemNvrBypass", "NVR FW Bypass", RadMenuItemNvrBypassClick);
+            RightButton("radMenuItemNVRSetup", "NVR Setup", RadMenuItemNVRSetupClick);
             this.tableLayoutPanel1.RowCount = this.tableLayoutPanel1.Controls.Count + 1;
             this.radPanelRightMenu.Controls.Add(this.tableLayoutPanel1);
             this.radPanelRightMenu.Controls.Add(this.radPanel2);

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomControls;
+using IP_Installer.BookmarkManager;
+using IP_Installer.Common;
+using IP_Installer.CommonEnum;
+using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.IP_Install;
+using IP_Installer.UI.Main_Button_Function.Report;
+using IP_Installer.UI.Main_Menu_Function.Project_Setting.Column_Setting;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // The main window's jobs as a user starts them: the logged-in camera listed and selected in the grid, a button
+    // or menu item of the window clicked, and the screens that opens.
+    [Collection("camera")]
+    public class MainWindowTests : IDisposable
+    {
+        private readonly StandInCamera _camera;
+        private readonly List<string> _bookmarks = BookmarkManagerSingleton.Instance.BookmarkList.Keys.ToList();
+        public MainWindowTests(StandInCamera camera) { _camera = camera; }
+
+        // each window adds its Site root to the shared bookmarks
+        public void Dispose()
+        {
+            foreach (string key in BookmarkManagerSingleton.Instance.BookmarkList.Keys.Except(_bookmarks).ToList())
+                BookmarkManagerSingleton.Instance.BookmarkList.Remove(key);
+        }
+
+        private static T Field<T>(MainForm main, string name) { return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main); }
+
+        private static MainForm Window(RemoteDevice device)
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            if (UI.Program.DMProject == null) UI.Program.DMProject = new ProjectConfig(); // as Program.Main
+            var main = new MainForm();
+            main.AddRadListViewItem(device);
+            Field<RadGridView>(main, "mainGridView").Rows[0].IsSelected = true;
+            return main;
+        }
+
+        // Clicks the window's control (or menu item) of that name; the screens it opens are closed as they show and named.
+        private static List<string> Opened(MainForm main, string name)
+        {
+            var opened = new List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.TopLevel).ToList())
+                    {
+                        opened.Add(form.GetType().Name);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                Control control = main.Controls.Find(name, true).FirstOrDefault();
+                if (control != null)
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+                else
+                    Field<RadMenuItem>(main, name).PerformClick();
+                MessagePump.Until(() => false, 1000);
+            }
+            return opened;
+        }
+
+        [Fact]
+        public void RightPanelOpensIpSetupIotDeviceAndNvrScreens()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            using (MainForm main = Window(device))
+            {
+                Assert.Equal(new[] { "AdvanceForm" }, Opened(main, "radButtonAdvance"));
+                Assert.Equal(new[] { "IotDevice" }, Opened(main, "radMenuItemIotDevice"));
+                Assert.Equal(new[] { "MessageBoxForm", "NvrFWBypass" }, Opened(main, "radMenuItemNvrBypass"));
+            }
+            // NVR setup opens for a logged-in recorder alone (here the stand-in taken for one)
+            RemoteDevice recorder = RemoteDevice.DeviceFactory("Recorder");
+            recorder.DeviceID = DeviceManagerSingleton.GetNewID();
+            recorder.Network.IPAddress = "127.0.0.1";
+            recorder.Network.Http = StandInCamera.HttpPort;
+            recorder.Network.MacAddress = StandInCamera.Mac;
+            recorder.UserName = StandInCamera.User;
+            recorder.Password = StandInCamera.Password;
+            recorder.SupportSunapi = true;
+            Assert.Equal("Success", Jobs.Run(recorder.LoginAsync));
+            using (MainForm main = Window(recorder))
+                Assert.Equal(new[] { "NVRSetup" }, Opened(main, "radMenuItemNVRSetup"));
+        }
+    }
+}
