@@ -131,8 +131,8 @@ namespace IP_Installer
             this.radMenuItemFWCheck = RadItem(this.radDropDownButtonFW, "radMenuItemFWCheck", "FW Status Check", RadButtonFwStatusCheckClick);
             this.radMenuItemFWUpgrade = RadItem(this.radDropDownButtonFW, "radMenuItemFWUpgrade", "FW Upgrade", RadButtonFirmwareUpdateClick);
             this.radDropDownButtonConfig = DropDown("radDropDownButtonConfig", "Config", Properties.Resources.icon_config);
-            this.radMenuConfigBackup = RadItem(this.radDropDownButtonConfig, "radMenuConfigBackup", "Config Backup", RadButtonConfigExportClick);
-            this.radMenuConfigRestore = RadItem(this.radDropDownButtonConfig, "radMenuConfigRestore", "Config Restore", RadButtonConfigImportClick);
+            this.radMenuConfigBackup = RadItem(this.radDropDownButtonConfig, "radMenuConfigBackup", "Config Backup", RadButtonConfigImportClick);
+            this.radMenuConfigRestore = RadItem(this.radDropDownButtonConfig, "radMenuConfigRestore", "Config Restore", RadButtonConfigExportClick);
             this.radButtonReport = ToolButton("radButtonReport", "Report", Properties.Resources.icon_report, RadButtonReportClick);
             this.radButtonSelectAll = ToolButton("radButtonSelectAll", "Select All", Properties.Resources.CheckboxFull, RadButtonSelectAllClick);
             this.radButtonClear = ToolButton("radButtonClear", "Clear", Properties.Resources.CheckboxEmpty, RadButtonClearClick);

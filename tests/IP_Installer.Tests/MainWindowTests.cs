@@ -94,5 +94,16 @@ namespace IP_Installer.Tests
             using (MainForm main = Window(recorder))
                 Assert.Equal(new[] { "NVRSetup" }, Opened(main, "radMenuItemNVRSetup"));
         }
+
+        [Fact]
+        public void ConfigBackupOpensTheBackupScreenAndRestoreTheRestoreScreen()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            using (MainForm main = Window(device))
+            {
+                Assert.Equal(new[] { "ConfigImportForm" }, Opened(main, "radMenuConfigBackup"));
+                Assert.Equal(new[] { "ConfigExport_Form" }, Opened(main, "radMenuConfigRestore"));
+            }
+        }
     }
 }
