@@ -596,7 +596,8 @@ namespace IP_Installer
 
                         DeviceThreadRepeatAdd(remoteDevice, InfoType.IEEE802Dot1x, 0);
 
-                        RequestStatusInfo(remoteDevice);
+                        // Off the UI thread: the reads' Digest requests resume on it, and it waits here.
+                        Task.Run(() => RequestStatusInfo(remoteDevice)).Wait();
                     }
                 }
                 // The wait form is hidden only when this block gets this far. If an exception is

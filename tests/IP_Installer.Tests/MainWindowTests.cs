@@ -105,5 +105,17 @@ namespace IP_Installer.Tests
                 Assert.Equal(new[] { "ConfigExport_Form" }, Opened(main, "radMenuConfigRestore"));
             }
         }
+
+        // The device's network, HTTP, CA certificate and 802.1x reads come first, and they need the window's thread free.
+        [Fact]
+        public void CertificateManagementOpensAfterReadingTheDevice()
+        {
+            using (MainForm main = Window(Jobs.LoggedIn(_camera)))
+            {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.Equal(new[] { "CertificateManagementForm" }, Opened(main, "radMenuItemCertificateManagement"));
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
+            }
+        }
     }
 }
