@@ -652,6 +652,7 @@ namespace IP_Installer
                 if (isNewProject)
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    ClearGridViewDevice();
                     new ProjectConfig(path, password ?? "").SaveConfiguration();
                 }
                 if (string.IsNullOrEmpty(path) || !File.Exists(path))

@@ -117,5 +117,28 @@ namespace IP_Installer.Tests
                 Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
             }
         }
+
+        // Project > New Project: the new project file is written before it is opened, and must hold none of the devices listed.
+        [Fact]
+        public void NewProjectHoldsNoneOfThePreviousProjectsDevices()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "new-project-" + Guid.NewGuid().ToString("N"));
+            DeviceConfig settings = UI.Program.GUserInfo;
+            try
+            {
+                RemoteDevice device = _camera.Camera();
+                device.DeviceName = "CAM-9000"; // as a search names it
+                device.ModelType = "Camera";
+                using (MainForm main = Window(device))
+                {
+                    UI.Program.GUserInfo = new DeviceConfig { ConfigFilePath = Path.Combine(dir, "UserConfig.xml"), LoadProjectPath = Path.Combine(dir, "new.xml") };
+                    // as NewProjectToolStripMenuItemClick once the new project form is answered
+                    MessagePump.Answering(() => typeof(MainForm).GetMethod("OpenProjectFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { UI.Program.GUserInfo.LoadProjectPath, false, true, "pw" }));
+                    Assert.Equal(0, DeviceManagerSingleton.Instance.DeviceList.Count);
+                    Assert.Equal(0, Field<RadGridView>(main, "mainGridView").Rows.Count);
+                }
+            }
+            finally { UI.Program.GUserInfo = settings; Directory.Delete(dir, true); }
+        }
     }
 }
