@@ -55,6 +55,7 @@ namespace IP_Installer
             _bookmarkManager.AddRootBookmark(treeViewBookmark.Nodes[0]);
 
             MainFormGridViewSetting(mainGridView);
+            SetMainColumns();
             ColumnGroupView();
             mainGridView.MasterTemplate.Templates.Add(CreateChildTemplate());
             TranslateFormLanguage();

@@ -757,6 +757,7 @@ namespace IP_Installer
 
                     // 언어 전환 적용
                     TranslateFormLanguage();
+                    SetMainColumns();
                 }
 
                 this.Cursor = Cursors.Arrow;
@@ -764,6 +765,21 @@ namespace IP_Installer
             catch (Exception ex)
             {
                 SystemExceptionHandler.Instance.CurrentLog(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Shows and orders the grid's columns as Column Setting saved them; names the grid lacks are skipped.
+        /// </summary>
+        private void SetMainColumns()
+        {
+            foreach (ColumnInfo info in GUserInfo.MainColumnList)
+            {
+                GridViewDataColumn column = mainGridView.Columns[info.Name];
+                if (column == null)
+                    continue;
+                column.IsVisible = info.IsCheck;
+                mainGridView.Columns.Move(column.Index, Math.Min(info.Index, mainGridView.Columns.Count - 1));
             }
         }
         #endregion

@@ -140,5 +140,31 @@ namespace IP_Installer.Tests
             }
             finally { UI.Program.GUserInfo = settings; Directory.Delete(dir, true); }
         }
+
+        // Column Setting saves which columns show and in what order in the user settings; the grid takes them at start.
+        [Fact]
+        public void SavedColumnSettingShowsAndOrdersTheGrid()
+        {
+            string file = Path.GetTempFileName();
+            DeviceConfig settings = UI.Program.GUserInfo;
+            try
+            {
+                var saved = new DeviceConfig { ConfigFilePath = file };
+                saved.MainColumnList.Add(new ColumnInfo { Name = "MacAddress", Index = 0, IsCheck = true });
+                saved.MainColumnList.Add(new ColumnInfo { Name = "Status", Index = 1, IsCheck = false });
+                saved.SaveConfiguration();
+                // as Program.Main
+                UI.Program.GUserInfo = new DeviceConfig { ConfigFilePath = file };
+                UI.Program.GUserInfo.LoadConfiguration();
+                using (var main = new MainForm())
+                {
+                    RadGridView grid = Field<RadGridView>(main, "mainGridView");
+                    Assert.Equal(0, grid.Columns["MacAddress"].Index);
+                    Assert.False(grid.Columns["Status"].IsVisible);
+                    Assert.True(grid.Columns["Model"].IsVisible);
+                }
+            }
+            finally { UI.Program.GUserInfo = settings; File.Delete(file); }
+        }
     }
 }

@@ -211,8 +211,8 @@ namespace IP_Installer.Device
                 writer.WriteEndElement();
             }
 
-            // Each column gets its own Columns element, repeated once per entry. Nothing in
-            // LoadConfiguration reads these elements back, and it clears MainColumnList.
+            // Each column gets its own Columns element, repeated once per entry. The version 2
+            // load path reads them back into MainColumnList.
             if (MainColumnList.Count > 0)
             {
                 foreach (var info in MainColumnList)
@@ -315,7 +315,7 @@ namespace IP_Installer.Device
                 // or the constructor value, so a partly filled file does not wipe out defaults.
                 IP_Installer.Common.Encription encription = new IP_Installer.Common.Encription(UserPassword);
 
-                MainColumnList.Clear();
+                MainColumnList = root.Elements("Columns").Select(c => new ColumnInfo { Name = encription.DecryptXml2(GetElVal(c, "ColumnName")), Index = int.Parse(encription.DecryptXml2(GetElVal(c, "ColumnIndex"))), IsCheck = bool.Parse(encription.DecryptXml2(GetElVal(c, "ColumnIsCheck"))) }).ToList();
                 // 3) <All>/<User> 확인
                 var user = root.Element("User")
                     ?? throw new FormatException("Element <User> is missing.");
