@@ -83,6 +83,10 @@ namespace IP_Installer.UI.Main_Button_Function.Report
             {
                 activate |= EnumReportActivate.Videoanalysis2Check;
             }
+            if ((activate & EnumReportActivate.Image) != 0)
+            {
+                activate |= EnumReportActivate.ImageEnd;
+            }
             if ((activate & EnumReportActivate.WiseAIObjectDetection) != 0)
             {
                 activate |= EnumReportActivate.OpenSDK | EnumReportActivate.WiseAIObjectDetectionOptions;
