@@ -194,5 +194,33 @@ namespace IP_Installer.Tests
                 Assert.True(MessagePump.Until(() => finished && File.Exists(file), 30000));
             }
         }
+
+        // IP Assign: Backspace right after a dot of the start address (which the form reads in four parts).
+        [Fact]
+        public void BackspaceOverADotOfTheStartAddressKeepsItsFourParts()
+        {
+            RemoteDevice device = _camera.Camera();
+            device.IsSupportIpInstall = true; // as a search reply tells
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            var form = new Multi_AssignIPAddress_Form(new List<string> { StandInCamera.Mac }, null);
+            try
+            {
+                var box = ((CustomIPInputBoxEx)typeof(Multi_AssignIPAddress_Form).GetField("CustomTextBox_StartIP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).txtIpBox;
+                box.Text = "10.1.2.3";
+                box.SelectionStart = 5;
+                // the key as the window gets it: key down, then its character
+                foreach (Message key in new[] { Message.Create(box.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Back, IntPtr.Zero), Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)'\b', IntPtr.Zero) })
+                    typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { key });
+                Assert.Equal("10.1.2.3", box.Text);
+                Assert.Equal(4, box.SelectionStart);
+            }
+            finally
+            {
+                ((Timer)typeof(Multi_AssignIPAddress_Form).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Stop();
+                typeof(Multi_AssignIPAddress_Form).GetMethod("Multi_AssignIPAddress_Form_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                form.Dispose();
+            }
+        }
     }
 }

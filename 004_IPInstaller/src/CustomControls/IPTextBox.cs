@@ -34,6 +34,22 @@ namespace CustomControls.SpecialTextBox
             return Focus();
         }
 
+        /// <summary>Backspace or Delete next to a dot steps over it: the text keeps its three dots, as callers split it in four.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (SelectionLength == 0 && e.KeyCode == Keys.Back && SelectionStart > 0 && Text[SelectionStart - 1] == '.')
+            {
+                SelectionStart--;
+                e.SuppressKeyPress = true;
+            }
+            else if (SelectionLength == 0 && e.KeyCode == Keys.Delete && SelectionStart < Text.Length && Text[SelectionStart] == '.')
+            {
+                SelectionStart++;
+                e.SuppressKeyPress = true;
+            }
+            base.OnKeyDown(e);
+        }
+
         /// <summary>Only digits, dots and editing keys are typed in.</summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
