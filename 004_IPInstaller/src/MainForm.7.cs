@@ -55,6 +55,7 @@ namespace IP_Installer
             _bookmarkManager.AddRootBookmark(treeViewBookmark.Nodes[0]);
 
             MainFormGridViewSetting(mainGridView);
+            SetMainColumns();
             ColumnGroupView();
             mainGridView.MasterTemplate.Templates.Add(CreateChildTemplate());
             TranslateFormLanguage();
@@ -653,6 +654,7 @@ namespace IP_Installer
                 if (isNewProject)
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    ClearGridViewDevice();
                     new ProjectConfig(path, password ?? "").SaveConfiguration();
                 }
                 if (string.IsNullOrEmpty(path) || !File.Exists(path))

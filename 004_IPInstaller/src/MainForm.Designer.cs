@@ -131,8 +131,8 @@ namespace IP_Installer
             this.radMenuItemFWCheck = RadItem(this.radDropDownButtonFW, "radMenuItemFWCheck", "FW Status Check", RadButtonFwStatusCheckClick);
             this.radMenuItemFWUpgrade = RadItem(this.radDropDownButtonFW, "radMenuItemFWUpgrade", "FW Upgrade", RadButtonFirmwareUpdateClick);
             this.radDropDownButtonConfig = DropDown("radDropDownButtonConfig", "Config", Properties.Resources.icon_config);
-            this.radMenuConfigBackup = RadItem(this.radDropDownButtonConfig, "radMenuConfigBackup", "Config Backup", RadButtonConfigExportClick);
-            this.radMenuConfigRestore = RadItem(this.radDropDownButtonConfig, "radMenuConfigRestore", "Config Restore", RadButtonConfigImportClick);
+            this.radMenuConfigBackup = RadItem(this.radDropDownButtonConfig, "radMenuConfigBackup", "Config Backup", RadButtonConfigImportClick);
+            this.radMenuConfigRestore = RadItem(this.radDropDownButtonConfig, "radMenuConfigRestore", "Config Restore", RadButtonConfigExportClick);
             this.radButtonReport = ToolButton("radButtonReport", "Report", Properties.Resources.icon_report, RadButtonReportClick);
             this.radButtonSelectAll = ToolButton("radButtonSelectAll", "Select All", Properties.Resources.CheckboxFull, RadButtonSelectAllClick);
             this.radButtonClear = ToolButton("radButtonClear", "Clear", Properties.Resources.CheckboxEmpty, RadButtonClearClick);
@@ -262,6 +262,10 @@ namespace IP_Installer
             this.radButtonLogBackup = RightButton("radButtonLogBackup", "Log Backup", RadMenuItemSaveDeviceLogClick);
             this.radButtonNetworkDiag = RightButton("radButtonNetworkDiag", "Network Diagnosis", RadButtonDiagnosisClick);
             this.radButtonCGISender = RightButton("radButtonCGISender", "CGI Sender", ScriptEditorToolStripMenuItemClick);
+            RightButton("radButtonAdvance", "IP Setup", RadButtonAdvanceClick);
+            RightButton("radMenuItemIotDevice", "IoT Device", RadMenuItemIotDeviceClick);
+            RightButton("radMenuItemNvrBypass", "NVR FW Bypass", RadMenuItemNvrBypassClick);
+            RightButton("radMenuItemNVRSetup", "NVR Setup", RadMenuItemNVRSetupClick);
             this.tableLayoutPanel1.RowCount = this.tableLayoutPanel1.Controls.Count + 1;
             this.radPanelRightMenu.Controls.Add(this.tableLayoutPanel1);
             this.radPanelRightMenu.Controls.Add(this.radPanel2);

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomControls;
+using IP_Installer.BookmarkManager;
+using IP_Installer.Common;
+using IP_Installer.CommonEnum;
+using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.IP_Install;
+using IP_Installer.UI.Main_Button_Function.Report;
+using IP_Installer.UI.Main_Menu_Function.Project_Setting.Column_Setting;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace IP_Installer.Tests
+{
+    // The main window's jobs as a user starts them: the logged-in camera listed and selected in the grid, a button
+    // or menu item of the window clicked, and the screens that opens.
+    [Collection("camera")]
+    public class MainWindowTests : IDisposable
+    {
+        private readonly StandInCamera _camera;
+        private readonly List<string> _bookmarks = BookmarkManagerSingleton.Instance.BookmarkList.Keys.ToList();
+        public MainWindowTests(StandInCamera camera) { _camera = camera; }
+
+        // each window adds its Site root to the shared bookmarks
+        public void Dispose()
+        {
+            foreach (string key in BookmarkManagerSingleton.Instance.BookmarkList.Keys.Except(_bookmarks).ToList())
+                BookmarkManagerSingleton.Instance.BookmarkList.Remove(key);
+        }
+
+        private static T Field<T>(MainForm main, string name) { return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main); }
+
+        private static MainForm Window(RemoteDevice device)
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            if (UI.Program.DMProject == null) UI.Program.DMProject = new ProjectConfig(); // as Program.Main
+            var main = new MainForm();
+            main.AddRadListViewItem(device);
+            Field<RadGridView>(main, "mainGridView").Rows[0].IsSelected = true;
+            return main;
+        }
+
+        // Clicks the window's control (or menu item) of that name; the screens it opens are closed as they show and named.
+        private static List<string> Opened(MainForm main, string name)
+        {
+            var opened = new List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.TopLevel).ToList())
+                    {
+                        opened.Add(form.GetType().Name);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                Control control = main.Controls.Find(name, true).FirstOrDefault();
+                if (control != null)
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+                else
+                    Field<RadMenuItem>(main, name).PerformClick();
+                MessagePump.Until(() => false, 1000);
+            }
+            return opened;
+        }
+
+        [Fact]
+        public void RightPanelOpensIpSetupIotDeviceAndNvrScreens()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            using (MainForm main = Window(device))
+            {
+                Assert.Equal(new[] { "AdvanceForm" }, Opened(main, "radButtonAdvance"));
+                Assert.Equal(new[] { "IotDevice" }, Opened(main, "radMenuItemIotDevice"));
+                Assert.Equal(new[] { "MessageBoxForm", "NvrFWBypass" }, Opened(main, "radMenuItemNvrBypass"));
+            }
+            // NVR setup opens for a logged-in recorder alone (here the stand-in taken for one)
+            RemoteDevice recorder = RemoteDevice.DeviceFactory("Recorder");
+            recorder.DeviceID = DeviceManagerSingleton.GetNewID();
+            recorder.Network.IPAddress = "127.0.0.1";
+            recorder.Network.Http = StandInCamera.HttpPort;
+            recorder.Network.MacAddress = StandInCamera.Mac;
+            recorder.UserName = StandInCamera.User;
+            recorder.Password = StandInCamera.Password;
+            recorder.SupportSunapi = true;
+            Assert.Equal("Success", Jobs.Run(recorder.LoginAsync));
+            using (MainForm main = Window(recorder))
+                Assert.Equal(new[] { "NVRSetup" }, Opened(main, "radMenuItemNVRSetup"));
+        }
+
+        [Fact]
+        public void ConfigBackupOpensTheBackupScreenAndRestoreTheRestoreScreen()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            using (MainForm main = Window(device))
+            {
+                Assert.Equal(new[] { "ConfigImportForm" }, Opened(main, "radMenuConfigBackup"));
+                Assert.Equal(new[] { "ConfigExport_Form" }, Opened(main, "radMenuConfigRestore"));
+            }
+        }
+
+        // The device's network, HTTP, CA certificate and 802.1x reads come first, and they need the window's thread free.
+        [Fact]
+        public void CertificateManagementOpensAfterReadingTheDevice()
+        {
+            using (MainForm main = Window(Jobs.LoggedIn(_camera)))
+            {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.Equal(new[] { "CertificateManagementForm" }, Opened(main, "radMenuItemCertificateManagement"));
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
+            }
+        }
+
+        // Project > New Project: the new project file is written before it is opened, and must hold none of the devices listed.
+        [Fact]
+        public void NewProjectHoldsNoneOfThePreviousProjectsDevices()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "new-project-" + Guid.NewGuid().ToString("N"));
+            DeviceConfig settings = UI.Program.GUserInfo;
+            try
+            {
+                RemoteDevice device = _camera.Camera();
+                device.DeviceName = "CAM-9000"; // as a search names it
+                device.ModelType = "Camera";
+                using (MainForm main = Window(device))
+                {
+                    UI.Program.GUserInfo = new DeviceConfig { ConfigFilePath = Path.Combine(dir, "UserConfig.xml"), LoadProjectPath = Path.Combine(dir, "new.xml") };
+                    // as NewProjectToolStripMenuItemClick once the new project form is answered
+                    MessagePump.Answering(() => typeof(MainForm).GetMethod("OpenProjectFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { UI.Program.GUserInfo.LoadProjectPath, false, true, "pw" }));
+                    Assert.Equal(0, DeviceManagerSingleton.Instance.DeviceList.Count);
+                    Assert.Equal(0, Field<RadGridView>(main, "mainGridView").Rows.Count);
+                }
+            }
+            finally { UI.Program.GUserInfo = settings; Directory.Delete(dir, true); }
+        }
+
+        // Column Setting saves which columns show and in what order in the user settings; the grid takes them at start.
+        [Fact]
+        public void SavedColumnSettingShowsAndOrdersTheGrid()
+        {
+            string file = Path.GetTempFileName();
+            DeviceConfig settings = UI.Program.GUserInfo;
+            try
+            {
+                var saved = new DeviceConfig { ConfigFilePath = file };
+                saved.MainColumnList.Add(new ColumnInfo { Name = "MacAddress", Index = 0, IsCheck = true });
+                saved.MainColumnList.Add(new ColumnInfo { Name = "Status", Index = 1, IsCheck = false });
+                saved.SaveConfiguration();
+                // as Program.Main
+                UI.Program.GUserInfo = new DeviceConfig { ConfigFilePath = file };
+                UI.Program.GUserInfo.LoadConfiguration();
+                using (var main = new MainForm())
+                {
+                    RadGridView grid = Field<RadGridView>(main, "mainGridView");
+                    Assert.Equal(0, grid.Columns["MacAddress"].Index);
+                    Assert.False(grid.Columns["Status"].IsVisible);
+                    Assert.True(grid.Columns["Model"].IsVisible);
+                }
+            }
+            finally { UI.Program.GUserInfo = settings; File.Delete(file); }
+        }
+
+        // Report with the items its form offers (here the snapshot alone): the snapshot step must end.
+        [Fact]
+        public void ReportOfTheFormsSnapshotItemFinishes()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            device.Channel.Add(0, new ChannelObject());
+            device.Attributes.System.Limit.MaxChannel = 1;
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            var macs = new List<string> { StandInCamera.Mac };
+            string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.snapshot-report.csv");
+            File.Delete(file);
+            using (var form = new ReportForm(macs, new Dictionary<string, bool>()))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                var items = (CheckedListBox)typeof(ReportForm).GetField("checkedListBoxItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                for (int i = 0; i < items.Items.Count; i++)
+                    items.SetItemChecked(i, (EnumReportActivate)items.Items[i] == EnumReportActivate.Image);
+                bool finished = false;
+                // as ReportForm.buttonStart_Click with CSV chosen
+                var report = new ReportKD(form, macs, (EnumReportActivate)typeof(ReportForm).GetMethod("SelectedItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), file, false, new Dictionary<string, bool>());
+                report.EventHappened += message => finished |= message == "finish";
+                report.InitReportKD();
+                report.GatherInformation();
+                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 30000));
+            }
+        }
+
+        // IP Assign: Backspace right after a dot of the start address (which the form reads in four parts).
+        [Fact]
+        public void BackspaceOverADotOfTheStartAddressKeepsItsFourParts()
+        {
+            RemoteDevice device = _camera.Camera();
+            device.IsSupportIpInstall = true; // as a search reply tells
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            var form = new Multi_AssignIPAddress_Form(new List<string> { StandInCamera.Mac }, null);
+            try
+            {
+                var box = ((CustomIPInputBoxEx)typeof(Multi_AssignIPAddress_Form).GetField("CustomTextBox_StartIP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).txtIpBox;
+                box.Text = "10.1.2.3";
+                box.SelectionStart = 5;
+                // the key as the window gets it: key down, then its character
+                foreach (Message key in new[] { Message.Create(box.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Back, IntPtr.Zero), Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)'\b', IntPtr.Zero) })
+                    typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { key });
+                Assert.Equal("10.1.2.3", box.Text);
+                Assert.Equal(4, box.SelectionStart);
+            }
+            finally
+            {
+                ((Timer)typeof(Multi_AssignIPAddress_Form).GetField("queueTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Stop();
+                typeof(Multi_AssignIPAddress_Form).GetMethod("Multi_AssignIPAddress_Form_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                form.Dispose();
+            }
+        }
+    }
+}
