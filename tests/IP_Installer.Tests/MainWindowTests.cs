@@ -38,7 +38,7 @@ namespace IP_Installer.Tests
         private static MainForm Window(RemoteDevice device)
         {
             DeviceManagerSingleton.Instance.ClearDeviceList();
-            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            DeviceManagerSingleton.Instance.AddDevice(device, device.Network.MacAddress, device.DeviceName);
             if (UI.Program.DMProject == null) UI.Program.DMProject = new ProjectConfig(); // as Program.Main
             var main = new MainForm();
             main.AddRadListViewItem(device);
@@ -47,14 +47,14 @@ namespace IP_Installer.Tests
         }
 
         // Clicks the window's control (or menu item) of that name; the screens it opens are closed as they show and named.
-        private static List<string> Opened(MainForm main, string name)
+        private static List<string> Opened(MainForm main, string name, Func<Form, bool> ready = null)
         {
             var opened = new List<string>();
             using (var timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.TopLevel).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible && f.TopLevel && (ready == null || ready(f))).ToList())
                     {
                         opened.Add(form.GetType().Name);
                         form.Close();
@@ -66,7 +66,7 @@ namespace IP_Installer.Tests
                     typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
                 else
                     Field<RadMenuItem>(main, name).PerformClick();
-                MessagePump.Until(() => false, 1000);
+                MessagePump.Until(() => ready != null && opened.Count > 0, ready == null ? 1000 : 30000);
             }
             return opened;
         }
@@ -81,18 +81,21 @@ namespace IP_Installer.Tests
                 Assert.Equal(new[] { "IotDevice" }, Opened(main, "radMenuItemIotDevice"));
                 Assert.Equal(new[] { "MessageBoxForm", "NvrFWBypass" }, Opened(main, "radMenuItemNvrBypass"));
             }
-            // NVR setup opens for a logged-in recorder alone (here the stand-in taken for one)
-            RemoteDevice recorder = RemoteDevice.DeviceFactory("Recorder");
-            recorder.DeviceID = DeviceManagerSingleton.GetNewID();
-            recorder.Network.IPAddress = "127.0.0.1";
-            recorder.Network.Http = StandInCamera.HttpPort;
-            recorder.Network.MacAddress = StandInCamera.Mac;
-            recorder.UserName = StandInCamera.User;
-            recorder.Password = StandInCamera.Password;
-            recorder.SupportSunapi = true;
-            Assert.Equal("Success", Jobs.Run(recorder.LoginAsync));
-            using (MainForm main = Window(recorder))
-                Assert.Equal(new[] { "NVRSetup" }, Opened(main, "radMenuItemNVRSetup"));
+            // NVR setup opens for a logged-in recorder alone, and is closed once its list is filled from the recorder's backup
+            using (var nvr = new StandInRecorder())
+            {
+                RemoteDevice recorder = nvr.Recorder();
+                Assert.Equal("Success", Jobs.Run(recorder.LoginAsync));
+                string dir = Environment.CurrentDirectory;
+                using (MainForm main = Window(recorder))
+                    try
+                    {
+                        Environment.CurrentDirectory = Application.StartupPath; // as the program runs: it names its files (nvrconfig*) both ways
+                        Assert.Equal(new[] { "NVRSetup" }, Opened(main, "radMenuItemNVRSetup",
+                            f => ((ListView)f.Controls.Find("listViewCameraList", true)[0]).Items[1].SubItems["MAC Address"].Text != ""));
+                    }
+                    finally { Environment.CurrentDirectory = dir; }
+            }
         }
 
         [Fact]
@@ -175,7 +178,7 @@ namespace IP_Installer.Tests
             device.Channel.Add(0, new ChannelObject());
             device.Attributes.System.Limit.MaxChannel = 1;
             DeviceManagerSingleton.Instance.ClearDeviceList();
-            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            DeviceManagerSingleton.Instance.AddDevice(device, device.Network.MacAddress, device.DeviceName);
             var macs = new List<string> { StandInCamera.Mac };
             string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.snapshot-report.csv");
             File.Delete(file);
