@@ -37,6 +37,7 @@ namespace DeviceStandIn
                     new Thread(() => Serve(d, c)) { IsBackground = true }.Start();
                 }
                 l.Stop();
+                lock (Bound) Bound.Remove(ip + ":" + port); // the device may come back to this port later
             }) { IsBackground = true }.Start();
         }
 

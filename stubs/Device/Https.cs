@@ -35,6 +35,7 @@ namespace DeviceStandIn
                     }) { IsBackground = true }.Start();
                 }
                 l.Stop();
+                lock (Bound) Bound.Remove("https " + ip + ":" + port);
             }) { IsBackground = true }.Start();
         }
 
