@@ -25,19 +25,27 @@ namespace DeviceStandIn
         public static void Start(Device d, IPAddress ip)
         {
             StartHttps(d, ip);
-            lock (Bound) if (!Bound.Add(ip + ":" + d.HttpPort)) return;
-            var l = new TcpListener(ip, d.HttpPort);
+            Listen(ip, "http", () => d.HttpPort, c => Serve(d, c));
+        }
+
+        // Accepts on the port the device has now, each connection on a thread of its own; the loopback listener ends
+        // once the device has moved to another port, and frees that port: the device may come back to it later.
+        static void Listen(IPAddress ip, string scheme, Func<int> port, Action<TcpClient> serve)
+        {
+            int at = port();
+            string key = scheme + " " + ip + ":" + at;
+            lock (Bound) if (!Bound.Add(key)) return;
+            var l = new TcpListener(ip, at);
             l.Start();
-            int port = d.HttpPort;
             new Thread(() =>
             {
-                while (d.HttpPort == port || !ip.Equals(IPAddress.Loopback))
+                while (port() == at || !ip.Equals(IPAddress.Loopback))
                 {
                     var c = l.AcceptTcpClient();
-                    new Thread(() => Serve(d, c)) { IsBackground = true }.Start();
+                    new Thread(() => serve(c)) { IsBackground = true }.Start();
                 }
                 l.Stop();
-                lock (Bound) Bound.Remove(ip + ":" + port); // the device may come back to this port later
+                lock (Bound) Bound.Remove(key);
             }) { IsBackground = true }.Start();
         }
 

@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
-using System.Threading;
 
 namespace DeviceStandIn
 {
@@ -16,27 +15,14 @@ namespace DeviceStandIn
 
         public static void StartHttps(Device d, IPAddress ip)
         {
-            lock (Bound) if (!Bound.Add("https " + ip + ":" + d.HttpsPort)) return;
-            var l = new TcpListener(ip, d.HttpsPort);
-            l.Start();
-            int port = d.HttpsPort;
-            new Thread(() =>
+            Listen(ip, "https", () => d.HttpsPort, c =>
             {
-                while (d.HttpsPort == port || !ip.Equals(IPAddress.Loopback))
-                {
-                    var c = l.AcceptTcpClient();
-                    new Thread(() =>
-                    {
-                        var tls = new SslStream(c.GetStream());
-                        try { tls.AuthenticateAsServer(Certificate(d)); }
-                        catch (Exception e) { Program.Log("HTTPS {0} handshake failed: {1}", d.Mac, e.Message); c.Close(); return; }
-                        Program.Log("HTTPS {0} {1} connection on port {2}", d.Mac, tls.SslProtocol, port);
-                        Serve(d, c, tls);
-                    }) { IsBackground = true }.Start();
-                }
-                l.Stop();
-                lock (Bound) Bound.Remove("https " + ip + ":" + port);
-            }) { IsBackground = true }.Start();
+                var tls = new SslStream(c.GetStream());
+                try { tls.AuthenticateAsServer(Certificate(d)); }
+                catch (Exception e) { Program.Log("HTTPS {0} handshake failed: {1}", d.Mac, e.Message); c.Close(); return; }
+                Program.Log("HTTPS {0} {1} connection on port {2}", d.Mac, tls.SslProtocol, ((IPEndPoint)c.Client.LocalEndPoint).Port);
+                Serve(d, c, tls);
+            });
         }
 
         // self-signed, named for the device's address, valid from yesterday for ten years; Mono builds the PKCS#12 that carries the key
