@@ -22,14 +22,7 @@ namespace IP_Installer.Tests
         // the recorder as the device list holds it after a search and login
         public RemoteDevice Recorder()
         {
-            if (UI.Program.GUserInfo == null) UI.Program.GUserInfo = new DeviceConfig();
-            RemoteDevice device = RemoteDevice.DeviceFactory("Recorder");
-            device.DeviceID = DeviceManagerSingleton.GetNewID();
-            device.Network.IPAddress = "127.0.0.1";
-            device.Network.Http = HttpPort;
-            device.Network.MacAddress = "00:09:18:B0:00:01";
-            device.UserName = StandInCamera.User;
-            device.Password = StandInCamera.Password;
+            RemoteDevice device = StandInCamera.Listed("Recorder", HttpPort, "00:09:18:B0:00:01");
             device.SupportSunapi = true;
             device.Attributes.System.Limit.MaxChannel = 4;
             return device;

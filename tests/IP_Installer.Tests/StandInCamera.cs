@@ -44,14 +44,17 @@ namespace IP_Installer.Tests
         }
 
         // A logged-in camera as the program holds it after a search and login.
-        public RemoteDevice Camera()
+        public RemoteDevice Camera() { return Listed("Camera", HttpPort, Mac); }
+
+        // A stand-in device of that type as the device list holds it after a search and login.
+        public static RemoteDevice Listed(string type, int httpPort, string mac)
         {
             if (UI.Program.GUserInfo == null) UI.Program.GUserInfo = new DeviceConfig();
-            RemoteDevice device = RemoteDevice.DeviceFactory("Camera");
+            RemoteDevice device = RemoteDevice.DeviceFactory(type);
             device.DeviceID = DeviceManagerSingleton.GetNewID();
             device.Network.IPAddress = "127.0.0.1";
-            device.Network.Http = HttpPort;
-            device.Network.MacAddress = Mac;
+            device.Network.Http = httpPort;
+            device.Network.MacAddress = mac;
             device.UserName = User;
             device.Password = Password;
             return device;
