@@ -469,6 +469,7 @@ namespace DeviceStandIn
             if (name == "network.cgi/rtsp") d.Set("network.cgi/portconf", "RTSPPort", d.Get(name, "Port"));
             if (name == "network.cgi/interface" || name == "network.cgi/portconf" || name == "network.cgi/rtsp") d.Network(true);
             if (name == "system.cgi/power") Program.Log("device {0} restarts ({1})", d.Mac, Q("Type"));
+            if (name == "network.cgi/beaconreset" && d.Store.ContainsKey("network.cgi/beaconlist")) d.Store["network.cgi/beaconlist"].Clear(); // the beacons it has seen are forgotten
             return Text("OK");
         }
     }
