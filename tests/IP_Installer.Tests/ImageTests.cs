@@ -36,6 +36,22 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void ExposureListsComeFromTheCamerasImageAttributes()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Run(cb => device.GetAttributeImage(cb));
+            var exposure = device.ImageAttributes.Exposure;
+            Assert.Contains("1/12000", exposure.MinimumShutterSpeed);
+            Assert.Contains("1/60", exposure.PreferShutterSpeed);
+            Assert.Contains("60Hz", exposure.AntiFlcker);
+            Assert.Contains("Manual", exposure.SsnrMode);
+            Assert.Equal(32, exposure.Ssnr3DLevel.Max);
+            Assert.Contains("F4.0", exposure.IrisFNo);
+            Assert.Contains("MaxGain", exposure.Agc);
+            Assert.Equal(32, exposure.AGCMaxGainLevel.Max);
+        }
+
+        [Fact]
         public void WhiteBalanceLevelsGoOnlyInManualAndSsdrOffKeepsItsLevel()
         {
             RemoteDevice device = _camera.Sunapi();

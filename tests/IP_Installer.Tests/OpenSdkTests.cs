@@ -84,7 +84,7 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
-        public void BleSettingAndBeaconListAreReadFromTheDevice()
+        public void BleSettingAndBeaconListAreReadFromTheDeviceAndAResetEmptiesTheList()
         {
             RemoteDevice device = _camera.Camera();
             // as IotDevice: the attribute, then the setting, then the beacons (an empty message is success)
@@ -93,6 +93,9 @@ namespace IP_Installer.Tests
             Assert.Contains("Enable=True", device.CommandResult);
             Assert.Equal("", Call(device.GetIoTDeviceBeaconList));
             Assert.Contains("Beacon.1.UUID=E2C56DB5-DFFB-48D2-B060-D0F5A71096E0", device.CommandResult);
+            Assert.Equal("Success", Call(device.SetIoTDeviceReset));
+            Assert.Equal("", Call(device.GetIoTDeviceBeaconList));
+            Assert.DoesNotContain("Beacon.1", device.CommandResult);
         }
 
         [Fact]

@@ -136,7 +136,7 @@ namespace IP_Installer.Tests
         }
     }
 
-    // Users (UserForm): security.cgi users add / update / remove, the password RSA-encrypted.
+    // Users (UserForm): the rights the camera's attributes list, security.cgi users add / update / remove, the password RSA-encrypted.
     [Collection("camera")]
     public class UserTests
     {
@@ -147,6 +147,8 @@ namespace IP_Installer.Tests
         public void UserIsAddedUpdatedAndRemoved()
         {
             RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Run(cb => device.GetAllAttributes(cb)); // the rights the user screen shows as columns
+            Assert.True(device.SecurityAttributes.Users.IsPTZAccess && device.SecurityAttributes.Users.IsVideoProfileAccess);
             DeviceCall.RsaKey(device);
             device.SecurityAttributes.Users.IsPasswordEncrypted = true;
             DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "add", Index = 5, UserID = "operator5", Password = "Op3rator-5", Enable = true, VideoProfileAccess = true, PTZAccess = true }, cb));
