@@ -21,6 +21,7 @@ namespace DeviceStandIn
     {
         static readonly HashSet<string> Bound = new HashSet<string>();
         static readonly string[] IndexKeys = { "Channel", "Profile", "Index", "Preset" };
+        static readonly object Drawing = new object(); // libgdiplus draws text for one device at a time
 
         public static void Start(Device d, IPAddress ip)
         {
@@ -278,6 +279,7 @@ namespace DeviceStandIn
                 case "security.cgi/rsa":
                     return Text("PublicKey=" + d.PublicKeyPem() + "\r\n");
                 case "video.cgi/snapshot":
+                    lock (Drawing)
                     using (var bmp = new Bitmap(640, 360))
                     using (var g = Graphics.FromImage(bmp))
                     using (var ms = new MemoryStream())
