@@ -1027,6 +1027,9 @@ namespace Telerik.WinControls.UI
             c.Font = style.Font;
             c.Text = initialFormattedValue?.ToString() ?? "";
         }
+        /// <summary>The editor's value is the chosen item itself (a number stays a number), so it is not parsed from text.</summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle style, TypeConverter formattedConverter, TypeConverter valueConverter) =>
+            formattedValue is string ? base.ParseFormattedValue(formattedValue, style, formattedConverter, valueConverter) : formattedValue;
     }
 
     internal class GridComboEditor : ComboBox, IDataGridViewEditingControl
