@@ -1,6 +1,12 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.Video_Setup;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace IP_Installer.Tests
@@ -50,6 +56,43 @@ namespace IP_Installer.Tests
 
             Assert.Equal("Delete", DeviceCall.Run(cb => device.DeleteVideoInfo(0, added, cb)).Item1);
             Assert.Null(DeviceCall.Value(device, "media.cgi", "videoprofile", "Channel.0.Profile." + added + ".Name"));
+        }
+
+        // Video Profile as the user works it: profile 2 picked shows its own frame rate, and a frame rate chosen in the
+        // cell's drop-down reaches the cell (the editor closes, the row is marked for Add/Update).
+        [Fact]
+        public void FrameRateChosenInTheGridReachesTheCell()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            device.ProfileData.IsActivate = EnumVideoSetupActivate.Framerate;
+            device.ProfileData.Framerate = 25;
+            DeviceCall.Ok(cb => device.SetVideoInfo(2, 0, cb));
+            DeviceCall.Ok(cb => device.GetAllAttributes(cb));
+            DeviceCall.Ok(cb => device.GetAllVideoProfileInfo(cb));
+            DeviceCall.Ok(cb => device.GetAllProfilePolicy(cb));
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            var form = new ProfileForm(new List<string> { StandInCamera.Mac });
+            try
+            {
+                form.Show();
+                var grid = (RadGridView)typeof(ProfileForm).GetField("ProfileGridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ((ComboBox)typeof(ProfileForm).GetField("cbProfileNum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = 1;
+                GridViewRowInfo row = grid.Rows[0];
+                Assert.Equal("25", row.Cells["FrameRate"].Value.ToString());
+
+                var table = grid.Controls.OfType<DataGridView>().Single();
+                Assert.True(MessagePump.Until(() => table.RowCount == 1));
+                table.CurrentCell = table.Rows[0].Cells[table.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == grid.Columns["FrameRate"]).Index];
+                Assert.True(table.BeginEdit(true));
+                var editor = (ComboBox)table.EditingControl;
+                editor.SelectedItem = 20;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { System.EventArgs.Empty });
+                Assert.False(table.IsCurrentCellInEditMode);
+                Assert.Equal("20", row.Cells["FrameRate"].Value.ToString());
+                Assert.Equal(true, row.Cells["SelectCheck"].Value);
+            }
+            finally { form.Close(); } // as its Close button: the check timer stops
         }
 
         [Fact]
