@@ -623,14 +623,14 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 
         private void cbChannel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cbProfileNum_SelectedIndexChanged(sender, e);
+            // The channel index and the one-based profile number are passed exactly as
+            // UpdateProfileGridView expects them.
+            // The loaded values are no user edits, so the edit handler (which resets the frame rate and bitrate to their defaults) is detached meanwhile.
+            ProfileGridView.CellValueChanged -= ProfileGridView_CellValueChanged;
+            this.UpdateProfileGridView(this.cbChannel.SelectedIndex, this.cbProfileNum.SelectedIndex + 1, false);
+            ProfileGridView.CellValueChanged += ProfileGridView_CellValueChanged;
         }
 
-        /// <summary>
-        /// The channel index and the one-based profile number are passed exactly as
-        /// UpdateProfileGridView expects them. The loaded values are no user edits, so the edit
-        /// handler is detached meanwhile (it would reset the frame rate and bitrate to their defaults).
-        /// </summary>
         private void cbProfileNum_SelectedIndexChanged(object sender, EventArgs e)
         {
             ProfileGridView.CellValueChanged -= ProfileGridView_CellValueChanged;
