@@ -72,7 +72,7 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
-        public void BypassListsTheCamerasBehindAndUpgradesOne()
+        public void BypassListsTheCamerasBehindAndListsThemAgainAfterUpgradingBoth()
         {
             RemoteDevice recorder = _nvr.Recorder();
             DeviceCall.Ok(cb => recorder.GetNVRMaxChannel(cb));
@@ -83,7 +83,7 @@ namespace IP_Installer.Tests
 
             string file = Path.Combine(Path.GetTempPath(), "cam9000-bypass.img");
             File.WriteAllText(file, "STAND-IN FIRMWARE CAM-9000 1.50.00_20250101\n" + new string('.', 1024));
-            DeviceCall.Ok(cb => recorder.SendBypassFW(file, Path.GetFileName(file), 1, cb));
+            foreach (int channel in new[] { 0, 1 }) DeviceCall.Ok(cb => recorder.SendBypassFW(file, Path.GetFileName(file), channel, cb));
             Assert.Equal("1.50.00_20250101", camera(1).CurrentVersion);
         }
     }

@@ -194,6 +194,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 string[] str;
                 str = Regex.Split(new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd(), "\r\n");
+                httpWebResponse.Close();
                 var response = "Fail";
                 foreach (string line in str)
                 {
