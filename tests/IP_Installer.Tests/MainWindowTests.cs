@@ -198,9 +198,10 @@ namespace IP_Installer.Tests
             }
         }
 
-        // IP Assign: Backspace right after a dot of the start address (which the form reads in four parts).
+        // IP Assign: Backspace right after a dot of the start address, a digit typed over all of it, a paste (the form
+        // reads it in four parts on every change).
         [Fact]
-        public void BackspaceOverADotOfTheStartAddressKeepsItsFourParts()
+        public void EditsOfTheStartAddressKeepItsFourParts()
         {
             RemoteDevice device = _camera.Camera();
             device.IsSupportIpInstall = true; // as a search reply tells
@@ -213,10 +214,22 @@ namespace IP_Installer.Tests
                 box.Text = "10.1.2.3";
                 box.SelectionStart = 5;
                 // the key as the window gets it: key down, then its character
-                foreach (Message key in new[] { Message.Create(box.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Back, IntPtr.Zero), Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)'\b', IntPtr.Zero) })
-                    typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { key });
+                Action<Keys, char> type = (k, c) =>
+                {
+                    foreach (Message key in new[] { Message.Create(box.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)k, IntPtr.Zero), Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) })
+                        typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { key });
+                };
+                type(Keys.Back, '\b');
                 Assert.Equal("10.1.2.3", box.Text);
                 Assert.Equal(4, box.SelectionStart);
+                box.SelectAll();
+                type(Keys.D7, '7');
+                type(Keys.OemPeriod, '.');
+                Assert.Equal("7...", box.Text);
+                Assert.Equal(2, box.SelectionStart);
+                box.SelectAll();
+                box.Paste("192.168.0.20");
+                Assert.Equal("192.168.0.20", box.Text);
             }
             finally
             {

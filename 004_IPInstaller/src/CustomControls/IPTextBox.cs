@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CustomControls.SpecialTextBox
@@ -48,6 +50,22 @@ namespace CustomControls.SpecialTextBox
                 e.SuppressKeyPress = true;
             }
             base.OnKeyDown(e);
+        }
+
+        /// <summary>Any other edit (typing over a selection, emptying across a dot, pasting) is put back into four parts:
+        /// missing dots are added at the end, extra ones are dropped with the empty parts they make (a dot typed before
+        /// a dot steps over it).</summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string[] parts = Text.Split('.');
+            if (parts.Length != 4)
+            {
+                int at = SelectionStart;
+                Text = string.Join(".", (parts.Length > 4 ? parts.Where(p => p != "") : parts).Concat(new string[4]).Take(4));
+                SelectionStart = at;
+                return;
+            }
+            base.OnTextChanged(e);
         }
 
         /// <summary>Only digits, dots and editing keys are typed in.</summary>
