@@ -457,14 +457,14 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.SystemTime;
 
                 // Get device time
-                device.GetTimeInformation(callback);
+                if (device.GetTimeInformation(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.Videoanalysis2Check) == EnumReportActivate.Videoanalysis2Check)
             {
                 device.ReportActivate_back = EnumReportActivate.Videoanalysis2Check;
                 device.ReportActivate ^= EnumReportActivate.Videoanalysis2Check;
 
-                device.GetAttributeEvent(callback);
+                if (device.GetAttributeEvent(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.SSL) == EnumReportActivate.SSL)
             {
@@ -473,7 +473,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.SSL;
 
                 // Get device http info
-                device.GetHttpInfo(callback);
+                if (device.GetHttpInfo(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
 
             else if ((device.ReportActivate & EnumReportActivate.TLS) == EnumReportActivate.TLS)
@@ -483,7 +483,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.TLS;
 
                 // Get device tls version 
-                device.GetTlsVersion(callback);
+                if (device.GetTlsVersion(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.DNS) == EnumReportActivate.DNS)
             {
@@ -492,7 +492,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.DNS;
 
                 // Get device DNS
-                device.GetDNS(callback);
+                if (device.GetDNS(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.Profile) == EnumReportActivate.Profile)
             {
@@ -501,7 +501,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.Profile;
 
                 // Get device profile information
-                device.GetAllVideoProfileInfo(callback);
+                if (device.GetAllVideoProfileInfo(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.ProfilePolicy) == EnumReportActivate.ProfilePolicy)
             {
@@ -509,7 +509,7 @@ namespace IP_Installer
 
                 device.ReportActivate ^= EnumReportActivate.ProfilePolicy;
 
-                device.GetAllProfilePolicy(callback);
+                if (device.GetAllProfilePolicy(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.MotionDetection) == EnumReportActivate.MotionDetection)
             {
@@ -521,16 +521,16 @@ namespace IP_Installer
                 // the event monitoring call.
                 if (device.EventAttributes.Videoanalysis2.UseAttribute)
                 {
-                    device.GetVideoAnalysis2(callback);
+                    if (device.GetVideoAnalysis2(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
-                    device.GetMotionStatus(callback); //기존 EVENT.COMMON의 Monitoring 사용
+                    if (device.GetMotionStatus(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null); //기존 EVENT.COMMON의 Monitoring 사용
             }
             else if ((device.ReportActivate & EnumReportActivate.ObjectDetection) == EnumReportActivate.ObjectDetection)
             {
                 device.ReportActivate_back = EnumReportActivate.ObjectDetection;
                 device.ReportActivate ^= EnumReportActivate.ObjectDetection;
-                device.GetObjectDetection(callback);
+                if (device.GetObjectDetection(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
 
             }
             else if ((device.ReportActivate & EnumReportActivate.PeopleCounting) == EnumReportActivate.PeopleCounting)
@@ -538,49 +538,49 @@ namespace IP_Installer
                 device.ReportActivate_back = EnumReportActivate.PeopleCounting;
 
                 device.ReportActivate ^= EnumReportActivate.PeopleCounting;
-                device.GetPeopleCounting(callback);
+                if (device.GetPeopleCounting(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.TamperingDetection) == EnumReportActivate.TamperingDetection)
             {
                 device.ReportActivate_back = EnumReportActivate.TamperingDetection;
 
                 device.ReportActivate ^= EnumReportActivate.TamperingDetection;
-                device.GetTamperingStatus(callback);
+                if (device.GetTamperingStatus(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.NetworkDisconnection) == EnumReportActivate.NetworkDisconnection)
             {
                 device.ReportActivate_back = EnumReportActivate.NetworkDisconnection;
 
                 device.ReportActivate ^= EnumReportActivate.NetworkDisconnection;
-                device.GetNetworkDisconnectStatus(callback);
+                if (device.GetNetworkDisconnectStatus(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.QueueManage) == EnumReportActivate.QueueManage)
             {
                 device.ReportActivate_back = EnumReportActivate.QueueManage;
 
                 device.ReportActivate ^= EnumReportActivate.QueueManage;
-                device.GetQueueManage(callback);
+                if (device.GetQueueManage(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.Heatmap) == EnumReportActivate.Heatmap)
             {
                 device.ReportActivate_back = EnumReportActivate.Heatmap;
 
                 device.ReportActivate ^= EnumReportActivate.Heatmap;
-                device.GetHeatmap(callback);
+                if (device.GetHeatmap(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.WiseStream) == EnumReportActivate.WiseStream)
             {
                 device.ReportActivate_back = EnumReportActivate.WiseStream;
 
                 device.ReportActivate ^= EnumReportActivate.WiseStream;
-                device.GetWisestream(callback, 0);
+                if (device.GetWisestream(callback, 0) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.Cret802dot1x) == EnumReportActivate.Cret802dot1x)
             {
                 device.ReportActivate_back = EnumReportActivate.Cret802dot1x;
 
                 device.ReportActivate ^= EnumReportActivate.Cret802dot1x;
-                device.Get802Dot1x(callback);
+                if (device.Get802Dot1x(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
             }
             else if ((device.ReportActivate & EnumReportActivate.OpenSDK) == EnumReportActivate.OpenSDK)
             {
@@ -591,7 +591,7 @@ namespace IP_Installer
                 // a success so the sequence moves on.
                 if (device.Attributes.System.Support.OpenSDK != null && device.Attributes.System.Support.OpenSDK.Value)
                 {
-                    device.GetOpenSdkInfo(callback);
+                    if (device.GetOpenSdkInfo(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
                 {
@@ -608,7 +608,7 @@ namespace IP_Installer
                 // by the OpenSDK step that runs before them.
                 if (device.OpenSDK.AppList.Count > 0 && device.OpenSDK.AppList.ContainsKey("WiseAI"))
                 {
-                    device.GetWiseAIObjectDetectionOptions(callback);
+                    if (device.GetWiseAIObjectDetectionOptions(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
                 {
@@ -622,7 +622,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.WiseAIBestShotOptions;
                 if (device.OpenSDK.AppList.Count > 0 && device.OpenSDK.AppList.ContainsKey("WiseAI"))
                 {
-                    device.GetWiseAIBestShotOptions(callback);
+                    if (device.GetWiseAIBestShotOptions(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
                 {
@@ -636,7 +636,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.WiseAIObjectDetection;
                 if (device.EventAttributes.WiseAIObjectdetection.Count > 0 && device.EventAttributes.WiseAIObjectdetection[0].UseAttribute)
                 {
-                    device.GetWiseAIObjectDetection(callback);
+                    if (device.GetWiseAIObjectDetection(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
                 {
@@ -650,7 +650,7 @@ namespace IP_Installer
                 device.ReportActivate ^= EnumReportActivate.WiseAIBestShot;
                 if (device.EventAttributes.WiseAIBestShot.Count > 0 && device.EventAttributes.WiseAIBestShot[0].UseAttribute)
                 {
-                    device.GetWiseAIBestShot(callback);
+                    if (device.GetWiseAIBestShot(callback) != IDeviceFunction.FunctionErrorCode.Success) UpdateInformation(device, "Success", null);
                 }
                 else
                 {
@@ -666,7 +666,7 @@ namespace IP_Installer
                 // Snapshots are fetched one channel at a time through GetInforamtion2 rather than
                 // through UpdateInformation.
                 DelegateCallback3RemoteDeviceAndStringAndObject getImageCallback = new DelegateCallback3RemoteDeviceAndStringAndObject(GetInforamtion2);
-                device.GetJpegImage(0, getImageCallback);
+                if (device.GetJpegImage(0, getImageCallback) != IDeviceFunction.FunctionErrorCode.Success) getImageCallback(device, "NoSupport", 0);
             }
             else
             {

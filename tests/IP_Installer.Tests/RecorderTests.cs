@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.Common.Value;
+using IP_Installer.CommonEnum;
 using IP_Installer.Device;
 using IP_Installer.UI.Main_Button_Function.NVR_Setup;
 using IP_Installer.userControl;
@@ -85,6 +87,22 @@ namespace IP_Installer.Tests
             File.WriteAllText(file, "STAND-IN FIRMWARE CAM-9000 1.50.00_20250101\n" + new string('.', 1024));
             DeviceCall.Ok(cb => recorder.SendBypassFW(file, Path.GetFileName(file), 1, cb));
             Assert.Equal("1.50.00_20250101", camera(1).CurrentVersion);
+        }
+
+        // Report with the items ReportForm checks first: the steps a recorder lacks (event attributes, video profiles) are passed over
+        [Fact]
+        public void ReportOfTheRecorderPassesOverTheStepsItLacks()
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            RemoteDevice recorder = _nvr.Recorder();
+            recorder.DeviceName = "NVR-9000";
+            Assert.Equal("Success", OpenSdkTests.Call(recorder.LoginAsync));
+            recorder.Channel.Add(0, new ChannelObject());
+            DeviceManagerSingleton.Instance.AddDevice(recorder, recorder.Network.MacAddress, recorder.DeviceName);
+            string[] lines = ReportTests.Report(new List<string> { recorder.Network.MacAddress },
+                EnumReportActivate.Videoanalysis2Check | EnumReportActivate.MotionDetection | EnumReportActivate.Profile | EnumReportActivate.DNS);
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("NVR-9000,127.0.0.1,00:09:18:B0:00:01,", lines[1]);
         }
     }
 }

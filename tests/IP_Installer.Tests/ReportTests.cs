@@ -30,25 +30,29 @@ namespace IP_Installer.Tests
             device.Attributes.System.Support.OpenSDK = true;
             DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
             // an unknown device is left out of the report
-            var macs = new List<string> { StandInCamera.Mac, "00:09:18:A0:00:99" };
+            string[] lines = Report(new List<string> { StandInCamera.Mac, "00:09:18:A0:00:99" }, EnumReportActivate.DNS | EnumReportActivate.OpenSDK);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("Model,IP Address,MAC Address,Firmware Version,Serial Number,Status,DNS,OpenSDK", lines[0]);
+            Assert.Equal("CAM-9000,127.0.0.1," + StandInCamera.Mac + ",1.41.00_20240310,SN0000000001,Ok,127.0.0.1 ,CloudConnector (Stopped)", lines[1]);
+        }
+
+        // ReportKD as ReportForm.buttonStart_Click runs it with CSV chosen; the lines of the file it writes
+        internal static string[] Report(List<string> macs, EnumReportActivate items)
+        {
             string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.report.csv");
             File.Delete(file);
             using (var form = new ReportForm(macs, new Dictionary<string, bool>()))
             {
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
                 bool finished = false;
-                // as ReportForm.buttonStart_Click with CSV chosen
-                var report = new ReportKD(form, macs, EnumReportActivate.DNS | EnumReportActivate.OpenSDK, file, false, new Dictionary<string, bool>());
+                var report = new ReportKD(form, macs, items, file, false, new Dictionary<string, bool>());
                 report.EventHappened += message => finished |= message == "finish";
                 report.InitReportKD();
                 report.GatherInformation();
                 // a read the device leaves unanswered is retried after the program's 25 s timeout
                 Assert.True(MessagePump.Until(() => finished && File.Exists(file), 60000));
             }
-            string[] lines = File.ReadAllLines(file);
-            Assert.Equal(2, lines.Length);
-            Assert.Equal("Model,IP Address,MAC Address,Firmware Version,Serial Number,Status,DNS,OpenSDK", lines[0]);
-            Assert.Equal("CAM-9000,127.0.0.1," + StandInCamera.Mac + ",1.41.00_20240310,SN0000000001,Ok,127.0.0.1 ,CloudConnector (Stopped)", lines[1]);
+            return File.ReadAllLines(file);
         }
     }
 }
