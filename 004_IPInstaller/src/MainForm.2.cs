@@ -642,6 +642,7 @@ namespace IP_Installer
                 DevReg.StartPosition = FormStartPosition.CenterParent;
                 
                 DevReg.ShowDialog();
+                DevReg.Dispose();
                 deviceRegisterDlg = null;
                 Cursor = Cursors.Arrow;
             }

@@ -109,6 +109,19 @@ namespace IP_Installer.Tests
             }
         }
 
+        // Add Device: the dialog is disposed once it closes; left to the finalizer, Mono disposes it on the finalizer's
+        // thread, which ends the program at the next GC.Collect (as a firmware upgrade calls).
+        [Fact]
+        public void ManuallyAddDeviceDisposesItsDialogWhenItCloses()
+        {
+            using (MainForm main = Window(_camera.Camera()))
+            {
+                Form dialog = null;
+                Assert.Equal(new[] { "DeviceRegister" }, Opened(main, "radMenuItemAddDevice", f => (dialog = f) != null));
+                Assert.True(dialog.IsDisposed);
+            }
+        }
+
         // The device's network, HTTP, CA certificate and 802.1x reads come first, and they need the window's thread free.
         [Fact]
         public void CertificateManagementOpensAfterReadingTheDevice()
