@@ -125,6 +125,22 @@ namespace IP_Installer.Tests
             Assert.Equal("Warning", MultilingualOperation.GetTransText("Warning"));
         }
 
+        // In English the texts the program names by a key come from Language\English.txt: Cloud Connector's Claimed
+        // column (Converter) and the 802.1x ID and password check (_802_1xForm.ButtonApplyClick).
+        [Fact]
+        public void EnglishTextsNamedByAKeyAreReadFromTheLanguageFile()
+        {
+            // the program's Language folder (the runner, not the program, is the started executable here)
+            MultilingualOperation.Language = Path.Combine(Path.GetDirectoryName(typeof(MultilingualOperation).Assembly.Location), "Language", "English");
+            try
+            {
+                Assert.Equal("Yes", Common.Converter.EnableYseOrNo(true));
+                Assert.Equal("No", Common.Converter.EnableYseOrNo(false));
+                Assert.StartsWith("The ID and password may contain only", MultilingualOperation.GetTransText("802DotValidCheck"));
+            }
+            finally { MultilingualOperation.Language = "English"; }
+        }
+
         [Fact]
         public void WebPageOpensTheDeviceAddressInTheChosenBrowser()
         {

@@ -11,7 +11,7 @@ namespace IP_Installer.MultiLanguage
     /// DeviceConfig.UserLanguage). The translations of one language are in
     /// Language\&lt;language&gt;.txt beside the program: UTF-8, one "English text[TAB]translation" per
     /// line, "\n" standing for a line break, lines starting with # ignored. A text without a
-    /// translation, and every text in English, comes back as given.
+    /// translation comes back as given; Language\English.txt gives the texts named by a key.
     /// </summary>
     public static class MultilingualOperation
     {
@@ -67,7 +67,7 @@ namespace IP_Installer.MultiLanguage
         {
             var result = new Dictionary<string, string>();
             string path = Path.Combine(Path.Combine(Application.StartupPath, "Language"), name + ".txt");
-            if (name == "English" || !File.Exists(path))
+            if (!File.Exists(path))
                 return result;
             foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
             {
