@@ -725,6 +725,11 @@ namespace IP_Installer
             ShowSettingForm(new ChangePasswordForm(this));
         }
 
+        private void CertificateSettingToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            ShowSettingForm(new CertificateSettingForm());
+        }
+
         private void ExitToolStripMenuItemClick(object sender, EventArgs e)
         {
             Tray.Visible = false;

@@ -24,7 +24,7 @@ namespace IP_Installer
             this.saveProjectToolStripMenuItem = MenuItem("saveProjectToolStripMenuItem", "Save Project", SaveProjectToolStripMenuItemClick);
             this.projectSettingToolStripMenuItem = MenuItem("projectSettingToolStripMenuItem", "Project Setting", null);
             this.passwordSettingToolStripMenuItem = MenuItem("passwordSettingToolStripMenuItem", "Password Setting", PasswordSettingToolStripMenuItemClick);
-            this.certificateSettingToolStripMenuItem = MenuItem("certificateSettingToolStripMenuItem", "Certificate Setting", RadButtonCertificateManagementClick);
+            this.certificateSettingToolStripMenuItem = MenuItem("certificateSettingToolStripMenuItem", "Certificate Setting", CertificateSettingToolStripMenuItemClick);
             this.toolStripSeparator2 = new ToolStripSeparator();
             this.exitToolStripMenuItem1 = MenuItem("exitToolStripMenuItem1", "Exit", ExitToolStripMenuItemClick);
             this.projectSettingToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.passwordSettingToolStripMenuItem, this.certificateSettingToolStripMenuItem });

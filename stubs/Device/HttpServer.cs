@@ -247,6 +247,8 @@ namespace DeviceStandIn
                 d.Password = pw; d.Initialized = true;
                 return Text("OK");
             }
+            byte[] certificateAnswer = CertificateCgi(d, name, action, Q, body);
+            if (certificateAnswer != null) return certificateAnswer;
             switch (name)
             {
                 case "system.cgi/configbackup" when d.Store.ContainsKey(RecorderXml):

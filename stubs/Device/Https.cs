@@ -1,5 +1,6 @@
 // Stands in for a network camera/recorder's HTTPS server: the same CGI as HttpServer, over TLS on the
-// device's HTTPS port, with a self-signed certificate the device makes from its own RSA key when it starts serving.
+// device's HTTPS port, with the certificate installed for it (Certificates.cs) or a self-signed one the device makes
+// from its own RSA key when it starts serving.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -25,12 +26,16 @@ namespace DeviceStandIn
             });
         }
 
-        // self-signed, named for the device's address, valid from yesterday for ten years; Mono builds the PKCS#12 that carries the key
+        // the installed certificate HTTPS is set to use, else a self-signed one named for the device's address, valid from
+        // yesterday for ten years; Mono builds the PKCS#12 that carries the key
         static X509Certificate2 Certificate(Device d)
         {
             lock (Certificates)
             {
                 X509Certificate2 cert;
+                Cert installed;
+                lock (d) installed = InUse(d);
+                if (installed != null) return ServedCertificate(installed);
                 if (Certificates.TryGetValue(d, out cert)) return cert;
                 lock (d.Rsa)
                 {
