@@ -11,6 +11,7 @@ using IP_Installer.CommonEnum;
 using IP_Installer.Device;
 using IP_Installer.UI.Main_Button_Function.IP_Install;
 using IP_Installer.UI.Main_Button_Function.Report;
+using IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting;
 using IP_Installer.UI.Main_Menu_Function.Project_Setting.Column_Setting;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -118,6 +119,74 @@ namespace IP_Installer.Tests
                 var watch = System.Diagnostics.Stopwatch.StartNew();
                 Assert.Equal(new[] { "CertificateManagementForm" }, Opened(main, "radMenuItemCertificateManagement"));
                 Assert.InRange(watch.ElapsedMilliseconds, 0, 20000);
+            }
+        }
+
+        // Certificate Setting takes the project's CA (refused with a wrong password) and keeps it with the project; Enable on
+        // Certificate Management's HTTPS tab then installs a client certificate from that CA, which the camera lists and serves.
+        [Fact]
+        public void CertificateSettingsCaGivesTheCertificateHttpsIsEnabledWith()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ca-" + Guid.NewGuid().ToString("N")), ca = Path.Combine(dir, "ca");
+            Directory.CreateDirectory(dir);
+            ProjectConfig project = UI.Program.DMProject;
+            try
+            {
+                CertificateTests.OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout " + ca + ".key -out " + ca + ".crt -days 365 -subj \"/CN=Test Project CA\"");
+                CertificateTests.OpenSsl("pkcs12 -export -in " + ca + ".crt -inkey " + ca + ".key -out " + ca + ".p12 -passout pass:ca-pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
+                UI.Program.DMProject = new ProjectConfig(Path.Combine(dir, "project.xml"), "Pw123456");
+                using (var screen = new CertificateSettingForm())
+                    foreach (string password in new[] { "wrong", "ca-pw" })
+                    {
+                        screen.Controls["TextBox_CaFile"].Text = ca + ".p12";
+                        screen.Controls["TextBox_Password"].Text = password;
+                        ((CheckBox)screen.Controls["CheckBox_PasswordSave"]).Checked = true;
+                        MessagePump.Answering(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Controls["buttonOk"], new object[] { EventArgs.Empty }));
+                        Assert.Equal(password == "wrong" ? "" : ca + ".p12", UI.Program.DMProject.DataCertificate.CaCertPath);
+                    }
+                UI.Program.DMProject.LoadConfiguration("Pw123456");
+                Assert.Equal("Test Project CA", UI.Program.DMProject.DataCertificate.CaCertIssuerName);
+
+                string result = null;
+                RemoteDevice device = Jobs.LoggedIn(_camera);
+                device.Network.Https = 18443; // as the search lists it
+                using (MainForm main = Window(device))
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CertificateManagementForm && f.Visible);
+                        var https = form == null ? null : (Form)typeof(CertificateManagementForm).GetField("HttpsForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        var grid = https == null ? null : (RadGridView)https.GetType().GetField("radTargetList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(https);
+                        if (grid == null || grid.Rows.Count == 0) return;
+                        if (result == null)
+                        {
+                            grid.Rows[0].Cells[0].Value = true;
+                            result = "";
+                            typeof(CertificateManagementForm).GetMethod("buttonEnable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
+                        else if ((result = grid.Rows[0].Cells[6].Value as string ?? "").EndsWith("Complete") || result.StartsWith("Fail"))
+                        {
+                            result += " " + grid.Rows[0].Cells[4].Value;
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    Field<RadMenuItem>(main, "radMenuItemCertificateManagement").PerformClick();
+                }
+                Assert.Equal("Enable Complete DMClientCertificate", result);
+                using (var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", 18443))
+                using (var tls = new System.Net.Security.SslStream(tcp.GetStream(), false, (s, c, chain, errors) => true))
+                {
+                    tls.AuthenticateAsClient("127.0.0.1");
+                    Assert.Equal("CN=Test Project CA", tls.RemoteCertificate.Issuer);
+                }
+            }
+            finally
+            {
+                Jobs.View("/stw-cgi/security.cgi?msubmenu=ssl&action=set&Policy=HTTP"); // the other tests talk HTTP to the camera
+                UI.Program.DMProject = project;
+                Directory.Delete(dir, true);
             }
         }
 

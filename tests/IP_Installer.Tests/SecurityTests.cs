@@ -103,7 +103,7 @@ namespace IP_Installer.Tests
             finally { UI.Program.DMProject = previous; Directory.Delete(folder, true); }
         }
 
-        private static void OpenSsl(string arguments)
+        internal static void OpenSsl(string arguments)
         {
             using (var p = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true }))
             {
