@@ -61,11 +61,12 @@ namespace DeviceStandIn
             }
             if (action != "view") return null;
             // the section's values (the one in use named), then "Certificate.<n>.<Key>=<Value>" for each kept certificate
+            // (802Dot1x: only whether each is installed)
             List<string> sec;
             var lines = (d.Store.TryGetValue(name, out sec) ? sec : new List<string>()).Where(l => !l.StartsWith("CertificateInUse=")).ToList();
             if (kind == "ssl") lines.Add("CertificateInUse=" + (InUse(d) != null ? InUse(d).Name : d.Get(name, "CertificateInUse")));
             int n = 0;
-            foreach (var c in list.Where(c => Der(c.Pem, "CERTIFICATE") != null))
+            foreach (var c in list.Where(c => kind != "802Dot1x" && Der(c.Pem, "CERTIFICATE") != null))
             {
                 var x = new X509Certificate2(Der(c.Pem, "CERTIFICATE"));
                 string When(DateTime t) { return t.ToUniversalTime().ToString("MMM d HH:mm:ss yyyy", CultureInfo.InvariantCulture) + " GMT"; }
