@@ -409,7 +409,8 @@ namespace IP_Installer
                 multiAssignDlg = null;
             }
 
-            radButtonIPnPort_Extend_Click(null, null);
+            // It opens once the released dialog's modal loop has ended, not nested inside it.
+            BeginInvoke((Action)(() => radButtonIPnPort_Extend_Click(null, null)));
         }
 
         private void RadMenuItemIotDeviceClick(object sender, EventArgs e)

@@ -98,6 +98,27 @@ namespace IP_Installer.Tests
             }
         }
 
+        // IP Assign > IP & Port: the IP Assign screen is closed, the IP & Port screen opens and the window's click returns
+        // (a wait that would never end is broken after 20 s, so the suite goes on).
+        [Fact]
+        public void IpAndPortFromIpAssignOpensTheIpAndPortScreen()
+        {
+            using (MainForm main = Window(Jobs.LoggedIn(_camera)))
+            using (var stop = new Timer { Interval = 20000, Enabled = true })
+            {
+                Assert.NotEqual(IntPtr.Zero, main.Handle); // as shown
+                stop.Tick += (s, e) => { stop.Stop(); throw new TimeoutException(); };
+                bool clicked = false;
+                Assert.Equal(new[] { "IP_Port_Form_Extend" }, Opened(main, "radButtonIpAssign", f =>
+                {
+                    if (!(f is Multi_AssignIPAddress_Form)) return true;
+                    if (!clicked) f.BeginInvoke((Action)((Button)f.Controls.Find("button1", true)[0]).PerformClick); // its IP & Port button
+                    return !(clicked = true);
+                }));
+                Assert.True(stop.Enabled);
+            }
+        }
+
         [Fact]
         public void ConfigBackupOpensTheBackupScreenAndRestoreTheRestoreScreen()
         {
