@@ -27,7 +27,7 @@ namespace IP_Installer
             this.certificateSettingToolStripMenuItem = MenuItem("certificateSettingToolStripMenuItem", "Certificate Setting", CertificateSettingToolStripMenuItemClick);
             this.toolStripSeparator2 = new ToolStripSeparator();
             this.exitToolStripMenuItem1 = MenuItem("exitToolStripMenuItem1", "Exit", ExitToolStripMenuItemClick);
-            this.projectSettingToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.passwordSettingToolStripMenuItem, this.certificateSettingToolStripMenuItem });
+            this.projectSettingToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.passwordSettingToolStripMenuItem });
             this.projectToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.newProjectToolStripMenuItem, this.openProjectToolStripMenuItem, this.saveProjectToolStripMenuItem, this.projectSettingToolStripMenuItem, this.toolStripSeparator2, this.exitToolStripMenuItem1 });
 
             this.settingsToolStripMenuItem = MenuItem("settingsToolStripMenuItem", "System", null);
@@ -42,7 +42,7 @@ namespace IP_Installer
             this.toolStripSeparator6 = new ToolStripSeparator();
             this.firmwareFolderToolStripMenuItem = MenuItem("firmwareFolderToolStripMenuItem", "Firmware Download Path", FirmwareFolderToolStripMenuItemClick);
             this.chViewerGraphDataPathToolStripMenuItem = MenuItem("chViewerGraphDataPathToolStripMenuItem", "Live Viewer GraphData Path", GraphDataPathToolStripMenuItemClick);
-            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.languageToolStripMenuItem, this.toolStripSeparator7, this.searchToolStripMenuItem, this.deviceDefaultToolStripMenuItem, this.webbrowserToolStripMenuItem, this.timesyncPeriodToolStripMenuItem, this.statusMonitoringToolStripMenuItem, this.toolStripMenuItem1, this.toolStripSeparator6, this.firmwareFolderToolStripMenuItem, this.chViewerGraphDataPathToolStripMenuItem });
+            this.settingsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.languageToolStripMenuItem, this.toolStripSeparator7, this.searchToolStripMenuItem, this.deviceDefaultToolStripMenuItem, this.webbrowserToolStripMenuItem, this.timesyncPeriodToolStripMenuItem, this.statusMonitoringToolStripMenuItem, this.toolStripMenuItem1, this.certificateSettingToolStripMenuItem, this.toolStripSeparator6, this.firmwareFolderToolStripMenuItem, this.chViewerGraphDataPathToolStripMenuItem });
 
             // Older entries for the same settings; they stay hidden and open the same screens.
             this.languageSettingToolStripMenuItem = MenuItem("languageSettingToolStripMenuItem", "Language Setting", LanguageToolStripMenuItemClick);

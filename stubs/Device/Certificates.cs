@@ -61,12 +61,13 @@ namespace DeviceStandIn
             }
             if (action != "view") return null;
             // the section's values (the one in use named), then "Certificate.<n>.<Key>=<Value>" for each kept certificate
-            // (802Dot1x: only whether each is installed)
+            // (802Dot1x: only whether each is installed; its client and CA certificates are listed with ssl and cacertificate)
             List<string> sec;
             var lines = (d.Store.TryGetValue(name, out sec) ? sec : new List<string>()).Where(l => !l.StartsWith("CertificateInUse=")).ToList();
             if (kind == "ssl") lines.Add("CertificateInUse=" + (InUse(d) != null ? InUse(d).Name : d.Get(name, "CertificateInUse")));
             int n = 0;
-            foreach (var c in list.Where(c => kind != "802Dot1x" && Der(c.Pem, "CERTIFICATE") != null))
+            var shown = kind == "802Dot1x" ? new List<Cert>() : list.Concat(Certs(d, "802Dot1x").Where(c => c.Name == (kind == "ssl" ? "ClientCertificate" : "CACertificate")));
+            foreach (var c in shown.Where(c => Der(c.Pem, "CERTIFICATE") != null))
             {
                 var x = new X509Certificate2(Der(c.Pem, "CERTIFICATE"));
                 string When(DateTime t) { return t.ToUniversalTime().ToString("MMM d HH:mm:ss yyyy", CultureInfo.InvariantCulture) + " GMT"; }

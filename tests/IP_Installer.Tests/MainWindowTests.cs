@@ -135,8 +135,9 @@ namespace IP_Installer.Tests
             }
         }
 
-        // Certificate Setting takes the project's CA (refused with a wrong password) and keeps it with the project; Enable on
-        // Certificate Management's HTTPS tab then installs a client certificate from that CA, which the camera lists and serves.
+        // Certificate Setting takes the project's CA (refused with a wrong password) and its 802.1x settings and keeps them with the
+        // project; Enable on Certificate Management's HTTPS tab then installs a client certificate from that CA, which the camera
+        // lists and serves, and Enable on its 802.1x tab with the DM certificate installs the CA and a client certificate for 802.1x.
         [Fact]
         public void CertificateSettingsCaGivesTheCertificateHttpsIsEnabledWith()
         {
@@ -153,14 +154,17 @@ namespace IP_Installer.Tests
                     {
                         screen.Controls["TextBox_CaFile"].Text = ca + ".p12";
                         screen.Controls["TextBox_Password"].Text = password;
-                        ((CheckBox)screen.Controls["CheckBox_PasswordSave"]).Checked = true;
+                        ((CheckBox)screen.Controls["CheckBox_PasswordSave"]).Checked = ((CheckBox)screen.Controls["CheckBox_DmCertUse"]).Checked = true;
+                        screen.Controls["TextBox_EapolId"].Text = "cam9000";
                         MessagePump.Answering(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Controls["buttonOk"], new object[] { EventArgs.Empty }));
                         Assert.Equal(password == "wrong" ? "" : ca + ".p12", UI.Program.DMProject.DataCertificate.CaCertPath);
                     }
                 UI.Program.DMProject.LoadConfiguration("Pw123456");
                 Assert.Equal("Test Project CA", UI.Program.DMProject.DataCertificate.CaCertIssuerName);
+                Assert.True(UI.Program.DMProject.Data802Dot1x.DmCertUse);
 
-                string result = null;
+                var results = new List<string>(); // per tab (HTTPS, 802.1x): the result and the client certificate listed
+                bool started = false;
                 RemoteDevice device = Jobs.LoggedIn(_camera);
                 device.Network.Https = 18443; // as the search lists it
                 using (MainForm main = Window(device))
@@ -169,25 +173,30 @@ namespace IP_Installer.Tests
                     timer.Tick += (s, e) =>
                     {
                         Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CertificateManagementForm && f.Visible);
-                        var https = form == null ? null : (Form)typeof(CertificateManagementForm).GetField("HttpsForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                        var grid = https == null ? null : (RadGridView)https.GetType().GetField("radTargetList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(https);
+                        var tab = form == null ? null : (Form)typeof(CertificateManagementForm).GetField(results.Count == 0 ? "HttpsForm" : "IeeeForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        var grid = tab == null ? null : (RadGridView)tab.GetType().GetField("radTargetList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tab);
                         if (grid == null || grid.Rows.Count == 0) return;
-                        if (result == null)
+                        string result = grid.Rows[0].Cells[6].Value as string ?? "";
+                        if (!started)
                         {
-                            grid.Rows[0].Cells[0].Value = true;
-                            result = "";
+                            var tabs = (TabControl)typeof(CertificateManagementForm).GetField("tabControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                            tabs.SelectedIndex = results.Count; // refused until the last run's waiting bar stops
+                            if (tabs.SelectedIndex != results.Count) return;
+                            grid.Rows[0].Cells[0].Value = started = true;
                             typeof(CertificateManagementForm).GetMethod("buttonEnable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                         }
-                        else if ((result = grid.Rows[0].Cells[6].Value as string ?? "").EndsWith("Complete") || result.StartsWith("Fail"))
+                        else if ((result.EndsWith("Complete") || result.StartsWith("Fail")) && CertificateManagementForm.SettingProcess == -1) // 802.1x: its last reads follow "Complete"
                         {
-                            result += " " + grid.Rows[0].Cells[4].Value;
-                            form.Close();
+                            results.Add(result + " " + grid.Rows[0].Cells[4].Value);
+                            started = false;
+                            if (results.Count == 2) form.Close();
                         }
                     };
                     timer.Start();
                     Field<RadMenuItem>(main, "radMenuItemCertificateManagement").PerformClick();
                 }
-                Assert.Equal("Enable Complete DMClientCertificate", result);
+                Assert.Equal(new[] { "Enable Complete DMClientCertificate", "Enable Complete ClientCertificate" }, results);
+                Assert.Contains("EAPOLId=cam9000", Jobs.View("/stw-cgi/security.cgi?msubmenu=802Dot1x&action=view"));
                 using (var tcp = new System.Net.Sockets.TcpClient("127.0.0.1", 18443))
                 using (var tls = new System.Net.Security.SslStream(tcp.GetStream(), false, (s, c, chain, errors) => true))
                 {
@@ -198,6 +207,7 @@ namespace IP_Installer.Tests
             finally
             {
                 Jobs.View("/stw-cgi/security.cgi?msubmenu=ssl&action=set&Policy=HTTP"); // the other tests talk HTTP to the camera
+                Jobs.View("/stw-cgi/security.cgi?msubmenu=802Dot1x&action=set&Enable=False");
                 UI.Program.DMProject = project;
                 Directory.Delete(dir, true);
             }

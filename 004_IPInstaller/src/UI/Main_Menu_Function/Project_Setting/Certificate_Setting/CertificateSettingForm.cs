@@ -13,7 +13,8 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
     /// <summary>
     /// The project's certificate setting: its CA (a PKCS#12 file with the CA certificate as the same
     /// path ending in "crt" beside it) and the options of the client certificates issued from it.
-    /// Saved with the project.
+    /// Also the project's 802.1x settings the 802.1x tab of Certificate Management sends: the DM certificate or
+    /// certificate files, EAPOL ID and password, EAP type, EAPOL version and interface. Saved with the project.
     /// </summary>
     public partial class CertificateSettingForm : Form
     {
@@ -37,6 +38,14 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             labelCommonNameOption.Text = MultilingualOperation.GetTransText("Client Common Name") + " :";
             labelAlarm.Text = MultilingualOperation.GetTransText("Expiry Alarm") + " :";
             labelAlarmDays.Text = MultilingualOperation.GetTransText("Days");
+            CheckBox_DmCertUse.Text = MultilingualOperation.GetTransText("Use the DM certificate for 802.1x");
+            labelDot1xCa.Text = "802.1x " + MultilingualOperation.GetTransText("CA Certificate") + " :";
+            labelClientCert.Text = MultilingualOperation.GetTransText("Client Certificate") + " :";
+            labelClientKey.Text = MultilingualOperation.GetTransText("Client Key") + " :";
+            labelEapolId.Text = MultilingualOperation.GetTransText("EAPOL ID") + " :";
+            labelEapolPassword.Text = MultilingualOperation.GetTransText("EAPOL Password") + " :";
+            labelEap.Text = MultilingualOperation.GetTransText("EAP Type") + " / " + MultilingualOperation.GetTransText("EAPOL Version") + " :";
+            labelInterface.Text = MultilingualOperation.GetTransText("Interface Name") + " :";
             buttonOk.Text = MultilingualOperation.GetTransText("OK");
             buttonClose.Text = MultilingualOperation.GetTransText("Close");
         }
@@ -55,6 +64,38 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             Numeric_Validity.Value = Math.Max(Numeric_Validity.Minimum, Math.Min(Numeric_Validity.Maximum, data.ClientCertValidityPeriod));
             ComboBox_CommonNameOption.SelectedIndex = data.ClientCertCommonNameOption == 0 ? 0 : 1;
             Numeric_Alarm.Value = Math.Max(Numeric_Alarm.Minimum, Math.Min(Numeric_Alarm.Maximum, data.CertExpireAlarmDays));
+
+            // the values the devices take (their 802Dot1x attributes): EAP-TLS, EAPOL version 1 or 2
+            Data802Dot1x dot1x = Program.DMProject.Data802Dot1x;
+            ComboBox_EapType.Items.Add("EAP-TLS");
+            ComboBox_EapolVersion.Items.AddRange(new object[] { "1", "2" });
+            CheckBox_DmCertUse.Checked = dot1x.DmCertUse;
+            CheckBox_DmCertUse_CheckedChanged(null, EventArgs.Empty);
+            TextBox_Dot1xCaFile.Text = dot1x.CaCertPath;
+            TextBox_ClientCertFile.Text = dot1x.ClientCertPath;
+            TextBox_ClientKeyFile.Text = dot1x.ClientKeyPath;
+            TextBox_EapolId.Text = dot1x.EAPOLId;
+            TextBox_EapolPassword.Text = dot1x.EAPOLPassword;
+            ComboBox_EapType.SelectedIndex = Math.Max(0, ComboBox_EapType.Items.IndexOf(dot1x.EAPOLType));
+            ComboBox_EapolVersion.SelectedIndex = Math.Max(0, ComboBox_EapolVersion.Items.IndexOf(dot1x.EAPOLVersion));
+            TextBox_Interface.Text = dot1x.Interfacename;
+        }
+
+        // the certificate files are used only without the DM certificate
+        private void CheckBox_DmCertUse_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (System.Windows.Forms.Control control in new System.Windows.Forms.Control[] { TextBox_Dot1xCaFile, buttonDot1xCa, TextBox_ClientCertFile, buttonClientCert, TextBox_ClientKeyFile, buttonClientKey })
+                control.Enabled = !CheckBox_DmCertUse.Checked;
+        }
+
+        // "..." of an 802.1x file: the chosen file goes into the text box the button names (its Tag)
+        private void buttonFile_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "PEM (*.crt;*.cer;*.pem;*.key)|*.crt;*.cer;*.pem;*.key|All files (*.*)|*.*" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    ((TextBox)((Button)sender).Tag).Text = dialog.FileName;
+            }
         }
 
         private void buttonBrowse_Click(object sender, EventArgs e)
@@ -100,6 +141,16 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             data.ClientCertValidityPeriod = (int)Numeric_Validity.Value;
             data.ClientCertCommonNameOption = ComboBox_CommonNameOption.SelectedIndex;
             data.CertExpireAlarmDays = (int)Numeric_Alarm.Value;
+            Data802Dot1x dot1x = Program.DMProject.Data802Dot1x;
+            dot1x.DmCertUse = CheckBox_DmCertUse.Checked;
+            dot1x.CaCertPath = TextBox_Dot1xCaFile.Text.Trim();
+            dot1x.ClientCertPath = TextBox_ClientCertFile.Text.Trim();
+            dot1x.ClientKeyPath = TextBox_ClientKeyFile.Text.Trim();
+            dot1x.EAPOLId = TextBox_EapolId.Text;
+            dot1x.EAPOLPassword = TextBox_EapolPassword.Text;
+            dot1x.EAPOLType = (string)ComboBox_EapType.SelectedItem;
+            dot1x.EAPOLVersion = (string)ComboBox_EapolVersion.SelectedItem;
+            dot1x.Interfacename = TextBox_Interface.Text.Trim();
             Program.DMProject.SaveConfiguration();
 
             CustomMessageBox.Show(this, MultilingualOperation.GetTransText("Apply"), MultilingualOperation.GetTransText("OK"));
