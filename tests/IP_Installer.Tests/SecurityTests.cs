@@ -152,7 +152,8 @@ namespace IP_Installer.Tests
             DeviceCall.RsaKey(device);
             device.SecurityAttributes.Users.IsPasswordEncrypted = true;
             DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "add", Index = 5, UserID = "operator5", Password = "Op3rator-5", Enable = true, VideoProfileAccess = true, PTZAccess = true }, cb));
-            DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "update", Index = 5, UserID = "operator5", PTZAccess = false }, cb));
+            device.SecurityAttributes.Users.IsPasswordEncrypted = false; // then the password goes in the address: a '#' must not cut it
+            DeviceCall.Ok(cb => device.SetUsers(device, new UsersData { Method = "update", Index = 5, UserID = "operator5", Password = "Op#rator-6", PTZAccess = false }, cb));
             DeviceCall.Run(cb => device.GetUsers(cb));
             UsersData user = device.Security.Users.Find(u => u.UserID == "operator5");
             Assert.True(user.VideoProfileAccess);

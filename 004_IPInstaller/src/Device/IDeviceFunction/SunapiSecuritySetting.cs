@@ -237,7 +237,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                     else
                     {
-                        strRequest = strRequest + "&Password=" + userData.Password;
+                        strRequest = strRequest + "&Password=" + System.Web.HttpUtility.UrlEncode(userData.Password);
                         req = new SunapiWebRequest(device, strRequest, false);
                     }
                 }
