@@ -64,7 +64,7 @@ namespace DeviceStandIn
             // (802Dot1x: only whether each is installed; its client and CA certificates are listed with ssl and cacertificate)
             List<string> sec;
             var lines = (d.Store.TryGetValue(name, out sec) ? sec : new List<string>()).Where(l => !l.StartsWith("CertificateInUse=")).ToList();
-            if (kind == "ssl") lines.Add("CertificateInUse=" + (InUse(d) != null ? InUse(d).Name : d.Get(name, "CertificateInUse")));
+            if (kind == "ssl") lines.Add("CertificateInUse=" + (InUse(d)?.Name ?? d.Get(name, "CertificateInUse")));
             int n = 0;
             var shown = kind == "802Dot1x" ? new List<Cert>() : list.Concat(Certs(d, "802Dot1x").Where(c => c.Name == (kind == "ssl" ? "ClientCertificate" : "CACertificate")));
             foreach (var c in shown.Where(c => Der(c.Pem, "CERTIFICATE") != null))

@@ -293,21 +293,13 @@ namespace IP_Installer.Tests
             DeviceManagerSingleton.Instance.ClearDeviceList();
             DeviceManagerSingleton.Instance.AddDevice(device, device.Network.MacAddress, device.DeviceName);
             var macs = new List<string> { StandInCamera.Mac };
-            string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.snapshot-report.csv");
-            File.Delete(file);
             using (var form = new ReportForm(macs, new Dictionary<string, bool>()))
             {
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
                 var items = (CheckedListBox)typeof(ReportForm).GetField("checkedListBoxItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 for (int i = 0; i < items.Items.Count; i++)
                     items.SetItemChecked(i, (EnumReportActivate)items.Items[i] == EnumReportActivate.Image);
-                bool finished = false;
-                // as ReportForm.buttonStart_Click with CSV chosen
-                var report = new ReportKD(form, macs, (EnumReportActivate)typeof(ReportForm).GetMethod("SelectedItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), file, false, new Dictionary<string, bool>());
-                report.EventHappened += message => finished |= message == "finish";
-                report.InitReportKD();
-                report.GatherInformation();
-                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 30000));
+                ReportTests.Report(macs, (EnumReportActivate)typeof(ReportForm).GetMethod("SelectedItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null), 30000);
             }
         }
 

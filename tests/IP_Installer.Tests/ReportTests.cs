@@ -37,7 +37,7 @@ namespace IP_Installer.Tests
         }
 
         // ReportKD as ReportForm.buttonStart_Click runs it with CSV chosen; the lines of the file it writes
-        internal static string[] Report(List<string> macs, EnumReportActivate items)
+        internal static string[] Report(List<string> macs, EnumReportActivate items, int ms = 60000)
         {
             string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.report.csv");
             File.Delete(file);
@@ -50,7 +50,7 @@ namespace IP_Installer.Tests
                 report.InitReportKD();
                 report.GatherInformation();
                 // a read the device leaves unanswered is retried after the program's 25 s timeout
-                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 60000));
+                Assert.True(MessagePump.Until(() => finished && File.Exists(file), ms));
             }
             return File.ReadAllLines(file);
         }
