@@ -421,9 +421,20 @@ namespace IP_Installer
                 MultilingualOperation.GetTransText("Project") + " : " + Path.GetFileNameWithoutExtension(Program.DMProject.ConfigFilePath);
         }
 
+        /// <summary>
+        /// Recounts the tree; the path above the grid and the right panel's login counts follow it.
+        /// </summary>
         private void SetTreeviewStatusCount()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(SetTreeviewStatusCount));
+                return;
+            }
             MainTreeView.SetTreeviewStatusCount(treeViewDevice, _deviceManager);
+            if (_lastSelectionNode != null && _lastSelectionNode.TreeView != null)
+                textBox_fullPath.Text = _lastSelectionNode.FullPath;
+            mainGridView_SelectionChanged(mainGridView, EventArgs.Empty);
         }
 
         /// <summary>

@@ -8,8 +8,10 @@ using IP_Installer.Common;
 using IP_Installer.Common.Value;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.CloudConnector;
 using IP_Installer.UI.Main_Button_Function.NVR_Setup;
 using IP_Installer.userControl;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace IP_Installer.Tests
@@ -33,10 +35,12 @@ namespace IP_Installer.Tests
         public void Dispose() { StandInCamera.Stop(_process); }
     }
 
+    [Collection("camera")]
     public class RecorderTests : IClassFixture<StandInRecorder>
     {
         private readonly StandInRecorder _nvr;
-        public RecorderTests(StandInRecorder nvr) { _nvr = nvr; }
+        private readonly StandInCamera _camera;
+        public RecorderTests(StandInRecorder nvr, StandInCamera camera) { _nvr = nvr; _camera = camera; }
 
         // NVR Setup as opened from the main window; the list is filled from the recorder's backup
         private static NVRSetup Open(RemoteDevice recorder, out ListViewEx list)
@@ -103,6 +107,29 @@ namespace IP_Installer.Tests
                 EnumReportActivate.Videoanalysis2Check | EnumReportActivate.MotionDetection | EnumReportActivate.Profile | EnumReportActivate.DNS);
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("NVR-9000,127.0.0.1,00:09:18:B0:00:01,", lines[1]);
+        }
+
+        // Cloud Connector over a recorder, which has no apps and never answers their read, then a camera: the recorder's
+        // row is marked failed and the camera's is still read
+        [Fact]
+        public void CloudConnectorMarksTheRecorderAndReadsTheCameraAfterIt()
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            RemoteDevice recorder = _nvr.Recorder(), camera = _camera.Camera();
+            foreach (RemoteDevice device in new[] { recorder, camera })
+            {
+                Assert.Equal("Success", OpenSdkTests.Call(device.LoginAsync));
+                DeviceManagerSingleton.Instance.AddDevice(device, device.Network.MacAddress, device.DeviceName);
+            }
+            using (var form = new CloudConnector(new List<string> { recorder.Network.MacAddress, camera.Network.MacAddress }))
+            {
+                form.Show();
+                var grid = (RadGridView)form.Controls.Find("GridView_Device", true)[0];
+                Func<RemoteDevice, object> status = device => grid.Rows.First(row => device.Network.MacAddress.Equals(row.Cells["MacAddress"].Value)).Cells["AppStatus"].Value;
+                Assert.True(MessagePump.Until(() => status(camera) != null));
+                Assert.Equal("Fail", status(recorder));
+                Assert.Equal("Stopped", status(camera));
+            }
         }
     }
 }

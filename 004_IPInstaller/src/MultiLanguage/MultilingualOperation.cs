@@ -10,8 +10,8 @@ namespace IP_Installer.MultiLanguage
     /// Translates the program's English texts into the language the user chose (ChangeLanguageForm,
     /// DeviceConfig.UserLanguage). The translations of one language are in
     /// Language\&lt;language&gt;.txt beside the program: UTF-8, one "English text[TAB]translation" per
-    /// line, "\n" standing for a line break, lines starting with # ignored. A text without a
-    /// translation comes back as given; Language\English.txt gives the texts named by a key.
+    /// line, "\n" standing for a line break, lines starting with # ignored. A text the chosen
+    /// language lacks comes from Language\English.txt, which gives the texts named by a key, then as given.
     /// </summary>
     public static class MultilingualOperation
     {
@@ -56,7 +56,9 @@ namespace IP_Installer.MultiLanguage
                 string name = Language;
                 if (name != tableLanguage)
                 {
-                    table = LoadTable(name);
+                    table = LoadTable("English");
+                    foreach (KeyValuePair<string, string> pair in LoadTable(name))
+                        table[pair.Key] = pair.Value;
                     tableLanguage = name;
                 }
                 return table;

@@ -392,12 +392,19 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
                 // The completion source resolves as soon as the device replies. The reply is
                 // handled on a separate task, so this method does not wait for the grid update.
                 // The device's end is signalled through deviceInfo.CompletionSource instead.
-                device.GetOpenSdkInfo((RemoteDevice dev, string msg, object arg) =>
+                FunctionErrorCode result = device.GetOpenSdkInfo((RemoteDevice dev, string msg, object arg) =>
                 {
                     // 콜백을 별도 스레드에서 처리하여 비동기성 보장
                     Task.Run(() => UpdateCloudAppCheck_Queue(dev, msg, arg, deviceInfo));
                     tcs.SetResult(true);
                 });
+                // A device that doesn't serve the call (a recorder) never calls back: its row is
+                // marked as failed and the device ended, so the queue goes on.
+                if (!result.Equals(FunctionErrorCode.Success))
+                {
+                    UpdateCloudAppCheck_Queue(device, result.ToString(), null, deviceInfo);
+                    return;
+                }
                 await tcs.Task;
             }
             catch (Exception ex)
@@ -414,12 +421,17 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
 
             try
             {
-                device.StartOpenSdk("CloudConnector", (RemoteDevice dev, string msg, object arg) =>
+                FunctionErrorCode result = device.StartOpenSdk("CloudConnector", (RemoteDevice dev, string msg, object arg) =>
                 {
                     // 콜백을 별도 스레드에서 처리하여 비동기성 보장
                     Task.Run(() => StartOpenSdkCallback_Queue(dev, msg, arg, deviceInfo));
                     tcs.SetResult(true);
                 });
+                if (!result.Equals(FunctionErrorCode.Success))
+                {
+                    CompleteDeviceProcess(deviceInfo, false, result.ToString());
+                    return;
+                }
                 await tcs.Task;
             }
             catch (Exception ex)
@@ -436,12 +448,17 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
 
             try
             {
-                device.GetCloudConnection((RemoteDevice dev, string msg, object arg) =>
+                FunctionErrorCode result = device.GetCloudConnection((RemoteDevice dev, string msg, object arg) =>
                 {
                     // 콜백을 별도 스레드에서 처리하여 비동기성 보장
                     Task.Run(() => UpdateAPPInfo_Queue(dev, msg, arg, deviceInfo));
                     tcs.SetResult(true);
                 });
+                if (!result.Equals(FunctionErrorCode.Success))
+                {
+                    CompleteDeviceProcess(deviceInfo, false, result.ToString());
+                    return;
+                }
                 await tcs.Task;
             }
             catch (Exception ex)
