@@ -87,18 +87,24 @@ namespace DeviceStandIn
             return Certs(d, "ssl").FirstOrDefault(c => c.Name == used && Der(c.Key ?? "", "RSA PRIVATE KEY") != null);
         }
 
-        // the installed certificate with its key, as the TLS server takes it (Mono builds the PKCS#12)
+        // the installed certificate with its key, as the TLS server takes it
         static X509Certificate2 ServedCertificate(Cert c)
         {
             lock (Served)
             {
                 X509Certificate2 x;
                 if (Served.TryGetValue(c.Pem + c.Key, out x)) return x;
-                var p12 = new Mono.Security.X509.PKCS12 { Password = "stand-in" };
-                p12.AddCertificate(new Mono.Security.X509.X509Certificate(Der(c.Pem, "CERTIFICATE")));
-                p12.AddPkcs8ShroudedKeyBag(Mono.Security.Cryptography.PKCS8.PrivateKeyInfo.DecodeRSA(Der(c.Key, "RSA PRIVATE KEY")));
-                return Served[c.Pem + c.Key] = new X509Certificate2(p12.GetBytes(), "stand-in");
+                return Served[c.Pem + c.Key] = WithKey(Der(c.Pem, "CERTIFICATE"), Mono.Security.Cryptography.PKCS8.PrivateKeyInfo.DecodeRSA(Der(c.Key, "RSA PRIVATE KEY")));
             }
+        }
+
+        // a certificate (DER) with its key in one: Mono builds the PKCS#12 that carries the key
+        static X509Certificate2 WithKey(byte[] certificate, System.Security.Cryptography.RSA key)
+        {
+            var p12 = new Mono.Security.X509.PKCS12 { Password = "stand-in" };
+            p12.AddCertificate(new Mono.Security.X509.X509Certificate(certificate));
+            p12.AddPkcs8ShroudedKeyBag(key);
+            return new X509Certificate2(p12.GetBytes(), "stand-in");
         }
     }
 }

@@ -27,7 +27,7 @@ namespace DeviceStandIn
         }
 
         // the installed certificate HTTPS is set to use, else a self-signed one named for the device's address, valid from
-        // yesterday for ten years; Mono builds the PKCS#12 that carries the key
+        // yesterday for ten years
         static X509Certificate2 Certificate(Device d)
         {
             lock (Certificates)
@@ -44,10 +44,7 @@ namespace DeviceStandIn
                         SerialNumber = new byte[] { 1 }, IssuerName = "CN=" + d.Ip, SubjectName = "CN=" + d.Ip, Hash = "SHA256",
                         NotBefore = DateTime.UtcNow.AddDays(-1), NotAfter = DateTime.UtcNow.AddYears(10), SubjectPublicKey = d.Rsa
                     };
-                    var p12 = new Mono.Security.X509.PKCS12 { Password = d.Mac };
-                    p12.AddCertificate(new Mono.Security.X509.X509Certificate(b.Sign(d.Rsa)));
-                    p12.AddPkcs8ShroudedKeyBag(d.Rsa);
-                    return Certificates[d] = new X509Certificate2(p12.GetBytes(), d.Mac);
+                    return Certificates[d] = WithKey(b.Sign(d.Rsa), d.Rsa);
                 }
             }
         }
