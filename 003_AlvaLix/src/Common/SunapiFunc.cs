@@ -420,8 +420,14 @@ namespace AlvaLix.Common
             catch (WebException e)
             {
                 Debug.Write(e.Message);
-                // Only a WebException reports "Fail". If the request completed, "OK" is reported
+                // A failed request or an unreadable reply reports "Fail". If the request completed, "OK" is reported
                 // with the channel, even when the status was not 200 and nothing was parsed.
+                _callback.Invoke(_device, "Fail", null);
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Write(e.Message);
                 _callback.Invoke(_device, "Fail", null);
                 return;
             }
@@ -1013,6 +1019,16 @@ namespace AlvaLix.Common
                 Debug.Write(e.Message);
                 return EnumList.FuncResult.Fail;
             }
+            catch (HttpRequestException e)
+            {
+                Debug.Write(e.Message);
+                return EnumList.FuncResult.Fail;
+            }
+            catch (TaskCanceledException e)
+            {
+                Debug.Write(e.Message);
+                return EnumList.FuncResult.Fail;
+            }
         }
 
         /// <summary>
@@ -1177,7 +1193,7 @@ namespace AlvaLix.Common
         }
         public EnumList.FuncResult GetConfigurationObjectdetection(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, int[] channels)
         {
-            string strChannel = string.Empty;
+            string strChannel = ConvertArrayToString(channels);
 
             string strReq = $"/opensdk/WiseAI/configuration/objectdetection?channel={strChannel}";
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseConfigurationObjectdetection));
@@ -1191,7 +1207,7 @@ namespace AlvaLix.Common
         {
             string strChannel = ConvertArrayToString(channels);
 
-            string strReq = $"/opensdk/WiseAI/configuration/capability?channel={strChannel}";
+            string strReq = $"/opensdk/WiseAI/configuration/objectdetection/options?channel={strChannel}";
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseConfigurationObjectdetectionOptions));
         }
 
@@ -1293,7 +1309,7 @@ namespace AlvaLix.Common
         {
             string strChannel = ConvertArrayToString(channels);
 
-            string strReq = $"/opensdk/WiseAI/configuration/linecrossing/options?channel={strChannel}";
+            string strReq = $"/opensdk/WiseAI/configuration/analyticsexcludesettings?channel={strChannel}";
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseGetConfigurationAnalyticsexcludesettings));
         }
         public EnumList.FuncResult PutConfigurationAnalyticsexcludesettings(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, string data)
@@ -1379,7 +1395,8 @@ namespace AlvaLix.Common
         }
         public EnumList.FuncResult ConfigurationValueEachParamsSettingGet(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, int[] channels)
         {
-            string strReq = $"/opensdk/WiseAI/configuration/commonanalyticssettings/options?channel={channels}";
+            string strChannel = ConvertArrayToString(channels);
+            string strReq = $"/opensdk/WiseAI/configuration/commonanalyticssettings/options?channel={strChannel}";
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseConfigurationValueEachParamsSettingGet));
         }
         public EnumList.FuncResult ConfigurationCommonAnalyticsSettingPut(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, string jsonData)
@@ -1593,7 +1610,7 @@ namespace AlvaLix.Common
         public EnumList.FuncResult ConfigurationObjectcountingReport(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, int[] channels)
         {
             // 	/opensdk/WiseAI/configuration/objectcounting/report?channel={*각채널번호}	각채널번호 각채널번호 1, 2 형태구분값-(콤마)
-            string strReq = $"/opensdk/WiseAI/configuration/objectcounting/report?channel={channels}";
+            string strReq = $"/opensdk/WiseAI/configuration/objectcounting/report?channel={string.Join(",", channels)}";
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseConfigurationObjectcountingReport));
         }
         /// <summary>
