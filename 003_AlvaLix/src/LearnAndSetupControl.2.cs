@@ -480,6 +480,8 @@ namespace AlvaLix
                                 // The drawn box and its "WH-" label are rounded up to the next
                                 // multiple of 4 on each side. A width of 37 is drawn as 40, and a
                                 // width of 40 stays 40. The stored region is unchanged.
+                                rectRect.Width = (float)Math.Ceiling(rectRect.Width);
+                                rectRect.Height = (float)Math.Ceiling(rectRect.Height);
                                 while (rectRect.Width % 4 != 0)
                                     rectRect.Width += 1;
                                 while (rectRect.Height % 4 != 0)
@@ -668,8 +670,9 @@ namespace AlvaLix
                 // The detector is reinitialised first, so the sensitivity (80) and the empty
                 // colour slots written to the file below are the reset defaults.
                 InitAlvaLix();
-                // This requires an item to be selected in lvObj; SelectedItems[0] is read without
-                // a check.
+                // With no item selected in lvObj there is no object file to update.
+                if (lvObj.SelectedItems.Count == 0)
+                    return;
                 String objName = lvObj.SelectedItems[0].SubItems[2].Text;
                 FileInfo file = new FileInfo(Path.Combine(objectDirPath, objName, objName + ".json"));
                 if (file.Exists)
