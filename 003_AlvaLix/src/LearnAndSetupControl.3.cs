@@ -748,8 +748,8 @@ namespace AlvaLix
         }
 
         /// <summary>
-        /// Shows the reconnecting state, then reopens the channel. Any channel other than 1 falls
-        /// back to channel 2.
+        /// Shows the reconnecting state, then reopens the active channel. With none of channels 1,
+        /// 3 or 4 checked, it falls back to channel 2.
         /// </summary>
         private void button1_Click_1(object sender, EventArgs e)
         {
@@ -772,6 +772,14 @@ namespace AlvaLix
                 if (btnCh1.Checked == true)
                     {
                     btnCh1_Click(sender, e);
+                    }
+                else if (btnCh3.Checked == true)
+                    {
+                    btnCh3_Click(sender, e);
+                    }
+                else if (btnCh4.Checked == true)
+                    {
+                    btnCh4_Click(sender, e);
                     }
                 else
                     {
