@@ -237,6 +237,13 @@ namespace AlvaLix
 					MessageBox.Show(MultilingualOperation.GetTransText("Image import failed."), MultilingualOperation.GetTransText("Alert"), MessageBoxButtons.OK);
 					return;
 				}
+				finally
+				{
+					if (img != null)
+					{
+						img.Dispose();
+					}
+				}
 			}
 		}
 		/// <summary>
