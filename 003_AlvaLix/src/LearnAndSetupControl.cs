@@ -877,7 +877,8 @@ namespace AlvaLix
         public bool HasObjectCrop()
         {
             // Reads the first selected item of the object list.
-            string labelName = lvObj.SelectedItems[0].SubItems[2].Text;
+            // Falls back to "New Object" when no entry is selected, as MouseUp does.
+            string labelName = lvObj.SelectedItems.Count > 0 ? lvObj.SelectedItems[0].SubItems[2].Text : "New Object";
 
             FileInfo jsonFile = new FileInfo(Path.Combine(objectDirPath, labelName, labelName + ".json"));
             if (jsonFile.Exists)
