@@ -41,6 +41,8 @@ namespace IP_Installer.Common
 					return "device_spd";
                 case DeviceProtocolType.DeviceIOBox:
                     return "device_IOBox";
+                case DeviceProtocolType.DeviceNWS:
+                    return "device_NWS";
 				case DeviceProtocolType.DeviceLEDBox:
 					return "device_LEDBox";
 				case DeviceProtocolType.DeviceEmergencyBell:
