@@ -59,12 +59,14 @@ namespace IP_Installer.Common
                         }
                     }
                     MessageBox.Show("고유 정보를 확인 할 수 없습니다.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return false;
                 }
                 
             }
             catch
             {
                 MessageBox.Show("고유 정보를 확인 할 수 없습니다.", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
             }
 
             return true;
