@@ -459,6 +459,11 @@ namespace IP_Installer.Common
             {
                 try
                 {
+                    if (e.Error != null || e.Cancelled)
+                    {
+                        throw e.Error ?? new OperationCanceledException();
+                    }
+
                     if (_callback != null)
                     {
                         _callback.Invoke(e.UserState, 100, IP_Installer.MultiLanguage.MultilingualOperation.GetTransText("Extracting"));
@@ -486,7 +491,10 @@ namespace IP_Installer.Common
                     if (info != null)
                     {
                         File.Delete(info.OutputFilePath);
-                        Directory.Delete(info.OutputDir, true);
+                        if (Directory.Exists(info.OutputDir))
+                        {
+                            Directory.Delete(info.OutputDir, true);
+                        }
 
                         if (_callback != null)
                         {
