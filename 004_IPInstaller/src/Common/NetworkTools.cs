@@ -54,6 +54,11 @@ namespace IP_Installer.Common
         {
             string strTtl = "-";
             string strTime = "-";
+            if (e.Reply == null)
+            {
+                callback(e.UserState.ToString(), strTtl, strTime, IPStatus.Unknown.ToString());
+                return;
+            }
             if (e.Reply.Status.Equals(IPStatus.Success))
             {
                 strTtl = e.Reply.Options.Ttl.ToString();
@@ -107,6 +112,13 @@ namespace IP_Installer.Common
             PingReply reply = e.Reply;
             string strIP = (string)e.UserState;
 
+            if (reply == null)
+            {
+                callback(strIP, "[" + ttl.ToString() + "]", "*", IPStatus.Unknown.ToString());
+                callback(strIP, "-", "-", "Tracert Finished");
+                return;
+            }
+
             switch (reply.Status)
             {
                 case IPStatus.Success:
@@ -133,7 +145,7 @@ namespace IP_Installer.Common
                 callback(strIP, "[" + ttl.ToString() + "]", "*", reply.Status.ToString());
 
             // Each run ends with one "Tracert Finished" callback, either when the target is
-            // reached or unreachable or after hop 30.
+            // reached or unreachable, after hop 30, or when a probe fails.
             if (isDestination == true)
             {
                 callback(strIP, "-", "-", "Tracert Finished");
