@@ -175,12 +175,13 @@ namespace CustomControls
             // draws the base panel.
             if (!_StartPaint)
             {
+                _StartPaint = true;
                 UpdateBackgroundImage();
             }
             else
             {
                 base.OnPaintBackground(e);
-                if (e.Graphics != null)
+                if (e.Graphics != null && _ControlImage != null)
                     e.Graphics.DrawImage(_ControlImage, 0, 0);
             }
         }
@@ -224,8 +225,8 @@ namespace CustomControls
                 }
                 else if (_BackgroundImageSet[3] != null)
                 {
-                    int nStateX = _BackgroundImageSet[3].Width;
-                    int nSrcHeight = _BackgroundImageSet[0].Height;
+                    int nStateX = _BackgroundImageSet[3].Width / 4;
+                    int nSrcHeight = _BackgroundImageSet[3].Height;
                     int _nState = (this.Enabled) ? _State : 3;
                     CommonLib.DrawImage(graphics, _BackgroundImageSet[3], 0, 0, _ControlImage.Width, _ControlImage.Height, nStateX * _nState, 0, nStateX, nSrcHeight);
                 }
