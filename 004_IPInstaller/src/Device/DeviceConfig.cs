@@ -285,17 +285,16 @@ namespace IP_Installer.Device
                 StatusMonitorLogPath = encription.DecryptXml(GetElVal(user, "StatusMonitorLogPath"));
                 StatusMonitorLogDeleteDay = encription.DecryptXml(GetElVal(user, "StatusMonitorLogDeleteDay"));
                 SearchTime = encription.DecryptXml(GetElVal(user, "SearchTime"));
-                // bool.Parse throws FormatException on the empty string that GetElVal returns for
-                // a missing element. The legacy branch has no fallback for this.
-                AutoStatusUpdate = bool.Parse(encription.DecryptXml(GetElVal(user, "AutoStatusUpdate")));
+                // A blank or missing boolean keeps the current value, as in the version 2 branch.
+                AutoStatusUpdate = bool.Parse(PreferNewIfNotEmpty(AutoStatusUpdate.ToString(), encription.DecryptXml(GetElVal(user, "AutoStatusUpdate"))));
                 BrowserName = encription.DecryptXml(GetElVal(user, "BrowserName"));
                 BrowserPath = encription.DecryptXml(GetElVal(user, "BrowserPath"));
                 DeviceDefaultID = encription.DecryptXml(GetElVal(user, "DeviceDefaultID"));
                 DeviceDefaultPassword = encription.DecryptXml(GetElVal(user, "DeviceDefaultPassword"));
                 GraphDataPath = encription.DecryptXml(GetElVal(user, "GraphDataPath"));
-                SupportDvrChangePassword = bool.Parse(encription.DecryptXml(GetElVal(user, "SupportDvrChangePassword")));
+                SupportDvrChangePassword = bool.Parse(PreferNewIfNotEmpty(SupportDvrChangePassword.ToString(), encription.DecryptXml(GetElVal(user, "SupportDvrChangePassword"))));
                 TimeSyncPeriod = encription.DecryptXml(GetElVal(user, "TimeSyncPeriod"));
-                AutoLoadProject = bool.Parse(encription.DecryptXml(GetElVal(user, "AutoLoadProject")));      // 파일에 없으면 빈 문자열 주의
+                AutoLoadProject = bool.Parse(PreferNewIfNotEmpty(AutoLoadProject.ToString(), encription.DecryptXml(GetElVal(user, "AutoLoadProject"))));      // 파일에 없으면 빈 문자열 주의
                 LoadProjectPath = encription.DecryptXml(GetElVal(user, "LoadProjectPath"));
                 // 5) 리스트 항목
                 var projectPathList = root.Element("ProjectPathList");
