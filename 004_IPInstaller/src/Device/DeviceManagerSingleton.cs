@@ -112,9 +112,8 @@ namespace IP_Installer.Device
             try
             { 
                 // For an existing MAC with a different IP the call returns AlreadyExist and leaves
-                // the stored device alone. With the same IP it falls through to Add, which throws
-                // ArgumentException for the duplicate key; only ArgumentNullException is caught
-                // here.
+                // the stored device alone. With the same IP it falls through to Add, whose
+                // ArgumentException for the duplicate key is reported as AlreadyExist.
                 if (_deviceList.ContainsKey(device.Network.MacAddress))
                 {
                     if (!_deviceList[device.Network.MacAddress].Network.IPAddress.Equals(device.Network.IPAddress))
@@ -135,6 +134,11 @@ namespace IP_Installer.Device
                 Trace.WriteLine("[AddDevice]"+e);
                 refDevice = null;
                 return FunctionErrorCode.InvalidArgument;
+            }
+            catch (ArgumentException)
+            {
+                refDevice = null;
+                return FunctionErrorCode.AlreadyExist;
             }
         }
         /// <summary>
@@ -297,7 +301,7 @@ namespace IP_Installer.Device
 
                             // IsUpdate is set only when the model name is longer than the name
                             // held before it. For example "AB" replaced by "ABCD" sets it.
-                            if (oldName.Length < modelName.Length)
+                            if (modelName != null && oldName.Length < modelName.Length)
                             {
                                 _deviceList[mac].IsUpdate = true;
                             }
