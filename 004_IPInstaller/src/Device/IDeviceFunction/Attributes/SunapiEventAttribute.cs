@@ -57,6 +57,7 @@ namespace IP_Installer.Device.IDeviceFunction.Attributes
         private void ResponseGetAttributeEvent(IAsyncResult result)
         {
             String status = "";
+            bool redirected = false;
 
             try
             {
@@ -78,8 +79,8 @@ namespace IP_Installer.Device.IDeviceFunction.Attributes
                     SunapiWebRequest request = new SunapiWebRequest(device, location, true);
 
                     ThreadPool.RegisterWaitForSingleObject(request.BeginGetResponse(new AsyncCallback(ResponseGetAttributeEvent)).AsyncWaitHandle, Timeout, null, 25000, true);
-                    // This return also runs the finally block, so the callback fires once for the
-                    // redirect hop and again when the redirected request completes.
+                    // The callback is left to the redirected request, so it fires once.
+                    redirected = true;
                     return;
                 }
 
@@ -87,7 +88,7 @@ namespace IP_Installer.Device.IDeviceFunction.Attributes
                 webResponse.Close();
 
             }
-            catch (WebException fail)
+            catch (Exception fail)
             {
                 Console.WriteLine(fail.Message.ToString());
             }
@@ -95,8 +96,11 @@ namespace IP_Installer.Device.IDeviceFunction.Attributes
             {
                 // The status comes from the device state even when the request failed, since
                 // WebExceptionStatus.Success is passed regardless of the outcome.
-                status = device.StateCheck(WebExceptionStatus.Success);
-                callback(device, status, null);
+                if (!redirected)
+                {
+                    status = device.StateCheck(WebExceptionStatus.Success);
+                    callback(device, status, null);
+                }
             }
         }
 
