@@ -351,7 +351,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                 reqString += "&IrisMode=" + exposureData.Iris;
             }
             // An iris F-number is sent only in Manual iris mode.
-            if (!string.IsNullOrEmpty(exposureData.IrisFNo) && exposureData.Iris.Equals("Manual"))
+            if (!string.IsNullOrEmpty(exposureData.IrisFNo) && "Manual".Equals(exposureData.Iris))
             {
                 reqString += "&IrisFno=" + exposureData.IrisFNo;
             }
@@ -443,6 +443,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         {
             String resultString = "";
             SsdrData tmpData = new SsdrData();
+            bool redirected = false;
             try
             {
                 HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
@@ -458,6 +459,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     System.Threading.ThreadPool.RegisterWaitForSingleObject(
                         webReq.BeginGetResponse(new AsyncCallback(ResponseSetExposure)).AsyncWaitHandle,
                             new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                    redirected = true;
                     return;
                 }
                 // OK코드 확인
@@ -491,7 +493,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     // SetExposure.
                     SetExposureBrightness();
                 }
-                else
+                else if (!redirected)
                 {
                     callback(device, resultString, tmpData);
                 }   
@@ -862,7 +864,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                 reqString += "&Mode=" + data.IrMode;
             }
             // The IR level is sent only in Manual mode.
-            if (data.IrLevel != null && data.IrMode.Equals("Manual"))
+            if (data.IrLevel != null && "Manual".Equals(data.IrMode))
             {
                 reqString += "&Level=" + data.IrLevel;
             }
@@ -889,6 +891,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         {
             string resultString = "";
             SsdrData tmpData = new SsdrData();
+            bool redirected = false;
             try
             {
                 HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
@@ -904,6 +907,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     System.Threading.ThreadPool.RegisterWaitForSingleObject(
                         webReq.BeginGetResponse(new AsyncCallback(ResponseSet)).AsyncWaitHandle,
                             new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                    redirected = true;
                     return;
                 }
                 
@@ -938,7 +942,10 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 // This runs on every path except a redirect, including after an exception. The
                 // data argument is always an empty SsdrData.
-                callback(device, resultString, tmpData);
+                if (!redirected)
+                {
+                    callback(device, resultString, tmpData);
+                }
             }
         }
 
@@ -964,6 +971,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         {
             String resultString = "";
             string[] words = null;
+            bool redirected = false;
 
             try
             {
@@ -980,6 +988,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     System.Threading.ThreadPool.RegisterWaitForSingleObject(
                         webReq.BeginGetResponse(new AsyncCallback(ResponseMultiLineOverlay)).AsyncWaitHandle,
                             new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                    redirected = true;
                     return;
                 }
 
@@ -1007,7 +1016,10 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             finally
             {
-                callback(device, resultString, words);
+                if (!redirected)
+                {
+                    callback(device, resultString, words);
+                }
             }
         }
     }
