@@ -48,6 +48,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         private void ResponseGetData(IAsyncResult result)
         {
             String status = "";
+            bool redirected = false;
             // Created before the request completes so the callback always receives an object.
             // After a failure that object may be partly filled or empty, while "Timeout
             // NotConnect" passes null instead.
@@ -69,13 +70,14 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     SunapiWebRequest request = new SunapiWebRequest(_device, location, true);
 
                     ThreadPool.RegisterWaitForSingleObject(request.BeginGetResponse(new AsyncCallback(ResponseGetData)).AsyncWaitHandle, Timeout, null, 25000, true);
+                    redirected = true;
                     return;
                 }
 
                 if (!ReadData(webResponse, data).Equals(FunctionErrorCode.Success))
                 {
-                    // An empty status means success, and "Fail" means the response was "NG" or
-                    // could not be parsed.
+                    // An empty status means success, and "Fail" means the response was "NG",
+                    // could not be parsed, or the request failed.
                     status = "Fail";
                 }
 
@@ -85,10 +87,14 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             catch (WebException fail)
             {
                 Console.WriteLine("[ResponseGetData]"+fail.Message.ToString());
+                status = "Fail";
             }
             finally
             {
-                callback(this._device, status, data);
+                if (!redirected)
+                {
+                    callback(this._device, status, data);
+                }
             }
         }
 
