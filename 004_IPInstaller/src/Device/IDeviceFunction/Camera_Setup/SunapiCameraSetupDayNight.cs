@@ -81,7 +81,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 // After a network error, the status is taken from the device state instead of
                 // being left empty.
-                status = device.StateChange(WebExceptionStatus.Success, "");
+                status = device.StateChange(fail.Status, "");
                 Console.WriteLine("[ResponseGetDayNight]" + fail.Message.ToString());
             }
             finally
