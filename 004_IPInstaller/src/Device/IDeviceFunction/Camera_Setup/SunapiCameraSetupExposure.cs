@@ -64,6 +64,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         private void ResponseGetData(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
 
             try
             {
@@ -91,6 +92,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetData)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
+                        redirected = true;
                         return;
                     }
                 }
@@ -106,23 +108,25 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             catch (WebException e)
             {
                 // After a WebException the finally block still runs; strResult is whatever
-                // StateChange returns, so the second request goes out unless it returns "Fail".
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                // StateChange returns, so the second request goes out only if it returns "".
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine("[Exposure][ResponseGetData]" + e.Message.ToString());
                 return;
             }
             finally
             {
-                // Only a failed parse stops the chain here; otherwise the callback is left to the
+                // A failed parse or a request error stops the chain here; otherwise the callback is left to the
                 // image-enhancement step, which passes back the shared exposureData.
-                if (strResult.Equals("Fail"))
+                if (redirected)
+                {
+                    // The redirected exposure reply continues the chain.
+                }
+                else if (!strResult.Equals(""))
                 {
                     callback(device, strResult, null);
                 }
                 else
                 {
-                    // This also runs after a redirect has been started, so the redirected exposure
-                    // request and the image-enhancement request are in flight together.
                     GetImageEnahncemnts();
                 }
             }
@@ -130,6 +134,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         private void ResponseGetImageEnhancementsData(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
 
             try
             {
@@ -151,6 +156,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetImageEnhancementsData)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
+                        redirected = true;
                         return;
                     }
                 }
@@ -165,7 +171,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             catch (WebException e)
             {
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine("[Exposure][ResponseGetImageEnhancementsData]" + e.Message.ToString());
                 return;
             }
@@ -173,7 +179,10 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 // The callback gets exposureData even when strResult is "Fail", so the caller must
                 // check the string before using the values.
-                callback(device, strResult, exposureData);
+                if (!redirected)
+                {
+                    callback(device, strResult, exposureData);
+                }
             }
         }
         private FunctionErrorCode GetImageEnahncemnts()
