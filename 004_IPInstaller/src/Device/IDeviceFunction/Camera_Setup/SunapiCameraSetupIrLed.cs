@@ -54,6 +54,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         private void ResponseGetIrLedData(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
             // A new IrLedData per reply, so a redirected request starts from empty values.
             IrLedData data = new IrLedData();
 
@@ -79,8 +80,8 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetIrLedData)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
-                        // The finally block also runs on this path, so the callback gets empty
-                        // data before the redirected reply arrives.
+                        // The callback is left to the redirected reply on this path.
+                        redirected = true;
                         return;
                     }
                 }
@@ -104,9 +105,12 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             finally
             {
-                // Runs on every path, including after a WebException, with whatever StateChange
-                // returned as the result string.
-                callback(device, strResult, data);
+                // Runs on every path except a followed redirect, including after a WebException,
+                // with whatever StateChange returned as the result string.
+                if (!redirected)
+                {
+                    callback(device, strResult, data);
+                }
             }
         }
         private FunctionErrorCode ReadIrLedData(HttpWebResponse httpWebResponse, IrLedData data)
