@@ -110,9 +110,10 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     {
                         if (line.Equals("\r\n") || line.Equals(""))
                         {
-                            // An entry is stored only on a blank line and only once its Enable
-                            // value is set. The last entry is kept only if the body ends with a
-                            // line break, which yields a trailing empty line after the split.
+                            // An entry is stored on a blank line or when the next index starts,
+                            // and only once its Enable value is set. The last entry is kept only
+                            // if the body ends with a line break, which yields a trailing empty
+                            // line after the split.
                             if (!string.IsNullOrEmpty(tmpData.Enable))
                             {
                                 dataList.Add(tmpData);
@@ -133,6 +134,13 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                             if (tmepIndex == "0")
                             {
                                 tmepIndex = this.index;
+                            }
+
+                            if (!string.IsNullOrEmpty(tmpData.Index) && tmpData.Index != this.index)
+                            {
+                                if (!string.IsNullOrEmpty(tmpData.Enable))
+                                    dataList.Add(tmpData);
+                                tmpData = new CameraMultiLineOverlayData();
                             }
 
                             tmpData.Index = this.index;
