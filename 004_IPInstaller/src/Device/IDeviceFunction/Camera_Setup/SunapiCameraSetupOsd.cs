@@ -101,7 +101,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 // Here a WebException falls through to the callback below, which gets the
                 // StateChange result and empty data.
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine(e.Message.ToString());
             }
             callback(device, strResult, data);
