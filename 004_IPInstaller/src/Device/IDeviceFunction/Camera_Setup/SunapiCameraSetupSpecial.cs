@@ -57,6 +57,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             string strResult = "";
             // A fresh CameraSpecialData per reply; all its values stay as strings.
             CameraSpecialData data = new CameraSpecialData();
+            bool redirected = false;
 
             try
             {
@@ -80,8 +81,8 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetCameaSpecialData)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
-                        // The finally block fires the callback now with empty data, and again when
-                        // the redirected reply is handled.
+                        // The redirected reply delivers the callback, so the finally block skips it here.
+                        redirected = true;
                         return;
                     }
                 }
@@ -99,7 +100,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             catch (WebException e)
             {
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine(e.Message.ToString());
                 // The finally block still delivers data, which may be empty, with the StateChange
                 // result.
@@ -107,7 +108,8 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             finally
             {
-                callback(device, strResult, data);
+                if (!redirected)
+                    callback(device, strResult, data);
             }
         }
         private FunctionErrorCode ReadCameraSpecialData(HttpWebResponse httpWebResponse, CameraSpecialData data)
