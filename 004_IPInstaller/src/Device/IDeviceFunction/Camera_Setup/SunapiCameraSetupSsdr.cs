@@ -56,6 +56,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             string strResult = "";
             // Created per reply, so a redirected request starts with default values.
             SsdrData data = new SsdrData();
+            bool redirected = false;
 
             try
             {
@@ -78,6 +79,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetSsdr)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
+                        redirected = true;
                         return;
                     }
                 }
@@ -95,13 +97,14 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             catch (WebException e)
             {
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine(e.Message.ToString());
                 return;
             }
             finally
             {
-                callback(device, strResult, data);
+                if (!redirected)
+                    callback(device, strResult, data);
             }
         }
         private FunctionErrorCode ReadSsdr(HttpWebResponse httpWebResponse, SsdrData ssdr)
