@@ -56,6 +56,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             string strResult = "";
             // Created per reply, so a failed or empty read hands back default values.
             WhiteBalanceData data = new WhiteBalanceData();
+            bool redirected = false;
 
             try
             {
@@ -79,6 +80,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                                 new AsyncCallback(ResponseGetWhiteBalance)).AsyncWaitHandle,
                                 new WaitOrTimerCallback(Timeout), null, 25000, true
                             );
+                        redirected = true;
                         return;
                     }
                 }
@@ -96,14 +98,16 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             catch (WebException e)
             {
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine(e.Message.ToString());
                 return;
             }
             finally {
-                // Runs on every path, including redirects, so a redirected read calls back twice:
-                // first empty, then with the final reply.
-                callback(device, strResult, data);
+                // Runs on every path except a followed redirect, whose final reply calls back instead.
+                if (!redirected)
+                {
+                    callback(device, strResult, data);
+                }
             }
         }
         private FunctionErrorCode ReadWhiteBalance(HttpWebResponse httpWebResponse, WhiteBalanceData data)
