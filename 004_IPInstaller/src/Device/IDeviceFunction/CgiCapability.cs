@@ -392,7 +392,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (Exception e)
             {
-                throw e;
+                localDeviceSpec = null;
+                return FunctionErrorCode.Fail;
             }
             return FunctionErrorCode.Success;
         }
