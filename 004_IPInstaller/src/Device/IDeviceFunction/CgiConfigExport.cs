@@ -53,6 +53,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     ThreadPool.RegisterWaitForSingleObject(requestRedirect.BeginGetResponse(new AsyncCallback(ResponseAsync)).AsyncWaitHandle, Timeout, null, 25 * 1000, true);
                     return;
                 }
+                response.Close();
             }
             catch (WebException exc)
             {
