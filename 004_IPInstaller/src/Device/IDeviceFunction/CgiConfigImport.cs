@@ -12,7 +12,7 @@ namespace IP_Installer.Device.IDeviceFunction
 {
     /// <summary>
     /// Downloads a device's settings backup into a local file. The open stream _fs is owned by this
-    /// instance and is closed only from ResponseAsync.
+    /// instance and is closed from ResponseAsync, or from RequsetAsync if the request cannot start.
     /// </summary>
     class CgiConfigImport : ICgiConfigImport
     {
@@ -40,7 +40,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 _fs = dlg.OpenFile();
                 _fileName = dlg.FileName;
                 // This path never sets _callback. Any completion or timeout then invokes the field
-                // left from an earlier call, or null.
+                // left from an earlier call, if there is one.
                 functionErrCode = RequsetAsync(device);
             }
 
@@ -49,9 +49,9 @@ namespace IP_Installer.Device.IDeviceFunction
 
         public FunctionErrorCode ConfigImportAsync(RemoteDevice device, string fullPath, string fileName, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
-            // OpenOrCreate does not truncate. If the existing file is longer than the new backup,
-            // its tail stays after the written bytes.
-            _fs = File.Open(fullPath, FileMode.OpenOrCreate);
+            // Create truncates an existing file, so no tail of an older, longer file stays after
+            // the written bytes.
+            _fs = File.Open(fullPath, FileMode.Create);
             _fileName = fileName;
             _callback = callback;
             _device = device;
@@ -98,6 +98,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     catch (Exception e)
                     {
                         MessageBox.Show(e.ToString());
+                        throw new WebException(e.Message, e, WebExceptionStatus.ReceiveFailure, null);
                     }
                 }
 
@@ -112,13 +113,15 @@ namespace IP_Installer.Device.IDeviceFunction
                 _fs.Close();
                 DeleteFile(_fileName);
                 convertEvent = _device.StateChange(exc.Status, "");
-                _callback(_device, convertEvent, null);
+                if (_callback != null)
+                    _callback(_device, convertEvent, null);
                 return;
             }
             _fs.Flush();
             _fs.Close();
             convertEvent = _device.StateChange(WebExceptionStatus.Success, "");
-            _callback(_device, convertEvent, null);
+            if (_callback != null)
+                _callback(_device, convertEvent, null);
         }
 
         private FunctionErrorCode RequsetAsync(RemoteDevice device)
@@ -131,11 +134,12 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException exc)
             {
-                // The file is removed if starting the request fails, but _fs is not closed at this
-                // point.
+                // The file is closed and removed if starting the request fails.
+                _fs.Close();
                 DeleteFile(_fileName);
                 var convertEvent = _device.StateChange(exc.Status, "");
-                _callback(_device, convertEvent, null);
+                if (_callback != null)
+                    _callback(_device, convertEvent, null);
             }
             
             return FunctionErrorCode.Success;
@@ -169,7 +173,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         private void Timeout(object obj, bool bResult)
         {
-            if (bResult)
+            if (bResult && _callback != null)
             {
                 _callback(_device, "Timeout NotConnect", null);
             }
