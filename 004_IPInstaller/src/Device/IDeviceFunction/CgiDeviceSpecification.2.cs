@@ -324,7 +324,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (Exception e)
             {
-                device.MediaAttributes.Videoprofile.UseAttribute = false;
+                device.MediaAttributes.Videocodecinfo.UseAttribute = false;
                 Console.WriteLine(e);
             }
         }
