@@ -60,7 +60,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].HeaterOn = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].HeaterOn = null;
                                     }
 
                                     if (AuxCommands_value.Contains("HeaterOff"))
@@ -70,7 +70,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].HeaterOff = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].HeaterOff = null;
                                     }
 
                                     if (AuxCommands_value.Contains("WiperOn"))
@@ -84,7 +84,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].WiperOn = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].WiperOn = null;
                                     }
 
                                     if (AuxCommands_value.Contains("FanOn"))
@@ -94,7 +94,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].FanOn = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].FanOn = null;
                                     }
 
                                     if (AuxCommands_value.Contains("VibrationOn"))
@@ -104,7 +104,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].VibrationOn = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].VibrationOn = null;
                                     }
 
                                     if (AuxCommands_value.Contains("SpinningDryOn"))
@@ -114,7 +114,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                     else
                                     {
-                                        device.Attributes.PTZSupport.Support[channel].SpinningDryOn = null;
+                                        device.Attributes.System.Support.AuxCommands[channel].SpinningDryOn = null;
                                     }
                                     // UseAttribute is written only when the value string is
                                     // non-empty. An empty value leaves this channel's previous
