@@ -351,7 +351,7 @@ namespace IP_Installer.Device.IDeviceFunction
                             {
                                 if (!device.Attributes.Eventsource.Support[0].IsSupportTamperingDetection.HasValue)
                                 {
-                                    device.Attributes.Eventsource.Support[channelNumber].IsSupportTamperingDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
+                                    device.Attributes.Eventsource.Support[0].IsSupportTamperingDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
                                 }
                                 else
                                     continue;
@@ -360,7 +360,7 @@ namespace IP_Installer.Device.IDeviceFunction
                             {
                                 if (!device.Attributes.Eventsource.Support[0].IsSupportDefocusDetection.HasValue)
                                 {
-                                    device.Attributes.Eventsource.Support[channelNumber].IsSupportDefocusDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
+                                    device.Attributes.Eventsource.Support[0].IsSupportDefocusDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
                                 }
                                 else
                                     continue;
@@ -369,7 +369,7 @@ namespace IP_Installer.Device.IDeviceFunction
                             {
                                 if (!device.Attributes.Eventsource.Support[0].IsSupportObjectDetection.HasValue)
                                 {
-                                    device.Attributes.Eventsource.Support[channelNumber].IsSupportObjectDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
+                                    device.Attributes.Eventsource.Support[0].IsSupportObjectDetection = child.Attribute("value").Value.ToString().ToLower().Equals("true") ? true : false;
                                 }
                                 else
                                     continue;
