@@ -538,8 +538,8 @@ namespace IP_Installer.Device.IDeviceFunction
         /// <param name="rootElement"></param>
         private void GetAudioInputInfo(XElement rootElement)
         {
-            // Audio input is marked as supported before parsing, and it stays set even if parsing
-            // fails below.
+            // Audio input is marked as supported before parsing, and it is cleared again if
+            // parsing fails below.
             device.MediaAttributes.AudioInput.UseAttribute = true;
             try
             {
@@ -644,7 +644,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (Exception e)
             {
-                device.MediaAttributes.Videoprofile.UseAttribute = false;
+                device.MediaAttributes.AudioInput.UseAttribute = false;
                 Console.WriteLine(e);
             }
         }
