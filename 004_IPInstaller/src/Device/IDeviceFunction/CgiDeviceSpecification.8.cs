@@ -18,7 +18,7 @@ namespace IP_Installer.Device.IDeviceFunction
     {
         private void GetAudioOutputInfo(XElement rootElement)
         {
-            // The feature is marked as used before parsing, so it stays set even when parsing
+            // The feature is marked as used before parsing, and is cleared again if parsing
             // fails partway through.
             device.MediaAttributes.AudioOutput.UseAttribute = true;
             try
@@ -79,10 +79,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (Exception e)
             {
-                // On any parse failure the video profile feature is switched off, not the audio
-                // output one. Audio output stays marked as used, with whatever values were read
-                // before the failure.
-                device.MediaAttributes.Videoprofile.UseAttribute = false;
+                // On any parse failure the audio output feature is switched off.
+                device.MediaAttributes.AudioOutput.UseAttribute = false;
                 Console.WriteLine(e);
             }
 
@@ -274,7 +272,7 @@ namespace IP_Installer.Device.IDeviceFunction
             string key_maxvbrtargetbitrate = "MaxVBRTargetBitrate";
             string key_minvbrtargetbitrate = "MinVBRTargetBitrate";
             string key_defaultvbrtargetbitrate = "DefaultVBRTargetBitrate";
-            string key_limitedmaxfps = "FrameLockMaxFPS=";
+            string key_limitedmaxfps = "FrameLockMaxFPS";
 
             string key_istruncated = "IsTruncated";
 
@@ -377,11 +375,11 @@ namespace IP_Installer.Device.IDeviceFunction
                             }
                             else
                             {
-                                // In Overview mode, lines are matched as they are and keyed by
-                                // codec and resolution. In any other mode, the "viewmode." text is
+                                // In Overview mode, or with no view mode, lines are matched as they
+                                // are and keyed by codec and resolution. In any other mode, the "viewmode." text is
                                 // removed first and the key also carries the view mode, for
                                 // example "H264.Dewarp.1920x1080".
-                                if (viewMode.Equals("Overview"))
+                                if (viewMode.Equals("Overview") || String.IsNullOrEmpty(viewMode))
                                 {
                                     match = patternGeneralMessage.Match(line);
                                     if (match.Success)
@@ -428,14 +426,13 @@ namespace IP_Installer.Device.IDeviceFunction
                                         General data = device.Attributes.Media.Support[iCurrentChannel].GeneralList[channelGroupKey];
                                         // These are substring tests checked in order, so the more
                                         // specific names must come before any name they contain.
-                                        // FrameLockMaxFPS is only reached when no earlier test
-                                        // matched. Since its key includes "=", which the attribute
-                                        // group never contains, that branch never matches.
+                                        // The MaxFPS test excludes FrameLockMaxFPS, which is
+                                        // handled by its own test further down.
                                         if (key.Contains(key_width))
                                             data.Width = int.Parse(value);
                                         else if (key.Contains(key_height))
                                             data.Height = int.Parse(value);
-                                        else if (key.Contains(key_maxfps))
+                                        else if (key.Contains(key_maxfps) && !key.Contains(key_limitedmaxfps))
                                             data.MaxFPS = int.Parse(value);
                                         else if (key.Contains(key_minfps))
                                             data.MinFPS = int.Parse(value);
