@@ -165,12 +165,23 @@ namespace IP_Installer.Device.IDeviceFunction
                     return;
                 }
 
-                ReadAllAttribute(httpWebResponse);
+                try
+                {
+                    ReadAllAttribute(httpWebResponse);
 
-                // The state string is derived from WebExceptionStatus.Success only after the XML
-                // has been read into the device model. The callback after the try block therefore
-                // sees a model that is already filled.
-                state = device.StateCheck(WebExceptionStatus.Success);
+                    // The state string is derived from WebExceptionStatus.Success only after the XML
+                    // has been read into the device model. The callback after the try block therefore
+                    // sees a model that is already filled.
+                    state = device.StateCheck(WebExceptionStatus.Success);
+                }
+                catch (WebException)
+                {
+                    throw;
+                }
+                catch (Exception)
+                {
+                    state = "Fail";
+                }
 
                 httpWebResponse.Close();
             }
