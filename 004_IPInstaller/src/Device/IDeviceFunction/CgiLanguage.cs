@@ -71,8 +71,18 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 else
                 {
-                    StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream());
-                    string responseText = streamReader.ReadToEnd();
+                    string responseText;
+                    try
+                    {
+                        using (StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream()))
+                        {
+                            responseText = streamReader.ReadToEnd();
+                        }
+                    }
+                    finally
+                    {
+                        httpResponse.Close();
+                    }
                     // The body is matched by substring; when it contains neither "OK" nor "NG" the
                     // callback receives an empty string.
                     if (responseText.Contains("OK"))
@@ -89,6 +99,12 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (WebException ex)
             {
                 text = _device.StateChange(ex.Status, "");
+                _callback(_device, text, null);
+                return;
+            }
+            catch (IOException)
+            {
+                text = _device.StateChange(WebExceptionStatus.ReceiveFailure, "");
                 _callback(_device, text, null);
                 return;
             }
