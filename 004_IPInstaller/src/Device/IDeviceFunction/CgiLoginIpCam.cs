@@ -111,6 +111,12 @@ namespace IP_Installer.Device.IDeviceFunction
                 convertEvent = _device.StateChange(WebExceptionStatus.Success, "");
                 _callback(_device, convertEvent, null);
             }
+            else
+            {
+                // An "NG" body (NoSupport) is a refusal; Fail is a read error of the body.
+                convertEvent = _device.StateChange(functionErrCode.Equals(FunctionErrorCode.NoSupport) ? WebExceptionStatus.ProtocolError : WebExceptionStatus.ReceiveFailure, "");
+                _callback(_device, convertEvent, null);
+            }
         }
 
         private FunctionErrorCode ReadDataStream(HttpWebResponse httpWebResponse)
