@@ -110,6 +110,7 @@ namespace IP_Installer.Device.IDeviceFunction
         public void ResponseGetMulticast(IAsyncResult result)
         {
             String checkResult = "";
+            FunctionErrorCode readResult = FunctionErrorCode.Fail;
             HttpWebRequest webRequest = result.AsyncState as HttpWebRequest;
 
             try
@@ -132,7 +133,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                     return;
                 }
-                ReadGetMulticast(response);
+                readResult = ReadGetMulticast(response);
                 response.Close();
 
             }
@@ -143,9 +144,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 return;
             }
 
-            // CommandResult is not set by ReadGetMulticast, so this check reads whatever an
-            // earlier command left there.
-            if (_device.CommandResult.Contains("NG"))
+            // The outcome is taken from ReadGetMulticast, which reports an NG answer or a
+            // parsing failure.
+            if (readResult != FunctionErrorCode.Success)
                 checkResult = "Fail";
             else
                 checkResult = _device.StateChange(WebExceptionStatus.Success, "");
