@@ -232,7 +232,17 @@ namespace IP_Installer.Device.IDeviceFunction
         /// </summary>
         private bool CheckDataStream(HttpWebResponse httpWebResponse)
         {
-            if (new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd().Equals("OK"))
+            string body;
+            try
+            {
+                body = new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
+            }
+            catch (IOException e)
+            {
+                httpWebResponse.Close();
+                throw new WebException(e.Message, e, WebExceptionStatus.ReceiveFailure, null);
+            }
+            if (body.Equals("OK"))
             {
                 return true;
             }
