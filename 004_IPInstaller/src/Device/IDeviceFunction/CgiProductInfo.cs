@@ -83,9 +83,9 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             else
             {
-                // The name is appended without encoding on this path, so characters such as '&' or
-                // '#' end up inside the query string as they are.
-                strCgiCommand = "/cgi-bin/basic.cgi?msubmenu=proinfo&action=apply&device_name=" + name;
+                // The name is appended encoded on this path too, so characters such as '&' or
+                // '#' do not end up inside the query string as they are.
+                strCgiCommand = "/cgi-bin/basic.cgi?msubmenu=proinfo&action=apply&device_name=" + modifyName;
             }
             
             SunapiWebRequest webRequestWithSunapi = new SunapiWebRequest(device, strCgiCommand, false);
