@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -74,13 +75,13 @@ namespace IP_Installer.Device.IDeviceFunction
         }
 
         /// <summary>
-        /// _device is not updated here, so a redirect or timeout uses whichever device an earlier
-        /// call stored.
+        /// _device is updated here, so a redirect or timeout uses this call's device.
         /// </summary>
         public FunctionErrorCode PtzSetStop(RemoteDevice device, int channel, int viewIndex)
         {
             FunctionErrorCode iResult = FunctionErrorCode.Success;
 
+            _device = device;
             _channel = channel;
             String url = "/stw-cgi/ptzcontrol.cgi?msubmenu=stop&action=control&OperationType=All";
             // A nonzero view index targets a sub view instead of the channel, and the two
@@ -440,29 +441,29 @@ namespace IP_Installer.Device.IDeviceFunction
                     if (element.Contains("pan:"))
                     {
                         // The substring assumes the key starts the line. double.Parse uses the
-                        // current culture, so a decimal point may fail on some locales. Any parse
+                        // invariant culture, so a decimal point is read the same on every locale. Any parse
                         // error aborts the rest of the lines and returns Fail.
-                        _device.Pan = double.Parse(element.Substring("pan:".Length));
+                        _device.Pan = double.Parse(element.Substring("pan:".Length), CultureInfo.InvariantCulture);
                     }
                     else if (element.Contains("Pan="))
                     {
-                        _device.Pan = double.Parse(element.Substring("Pan=".Length));
+                        _device.Pan = double.Parse(element.Substring("Pan=".Length), CultureInfo.InvariantCulture);
                     }
                     else if (element.Contains("tilt:"))
                     {
-                        _device.Tilt = double.Parse(element.Substring("tilt:".Length));
+                        _device.Tilt = double.Parse(element.Substring("tilt:".Length), CultureInfo.InvariantCulture);
                     }
                     else if (element.Contains("Tilt="))
                     {
-                        _device.Tilt = double.Parse(element.Substring("Tilt=".Length));
+                        _device.Tilt = double.Parse(element.Substring("Tilt=".Length), CultureInfo.InvariantCulture);
                     }
                     else if (element.Contains("zoom:"))
                     {
-                        _device.Zoom = double.Parse(element.Substring("zoom:".Length));
+                        _device.Zoom = double.Parse(element.Substring("zoom:".Length), CultureInfo.InvariantCulture);
                     }
                     else if (element.Contains("Zoom="))
                     {
-                        _device.Zoom = double.Parse(element.Substring("Zoom=".Length));
+                        _device.Zoom = double.Parse(element.Substring("Zoom=".Length), CultureInfo.InvariantCulture);
                     }
                 }
             }
