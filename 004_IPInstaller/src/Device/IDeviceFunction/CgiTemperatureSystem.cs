@@ -124,6 +124,12 @@ namespace IP_Installer.Device.IDeviceFunction
                 Console.WriteLine("ColorPalette :: Error " + we.Message.ToString());
                 return;
             }
+            catch (IOException ioe)
+            {
+                _callback(_device, "Fail", null);
+                Console.WriteLine("ColorPalette :: Error " + ioe.Message.ToString());
+                return;
+            }
             _callback(_device, state, null);
         }
 
