@@ -177,15 +177,14 @@ namespace IP_Installer.Device.IDeviceFunction
                     return;
                 }
 
-                // Only a readable body counts as success; if parsing fails, no callback is sent.
+                // Only a readable body counts as success; if parsing fails, the callback reports Fail.
                 errorCode = ReadDataStream(httpWebResponse);
                 httpWebResponse.Close();
             }
-            catch (WebException)
+            catch (WebException ex)
             {
-                // A failed fetch still reports the device state as for Success, so the caller sees
-                // StateCheck's text rather than the error status.
-                strReturn = _device.StateCheck(WebExceptionStatus.Success);
+                // A failed fetch reports the device state for the actual error status.
+                strReturn = _device.StateChange(ex.Status, "");
                 _callback(_device, strReturn, null);
                 return;
             }
@@ -194,6 +193,10 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 strReturn = _device.StateChange(WebExceptionStatus.Success, "");
                 _callback(_device, strReturn, null);
+            }
+            else
+            {
+                _callback(_device, "Fail", null);        //I18N
             }
         }
 
@@ -372,9 +375,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 httpWebResponse.Close();
             }
-            catch (WebException)
+            catch (WebException ex)
             {
-                strReturn = _device.StateCheck(WebExceptionStatus.Success);
+                strReturn = _device.StateChange(ex.Status, "");
                 _callback(_device, strReturn, null);
                 errorCode = FunctionErrorCode.Fail;
             }
