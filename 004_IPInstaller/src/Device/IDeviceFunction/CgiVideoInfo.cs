@@ -745,11 +745,15 @@ namespace IP_Installer.Device.IDeviceFunction
 			}
 
 			// The width/height pair takes precedence over the resolution index. The index lookup
-			// runs only when the camera reported no width line, and it parses Resoultion as an
-			// integer outside the try block, so a parse failure here reaches the caller instead of
-			// becoming Fail.
+			// runs only when the camera reported no width line, and a Resoultion that is not an
+			// integer returns Fail.
 			if (resolution.Equals(""))
-				Common.StaticDeviceInfo.GetResolutionIndexToString(_device.DeviceName, _device.ProfileData.VideoSelect, _device.Broadcasting, Int32.Parse(_device.ProfileData.Resoultion), out resolution);
+			{
+				int resolutionIndex;
+				if (!Int32.TryParse(_device.ProfileData.Resoultion, out resolutionIndex))
+					return FunctionErrorCode.Fail;
+				Common.StaticDeviceInfo.GetResolutionIndexToString(_device.DeviceName, _device.ProfileData.VideoSelect, _device.Broadcasting, resolutionIndex, out resolution);
+			}
 
 			_device.ProfileData.Resoultion = resolution;
 
