@@ -292,7 +292,17 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                XDocument xmlResponse;
+                try
+                {
+                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                }
+                catch (System.Xml.XmlException)
+                {
+                    httpWebResponse.Close();
+                    _callback(_device, "Error", null);
+                    return;
+                }
 
                 if (xmlResponse.Root != null)
                 {
@@ -337,7 +347,17 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                XDocument xmlResponse;
+                try
+                {
+                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                }
+                catch (System.Xml.XmlException)
+                {
+                    httpWebResponse.Close();
+                    _callback(_device, "Error", null);
+                    return;
+                }
 
                 if (xmlResponse.Root != null)
                 {
@@ -387,7 +407,17 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                XDocument xmlResponse;
+                try
+                {
+                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
+                }
+                catch (System.Xml.XmlException)
+                {
+                    httpWebResponse.Close();
+                    _callback(_device, "Error", null);
+                    return;
+                }
 
                 if (xmlResponse.Root != null)
                 {
