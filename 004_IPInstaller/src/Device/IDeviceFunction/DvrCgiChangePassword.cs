@@ -36,7 +36,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // Every value is escaped with Uri.EscapeDataString so characters such as & or = in
                 // a password cannot split the query; null values are sent as empty strings.
                 string command =
-                    "/cgi-bin/sdk/basic_sdk.cgi?msubmenu=admin&action=modify&id=admin&pass=" + Uri.EscapeDataString(device.UserName ?? "") + "&pass=" + Uri.EscapeDataString(_userInfo.NewPassword ?? "") + "&cpass=" + Uri.EscapeDataString(_userInfo.NewPassword ?? "");
+                    "/cgi-bin/sdk/basic_sdk.cgi?msubmenu=admin&action=modify&id=admin&pass=" + Uri.EscapeDataString(_userInfo.NewPassword ?? "") + "&cpass=" + Uri.EscapeDataString(_userInfo.NewPassword ?? "");
                 SunapiWebRequest webRequest = new SunapiWebRequest(device, command, false);
                 try
                 {
