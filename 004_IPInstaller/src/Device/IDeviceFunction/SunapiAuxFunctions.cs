@@ -187,12 +187,24 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                     else if (HttpStatusCode.OK == httpWebResponse.StatusCode)
                     {
-                        StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream());
+                        string body = "";
+                        try
+                        {
+                            StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream());
+                            body = stream.ReadToEnd();
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        finally
+                        {
+                            httpWebResponse.Close();
+                        }
                         strErrmsg = _device.StateChange(WebExceptionStatus.Success, "");
 
                         // Success requires the body to be exactly "OK", so trailing whitespace or
                         // a newline counts as Fail.
-                        if (stream.ReadToEnd().Equals("OK"))
+                        if (body.Equals("OK"))
                         {
                             _callback.Invoke(_device, "Success", null);
                         }
@@ -211,6 +223,10 @@ namespace IP_Installer.Device.IDeviceFunction
                 strErrmsg = _device.StateChange(webEx.Status, "");
                 _callback.Invoke(_device, strErrmsg, null);
             }
+            catch (Exception)
+            {
+                // Exceptions from reading or from the callback must not end the thread-pool thread.
+            }
         }
 
         public void ResponseAttribute(IAsyncResult result)
@@ -223,8 +239,21 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
-                // No redirect handling here: a 301 or 302 body is parsed as XML like any other
-                // response.
+                // A 301 or 302 response is followed by reissuing the request to the redirect location.
+                if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
+                {
+                    string redirectURL = DataDefine.GetRedirectLocation(httpWebResponse);
+                    httpWebResponse.Close();
+                    if (redirectURL.Equals(""))
+                        return;
+
+                    SunapiWebRequest webRequest = new SunapiWebRequest(_device, redirectURL, true);
+
+                    System.Threading.ThreadPool.RegisterWaitForSingleObject(
+                        webRequest.BeginGetResponse(
+                            new AsyncCallback(ResponseAttribute)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                    return;
+                }
                 functionResult = ReadDataAttribute(httpWebResponse, strDefocus);
                 httpWebResponse.Close();
             }
