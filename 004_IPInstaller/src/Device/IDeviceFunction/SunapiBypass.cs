@@ -321,7 +321,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException ex)
             {
-                _device.StateChange(WebExceptionStatus.Success);
+                _device.StateChange(ex.Status);
+                function = FunctionErrorCode.Fail;
                 Console.WriteLine(ex.Message.ToString());
                 return;
             }
@@ -330,8 +331,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
 
                 // Runs after both return paths, so the callback fires exactly once; after a
-                // WebException function is still Success, so "Success" is sent with whatever
-                // nvrcamlist held before.
+                // WebException function is Fail, so "Fail" is sent.
                 if (function == 0)
                 {
                     _callback(_device, "Success", nvrcamlist);
