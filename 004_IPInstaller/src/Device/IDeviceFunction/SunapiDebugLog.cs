@@ -131,6 +131,14 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 httpWebResponse.Close();
             }
+            catch (IOException ex)
+            {
+                LogManagerSingleton.Instance.WriteTempLog(String.Format("[{0}] :: [DebugLog] {1}", _device.Network.IPAddress, ex));
+
+                _callback(_device, "DebugLog IOException", "");
+
+                return;
+            }
             catch (WebException ex)
             {
                 LogManagerSingleton.Instance.WriteTempLog(String.Format("[DebugError][{0}] :: {1}", _device.Network.IPAddress, ex));
@@ -250,6 +258,18 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 byteList.Clear();
                 httpWebResponse.Close();
+            }
+            catch (IOException ex)
+            {
+                LogManagerSingleton.Instance.WriteTempLog(String.Format("[DyingError][{0}] :: {1}", _device.Network.IPAddress, ex));
+
+                _device.Description = "Unknown";
+
+                retMessage = _device.StateChange(WebExceptionStatus.ReceiveFailure);
+
+                _callback(_device, "DyingError", retMessage);
+
+                return;
             }
             catch (WebException ex)
             {
