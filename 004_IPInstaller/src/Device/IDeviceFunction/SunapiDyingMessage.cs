@@ -31,7 +31,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 IAsyncResult result = request.BeginGetResponse(new AsyncCallback(ResponseGetDyingMessage));
 
-                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, new WaitOrTimerCallback(Timeout), null, 25000, true);
+                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, new WaitOrTimerCallback(Timeout), request, 25000, true);
             }
             catch (WebException ex)
             {
@@ -70,7 +70,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     SunapiWebRequest request = new SunapiWebRequest(_device, location);
                     IAsyncResult result2 = request.BeginGetResponse(new AsyncCallback(ResponseGetDyingMessage));
 
-                    ThreadPool.RegisterWaitForSingleObject(result2.AsyncWaitHandle, new WaitOrTimerCallback(Timeout), null, 25000, true);
+                    ThreadPool.RegisterWaitForSingleObject(result2.AsyncWaitHandle, new WaitOrTimerCallback(Timeout), request, 25000, true);
                     return;
                 }
 
@@ -109,6 +109,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException ex)
             {
+                if (ex.Status == WebExceptionStatus.RequestCanceled) return;
+
                 _device.Description = "Unknown";
 
                 retMessage = _device.StateChange(ex.Status);
@@ -128,6 +130,18 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 return;
             }
+            catch (IOException ex)
+            {
+                _device.Description = "Unknown";
+                _callback(_device, "DyingError", ex.Message);
+                return;
+            }
+            catch (UriFormatException ex)
+            {
+                _device.Description = "Unknown";
+                _callback(_device, "DyingError", ex.Message);
+                return;
+            }
 
             // Always reached after a successful read, so the callback is invoked twice: first with
             // the data, then with "Success" and an empty log.
@@ -143,6 +157,8 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             if (bResult == true)
             {
+                SunapiWebRequest pending = obj as SunapiWebRequest;
+                if (pending != null) pending.Abort();
                 _device.StateChange(WebExceptionStatus.Timeout);
                 _callback(_device, "Timeout NotConnect", null);
             }
