@@ -262,11 +262,11 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             foreach (string message in msgs)
             {
-                // Any Enable line sets the status to "Off" regardless of its value, and the
+                // The Enable line sets the status from its value, and the
                 // threshold level is then appended on a new line.
                 if (message.Contains("Channel.0.Enable="))
                 {
-                    _device.AudioDetectionStatus = "Enable : Off";
+                    _device.AudioDetectionStatus = "Enable : " + message.Substring("Channel.0.Enable=".Length);
                     continue;
                 }
                 if (message.Contains("Channel.0.InputThresholdLevel="))
