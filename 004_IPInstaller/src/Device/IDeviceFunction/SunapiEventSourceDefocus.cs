@@ -16,6 +16,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private RemoteDevice _device = null;
         private DelegateCallback3RemoteDeviceAndStringAndObject _callback = null;
         private int _channelNumber;
+        private string _defocusRange = null;
 
         public FunctionErrorCode GetAttributeDefocus(RemoteDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
@@ -233,14 +234,14 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             FunctionErrorCode functionResult = FunctionErrorCode.Success;
             string strErrmsg = "";
-            // Always passed on as null, because ReadDataAttribute cannot hand the min,max string
-            // back through a by-value parameter.
+            // Receives the min,max string that ReadDataAttribute stores in _defocusRange.
             string strDefocus = null;
             try
             {
                 HttpWebResponse httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
                 // No redirect handling here: the response body is parsed directly.
                 functionResult = ReadDataAttribute(httpWebResponse, strDefocus);
+                strDefocus = _defocusRange;
                 httpWebResponse.Close();
             }
             catch (WebException webEx)
@@ -273,6 +274,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // Set true only when a Sensitivity parameter contains an int element with min and
                 // max; a missing attribute throws, and the call returns Fail.
                 _device.IsSupportDefocusDetection = false;
+                _defocusRange = null;
 
                 foreach (XElement xElement in XDocument.Load(stream).Descendants("parameter"))
                 {
@@ -281,8 +283,9 @@ namespace IP_Installer.Device.IDeviceFunction
                         foreach (XElement xElementParam in xElement.Elements().Descendants("int"))
                         {
                             // Builds "min,max", for example "1,10". The last int found wins, and
-                            // the string never leaves this method.
+                            // the string is kept in _defocusRange for the caller.
                             strDefocus = xElementParam.Attribute("min").Value + "," + xElementParam.Attribute("max").Value;
+                            _defocusRange = strDefocus;
                             _device.IsSupportDefocusDetection = true;
                         }
                     }
