@@ -206,13 +206,23 @@ namespace IP_Installer.Device.IDeviceFunction
                     using (StreamReader sr = new StreamReader(resStream, enc))
                     {
                         // Reads in 1024-char blocks and splits each one on CRLF. A line that
-                        // crosses a block edge is split in two and may not match.
+                        // crosses a block edge is held until the rest of it arrives.
                         char[] readBuff = new char[1024];
+                        string pending = "";
                         int nCount = sr.Read(readBuff, 0, 1024);
-                        while (nCount > 0)
+                        while (nCount > 0 || pending.Length > 0)
                         {
-                            string readStr = new string(readBuff, 0, nCount);
+                            string readStr = pending + new string(readBuff, 0, nCount);
                             string[] strArray = System.Text.RegularExpressions.Regex.Split(readStr, "\r\n");
+                            if (nCount > 0)
+                            {
+                                pending = strArray[strArray.Length - 1];
+                                strArray = strArray.Take(strArray.Length - 1).ToArray();
+                            }
+                            else
+                            {
+                                pending = "";
+                            }
                             foreach (string str in strArray)
                             {
                                 Console.WriteLine(str);                               
@@ -252,10 +262,13 @@ namespace IP_Installer.Device.IDeviceFunction
                                 if (str.Contains("Progress="))
                                 {
                                     // Drops the last character of the line before parsing.
-                                    // int.Parse throws on a value that is not a number, and this
-                                    // is not caught by the WebException handler.
+                                    // A line that is too short or not a number is skipped.
+                                    if (str.Length <= "Progress=".Length)
+                                        continue;
                                     progress = str.Substring(0, str.Length - 1).Substring("Progress=".Length);
-                                    int _progress = int.Parse(progress);
+                                    int _progress;
+                                    if (!int.TryParse(progress, out _progress))
+                                        continue;
                                     if (status.Equals("DownloadAck") || status.Equals("DownloadOK") || status.Equals("Alive") || status.Equals("Skip"))
                                     {                                       
                                         if (strModule.Equals("None") && int.TryParse(progress, out _progress))
