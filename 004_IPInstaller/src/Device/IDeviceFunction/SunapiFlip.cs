@@ -27,8 +27,11 @@ namespace IP_Installer.Device.IDeviceFunction
 
             if(_device.Attributes.Image.Support[this.channelNumber].UnifiedFlip == true)
             {
-                string mirrorEnable = flipInfo.MirrorEnable.Value ? "True" : "False";
-                actionStr += "&VerticalFlipEnable=" + mirrorEnable;
+                if (flipInfo.MirrorEnable.HasValue)
+                {
+                    string mirrorEnable = flipInfo.MirrorEnable.Value ? "True" : "False";
+                    actionStr += "&VerticalFlipEnable=" + mirrorEnable;
+                }
             }
             else
             {
