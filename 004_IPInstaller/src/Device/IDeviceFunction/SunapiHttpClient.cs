@@ -30,6 +30,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private string _algorithm;
         private DateTime _cnonceDate;
         private int _nc;
+        private string _digestMethod = "GET";
 
         private List<byte[]> _dataList = null;
 
@@ -209,6 +210,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         public async Task<HttpResponseMessage> GetResponseAsync()
         {
+            _digestMethod = "GET";
             string str = await GetDigestAuthInfoAsync(_url, _device.UserName, _device.Password);
 
             if (str != "Not Connect")
@@ -221,6 +223,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         public async Task<HttpResponseMessage> PostResponseAsync()
         {
+            _digestMethod = "POST";
             string str = await GetDigestAuthInfoAsync(_url, _device.UserName, _device.Password);
 
             if (str != "Not Connect")
@@ -250,6 +253,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         public async Task<HttpResponseMessage> PutResponseAsync()
         {
+            _digestMethod = "PUT";
             string str = await GetDigestAuthInfoAsync(_url, _device.UserName, _device.Password);
 
             if (str != "Not Connect")
@@ -299,7 +303,13 @@ namespace IP_Installer.Device.IDeviceFunction
                 using (var tempHandler = CreateHttpClientHandler())
                 using (var tempClient = new HttpClient(tempHandler))
                 {
-                    await tempClient.SendAsync(new HttpRequestMessage(HttpMethod.Head, url));
+                    using (var headResponse = await tempClient.SendAsync(new HttpRequestMessage(HttpMethod.Head, url)))
+                    {
+                        if (headResponse.StatusCode == HttpStatusCode.Unauthorized)
+                        {
+                            ParseDigestHeader(headResponse.Headers.WwwAuthenticate.ToString());
+                        }
+                    }
                 }
             }
             catch (HttpRequestException ex) when (ex.Data.Contains("StatusCode") &&
@@ -337,7 +347,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 return "Not Connect";
             }
 
-            return GetDigestHeader(_query, username, password, "GET");
+            return GetDigestHeader(_query, username, password, _digestMethod);
         }
 
         private void ParseDigestHeader(string wwwAuthenticateHeader)
