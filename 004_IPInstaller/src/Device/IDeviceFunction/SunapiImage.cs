@@ -70,6 +70,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch
             {
+                if (_callback != null)
+                    _callback(device, "Fail", _channel);
                 return retVal;
             }
             return retVal;
@@ -144,6 +146,9 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 LogManager.LogManagerSingleton.Instance.WriteTempLog("[SunapiImage] IP Address = " + _device.Network.IPAddress + " Exception Error ::: " + e.ToString());
                 Trace.WriteLine(e);
+                if (_callback != null)
+                    _callback(_device, "Fail", _channel);
+                return;
             }
 
             _device.StateCheck(WebExceptionStatus.Success);
