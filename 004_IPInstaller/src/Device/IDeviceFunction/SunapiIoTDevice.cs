@@ -181,21 +181,33 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 else
                 {
-                    var streamReader = new StreamReader(httpWebResponse.GetResponseStream());
-                    _result = _device.StateChange(WebExceptionStatus.Success, "");
-                    // Any body containing "NG" anywhere counts as failure, overriding the state
-                    // string produced by StateChange.
-                    if (streamReader.ReadToEnd().Contains("NG"))
+                    try
                     {
-                        _result = "Fail";
+                        var streamReader = new StreamReader(httpWebResponse.GetResponseStream());
+                        _result = _device.StateChange(WebExceptionStatus.Success, "");
+                        // Any body containing "NG" anywhere counts as failure, overriding the state
+                        // string produced by StateChange.
+                        if (streamReader.ReadToEnd().Contains("NG"))
+                        {
+                            _result = "Fail";
+                        }
                     }
-                    httpWebResponse.Close();
+                    finally
+                    {
+                        httpWebResponse.Close();
+                    }
                 }
 
             }
             catch (WebException ex)
             {
                 _result = _device.StateChange(ex.Status, "");
+                _callback(_device, _result, null);
+                return;
+            }
+            catch (IOException)
+            {
+                _result = _device.StateChange(WebExceptionStatus.ReceiveFailure, "");
                 _callback(_device, _result, null);
                 return;
             }
