@@ -51,14 +51,15 @@ namespace IP_Installer.Device.IDeviceFunction
             SunapiWebRequest request = new SunapiWebRequest(device, param, false);
             try
             {
-                // The file is created before the request and is closed only in SaveLog; when the
-                // request fails or times out it stays open.
+                // The file is created before the request and is closed in SaveLog, or when the
+                // request fails or times out.
                 _fs = File.Open(fileName, FileMode.Create);
                 ThreadPool.RegisterWaitForSingleObject(request.BeginGetResponse(new AsyncCallback(ResponseLog)).AsyncWaitHandle,
                         Timeout, null, 25000, true);
             }
             catch (WebException)
             {
+                _fs.Close();
                 retVal = FunctionErrorCode.LoginFail;
                 return retVal;
             }
@@ -133,6 +134,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     httpWebResponse.Close();
                     if (url.Equals(""))
                     {
+                        _fs.Close();
                         return;
                     }
 
@@ -149,6 +151,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException e)
             {
+                _fs.Close();
                 strResult = _device.StateChange(e.Status, "");
                 _callback(_device, strResult, null);
                 return;
@@ -199,6 +202,11 @@ namespace IP_Installer.Device.IDeviceFunction
                     strResponse = sr.ReadToEnd();
                     httpWebResponse.Close();
                 }
+            }
+            catch (IOException)
+            {
+                _callback(_device, "Fail", null);
+                return;
             }
             catch (WebException e)
             {
@@ -256,7 +264,8 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 // The file is closed on failure too, keeping whatever lines were written before
                 // the error.
-                _fs.Flush();
+                if (_fs.CanWrite)
+                    _fs.Flush();
                 _fs.Close();
                 return FunctionErrorCode.Fail;
             }
@@ -269,6 +278,8 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             if (bResult)
             {
+                if (_fs != null)
+                    _fs.Close();
                 _callback(_device, "Timeout NotConnect", null);
             }
         }
