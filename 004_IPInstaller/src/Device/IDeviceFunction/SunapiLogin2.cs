@@ -58,6 +58,7 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (Exception)
             {
                 // Device Fail
+                callback(device, "LoginFail", null);
                 return;
             }
         }
@@ -129,6 +130,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     return;
                 }
 
+                response.EnsureSuccessStatusCode();
                 var responseMessage = await response.Content.ReadAsStringAsync();
                 // An empty body, or one that is exactly "NG", reports an empty result string
                 // instead of "Success".
