@@ -142,11 +142,8 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             _device = device;
             _callback = callback;
-            // The return value of the private request method is discarded, so a start failure
-            // still returns Success and no callback arrives.
-            GetMediaAudioOutput(device);
-
-            return FunctionErrorCode.Success;
+            // The return value of the private request method is passed back to the caller.
+            return GetMediaAudioOutput(device);
         }
 
         /// <summary>
