@@ -381,6 +381,17 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse response = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
+                if (HttpStatusCode.MovedPermanently == response.StatusCode || HttpStatusCode.Found == response.StatusCode)
+                {
+                    string newURL = DataDefine.GetRedirectLocation(response);
+                    response.Close();
+                    if (false == newURL.Equals(""))
+                    {
+                        SunapiWebRequest webRequest = new SunapiWebRequest(_device, newURL, true);
+                        ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(new AsyncCallback(ResponseAttribute)).AsyncWaitHandle, new WaitOrTimerCallback(Timeout), null, 25000, true);
+                    }
+                    return;
+                }
 
                 funcErrorCode = ReadDataAttribute(response, sensorModeList);
 
