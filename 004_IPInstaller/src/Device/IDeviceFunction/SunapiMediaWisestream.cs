@@ -76,7 +76,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 var webRequest = new SunapiWebRequest(device, "/stw-cgi/media.cgi?msubmenu=wisestream&action=set" + parameter + "&Channel=" + channelNumber, false);
                 try
                 {
-                    ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseSetWisestream).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                    ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseSetWisestream).AsyncWaitHandle, Timeout, webRequest, TimeSpan.FromSeconds(25), true);
                 }
                 catch (WebException)
                 {
@@ -95,7 +95,7 @@ namespace IP_Installer.Device.IDeviceFunction
             var webRequest = new SunapiWebRequest(device, "/stw-cgi/attributes.cgi/media/wisestream", false);
             try
             {
-                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseAttribute).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseAttribute).AsyncWaitHandle, Timeout, webRequest, TimeSpan.FromSeconds(25), true);
             }
             catch (WebException)
             {
@@ -111,7 +111,7 @@ namespace IP_Installer.Device.IDeviceFunction
             var webRequest = new SunapiWebRequest(device, "/stw-cgi/media.cgi?msubmenu=wisestream&action=view", false);
             try
             {
-                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetMediaWisestream).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetMediaWisestream).AsyncWaitHandle, Timeout, webRequest, TimeSpan.FromSeconds(25), true);
             }
             catch (WebException)
             {
@@ -141,7 +141,7 @@ namespace IP_Installer.Device.IDeviceFunction
                         return;
                     }
                     var sunapiWebReq = new SunapiWebRequest(_device, redirectDestination, true);
-                    ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseGetMediaWisestream).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                    ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseGetMediaWisestream).AsyncWaitHandle, Timeout, sunapiWebReq, TimeSpan.FromSeconds(25), true);
                     return;
                 }
 
@@ -156,6 +156,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException e)
             {
+                if (e.Status == WebExceptionStatus.RequestCanceled) return;
                 errCode = _device.StateChange(e.Status, "");
                 _callback.Invoke(_device, errCode, null);
                 return;
@@ -187,6 +188,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException e)
             {
+                if (e.Status == WebExceptionStatus.RequestCanceled) return;
                 errCode = _device.StateChange(e.Status, "");
                 _callback.Invoke(_device, errCode, wisestreamList);
                 return;
@@ -249,7 +251,7 @@ namespace IP_Installer.Device.IDeviceFunction
                         return;
                     }
                     var sunapiWebReq = new SunapiWebRequest(_device, redirectDestination, true);
-                    ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseSetWisestream).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                    ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseSetWisestream).AsyncWaitHandle, Timeout, sunapiWebReq, TimeSpan.FromSeconds(25), true);
                     return;
                 }
 
@@ -272,6 +274,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException e)
             {
+                if (e.Status == WebExceptionStatus.RequestCanceled) return;
                 errCode = _device.StateChange(e.Status, "");
                 _callback.Invoke(_device, errCode, null);
             }
@@ -321,7 +324,11 @@ namespace IP_Installer.Device.IDeviceFunction
         private void Timeout(object obj, bool bResult)
         {
             if (bResult)
+            {
+                var request = obj as SunapiWebRequest;
+                if (request != null) request.Abort();
                 _callback.Invoke(_device, "Timeout NotConnect", null);
+            }
         }
     }
 }
