@@ -347,13 +347,14 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 catch
                 {
+                    path = "/stw-cgi/eventsources.cgi?msubmenu=videoanalysis2&action=set&Channel=" + _channelNumber.ToString();
                 }
 
                 if (detectionData.SensitivityLevel.HasValue)
                 {
                     if (string.IsNullOrEmpty(path))
                     {
-                        // Only reached when the ROI step failed, so this URL carries no Channel.
+                        // Only reached when no base URL has been written yet, so this URL carries no Channel.
                         path += "/stw-cgi/eventsources.cgi?msubmenu=videoanalysis2&action=set&ROI.1.SensitivityLevel=" + detectionData.SensitivityLevel.ToString();
                     }
                     else
@@ -388,6 +389,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 catch
                 {
+                    path = "/stw-cgi/eventsources.cgi?msubmenu=videoanalysis&action=set&Channel=" + _channelNumber.ToString();
                 }
 
                 if (!string.IsNullOrEmpty(detectionData.Sensitivity))
