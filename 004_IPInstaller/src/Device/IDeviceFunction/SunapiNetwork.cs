@@ -1457,6 +1457,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                 }
                 webResponse.Close();
+                return;
             }
             catch (WebException ex)
             {
@@ -1843,6 +1844,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 rCode = cert_failMsg.ToString();
                 _callback.Invoke(_device, rCode, null);
+                return;
             }
             else
             {
