@@ -831,18 +831,19 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             if (line.Contains(ResponseConstants.Certificate))
             {
-                // Only one character after "Certificate." is read. "Certificate.3.Type=X" gives
-                // "3", while "Certificate.12.Type=X" gives "1".
-                string tempCount = line.Substring(ResponseConstants.Certificate.Length, 1);
-                // A new entry is added only when the number changes and is not "1". The index
-                // certCount-1 below is valid only while the numbers rise one at a time.
+                // Every digit up to the next '.' after "Certificate." is read. "Certificate.3.Type=X"
+                // gives "3", and "Certificate.12.Type=X" gives "12".
+                int numberStart = ResponseConstants.Certificate.Length;
+                string tempCount = line.Substring(numberStart, line.IndexOf('.', numberStart) - numberStart);
+                // A new entry is added only when the number changes and is not "1". Properties
+                // always go to the newest entry, so gaps in the numbering do not matter.
                 if (!tempCount.Equals("1") && certCount != int.Parse(tempCount))
                 {
                     certCount = int.Parse(tempCount);
                     certList.Add(new HttpCertificateData());
                 }
                 
-                ProcessCaCertificateProperty(line, certList, certCount, tempCount);
+                ProcessCaCertificateProperty(line, certList, certList.Count, tempCount);
             }
         }
 
@@ -855,8 +856,8 @@ namespace IP_Installer.Device.IDeviceFunction
             int certCount,
             string number)
         {
-            // This index relies on the entry count matching certCount. A number that skips ahead,
-            // such as 1 then 3, makes the index point past the end of the list.
+            // The caller passes the entry count, so this index is the newest entry, which holds
+            // the certificate being read.
             var cert = certList[certCount - 1];
             
             if (line.Contains($"Certificate.{number}.CertificateName="))
