@@ -151,7 +151,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // each reported to the callback under the status name.
                 if (e.Status == WebExceptionStatus.ProtocolError)
                 {
-                    HttpWebResponse response = (HttpWebResponse)e.Response;
+                    using (HttpWebResponse response = (HttpWebResponse)e.Response)
                     if (response.StatusCode == HttpStatusCode.ServiceUnavailable)
                     {
                         Console.WriteLine(_device.Network.IPAddress + " :: 503Error");
