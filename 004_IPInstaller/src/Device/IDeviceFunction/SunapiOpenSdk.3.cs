@@ -133,11 +133,10 @@ namespace IP_Installer.Device.IDeviceFunction
                                     }
                                 }
 
-                                // Reads duration, enable and objectTypes without the null checks
-                                // used above. A channel missing any of them throws here, after its
-                                // settings are stored, and ends the loop with "Fail".
-                                Console.WriteLine(String.Format("Channel: {0}, Duration: {1}, Enable: {2}", obj.channel.Value, obj.duration.Value, obj.enable.Value));
-                                Console.WriteLine("Object Types: " + String.Join(", ", obj.objectTypes));
+                                // Prints duration, enable and objectTypes. A channel missing any
+                                // of them prints empty values for those fields.
+                                Console.WriteLine(String.Format("Channel: {0}, Duration: {1}, Enable: {2}", obj.channel.Value, obj.duration, obj.enable));
+                                Console.WriteLine("Object Types: " + String.Join(", ", obj.objectTypes ?? new JArray()));
                             }
                         }
                     }
