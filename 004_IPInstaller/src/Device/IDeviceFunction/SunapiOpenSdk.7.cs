@@ -41,6 +41,7 @@ namespace IP_Installer.Device.IDeviceFunction
                         // wait registered for it, so a chain of redirects is followed one hop at a
                         // time.
                         ThreadPool.RegisterWaitForSingleObject(sunapiWebRequest.BeginGetResponse(new AsyncCallback(ResponseGetWiseAIBestShot)).AsyncWaitHandle, Timeout, null, 25000, true);
+                        return;
                     }
                     else
                     {
