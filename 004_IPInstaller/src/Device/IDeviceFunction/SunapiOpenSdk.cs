@@ -26,6 +26,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private string _installType;
         private string _path;
         private string _cookie;
+        private string _wiseAIBody;
 
         public FunctionErrorCode SendOpenSdk(RemoteDevice device, string path, string appName, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
@@ -189,11 +190,10 @@ namespace IP_Installer.Device.IDeviceFunction
                     // the Location value as it stands.
                     strquery = "/stw-cgi/opensdk.cgi?msubmenu=apps&action=install&AppID=" + _appName + "&IgnoreCookie=True";
                 }
-                // Counts characters of the template, not its UTF-8 bytes, so the size matches
-                // formdataBytes only while the file name is ASCII; a non-ASCII name makes the
-                // declared size smaller than the bytes written. Example: two 45-byte boundaries, a
-                // 110-char header and a 2000-byte file give 45*2+110+2000 = 2200.
-                int streamsize = boundaryData.Length * 2 + formdataTemplate.Length + ddd.Length;
+                // Counts the UTF-8 bytes of the part header, so the size matches formdataBytes
+                // for any file name. Example: two 45-byte boundaries, a 110-byte header and a
+                // 2000-byte file give 45*2+110+2000 = 2200.
+                int streamsize = boundaryData.Length * 2 + formdataBytes.Length + ddd.Length;
 
                 SunapiWebRequest sunapiWeb = new SunapiWebRequest(device, boundary, strquery, streamsize, bRedirect);
                 // Body order is boundary, part header, file bytes, boundary. The closing line
@@ -899,7 +899,8 @@ namespace IP_Installer.Device.IDeviceFunction
             wiseaiobjectjson.Remove("objectTypesDetail");
 
             //Request
-            SunapiWebRequest sunapiWeb = new SunapiWebRequest(device, "PUT", wiseaiobjectjson.ToString(), strURI, false);
+            _wiseAIBody = wiseaiobjectjson.ToString();
+            SunapiWebRequest sunapiWeb = new SunapiWebRequest(device, "PUT", _wiseAIBody, strURI, false);
 
             try
             {
@@ -937,9 +938,9 @@ namespace IP_Installer.Device.IDeviceFunction
                             return;
                         }
 
-                        // The redirected request is built without the method and JSON body, so the
-                        // payload is not sent again.
-                        SunapiWebRequest sunapiWebRequest = new SunapiWebRequest(_device, strLocation, true);
+                        // The redirected request is built with the same method and JSON body, so the
+                        // payload is sent again.
+                        SunapiWebRequest sunapiWebRequest = new SunapiWebRequest(_device, "PUT", _wiseAIBody, strLocation, true);
                         IAsyncResult asyncResult1 = sunapiWebRequest.BeginGetResponse(new AsyncCallback(ResponseSetWiseAI));
                         ThreadPool.RegisterWaitForSingleObject(asyncResult1.AsyncWaitHandle, new WaitOrTimerCallback(Timeout), null, 25000, true);
                         return;
