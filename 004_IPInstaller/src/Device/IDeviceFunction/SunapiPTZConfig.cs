@@ -314,18 +314,17 @@ namespace IP_Installer.Device.IDeviceFunction
                 var match = regex.Match(data);
                 if (match.Success)
                 {
-                    // int.Parse throws a FormatException on a non-numeric group; this is not a
-                    // WebException, so the caller's catch does not handle it.
-                    int ch = int.Parse(match.Groups["channel"].Value);
-                    int presetindex = int.Parse(match.Groups["presetnum"].Value);
+                    // Lines whose channel or preset number is not numeric are skipped.
+                    int ch, presetindex;
+                    if (!int.TryParse(match.Groups["channel"].Value, out ch) || !int.TryParse(match.Groups["presetnum"].Value, out presetindex))
+                        continue;
                     string name = match.Groups["result"].Value;
 
                     if(_device.Channel.Count > 0)
                     {
-                        // The indexer throws KeyNotFoundException for a channel that is not in the
-                        // dictionary, rather than returning null. A duplicate preset index throws
-                        // in Add if PresetList is a dictionary.
-                        if (_device.Channel[ch] != null)
+                        // Channels that are not in the dictionary are skipped. A duplicate preset
+                        // index throws in Add if PresetList is a dictionary.
+                        if (_device.Channel.ContainsKey(ch) && _device.Channel[ch] != null)
                             _device.Channel[ch].PtzConfig.PresetList.Add(presetindex, name);
                     }
                 }
