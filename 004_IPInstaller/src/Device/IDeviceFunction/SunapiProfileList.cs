@@ -287,8 +287,8 @@ namespace IP_Installer.Device.IDeviceFunction
                 string[,] targetCodec = new string[maxChannel, 10];
                 string[,] targetBitrateControl = new string[maxChannel, 10];
                 string[,] targetIsFixedProfile = new string[maxChannel, 10];
-				// These audio keys are built and the flags reset, but no line below ever sets a
-				// flag to true.
+				// These audio keys are built and the flags reset; the second pass sets a flag
+				// when the device reports "True".
 				string[,] targetAudioInputEnable = new string[maxChannel, 10];
 
 				for (int i = 0; i < maxChannel; i++)
@@ -341,7 +341,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                 }
 
-                // The second pass handles names, codecs, bitrate control and fixed flags. The
+                // The second pass handles names, codecs, bitrate control, fixed and audio input flags. The
                 // if/else order means a line matching a name key for one [i,j] is not tested
                 // against the other keys for that same [i,j].
                 foreach (string data in responseList)
@@ -377,6 +377,11 @@ namespace IP_Installer.Device.IDeviceFunction
                                 // above, any other value leaves it false.
                                 if (data.Substring(targetIsFixedProfile[i, j].Length).ToString().Equals("True"))
                                     device.IsFixedProfile[i, j] = true;
+                            }
+                            else if (data.Contains(targetAudioInputEnable[i, j]))
+                            {
+                                if (data.Substring(targetAudioInputEnable[i, j].Length).ToString().Equals("True"))
+                                    device.IsAudioInputEnable[i, j] = true;
                             }
                         }
                     }
