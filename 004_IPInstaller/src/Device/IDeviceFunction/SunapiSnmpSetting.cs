@@ -184,7 +184,7 @@ namespace IP_Installer.Device.IDeviceFunction
                         }
                         else
                         {
-                            strOption = strOption + "&UserPassword=" + snmp.UserPassword;
+                            strOption = strOption + "&UserPassword=" + Uri.EscapeDataString(snmp.UserPassword);
                         }
                     }
                 }
