@@ -242,7 +242,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
 
             // The key prefix follows the current CodecType. With MJPEG, no key name is written,
-            // yet the value is still appended to the end of the previous parameter.
+            // and the value is then left out.
             if ((device.ProfileData.IsActivate & EnumVideoSetupActivate.Bitratecontrol) == EnumVideoSetupActivate.Bitratecontrol)
             {
                 switch (device.ProfileData.CodecType)
@@ -263,7 +263,8 @@ namespace IP_Installer.Device.IDeviceFunction
                             break;
                         }
                 }
-                query += device.ProfileData.BitControl.ToString();
+                if (query.EndsWith("BitrateControlType="))
+                    query += device.ProfileData.BitControl.ToString();
             }
 
             if ((device.ProfileData.IsActivate & EnumVideoSetupActivate.Compression) == EnumVideoSetupActivate.Compression)
@@ -311,7 +312,8 @@ namespace IP_Installer.Device.IDeviceFunction
                         query += "&H265.GOVLength=";
                         break;
                 }
-                query += device.ProfileData.GopSize.ToString();
+                if (query.EndsWith(".GOVLength="))
+                    query += device.ProfileData.GopSize.ToString();
             }
 
             // The length is sent only together with its enable flag, and only when both bits are
@@ -340,11 +342,11 @@ namespace IP_Installer.Device.IDeviceFunction
                     query += "&H264.MinDynamicFPS=" + device.ProfileData.H264DynamicFPS.ToString();
             }
 
-            // This block is gated by the H265 dynamic GOV bits and sends IsH265DynamicGovEnable as
-            // the FPS enable value, so the H265 dynamic FPS setting follows the dynamic GOV state.
-            if ((device.ProfileData.IsActivate & EnumVideoSetupActivate.H265DynamicGovEnable) == EnumVideoSetupActivate.H265DynamicGovEnable)
+            // This block is gated by the H265 dynamic FPS bits and sends IsH265DynamicFPSEnable as
+            // the FPS enable value.
+            if ((device.ProfileData.IsActivate & EnumVideoSetupActivate.H265DynamicFPSEnable) == EnumVideoSetupActivate.H265DynamicFPSEnable)
             {
-                query += "&H265.DynamicFPSEnable=" + device.ProfileData.IsH265DynamicGovEnable.ToString();
+                query += "&H265.DynamicFPSEnable=" + device.ProfileData.IsH265DynamicFPSEnable.ToString();
 
                 if ((device.ProfileData.IsActivate & EnumVideoSetupActivate.H265DynamicFPS) == EnumVideoSetupActivate.H265DynamicFPS)
                     query += "&H265.MinDynamicFPS=" + device.ProfileData.H265DynamicFPS.ToString();
@@ -463,6 +465,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         private void ResponseSetVideoPolicy(IAsyncResult result)
         {
+            bool bSuccess = false;
             try
             {
                 HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
@@ -504,17 +507,18 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                 }
                 response.Close();
+                bSuccess = true;
             }
             catch (WebException e)
             {
                 System.Console.WriteLine(e.Message.ToString());
+                callback(device, "Policy Fail : " + e.Message, "");
             }
             finally
             {                
-                // The finally block runs even after the early "Policy Fail" return, so in that
-                // case the callback fires twice: first with the failure, then with Success.
-                // Callers must tolerate a second call.
-                callback(device, "Success", "");
+                // Success is reported only when the reply was read without an error line.
+                if (bSuccess)
+                    callback(device, "Success", "");
             }
         }
 
@@ -522,6 +526,7 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             int profile = 0;
             string strResult = "";
+            bool bSuccess = false;
             try
             {
                 HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
@@ -565,17 +570,19 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                 }
                 response.Close();
+                bSuccess = true;
             }
             catch (WebException e)
             {
                 System.Console.WriteLine(e.Message.ToString());
+                strResult = e.Message;
+                callback(device, "Fail : " + strResult, "");
             }
             finally 
             {
-                // Success is reported only when no error line was found; the error path has
-                // already called the callback. On a redirect return or a WebException, strResult
-                // stays empty, so Success is still reported, with profile 0.
-                if (string.IsNullOrEmpty(strResult))
+                // Success is reported only when the reply was read and no error line was found;
+                // the error path has already called the callback.
+                if (bSuccess && string.IsNullOrEmpty(strResult))
                 {
                     callback(device, "Success", profile);
                 }
@@ -972,6 +979,13 @@ namespace IP_Installer.Device.IDeviceFunction
                             buf += System.Environment.NewLine + "Bitrate control: " + resultstr;
                             continue;
                         }
+                        if (bufline.Contains(profile + CH265 + ".BitrateControlType="))
+                        {
+                            string resultstr = bufline.Substring((profile + CH265 + ".BitrateControlType=").Length);
+                            device.ProfileData.BitControl = DataDefine.ConvertBitrateControlEx(resultstr);
+                            buf += System.Environment.NewLine + "Bitrate control: " + resultstr;
+                            continue;
+                        }
                         // The codec-specific GOV length is tested after the generic Bitrate and
                         // FrameRate keys. When both H264 and H265 lines are present, whichever
                         // comes last wins GopSize.
@@ -1004,6 +1018,12 @@ namespace IP_Installer.Device.IDeviceFunction
                         if (bufline.Contains(profile + CPriorityType))
                         {
                             string resultstr = bufline.Substring((profile + CPriorityType).Length);
+                            device.ProfileData.EncodingPriority = ConvertPriorityType.Convert(resultstr);
+                            continue;
+                        }
+                        if (bufline.Contains(profile + CH265 + ".PriorityType="))
+                        {
+                            string resultstr = bufline.Substring((profile + CH265 + ".PriorityType=").Length);
                             device.ProfileData.EncodingPriority = ConvertPriorityType.Convert(resultstr);
                             continue;
                         }
@@ -1132,7 +1152,8 @@ namespace IP_Installer.Device.IDeviceFunction
             // profileNumber is 1-based on the wire and 0-based in this table. profileNumber 0
             // would give index -1 and throw here, outside every try block, which would escape into
             // the caller's callback thread.
-            device.ProfileInformation[channelNumber, profileNumber - 1] = buf;
+            if (!string.IsNullOrEmpty(buf))
+                device.ProfileInformation[channelNumber, profileNumber - 1] = buf;
             return FunctionErrorCode.Success;
         }
 
