@@ -44,7 +44,7 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             // The whole file is read into memory and sent as Base64 text; for example 3 bytes
             // become 4 characters, so the body is about a third larger than the file.
-            FileStream fs = new FileStream(_fileName, FileMode.Open);
+            FileStream fs = new FileStream(_fileName, FileMode.Open, FileAccess.Read);
             byte[] imageBytes = new byte[fs.Length];
             fs.Read(imageBytes, 0, (int)fs.Length);
             fs.Close();
