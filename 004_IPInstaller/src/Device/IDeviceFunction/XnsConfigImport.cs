@@ -107,6 +107,18 @@ namespace IP_Installer.Device.IDeviceFunction
                 _callback(_device, strState, 1);
                 return;
             }
+            catch (IOException)
+            {
+                if (response != null) response.Close();
+                _callback(_device, "Fail", null);
+                return;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                if (response != null) response.Close();
+                _callback(_device, "Fail", null);
+                return;
+            }
 
             // Nothing sets state to a failure, so every completed download ends with "Success" and
             // 100.
