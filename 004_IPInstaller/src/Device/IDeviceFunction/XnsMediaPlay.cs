@@ -148,7 +148,8 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             else
             {
-                nCreateErrorCode = _deviceManager.XnsSdkWindow[tDeviceID].Stop();
+                _deviceManager.XnsSdkWindow[tDeviceID].Stop();
+                nCreateErrorCode = XnsActivexErrorCode.ErrSuccess;
             }
 
             return FunctionSuccess(nCreateErrorCode);
