@@ -155,8 +155,8 @@ namespace IP_Installer.Device {
         }
         #endregion
         /// <summary>
-        /// Only a null or invalid path is reported as a failure. Errors while writing are traced
-        /// and still return Success, which can leave a partly written file.
+        /// A null or invalid path is reported as InvalidArgument. Errors while writing are traced
+        /// and return Fail, and can leave a partly written file.
         /// </summary>
         public IDeviceFunction.FunctionErrorCode SaveConfiguration() {
             XmlTextWriter writer = null;
@@ -182,6 +182,7 @@ namespace IP_Installer.Device {
             }
             catch (Exception e) {
                 System.Diagnostics.Trace.WriteLine(e);
+                return IDeviceFunction.FunctionErrorCode.Fail;
             }
             finally {
                     if (writer != null) {
@@ -281,7 +282,7 @@ namespace IP_Installer.Device {
             }
 
             //북마크 정보 state data insert
-            foreach (Bookmark item1 in _bookmarkManager.BookmarkList.OrderBy(kp => kp.Value.Node.Level * 10 + kp.Value.Node.Index).Select(kp => kp.Value).ToList()) {
+            foreach (Bookmark item1 in _bookmarkManager.BookmarkList.OrderBy(kp => kp.Value.Node.Level).ThenBy(kp => kp.Value.Node.Index).Select(kp => kp.Value).ToList()) {
                 writer.WriteStartElement(encription.EncryptXml("Bookmark"));
                 writer.WriteAttributeString(encription.EncryptXml("Key"), encription.EncryptXml(item1.Node.Tag.ToString()));
                 writer.WriteElementString(encription.EncryptXml("BookmarkGuid"), encription.EncryptXml(item1.Node.Tag.ToString()));
@@ -663,7 +664,7 @@ namespace IP_Installer.Device {
                             else if (tempKey == "LoginStatus")
                                 loginStatus = (DeviceLoginStatus)Enum.Parse(typeof(DeviceLoginStatus), "Ready", true);
                             else if (tempKey == "NetworkMode")
-                                networkMode = (DeviceNetworkMode)Enum.Parse(typeof(DeviceNetworkMode), "Static", true);
+                                networkMode = (DeviceNetworkMode)Enum.Parse(typeof(DeviceNetworkMode), tagName, true);
                             else if (tempKey == "Protocol") {
                                 // A name not found in the current enum is read as a
                                 // DeviceProtocolTypeOld name and cast across by its numeric value.
@@ -863,7 +864,7 @@ namespace IP_Installer.Device {
                     // handler is attached.
                     LoadEventHandler();
                 }));
-            });
+            }).Wait();
 
             return IDeviceFunction.FunctionErrorCode.Success;
         }
