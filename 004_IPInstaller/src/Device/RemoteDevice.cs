@@ -331,10 +331,10 @@ namespace IP_Installer.Device
             var temp = CgiVersion.Split('.');
             bool result = false;
 
-            for (int i = 0; i < temp.Count(); i++)
+            for (int i = 0; i < temp.Count() && i < basicReleaseVersion.Length; i++)
             {
-                // Every dot-separated component of CgiVersion must parse as an int. The check
-                // reads them up to the length of basicReleaseVersion.
+                // Each dot-separated component of CgiVersion that is read must parse as an int.
+                // The check reads them up to the length of basicReleaseVersion.
                 int parsedInt = int.Parse(temp[i]);
 
                 if (basicReleaseVersion[i] < parsedInt)
