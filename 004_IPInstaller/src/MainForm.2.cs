@@ -358,10 +358,11 @@ namespace IP_Installer
 
 
                 // SearchTime from the user settings replaces the default of 10 seconds. If it
-                // cannot be parsed, TryParse sets nSearchTime to 0, not 10, and that 0 is what
-                // StartListening receives.
-                if (int.TryParse(UI.Program.GUserInfo.SearchTime, out nSearchTime))
+                // cannot be parsed, the default of 10 is kept and passed to StartListening.
+                int nUserSearchTime;
+                if (int.TryParse(UI.Program.GUserInfo.SearchTime, out nUserSearchTime))
                 {
+                    nSearchTime = nUserSearchTime;
                     Console.WriteLine(string.Format("search time = {0}",nSearchTime));
                 }
 
