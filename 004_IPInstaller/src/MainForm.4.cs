@@ -328,7 +328,8 @@ namespace IP_Installer
                         {
                             Image image = Image.FromStream(fs);
                             if (newRowChildDevice.Cells["Snapshot"] != null)
-                            newRowChildDevice.Cells["Snapshot"].Value = Image.FromStream(fs);
+                            newRowChildDevice.Cells["Snapshot"].Value = new Bitmap(image);
+                        image.Dispose();
                         fs.Close();
                         }
                 }
