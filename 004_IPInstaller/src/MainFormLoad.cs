@@ -230,7 +230,7 @@ namespace IP_Installer
             {
                 Name = "Snapshot",
                 HeaderText = "",
-                FieldName = MultilingualOperation.GetTransText("Snapshot"),
+                FieldName = "Snapshot",
                 TextAlignment = System.Drawing.ContentAlignment.MiddleCenter,
                 IsVisible = false,
                 MinWidth = 180,
@@ -359,38 +359,38 @@ namespace IP_Installer
             gridViewColumns.Add(tagTextBoxColumn);
 
             // Lets the user select several devices at once.
-            mainGridView.MultiSelect = true;
+            gridView.MultiSelect = true;
             
 
-            mainGridView.AllowCellContextMenu = true;
-            mainGridView.AllowColumnHeaderContextMenu = true;
+            gridView.AllowCellContextMenu = true;
+            gridView.AllowColumnHeaderContextMenu = true;
 
             // The per-column filter row is turned off. The search row below is used to find
             // devices instead.
-            mainGridView.ShowFilteringRow = false;
+            gridView.ShowFilteringRow = false;
             // AllowSearchRow enables searching, but the search row itself is hidden just below, so
             // it stays out of sight until something makes it visible.
-            mainGridView.AllowSearchRow = true;
+            gridView.AllowSearchRow = true;
 
-            mainGridView.MasterView.TableSearchRow.ShowCloseButton = true;
+            gridView.MasterView.TableSearchRow.ShowCloseButton = true;
             // The search row starts hidden. Enabling search above without this line would show the
             // search box as soon as the grid loads.
-            mainGridView.MasterView.TableSearchRow.IsVisible = false;
+            gridView.MasterView.TableSearchRow.IsVisible = false;
             // Pressing Escape closes the search row, and the close button gives a mouse way to do
             // the same.
-            mainGridView.MasterView.TableSearchRow.CloseOnEscape = true;
+            gridView.MasterView.TableSearchRow.CloseOnEscape = true;
             // Every search starts from the first row, whichever row is current.
-            mainGridView.MasterView.TableSearchRow.SearchFromCurrentPosition = false;
-            mainGridView.MasterView.TableSearchRow.HighlightResults = true;
+            gridView.MasterView.TableSearchRow.SearchFromCurrentPosition = false;
+            gridView.MasterView.TableSearchRow.HighlightResults = true;
             // Caps the search row at 30 pixels so it doesn't push the device rows down.
-            mainGridView.MasterView.TableSearchRow.MaxHeight = 30;
+            gridView.MasterView.TableSearchRow.MaxHeight = 30;
             // The search waits until typing pauses instead of running on every keystroke, which
             // keeps typing smooth in a long list.
-            mainGridView.MasterView.TableSearchRow.DeferredSearch = true;
+            gridView.MasterView.TableSearchRow.DeferredSearch = true;
             // Both handlers are added with +=, so running this method again would make each one
             // fire twice per event.
-            mainGridView.MasterView.TableSearchRow.SearchProgressChanged += SearchTextChanged;
-            mainGridView.MasterView.TableSearchRow.PropertyChanged += SearchRowPropertyChanged;
+            gridView.MasterView.TableSearchRow.SearchProgressChanged += SearchTextChanged;
+            gridView.MasterView.TableSearchRow.PropertyChanged += SearchRowPropertyChanged;
         }
     }
 }
