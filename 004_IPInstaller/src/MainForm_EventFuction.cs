@@ -722,9 +722,10 @@ namespace IP_Installer
                 _proc.StartInfo = new ProcessStartInfo(filePath);
                 _proc.StartInfo.CreateNoWindow = false;
                 // The project password and config file path go to the detector as one
-                // space-separated argument string. A path containing spaces therefore splits into
-                // several arguments.
-                _proc.StartInfo.Arguments = "pass:" + DMProject.Password + " " + DMProject.ConfigFilePath;
+                // space-separated argument string. Each part is quoted, so a password or path
+                // containing spaces stays a single argument; trailing backslashes are doubled so
+                // they don't escape the closing quote.
+                _proc.StartInfo.Arguments = "\"pass:" + System.Text.RegularExpressions.Regex.Replace(DMProject.Password, @"\\+$", "$0$0") + "\" \"" + DMProject.ConfigFilePath + "\"";
                 _proc.Start();
             }
             catch (Exception) { }
