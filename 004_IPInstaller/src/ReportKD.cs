@@ -353,13 +353,22 @@ namespace IP_Installer
                         {
                             // Without channel data the steps cannot run, so attributes are fetched
                             // first and the device is queued from the callback. If SUNAPI is not
-                            // supported, the device is neither queued nor finished here.
+                            // supported, the device is finished here without being queued.
                             if (device.Channel.Count == 0)
                             {
                                 Console.WriteLine(device.Network.IPAddress + " :: Channel 정보 없음 >> GetinitMaxChannel");
                                 //Init Attribute
                                 if (device.SupportSunapi)
                                     device.GetAllAttributes(GetAllAttributesCallback);
+                                else
+                                {
+                                    lock (RequestqueueLock)
+                                    {
+                                        // Never dequeued, so the slot FinishProcess frees is added first.
+                                        Parallel_CNT++;
+                                        FinishProcess(mac);
+                                    }
+                                }
                             }
                             else
                                 EnqueueRequestData(device);
@@ -425,11 +434,12 @@ namespace IP_Installer
                     }
                     else
                     {
+                        _form.NotifyProgress(device, "Fail", null);
                         lock (RequestqueueLock)
                         {
-                            _macListFinish.Remove(device.Network.MacAddress);
+                            Parallel_CNT++;
+                            FinishProcess(device.Network.MacAddress);
                         }
-                        _form.NotifyProgress(device, "Fail", null);
                     }
 
                 }
