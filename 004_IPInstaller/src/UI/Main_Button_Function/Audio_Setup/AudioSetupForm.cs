@@ -1066,10 +1066,10 @@ namespace IP_Installer.UI.Main_Button_Function.Audio_Setup
                     if (device.MediaAttributes.AudioInput.MinGain != null)
                     {
 
-                        // The list is filled only when MinGain is above zero. Min 1 and Max 3 give
-                        // 1, 2, 3, with 3 preselected. A null or zero MinGain leaves the list
+                        // The list is filled only when MinGain is zero or above. Min 1 and Max 3
+                        // give 1, 2, 3, with 3 preselected. A null MinGain leaves the list
                         // empty and the combo disabled.
-                        if (device.MediaAttributes.AudioInput.MinGain > 0)
+                        if (device.MediaAttributes.AudioInput.MinGain >= 0)
                         {
                             int i = device.MediaAttributes.AudioInput.MinGain.Value;
 
@@ -1218,13 +1218,19 @@ namespace IP_Installer.UI.Main_Button_Function.Audio_Setup
                 audioInResult.Add(device.Network.MacAddress, resultMessage);
                 Console.WriteLine("[UpdateResultAudioInput][" + device.Network.IPAddress + "][" + resultMessage + "]z");
                 // The output settings are sent only after this device's input reply, and only when
-                // an attribute callback has enabled the audio-out radios. Otherwise no output
-                // result is recorded for the MAC, and SetResultMessage is not reached for it from
-                // here.
+                // an attribute callback has enabled the audio-out radios. Otherwise the device is
+                // read again, the input result is also recorded as the output result for the MAC,
+                // and the row result is set from here.
                 if (radioButtonEnableOn.Enabled && radioButtonEnableOff.Enabled)
                 {
                     Common.DelegateCallback3RemoteDeviceAndStringAndObject deviceCallback = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(UpdateResultAudioOutput);
                     device.SetMediaAudioOutput(deviceCallback, setAudioOutput);
+                }
+                else
+                {
+                    GetAudioInfo(device);
+                    audioOutResult.Add(device.Network.MacAddress, resultMessage);
+                    SetResultMessage(device, "");
                 }
             }
         }
