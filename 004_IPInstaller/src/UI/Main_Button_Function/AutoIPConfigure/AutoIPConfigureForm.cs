@@ -195,12 +195,12 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                         if (dataRowInfo.Cells[3] != null) dataRowInfo.Cells[3].Value = _device.Network.IPAddress;
                         // When a device lacks one of the protocols, its check box is made
                         // read-only. The user then cannot change its selection.
-                        if (!_device.NetworkAttributes.IpConfigure.IsBonjour && dataRowInfo.Cells[0] != null && dataRowInfo.Cells[4] != null)
+                        if (!_device.NetworkAttributes.IpConfigure.IsUPnP && dataRowInfo.Cells[0] != null && dataRowInfo.Cells[4] != null)
                         {
                             dataRowInfo.Cells[0].ReadOnly = true;
                             dataRowInfo.Cells[4].Value = MultilingualOperation.GetTransText("Not Supported");
                         }
-                        if (!_device.NetworkAttributes.IpConfigure.IsUPnP && dataRowInfo.Cells[0] != null && dataRowInfo.Cells[5] != null)
+                        if (!_device.NetworkAttributes.IpConfigure.IsBonjour && dataRowInfo.Cells[0] != null && dataRowInfo.Cells[5] != null)
                         {
                             dataRowInfo.Cells[0].ReadOnly = true;
                             dataRowInfo.Cells[5].Value = MultilingualOperation.GetTransText("Not Supported");
@@ -469,8 +469,8 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                         }
                         else
                         {
-                            this.setTag(device.Network.MacAddress, "", ExecuteType.UPnP, true);
-                            this.SetResultMessage(device.Network.MacAddress, MultilingualOperation.GetTransText("Fail"));
+                            this.setTag(gridrow.Cells["MacAddress"].Value.ToString(), "", ExecuteType.UPnP, true);
+                            this.SetResultMessage(gridrow.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                         }
                     }
                 }
