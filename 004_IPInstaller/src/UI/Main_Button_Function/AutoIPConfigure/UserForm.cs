@@ -202,13 +202,20 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
         }
 
         /// <summary>
-        /// Precondition: requestData holds a non-empty list for this MAC. Only its head is sent
-        /// here, and setUsersCallback sends the rest.
+        /// Precondition: requestData holds a list for this MAC. Only its head is sent here, and
+        /// setUsersCallback sends the rest. An empty list sends nothing and is reported at once.
         /// </summary>
         public void requestSetUsers(RemoteDevice device)
         {
             lock (requestDataLock)
             {
+                if (requestData[device.Network.MacAddress].Count == 0)
+                {
+                    requestData.Remove(device.Network.MacAddress);
+                    SetResultMessage(device.Network.MacAddress, "");
+                    return;
+                }
+
                 Common.UsersData requestMessage = requestData[device.Network.MacAddress][0];
                 GridViewDataRowInfo rowInfo = GetRowByMac(GridView, device.Network.MacAddress);
 
@@ -267,13 +274,29 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
 
                         // The device is re-read even after a failure, so the Count column shows
                         // its real user count.
-                        device.GetUsers(new Common.DelegateCallback3RemoteDeviceAndStringAndObject(checkUsersCallback));
+                        device.GetUsers(new Common.DelegateCallback3RemoteDeviceAndStringAndObject(refreshUsersCountCallback));
                     }
                 }
                 catch (Exception ex)
                 {
                     LogManager.LogManagerSingleton.Instance.WriteTempLog(String.Format("[{0}][{1}] set users fail\n{2}", Name, device.Network.IPAddress, ex));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Refreshes only the Count column after a failed request, which was already reported.
+        /// </summary>
+        private void refreshUsersCountCallback(RemoteDevice device, String resultMessage, object arg)
+        {
+            if (GridView.InvokeRequired)
+            {
+                Common.DelegateCallback3RemoteDeviceAndStringAndObject cb = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(refreshUsersCountCallback);
+                GridView.Parent.Invoke(cb, new object[] { device, resultMessage, arg });
+            }
+            else
+            {
+                setCurrentValue(device, null);
             }
         }
 
@@ -737,7 +760,10 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                             userGridView.Rows[e.RowIndex].Cells[e.Column.Name].Value = true;
                         }
 
-                        userGridView.Rows[e.RowIndex].Cells[e.Column.Name].Value = true;
+                        if (!e.Column.Name.Equals("Profile"))
+                        {
+                            userGridView.Rows[e.RowIndex].Cells[e.Column.Name].Value = true;
+                        }
                     }
                 }
             }
