@@ -317,7 +317,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             if (resultMessage.Contains("rtsp"))
             {
 				string rtsp = new System.Text.StringBuilder(resultMessage)
-						.Insert(7, device.UserName + ":" + device.Password + "@")
+						.Insert(7, Uri.EscapeDataString(device.UserName) + ":" + Uri.EscapeDataString(device.Password) + "@")
 						.ToString();
 
 				_player.OpenAsync(rtsp, true, true, true, true);
