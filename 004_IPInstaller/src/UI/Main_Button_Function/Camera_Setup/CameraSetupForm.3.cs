@@ -296,7 +296,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 {
                     backLightData.BlcLevelDetail = 0;
                     if (comboBoxBlcLevel.SelectedItem != null)
-                        backLightData.BlcLevel = comboBoxBlcLevel.SelectedValue.ToString();
+                        backLightData.BlcLevel = (comboBoxBlcLevel.SelectedValue ?? comboBoxBlcLevel.SelectedItem).ToString();
                 }
             }
 
