@@ -307,9 +307,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             if (GetDevice() != null)
             {
-                // Options are only compared and stored for cameras that already have an entry
-                // keyed by MAC address; UpdateOptionData indexes the dictionary directly and
-                // throws if the entry is missing.
+                // Options are only compared for cameras that already have an entry keyed by MAC
+                // address.
                 if (deviceOSDList.ContainsKey(GetDevice().Network.MacAddress))
                 {
                     List<CameraMultiLineOverlayData> cameraMultiLineOverlayDatas = deviceOSDList[GetDevice().Network.MacAddress];
@@ -407,9 +406,10 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 IP_Installer.Common.Value.CameraMultiLineOverlayData tag;
 
-                // The dictionary indexer throws KeyNotFoundException for an unknown MAC address,
-                // so the null check only covers an entry that is present but null.
-                List<CameraMultiLineOverlayData> Data_list = deviceOSDList[GetDevice().Network.MacAddress];
+                // An unknown MAC address leaves Data_list null, so the null check covers both a
+                // missing entry and an entry that is present but null.
+                List<CameraMultiLineOverlayData> Data_list;
+                deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out Data_list);
 
                 if (Data_list != null)
                 {
