@@ -177,14 +177,15 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             if (GetDevice() != null)
             {
-                // deviceList[0] is treated as the title entry here. The camera is called only if
+                // The first title entry is used here. The camera is called only if
                 // its stored Enable differs from the checkbox.
                 var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
-                if (deviceList[0] != null)
+                var titleData = GetTitleOverlayData(deviceList);
+                if (titleData != null)
                 {
                     // Enable is kept as text, so the comparison is case-insensitive against
                     // "true"/"false".
-                    if (deviceList[0].Enable.ToLower().Equals(titleCheckBox.Checked.ToString().ToLower())) { return; }
+                    if (titleData.Enable.ToLower().Equals(titleCheckBox.Checked.ToString().ToLower())) { return; }
                 }
 
                 //// OSD New Page 설정 중이 아닐 때
@@ -479,9 +480,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
                 if (deviceList != null)
                 {
-                    // The sort is on the string Index. Every Index must parse as an integer or
-                    // int.Parse below throws.
-                    deviceList = deviceList.OrderBy(o => o.Index).ToList();
+                    // The sort is on the numeric Index. Every Index must parse as an integer or
+                    // int.Parse throws.
+                    deviceList = deviceList.OrderBy(o => int.Parse(o.Index)).ToList();
                     foreach (var item in deviceList)
                     {
                         if (idx <= MAX_INDEX)
