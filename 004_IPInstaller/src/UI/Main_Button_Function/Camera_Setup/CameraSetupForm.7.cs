@@ -318,7 +318,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             // Starts or continues the walk over the listed cameras. Each fetch's callback requests
             // the next one, so listview_idx must stay in step with the callbacks. The walk starts
             // at index 0 and includes the device just loaded.
-            if (listViewDevice.Items.Count > 0)
+            if (listViewDevice.Items.Count > listview_idx)
             {
                 RemoteDevice tmpDevice;
                 if (listViewDevice.Items[listview_idx].SubItems["MacAddress"] != null
@@ -434,11 +434,12 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     }
                     else
                     {
-                        // Throws KeyNotFoundException when the device was never cached by the
-                        // overlay walk.
-                        datas = deviceOSDList[device.Network.MacAddress];
+                        // Stays null when the device was never cached by the overlay walk.
+                        datas = null;
+                        if (deviceOSDList != null)
+                            deviceOSDList.TryGetValue(device.Network.MacAddress, out datas);
                     }
-                    CameraMultiLineOverlayData obj = SearchMultiLineOverlayByIndex(datas, data.Index);
+                    CameraMultiLineOverlayData obj = datas == null ? null : SearchMultiLineOverlayByIndex(datas, data.Index);
                     if (obj != null && !IsValueChange(obj, data))
                     {
                         // The callback is run as a success so the chain moves on to the next entry
