@@ -103,9 +103,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             if ( special.GammaMinLevel == special.GammaMaxLevel ) {
                 comboBoxSpecialGamma.Enabled = false;
             } else {
-                // Each combo index stands for a gamma of 0.2 + index * 0.05, so level 0 shows 0.2
-                // and level 16 shows 1. The device is sent the selected index, not this text, so
-                // the order of the items must match the level order.
+                // Each combo item stands for a gamma of 0.2 + level * 0.05, so level 0 shows 0.2
+                // and level 16 shows 1. The device is sent the level of the selected item, not this
+                // text, so the order of the items must match the level order.
                 for ( int i = special.GammaMinLevel; i <= special.GammaMaxLevel; i++ ) {
                     double gamma = 0.2 + ( i * 0.05 );
                     String gammaString = gamma.ToString () ?? "";
@@ -205,11 +205,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                     comboBoxSpecialSharpnessLevel.SelectedIndex = comboBoxSpecialSharpnessLevel.FindStringExact ( data.SharpnessLevel );
 
                     if ( data.Gamma != null ) {
-                        // The device reports gamma as a level, which is used directly as the combo
-                        // index. This relies on the item list starting at level 0. If
-                        // GammaMinLevel were 3, level 3 would select the fourth item, which holds
-                        // level 6.
-                        comboBoxSpecialGamma.SelectedIndex = int.Parse ( data.Gamma );
+                        // The device reports gamma as a level. The item list starts at
+                        // GammaMinLevel, so the combo index is the level minus that minimum.
+                        comboBoxSpecialGamma.SelectedIndex = int.Parse ( data.Gamma ) - device.ImageAttributes.Special.GammaMinLevel;
                     }
 
                     if ( data.ColorLevel != null ) {
@@ -378,9 +376,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                 data.SharpnessLevel = comboBoxSpecialSharpnessLevel.Enabled ? comboBoxSpecialSharpnessLevel.SelectedItem.ToString () : null;
             }
 
-            // Gamma is sent as the selected index, not the displayed text. This mirrors the read
-            // in UpdateGetSpecial, so the index has to stay equal to the level.
-            data.Gamma = comboBoxSpecialGamma.Enabled ? comboBoxSpecialGamma.SelectedIndex.ToString () : null;
+            // Gamma is sent as the level of the selected item, not the displayed text. This
+            // mirrors the read in UpdateGetSpecial, which subtracts GammaMinLevel from the level.
+            data.Gamma = comboBoxSpecialGamma.Enabled ? ( comboBoxSpecialGamma.SelectedIndex < 0 ? comboBoxSpecialGamma.SelectedIndex : comboBoxSpecialGamma.SelectedIndex + device.ImageAttributes.Special.GammaMinLevel ).ToString () : null;
             data.ColorLevel = trackBarSpecialColorLevel.Enabled ? trackBarSpecialColorLevel.Value.ToString () : null;
 
             if ( comboBoxSpecialDefog.SelectedItem != null ) {
