@@ -131,6 +131,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 // other column.
                 if (!(this.ColumnInfo is PositionX_Column)) return;
 
+                this.RadTrackBarElement.ValueChanged -= RadTrackBarElement_ValueChanged;
+
                 float a = 0;
                 // A null cell value, such as a new row, shows the lower limit on both the slider
                 // and the box.
@@ -139,6 +141,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     this.RadTrackBarElement.Value = positionX_Minimum;
                     this.RadTextBoxElement.Text = positionX_Minimum.ToString();
 
+                    this.RadTrackBarElement.ValueChanged += RadTrackBarElement_ValueChanged;
                     return;
                 }
                 // Text that does not parse as a float leaves the slider and box unchanged. A
@@ -151,6 +154,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     // loading.
                     this.RadTextBoxElement.Text = a > positionX_Maximum ? positionX_Maximum.ToString() : (a < positionX_Minimum ? positionX_Minimum : a).ToString();
                 }
+                this.RadTrackBarElement.ValueChanged += RadTrackBarElement_ValueChanged;
 
 
 
