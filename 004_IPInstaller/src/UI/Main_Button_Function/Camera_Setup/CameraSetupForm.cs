@@ -222,7 +222,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
         /// </summary>
         private void DisconnectDevice()
         {
-            _player.Stop();
+            _player?.Stop();
         }
 
         /// <summary>
@@ -403,6 +403,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             DisconnectDevice();
             RemoteDevice tDevice = GetDevice();
             // tDevice is null if GetDevice finds no match.
+            if (tDevice == null)
+                return;
             textBoxMac.Text = tDevice.Network.MacAddress;
 
             AddListViewDevice(tDevice);
@@ -435,7 +437,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 // The stream is connected only when the player is stopped or paused. While it is
                 // already playing, the current tab is just refreshed by calling its change handler
                 // with null arguments.
-                if (FlyleafLib.MediaPlayer.Status.Stopped == _player.Status || FlyleafLib.MediaPlayer.Status.Paused == _player.Status)
+                if (_player != null && (FlyleafLib.MediaPlayer.Status.Stopped == _player.Status || FlyleafLib.MediaPlayer.Status.Paused == _player.Status))
                 {
                     ConnectDevice(device.Network.MacAddress);
                 }
