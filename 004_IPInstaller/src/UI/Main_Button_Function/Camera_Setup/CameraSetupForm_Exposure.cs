@@ -298,16 +298,16 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 // 1/60, 1/100, 1/200], min 1/60 and max 1/200 give [1/60, 1/100, 1/200].
                 if (control.Name.Equals("comboBoxExposureMinShutter") || control.Name.Equals("comboBoxExposureMaxShutter"))
                 {
-                    if (device.ImageAttributes.Exposure.PreferShutterSpeed.Count > 0 && this.comboBoxExposurePreferShutter.SelectedItem != null)
+                    if (device.ImageAttributes.Exposure.PreferShutterSpeed.Count > 0)
                     {
                         // The previous choice is saved before the list is cleared so it can be
                         // restored if it is still in the new range.
-                        var back = this.comboBoxExposurePreferShutter.SelectedItem.ToString();
+                        var back = this.comboBoxExposurePreferShutter.SelectedItem != null ? this.comboBoxExposurePreferShutter.SelectedItem.ToString() : null;
                         this.comboBoxExposurePreferShutter.Items.Clear();
                         List<string> shutters = device.ImageAttributes.Exposure.PreferShutterSpeed.Select(item => string.Copy(item)).ToList();
                         // If a shutter box has no selection its index stays 0. IndexOf returns -1
                         // when a value is not in PreferShutterSpeed, and the loop then either adds
-                        // nothing or reads shutters[-1].
+                        // nothing or starts from the first speed.
                         int start = 0;
                         int end = 0;
 
@@ -321,14 +321,14 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                             end = shutters.IndexOf(this.comboBoxExposureMaxShutter.SelectedItem.ToString());
                         }
 
-                        for (int i = start; i <= end; i++)
+                        for (int i = Math.Max(start, 0); i <= end; i++)
                         {
                             this.comboBoxExposurePreferShutter.Items.Add(shutters[i]);
                         }
 
                         // Selection fallback order: the previous choice, then "1/200", then the
                         // max shutter.
-                        if (this.comboBoxExposurePreferShutter.Items.Contains(back))
+                        if (back != null && this.comboBoxExposurePreferShutter.Items.Contains(back))
                         {
                             this.comboBoxExposurePreferShutter.SelectedIndex = this.comboBoxExposurePreferShutter.FindStringExact(back);
                         }
@@ -535,6 +535,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 this.comboBoxExposureAgc.SelectedIndexChanged -= this.SetExposure;
                 this.comboBoxExposureLevelManual.SelectedIndexChanged -= this.SetExposure;
                 this.comboBoxExposureLevelMaxGain.SelectedIndexChanged -= this.SetExposure;
+                this.checkBoxPreferShutterAI.CheckedChanged -= this.checkBoxPreferShutterAI_CheckedChanged;
 
                 // Only channels listed in AbleChannel, compared by the channel index as a string,
                 // are filled in; any other channel disables the page.
@@ -556,7 +557,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                         // gives -1, with the same effect as in SetExposure.
                         int start = shutters.IndexOf(exposureData.MinShutter);
                         int end = shutters.IndexOf(exposureData.MaxShutter);
-                        for (int i = start; i <= end; i++)
+                        for (int i = Math.Max(start, 0); i <= end; i++)
                         {
                             this.comboBoxExposurePreferShutter.Items.Add(shutters[i]);
                         }
@@ -640,6 +641,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 this.comboBoxExposureAgc.SelectedIndexChanged += this.SetExposure;
                 this.comboBoxExposureLevelManual.SelectedIndexChanged += this.SetExposure;
                 this.comboBoxExposureLevelMaxGain.SelectedIndexChanged += this.SetExposure;
+                this.checkBoxPreferShutterAI.CheckedChanged += this.checkBoxPreferShutterAI_CheckedChanged;
             }
         }
 
