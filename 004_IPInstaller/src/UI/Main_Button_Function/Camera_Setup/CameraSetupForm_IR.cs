@@ -115,11 +115,17 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     }
                     else
                     {
-                        // EnableIR below may re-enable the trackbar when the mode is "Manual".
+                        // EnableIR below may re-enable the trackbar when the mode is "Manual", so
+                        // the level controls are disabled again after that call.
                         this.trackBarIRLevel.Enabled = false;
                     }
 
                     this.EnableIR();
+
+                    if (!device.ImageAttributes.IrLed.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()))
+                    {
+                        this.EnableMode(false);
+                    }
 
                     this.comboBoxIRMode.SelectedIndexChanged += this.ComboBoxIRModeSelectedIndexChanged;
 
