@@ -160,7 +160,7 @@ namespace IP_Installer.UI.Main_Button_Function.Config_Import
         /// <param name="arg"></param>
         public void UpdateCallback(RemoteDevice device, string resultMessage, Object arg, TextProgressBar progressbar)
         {
-            if (device.Equals(DeviceProtocolType.DeviceIpcam2))
+            if (device.DeviceProtocol.Equals(DeviceProtocolType.DeviceIpcam2))
             {
                 if (arg == null)
                 {
