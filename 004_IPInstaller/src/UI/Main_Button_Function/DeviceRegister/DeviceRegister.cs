@@ -74,6 +74,13 @@ namespace IP_Installer.UI.Main_Button_Function.DeviceRegister
                 return false;
             }
 
+            int httpsPort;
+            if(!int.TryParse(textBoxHttpsPort.Text, out httpsPort))
+            {
+                MessageBox.Show(MultilingualOperation.GetTransText("Please Input HTTPS Port"), MultilingualOperation.GetTransText("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
             // An empty device port always fails validation. The message names the field "Device
             // Port" for Recorder models and "VNP Port" otherwise, and no message is shown when no
             // model is selected.
