@@ -1632,6 +1632,7 @@ namespace IP_Installer.UI.Main_Button_Function.Device_Setup
                 else
                 {
                     deviceExecuteList.Remove(device.Network.MacAddress);
+                    SetResultMessage(device, "");
                 }
             }
         }
@@ -1689,9 +1690,12 @@ namespace IP_Installer.UI.Main_Button_Function.Device_Setup
                             }
                             else
                             {
-                                setTag(device, "All", true);
-                                SetResultMessage(device, MultilingualOperation.GetTransText("Fail"));
-                                LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + device.Network.IPAddress + "] Apply get device fail");
+                                foreach ( string cellName in new[] { "USB", "CVBSType", "VideoOutput", "Flip", "Mirror", "Hallway", "Policy" } )
+                                    row.Cells[cellName].Tag = false;
+                                row.Cells["Result"].Value = MultilingualOperation.GetTransText("Fail");
+                                failCount++;
+                                SetToolStripStateCount();
+                                LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + row.Cells["MacAddress"].Value + "] Apply get device fail");
                             }
                         }
                     }
