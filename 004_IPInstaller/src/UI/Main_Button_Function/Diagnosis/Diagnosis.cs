@@ -291,9 +291,18 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
         {
             int totalCount = 0;
 
+            int packetSize;
+            if (!int.TryParse(textBoxPacketSize.Text, out packetSize))
+            {
+                MessageBox.Show("Please Input 0 - 65500", MultilingualOperation.GetTransText("Warning"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ChangeUsingControlStatus(true);
+                return;
+            }
+
             foreach (ListViewItem item in ListView_Device.CheckedItems)
             {
-                CustomPing customPing = new CustomPing(int.Parse(textBoxPacketSize.Text), checkBoxFragmentation.Checked);
+                CustomPing customPing = new CustomPing(packetSize, checkBoxFragmentation.Checked);
                 // A return of 1 is treated as a rejected packet size. The remaining rows are not
                 // pinged and the controls are re-enabled.
                 if (item.SubItems["IpAddress"] != null && SendPing(item.SubItems["IpAddress"].Text, customPing) == 1)
@@ -336,7 +345,7 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
 
         /// <summary>
         /// Counts the device ports to probe as commas plus one for each non-empty list, so
-        /// "9000,9001,9002" adds 3. Rows with only an HTTP port add nothing.
+        /// "9000,9001,9002" adds 3. A non-empty HTTP port adds one more.
         /// </summary>
         private void CalculatePortTotalCount()
         {
@@ -346,6 +355,11 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
                 if (item.SubItems["PortNumber"] != null && !item.SubItems["PortNumber"].Text.Equals(""))
                 {
                     portTotalCount += Regex.Matches(item.SubItems["PortNumber"].Text, ",").Count;
+                    portTotalCount++;
+                }
+
+                if (item.SubItems["HttpNumber"] != null && !item.SubItems["HttpNumber"].Text.Equals(""))
+                {
                     portTotalCount++;
                 }
             }
@@ -480,13 +494,24 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
 
                 MyObjectStateSocket state = (MyObjectStateSocket) result.AsyncState;
                 string ip = state.Ip;
+                bool connected = false;
+                try
+                {
+                    state.Client.EndConnect(result);
+                    connected = state.Client.Connected;
+                }
+                catch (SocketException)
+                {
+                }
+
+                state.Client.Close();
 
                 foreach (ListViewItem item in ListView_Device.Items)
                 {
                     if (item.SubItems["IpAddress"] != null && item.SubItems["IpAddress"].Text.Equals(ip))
                     {
                         // Connected is true only when the connect attempt succeeded.
-                        if (state.Client.Connected)
+                        if (connected)
                         {
                             // A result whose port equals the row's HttpNumber is reported in the
                             // Http column. Every other port goes to Port.
@@ -686,6 +711,13 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
             int ipCount = 1;
             for (int i = 0; i < 4; i++)
             {
+                if (stopBytes[i] < startBytes[i])
+                {
+                    byte tmp = startBytes[i];
+                    startBytes[i] = stopBytes[i];
+                    stopBytes[i] = tmp;
+                }
+
                 ipCount *= (stopBytes[i] - startBytes[i] + 1);
             }
 
@@ -836,8 +868,8 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
         }
 
         /// <summary>
-        /// Returns the first entry of the comma-separated srcPort list whose text occurs nowhere in
-        /// destPort, or "" when every entry occurs. destPort is the visible Port column, which
+        /// Returns the first entry of the comma-separated srcPort list that has no result entry in
+        /// destPort, or "" when every entry has one. destPort is the visible Port column, which
         /// collects results such as "8000(OK)". For srcPort "8000,8001,8002" and destPort
         /// "8000(OK)" the result is "8001". This is how a row's ports are probed one after another.
         /// </summary>
@@ -847,7 +879,7 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
 
             for (int i = 0; i < srcPorts.Length; i++)
             {
-                if (!destPort.Contains(srcPorts[i]))
+                if (!destPort.StartsWith(srcPorts[i] + "(") && !destPort.Contains(")" + srcPorts[i] + "("))
                 {
                     return srcPorts[i];
                 }
