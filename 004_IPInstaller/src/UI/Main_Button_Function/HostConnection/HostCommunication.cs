@@ -405,12 +405,13 @@ namespace IP_Installer.UI.Main_Button_Function.HostConnection
                     }
                     else
                     {
-                        setTag(device, true);
-                        SetResultMessage(device, MultilingualOperation.GetTransText("Fail"));
-                        LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + device.Network.IPAddress + "] Apply set host communication fail");
+                        if (row.Cells["Mode"] != null) { row.Cells["Mode"].Tag = false; }
+                        if (row.Cells["Result"] != null) { row.Cells["Result"].Value = MultilingualOperation.GetTransText("Fail"); }
+                        failCount++;
+                        LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + row.Cells["MacAddress"].Value + "] Apply set host communication fail");
                     }
                 }
-                else
+                else if (row.Cells["SelectCheck"] != null && row.Cells["SelectCheck"].Value != null && (bool)row.Cells["SelectCheck"].Value)
                 {
                     failCount++;
                 }
