@@ -578,8 +578,8 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
         /// <summary>
         /// Builds a new device object of the same protocol, carrying only what the DHCP request
         /// uses: MAC, mode, HTTP port, name, credentials, SUNAPI flags, and the nonce from the
-        /// earlier reply. Any protocol not listed falls through to device_nvr2.dll. Int32.Parse
-        /// throws FormatException on an empty port box.
+        /// earlier reply. Any protocol not listed falls through to device_nvr2.dll. A port box that
+        /// does not parse keeps the device's current HTTP port.
         /// </summary>
         private RemoteDevice SetDhcpDevice(RemoteDevice device)
         {
@@ -630,7 +630,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
             {
                 remoteDevice.Network.MacAddress = device.Network.MacAddress;
                 remoteDevice.NetworkMode = DeviceNetworkMode.DHCP;
-                remoteDevice.Network.Http = Int32.Parse(TextBox_HTTP.Text);
+                remoteDevice.Network.Http = Int32.TryParse(TextBox_HTTP.Text, out int httpPort) ? httpPort : device.Network.Http;
                 remoteDevice.UserName = device.UserName;
                 remoteDevice.Password = device.Password;
                 remoteDevice.DeviceName = device.DeviceName;
@@ -900,7 +900,8 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
                         if (device != null)
                         {
                             // Static mode records the row's previewed values. DHCP mode passes
-                            // only the HTTP port from the form.
+                            // only the HTTP port from the form, or keeps the device's when the box
+                            // does not parse, as SetDhcpDevice sent it.
                             if (RadioButton_IPAuto.Checked == false)
                             {
                                 if (item.SubItems["NewIpAddress"] != null && item.SubItems["NewSubnet"] != null &&
@@ -912,7 +913,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
                             }
                             else
                             {
-                                deviceManager.ChangeIPDevice(macAddress, TextBox_HTTP.Text, RadioButton_IPAuto.Checked, ref device);
+                                deviceManager.ChangeIPDevice(macAddress, Int32.TryParse(TextBox_HTTP.Text, out int httpPort) ? TextBox_HTTP.Text : device.Network.Http.ToString(), RadioButton_IPAuto.Checked, ref device);
                                 device.IsUpdate = true;
                             }
                         }
@@ -953,7 +954,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
 
                         if (RadioButton_IPManual.Checked == true)
                         {
-                            if (item.SubItems["RtspPort"].Tag != null && (int)item.SubItems["RtspPort"].Tag < 3)
+                            if (item.SubItems["RtspPort"] != null && item.SubItems["RtspPort"].Tag != null && (int)item.SubItems["RtspPort"].Tag < 3)
                             {
                                 if (arg != null)
                                 {
@@ -1284,7 +1285,7 @@ namespace IP_Installer.UI.Main_Button_Function.IP_Install
         
         /// <summary>
         /// Only numerals and Backspace (8) reach the port box. Char.IsNumber also accepts non-ASCII
-        /// numerals, which Int32.Parse in SetDhcpDevice cannot read.
+        /// numerals, which Int32.TryParse in SetDhcpDevice cannot read.
         /// </summary>
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
