@@ -208,6 +208,7 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
             combo.DropDownStyle = ComboBoxStyle.DropDownList;
             combo.Font = new System.Drawing.Font("Segoe UI", 8.25f, this.Font.Style, this.Font.Unit, this.Font.GdiCharSet, this.Font.GdiVerticalFont);
             combo.Items.Add(profileChannel + "CH." + (profilenum) + ".(" + profilename + ")");
+            combo.Tag = profilenum;
             this.listViewCameraList.AddEmbeddedControl(combo, 9, index);
             // The selection is made before the handler is attached, so the values loaded from the
             // configuration are kept as they are.
@@ -298,7 +299,8 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                 }
                 else
                 {
-                    nvrinfo.cameraList[item.Index].recprofilekey = "Profile" + this.GetControlItemString("REC", item.Index);
+                    ComboBox recCombo = listViewCameraList.GetEmbeddedControl(9, item.Index) as ComboBox;
+                    nvrinfo.cameraList[item.Index].recprofilekey = (recCombo != null && recCombo.Tag != null) ? recCombo.Tag.ToString() : "Profile" + this.GetControlItemString("REC", item.Index);
                 }
                 if (item.SubItems["Live Profile"] != null)
                 {
