@@ -380,19 +380,18 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                                                             // An empty ipaddr marks an unused slot. Such a slot
                                                             // is saved as UNKNOWN, unused, protocol NONE and
                                                             // address 0.0.0.0. An occupied slot is always saved
-                                                            // with this fixed model string. ipaddr must be
-                                                            // non-null, so every camera needs an ipaddr
-                                                            // attribute in its setup.
-                                                            item5.Value = cameraList[value.i].ipaddr.Equals("") ? "UNKNOWN" : "SNP-3370TH";
+                                                            // with this fixed model string. A missing ipaddr
+                                                            // counts as empty.
+                                                            item5.Value = string.IsNullOrEmpty(cameraList[value.i].ipaddr) ? "UNKNOWN" : "SNP-3370TH";
                                                             break;
                                                         case "camuse":
-                                                            item5.Value = cameraList[value.i].ipaddr.Equals("") ? "0" : "1";
+                                                            item5.Value = string.IsNullOrEmpty(cameraList[value.i].ipaddr) ? "0" : "1";
                                                             break;
                                                         case "camadddel":
-                                                            item5.Value = cameraList[value.i].ipaddr.Equals("") ? "0" : "1";
+                                                            item5.Value = string.IsNullOrEmpty(cameraList[value.i].ipaddr) ? "0" : "1";
                                                             break;
                                                         case "protocol":
-                                                            item5.Value = cameraList[value.i].ipaddr.Equals("") ? "NONE" : cameraList[value.i].protocol;
+                                                            item5.Value = string.IsNullOrEmpty(cameraList[value.i].ipaddr) ? "NONE" : cameraList[value.i].protocol;
                                                             break;
                                                         case "ipaddr":
                                                             item5.Value = cameraList[value.i].ipaddr.Equals("") ? "0.0.0.0" : cameraList[value.i].ipaddr;
@@ -520,7 +519,7 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                                     }
                                     // Name and create_live_profile are only written for occupied
                                     // slots. An empty slot keeps whatever the backup had.
-                                    if (value.value.HasAttributes && !cameraList[value.i].ipaddr.Equals(""))
+                                    if (value.value.HasAttributes && !string.IsNullOrEmpty(cameraList[value.i].ipaddr))
                                     {
                                         foreach (var item5 in value.value.Attributes())
                                         {
