@@ -429,16 +429,14 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
                         versionList.Add("TLSv1_3");
                     }
 
-                    // SetTlsVersion becomes true as soon as any one requested name is present in
-                    // the device's TLSVersion list; Enable is not consulted. Requesting TLSv1_2
-                    // and TLSv1_3 from a device that lists TLSv1_2 gives true, and an empty
-                    // request gives false.
-                    ssl.SetTlsVersion = false;
+                    // SetTlsVersion is true only when every version in the device's TLSVersion
+                    // list is enabled exactly when it was requested.
+                    ssl.SetTlsVersion = true;
                     foreach (TlsVersion item in device.Network.TLS.TLSVersion)
                     {
-                        if (versionList.Contains(item.VersionName))
+                        if (versionList.Contains(item.VersionName) != item.Enable)
                         {
-                            ssl.SetTlsVersion = true;
+                            ssl.SetTlsVersion = false;
                             break;
                         }
                     }
@@ -889,8 +887,8 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
         }
 
         /// <summary>
-        /// Only the exact text "Fail" counts as a failure. Any other message, including
-        /// "Unauthorized" or "ServiceUnavailable", is counted as a success. Nothing is counted when
+        /// Only the success text counts as a success. Any other message, including
+        /// "Unauthorized" or "ServiceUnavailable", is counted as a failure. Nothing is counted when
         /// the MAC has no row, but the status bar is still redrawn.
         /// </summary>
         public void SetResultMessage(RemoteDevice device, string resultMessage)
@@ -898,7 +896,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
             GridViewDataRowInfo row = (GridViewDataRowInfo)GetRowByMac(GridView_Device, device.Network.MacAddress);
             if (row != null)
             {
-                if (resultMessage == "Fail")
+                if (!resultMessage.Equals(IDeviceFunction.FunctionErrorCode.Success.ToString()))
                 {
                     failCount++;
                 }
@@ -1542,7 +1540,7 @@ namespace IP_Installer.UI.Main_Button_Function.SSL_Setup
         /// </summary>
         private void GridView_Device_ViewCellFormatting(object sender, CellFormattingEventArgs e)
         {
-            if (e.CellElement.ColumnInfo.Name == "cbSelect")
+            if (e.CellElement.ColumnInfo.Name == "cbSelect" && e.Row is GridViewDataRowInfo)
             {
                 RemoteDevice remoteDevice;
                 if (_deviceManager.GetDevice(e.Row.Cells["MacAddress"].Value.ToString(), out remoteDevice).Equals(IDeviceFunction.FunctionErrorCode.Success))
