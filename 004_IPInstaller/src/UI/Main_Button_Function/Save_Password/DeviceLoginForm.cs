@@ -208,11 +208,13 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 				{
 					if (listViewItem.SubItems[5].Text == "Request RSA" || listViewItem.SubItems[5].Text == "Set PW")
 					{
+						if (listViewItem.SubItems[5].Text == "Set PW")
+							nCounterWorker = 0;
 						listViewItem.SubItems[5].Text = "Timeout";
 					}											
 				}
 				// Only one device is encrypted and sent at a time: nCounterWorker stays 1 until
-				// that device's reply is seen below, so other rows wait in "Get RSA Key" across
+				// that device's reply is seen below or it times out above, so other rows wait in "Get RSA Key" across
 				// later ticks.
 				if (listViewItem.SubItems[5].Text == "Get RSA Key" && nCounterWorker == 0)
 				{
@@ -244,6 +246,8 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 				}
 				else if (remoteDevice.RsaPayloadSize == 0 && remoteDevice.UpdatedRSATime >= requestTime)
 				{
+					if (listViewItem.SubItems[5].Text == "Set PW")
+						nCounterWorker = 0;
 					if (remoteDevice.RsaKey == "Success")
 					{
 						listViewItem.SubItems[5].Text = remoteDevice.RsaKey;
@@ -256,7 +260,6 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 					{
 						listViewItem.SubItems[5].Text = remoteDevice.RsaKey;
 					}
-					nCounterWorker = 0;
 				}
 			}
 
@@ -279,17 +282,20 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
                         break;
                     }
                 }
-                // No row is still in progress, so the timer is stopped after an 8 second wait and
-                // Apply is enabled again.
+                // No row is still in progress, so the timer is stopped and Apply is enabled again
+                // after an 8 second wait.
                 if (cnt == 0)
                 {
+					getRSAKey.Stop();
 					Task.Factory.StartNew(() =>
 					{
 						Delay(8000);
-						getRSAKey.Stop();
-						buttonApply.Enabled = true;
-						this.Cursor = Cursors.Arrow;
-						nCounterWorker = 0;
+						this.BeginInvoke((MethodInvoker)(() =>
+						{
+							buttonApply.Enabled = true;
+							this.Cursor = Cursors.Arrow;
+							nCounterWorker = 0;
+						}));
 					});
 				}
             }
@@ -621,7 +627,7 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 						{
 							item.SubItems[5].Text = resultMessage;
 						}
-						if (checkBoxChangePW.Checked)
+						if (checkBoxChangePW.Checked && resultMessage.Equals("Success"))
 						{
 							device.Password = textBoxNewPW.Text;
 						}
