@@ -1165,6 +1165,13 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
         /// </summary>
         public void UpdateJpegImage(RemoteDevice device, string resultMessage, object arg)
         {
+            if (groupBoxAux.InvokeRequired || pictureBoxAux.InvokeRequired)
+            {
+                DelegateCallback3RemoteDeviceAndStringAndObject myDelegate = UpdateJpegImage;
+                listViewDevice.Parent.Invoke(myDelegate, new object[] { device, resultMessage, arg });
+                return;
+            }
+
             string fileName = Common.DataDefine.GetImageFileName("Login OK", Telerik.WinControls.UI.ListViewType.ListView, device.DeviceName, device.Network.IPAddress, 0, false);
 
             try
@@ -1177,7 +1184,10 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         // The old image is disposed before the new one is assigned, so repeated
                         // ticks do not pile up undisposed bitmaps.
                         if (pictureBoxAux.Image != null) pictureBoxAux.Image.Dispose();
-                        pictureBoxAux.Image = Image.FromStream(fs);
+                        using (Image img = Image.FromStream(fs))
+                        {
+                            pictureBoxAux.Image = new Bitmap(img);
+                        }
                         fs.Close();
                     }
                 }
