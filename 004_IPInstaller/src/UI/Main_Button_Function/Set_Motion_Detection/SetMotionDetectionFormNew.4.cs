@@ -648,7 +648,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             }
             // Only the Object and WiseAIObject tabs have a vehicle checkbox to update. On any
             // other tab, or when no "Vehicle" control exists, nothing happens.
-            if (targetGroupBox == null || targetGroupBox.Controls["Vehicle"] == null || detailChk == null) { return; }
+            if (targetGroupBox == null || targetGroupBox.Controls["Vehicle"] == null || detailChk == null) { detailExecute = false; return; }
             CheckBox vehicleChk = targetGroupBox.Controls["Vehicle"] as CheckBox;
 
             if (detailChk.Checked && !vehicleChk.Checked)
