@@ -750,9 +750,11 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                 case "Defocus":
                     detectionData = new DetectionData();
                     
-                    // Unlike the other tabs, Enable is always written here, so an unchosen radio
-                    // sends false.
-                    detectionData.Enable = defocusEnable.Checked;
+                    // If neither radio is checked, Enable keeps its default from DetectionData.
+                    if (defocusEnable.Checked || defocusDisable.Checked)
+                    {
+                        detectionData.Enable = defocusEnable.Checked;
+                    }
                     detectionData.SensitivityLevel = (int)defocusSensTrackBar.Value;
                     
                     if (device.EventAttributes.Defocusdetection.isDuration)
