@@ -244,7 +244,10 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 								{
 									this.pictureBoxAux.Image.Dispose();
 								}
-								this.pictureBoxAux.Image = Image.FromStream(fileStream);
+								using (Image image = Image.FromStream(fileStream))
+								{
+									this.pictureBoxAux.Image = new Bitmap(image);
+								}
 								fileStream.Close();
 							}
 						}
