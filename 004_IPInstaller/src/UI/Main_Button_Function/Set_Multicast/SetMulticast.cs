@@ -59,9 +59,9 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Multicast
             }
             if (currentPort > endPort)
             {
-                // Wrapping resets to startPort as given, even if odd; false tells the caller to
-                // move to the next address.
-                currentPort = startPort;
+                // Wrapping resets to the first even port at or above startPort; false tells the
+                // caller to move to the next address.
+                currentPort = startPort % 2 != 0 ? startPort + 1 : startPort;
                 return false;
             }
             return true;
