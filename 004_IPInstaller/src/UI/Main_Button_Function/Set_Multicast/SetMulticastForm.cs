@@ -206,6 +206,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
                 }
 
                 ListViewDevice.ItemChecked += ListViewDeviceItemChecked;
+                buttonStart.Enabled = false;
             }
         }
 
@@ -237,6 +238,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
             // The preview belongs to the checked set, so changing a row clears it and Simulate
             // must be run again.
             InitMulticastSubItem(e.Item);
+            buttonStart.Enabled = false;
         }
 
         private static void InitMulticastSubItem(ListViewItem item)
@@ -268,7 +270,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 
         private void ButtonSimulateClick(object sender, EventArgs e)
         {
-            buttonStart.Enabled = true;
+            buttonStart.Enabled = false;
             //simulate 변경 시 status 초기화
             foreach (ListViewItem item in ListViewDevice.CheckedItems)
             {
@@ -292,6 +294,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
             if (!checkBoxUse.Checked)
             {
                 SetListViewInfoMultiIP(checkBoxUse.Checked);
+                buttonStart.Enabled = true;
             }
             else
             {
@@ -348,6 +351,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
                         Convert.ToInt32(textBoxEndPort.Text),
                         textBoxTTL.Text,
                         customTextBoxStartIP.Text);
+                    buttonStart.Enabled = true;
                 }
                 else
                 {
@@ -517,10 +521,11 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
                         break;
                     }
                 }
+
+                // Start is disabled after any result, so another run needs Simulate first.
+                buttonStart.Enabled = false;
+                SetToolStripStateCount();
             }
-            // Start is disabled after any result, so another run needs Simulate first.
-            buttonStart.Enabled = false;
-            SetToolStripStateCount();
         }
 
         private void ButtonCancelClick(object sender, EventArgs e)
