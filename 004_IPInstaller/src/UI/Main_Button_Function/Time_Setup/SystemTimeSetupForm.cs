@@ -272,12 +272,6 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
 
         private async void Button_Start_Click(object sender, EventArgs e)
         {
-            // The counts and status texts are cleared before a new pass, so the totals and rows
-            // reflect only that pass.
-            this.successCount = this.failCount = 0;
-            for (int idx = 0; idx < listViewDevice.Items.Count; ++idx)
-                listViewDevice.Items[idx].SubItems["Status"].Text = "";
-
             await this.StartWorkAsync(sender, e);
         }
 
@@ -411,8 +405,8 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
                         break;
                     }
                 }
+                this.SetToolStripStateCount();
             }
-            this.SetToolStripStateCount();
         }
 
         private void StopWorkAsync(object sender, EventArgs e)
@@ -422,13 +416,18 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
 
         private async Task StartWorkAsync(object sender, EventArgs e)
         {
-            runningCount = 0;
-            totalCount = listViewDevice.Items.Count;
-
             // isRunning blocks a second pass while callbacks are still pending. It is cleared only
             // when the final callback reports 100 percent.
             if (this.isRunning)
                 return;
+
+            runningCount = 0;
+            totalCount = listViewDevice.Items.Count;
+            // The counts and status texts are cleared before a new pass, so the totals and rows
+            // reflect only that pass.
+            this.successCount = this.failCount = 0;
+            for (int idx = 0; idx < listViewDevice.Items.Count; ++idx)
+                listViewDevice.Items[idx].SubItems["Status"].Text = "";
 
             this.isRunning = true;
             progressBarStart.Visible = true;
@@ -445,6 +444,9 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
                 if (!getDeviceRes.Equals(IDeviceFunction.FunctionErrorCode.Success))
                 {
                     Trace.WriteLine("GetDevice() fail, item mac=" + item.SubItems["MacAddress"].Text);
+                    this.runningCount++;
+                    this.UpdateListViewItem(device, item, "Fail", (int)((float)this.runningCount / (float)this.deviceTotalCount * 100.0f));
+                    this.SetToolStripStateCount();
                     continue;
                 }
 
@@ -643,7 +645,7 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
             }
             else if (timeZone.BaseUtcOffset.Hours == -4)
             {
-                if (timeZone.BaseUtcOffset.Minutes == 30)
+                if (timeZone.BaseUtcOffset.Minutes == -30)
                 {
                     if (tmpCityName.Equals("Venezuela Standard Time"))
                     {
@@ -681,7 +683,7 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
             }
             else if (timeZone.BaseUtcOffset.Hours == -3)
             {
-                if (timeZone.BaseUtcOffset.Minutes == 30)
+                if (timeZone.BaseUtcOffset.Minutes == -30)
                 {
                     if (tmpCityName.Equals("Newfoundland Standard Time"))
                     {
