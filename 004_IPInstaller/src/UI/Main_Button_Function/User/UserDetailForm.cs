@@ -259,11 +259,9 @@ namespace IP_Installer.UI.Main_Button_Function.User
                 if (data.Cells["AlarmOutput"] != null) data.Cells["AlarmOutput"].Value = user.AlarmOutputAccess;
                 if (data.Cells["PrivacyArea"] != null) data.Cells["PrivacyArea"].Value = user.PrivacyAreaAccess;
                 if (data.Cells["PTZ"] != null) data.Cells["PTZ"].Value = user.PTZAccess;
-                // VideoProfileAccess is nullable, and .Value throws when it has no value. That
-                // exception stops the loop before AddRange, so the grid shows no rows, and the
-                // constructor's catch reports the error.
+                // VideoProfileAccess is nullable. A user with no value is shown as Default.
                 if (data.Cells["Profile"] != null)
-                    data.Cells["Profile"].Value = "  " + (user.VideoProfileAccess.Value
+                    data.Cells["Profile"].Value = "  " + (user.VideoProfileAccess == true
                         ? MultilingualOperation.GetTransText("All")
                         : MultilingualOperation.GetTransText("Default"));
                 if (data.Cells["PlayBackAccess"] != null) data.Cells["PlayBackAccess"].Value = user.PlayBackAccess;
