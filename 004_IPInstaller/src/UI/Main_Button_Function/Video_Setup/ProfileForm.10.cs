@@ -621,6 +621,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                             {
                                 info.Cells["StatusImage"].Value = null;
                                 info.Cells["StatusImage"].Tag = null;
+                                ProfileGridView.CellValueChanged += ProfileGridView_CellValueChanged;
                                 return;
                             }
 
