@@ -113,7 +113,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 this.buttonElement.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
                 this.buttonElement.BorderElement.AutoSize = false;
                 this.buttonElement.BorderElement.BorderThickness = new Padding(0);
-                this.buttonElement.DisplayStyle = Telerik.WinControls.DisplayStyle.Text;
+                this.buttonElement.DisplayStyle = Telerik.WinControls.DisplayStyle.Image;
                 this.buttonElement.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
                 this.buttonElement.Click += new System.EventHandler(ButtonElement_Click);
 
@@ -140,7 +140,13 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 setting.Location = this.PointToScreen(new Point(this.buttonElement.Location.X, this.buttonElement.Location.Y));
                 // A handler is attached on every click and the picker is modeless, so several
                 // pickers can be open at once and each one writes back to the cell that opened it.
-                setting.ShowResultEvent += new ProfileTypeSetting.ShowResult(ShowResultEvent);    
+                GridViewRowInfo ownerRow = this.RowInfo;
+                GridViewColumn ownerColumn = this.ColumnInfo;
+                setting.ShowResultEvent += new ProfileTypeSetting.ShowResult(delegate (String result)
+                {
+                    ProfileTypeValue = result;
+                    ownerRow.Cells[ownerColumn.Name].Value = result;
+                });
                 setting.Show();
             }
 
