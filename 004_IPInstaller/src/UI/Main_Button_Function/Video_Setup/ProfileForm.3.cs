@@ -115,8 +115,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     // current row's or hold "-", the placeholder written when no data was loaded
                     // for it. Other rows are left untouched, which is what the earlier warning
                     // message tells the user.
-                    if (((r.Cells["ViewMode"].Value).Equals("-") || (r.Cells["ViewMode"].Value).Equals(ProfileGridView.CurrentRow.Cells["ViewMode"].Value))
-                        && ((r.Cells["MegaPixel"].Value).Equals("-") || (r.Cells["MegaPixel"].Value).Equals(ProfileGridView.CurrentRow.Cells["MegaPixel"].Value))) // List에 - 값이 등록되어 있는 경우 불러온 데이터가 없는 경우)
+                    if ((object.Equals(r.Cells["ViewMode"].Value, "-") || object.Equals(r.Cells["ViewMode"].Value, ProfileGridView.CurrentRow.Cells["ViewMode"].Value))
+                        && (object.Equals(r.Cells["MegaPixel"].Value, "-") || object.Equals(r.Cells["MegaPixel"].Value, ProfileGridView.CurrentRow.Cells["MegaPixel"].Value))) // List에 - 값이 등록되어 있는 경우 불러온 데이터가 없는 경우)
                     {
                         foreach (GridViewCellInfo cell in r.Cells)
                         {
