@@ -50,10 +50,9 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                                 if (this.ProfileGridView.ChildRows[i].Cells["StatusImage"].Value != null && !ProfileForm.CompareImages((Bitmap)this.ProfileGridView.ChildRows[i].Cells["StatusImage"].Value, Resources.OK))
                                 {
                                     // During a refresh, a row that already shows a status image
-                                    // other than OK ends the whole method here. Later rows are not
-                                    // updated and InitCountText is not called, so that row's error
-                                    // stays on screen.
-                                    return;
+                                    // other than OK is skipped here. Later rows are still
+                                    // updated, and that row's error stays on screen.
+                                    continue;
                                 }
                             }
                             else
@@ -185,7 +184,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                                     string value = (string.IsNullOrEmpty(remoteDevice.Channel[ch].ProfileList[pf].ATCTrigger) ? "-" : remoteDevice.Channel[ch].ProfileList[pf].ATCTrigger);
                                     // The cell shows the mode for a Network trigger and the event
                                     // type for an Event trigger. Any other trigger, including "-",
-                                    // leaves the previous cell value and tag as they were.
+                                    // shows "-".
                                     if (value.Equals("Network"))
                                     {
                                         this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Value = (string.IsNullOrEmpty(remoteDevice.Channel[ch].ProfileList[pf].ATCMode) ? "-" : remoteDevice.Channel[ch].ProfileList[pf].ATCMode);
@@ -194,6 +193,11 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                                     else if (value.Equals("Event"))
                                     {
                                         this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Value = (string.IsNullOrEmpty(remoteDevice.Channel[ch].ProfileList[pf].ATCEventType) ? "-" : remoteDevice.Channel[ch].ProfileList[pf].ATCEventType);
+                                        this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Tag = this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Value;
+                                    }
+                                    else
+                                    {
+                                        this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Value = "-";
                                         this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Tag = this.ProfileGridView.ChildRows[i].Cells["ATCMode"].Value;
                                     }
                                     this.ProfileGridView.MasterTemplate.Columns["ATCMode"].IsVisible = true;
