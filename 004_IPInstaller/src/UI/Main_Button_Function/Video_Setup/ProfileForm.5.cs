@@ -69,8 +69,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             try
             {
                 // Unhooking the handler stops the cell writes below from re-entering this method
-                // for each changed column. Any exception skips line 131 and leaves the handler
-                // unhooked for the rest of the form's life.
+                // for each changed column. If any step throws, the catch block hooks the handler
+                // again.
                 ProfileGridView.CellValueChanged -= new GridViewCellEventHandler(ProfileGridView_CellValueChanged);
                 // Order matters here. The resolution default and the profile-type list are set
                 // first because the frame rate and max bitrate limits below depend on codec,
@@ -161,6 +161,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             catch (Exception ex)
             {
                 LogManager.LogManagerSingleton.Instance.WriteTempLog("[" + Name + "][ProfileGridView_CellValueChanged][Exception] " + ex.ToString());
+                ProfileGridView.CellValueChanged += new GridViewCellEventHandler(ProfileGridView_CellValueChanged);
             }
 
         }
@@ -254,10 +255,12 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
 
                         SetDeviceResult(device, resultType.TIMEOUT, false, "[" + MultilingualOperation.GetTransText("Megapixel") + "] : " + MultilingualOperation.GetTransText("Timeout"));
-                        // The restore writes to the current row, not to rowInfo. If the selection
-                        // has moved, a different row's value is replaced, and a null Tag throws
-                        // here.
-                        ProfileGridView.CurrentRow.Cells["MegaPixel"].Value = ProfileGridView.CurrentRow.Cells["MegaPixel"].Tag.ToString();
+                        // The restore writes to the device's own row, and only when a tagged
+                        // value exists.
+                        if (rowInfo != null && rowInfo.Cells["MegaPixel"].Tag != null)
+                        {
+                            rowInfo.Cells["MegaPixel"].Value = rowInfo.Cells["MegaPixel"].Tag.ToString();
+                        }
                     }
                     else
                     {
@@ -269,7 +272,10 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
 
                         SetDeviceResult(device, resultType.FAIL, false, "[" + MultilingualOperation.GetTransText("Megapixel") + "] : " + resultMessage);
-                        ProfileGridView.CurrentRow.Cells["MegaPixel"].Value = ProfileGridView.CurrentRow.Cells["MegaPixel"].Tag.ToString();
+                        if (rowInfo != null && rowInfo.Cells["MegaPixel"].Tag != null)
+                        {
+                            rowInfo.Cells["MegaPixel"].Value = rowInfo.Cells["MegaPixel"].Tag.ToString();
+                        }
                     }
                 }
             }
@@ -316,7 +322,10 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
 
                         SetDeviceResult(device, resultType.TIMEOUT, false, "[" + MultilingualOperation.GetTransText("View Mode") + "] : " + MultilingualOperation.GetTransText("Timeout"));
-                        ProfileGridView.CurrentRow.Cells["ViewMode"].Value = ProfileGridView.CurrentRow.Cells["ViewMode"].Tag.ToString();
+                        if (rowInfo != null && rowInfo.Cells["ViewMode"].Tag != null)
+                        {
+                            rowInfo.Cells["ViewMode"].Value = rowInfo.Cells["ViewMode"].Tag.ToString();
+                        }
                     }
                     else
                     {
@@ -328,7 +337,10 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
 
                         SetDeviceResult(device, resultType.FAIL, false, "[" + MultilingualOperation.GetTransText("View Mode") + "] : " + resultMessage);
-                        ProfileGridView.CurrentRow.Cells["ViewMode"].Value = ProfileGridView.CurrentRow.Cells["ViewMode"].Tag.ToString();
+                        if (rowInfo != null && rowInfo.Cells["ViewMode"].Tag != null)
+                        {
+                            rowInfo.Cells["ViewMode"].Value = rowInfo.Cells["ViewMode"].Tag.ToString();
+                        }
                     }
                 }
             }
@@ -384,8 +396,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 
         
         /// <summary>
-        /// Returns true when this method has already handled the column: accepted it, corrected it
-        /// or rejected it. The caller then skips the dependent updates and the change check.
+        /// Returns true when this method has already handled the column: corrected it or rejected
+        /// it. The caller then skips the dependent updates and the change check.
         /// Columns other than those below return false.
         /// </summary>
         private bool CheckTextBox(GridViewRowInfo row, string colName, RemoteDevice device)
@@ -502,7 +514,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                             // 20.
                             if (min<=value && value<=max)
                             {
-                                return true;
+                                return false;
                             }
 
                             if (value<min)
@@ -542,7 +554,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     {
                         if (limit.Min <= data && data <= limit.Max)
                         {
-                            return true;
+                            return false;
                         }
 
                         if (data < limit.Min)
