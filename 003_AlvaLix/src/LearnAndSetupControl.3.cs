@@ -709,12 +709,12 @@ namespace AlvaLix
 
         /// <summary>
         /// The default box size comes from the crop of the most recently saved model data. With no
-        /// model data, it falls back to the size derived from the image width. A selected object is
-        /// required.
+        /// model data, it falls back to the size derived from the image width. With no object
+        /// selected, "New Object" is read, as MouseUp does.
         /// </summary>
         public void ResetGetObjectCrop()
         {
-            string dir_path = lvObj.SelectedItems[0].SubItems[2].Text;
+            string dir_path = lvObj.SelectedItems.Count > 0 ? lvObj.SelectedItems[0].SubItems[2].Text : "New Object";
             FileInfo jsonFile = new FileInfo(System.IO.Path.Combine(objectDirPath, dir_path, dir_path + ".json"));
 
             if (jsonFile.Exists)
