@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using IP_Installer.BookmarkManager;
 using IP_Installer.Device;
 using IP_Installer.Device.IDeviceFunction;
@@ -87,6 +88,21 @@ namespace IP_Installer.Tests
             Assert.True(MessagePump.Until(() => loads == 2));
             Assert.Equal("Lobby", tree.Nodes[0].Nodes[0].Text);
             Assert.Equal(new List<string> { Mac }, bookmarks.GetBookmarkDevice((string)tree.Nodes[0].Nodes[0].Tag));
+        }
+
+        [Fact]
+        public void LegacyUserConfigWithoutTheNewerSwitchesLoads()
+        {
+            // a version-0 file (no Version, the fixed key) from before AutoLoadProject and SupportDvrChangePassword
+            string path = TempFile("LegacyUserConfig.xml");
+            var legacy = new Common.Encription("4321");
+            new XDocument(new XElement("All", new XElement("User", new XElement("Language", legacy.EncryptXml("Korean")),
+                new XElement("AutoStatusUpdate", legacy.EncryptXml("False"))))).Save(path);
+
+            var loaded = new DeviceConfig { ConfigFilePath = path };
+            Assert.Equal(FunctionErrorCode.Success, loaded.LoadConfiguration());
+            Assert.Equal("Korean", loaded.UserLanguage);
+            Assert.False(loaded.AutoLoadProject);
         }
 
         [Fact]
