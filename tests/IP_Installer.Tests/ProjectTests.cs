@@ -106,6 +106,46 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void TwelveSitesAndASubSiteComeBackWithTheProject()
+        {
+            string path = TempFile("sites.xml");
+            AddDevice();
+            BookmarkManagerSingleton bookmarks = BookmarkManagerSingleton.Instance;
+            bookmarks.BookmarkList.Clear();
+            var tree = new TreeView();
+            tree.Nodes.Add("Site");
+            tree.CreateControl();
+            bookmarks.mainTree = tree;
+            bookmarks.AddRootBookmark(tree.Nodes[0]);
+            TreeNode site = null;
+            for (int i = 1; i <= 12; i++)
+            {
+                site = bookmarks.getNewNode("Site " + i);
+                tree.Nodes[0].Nodes.Add(site);
+                bookmarks.AddBookmark(site);
+            }
+            TreeNode sub = bookmarks.getNewNode("Sub");
+            site.Nodes.Add(sub);
+            bookmarks.AddBookmark(sub);
+            UI.Program.DMProject = new ProjectConfig(path, "pw");
+            Assert.Equal(FunctionErrorCode.Success, UI.Program.DMProject.SaveConfiguration());
+
+            bookmarks.DeleteBookmark(tree.Nodes[0].Tag);
+            tree.Nodes[0].Nodes.Clear();
+            int loads = 0;
+            UI.Program.DMProject = new ProjectConfig(path, "", null, tree);
+            UI.Program.DMProject.LoadEventHandler += () => loads++;
+            Assert.Equal(FunctionErrorCode.Success, UI.Program.DMProject.LoadConfiguration("pw"));
+            try
+            {
+                Assert.True(MessagePump.Until(() => loads == 14));
+                Assert.Equal(12, tree.Nodes[0].Nodes.Count);
+                Assert.Equal("Sub", tree.Nodes[0].Nodes[11].Nodes[0].Text);
+            }
+            finally { bookmarks.BookmarkList.Clear(); }
+        }
+
+        [Fact]
         public void UserSettingsComeBackFromUserConfig()
         {
             string path = TempFile("UserConfig.xml");
