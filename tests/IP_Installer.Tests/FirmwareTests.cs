@@ -51,6 +51,26 @@ namespace IP_Installer.Tests
             finally { if (Directory.Exists(root)) Directory.Delete(root, true); }
         }
 
+        [Fact]
+        public void FirmwareDownloadThatTheServerLacksReportsFail()
+        {
+            Assert.True(FtpManager.Instance.GetFwInfo());
+            FwInfo info = FtpManager.Instance.GetFwInfo(Model);
+            string root = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                var download = new FileDownloadInfo { Model = Model, Url = FtpManager.Instance.GetFullUrl(Model) + ".gone" };
+                download.OutputDir = FwFileManager.Instance.MakeOutputDir(root, info.Series, info.FileName);
+                download.OutputFilePath = FwFileManager.Instance.MakeZipFilePath(root, info.Series, info.FileName);
+                var done = new ManualResetEventSlim();
+                string last = null;
+                FtpManager.Instance.GetFirmware(download, (o, percent, text) => { last = text; if (text == MultilingualOperation.GetTransText("Download") || text == MultilingualOperation.GetTransText("Fail")) done.Set(); });
+                Assert.True(done.Wait(20000), "the download did not finish");
+                Assert.Equal(MultilingualOperation.GetTransText("Fail"), last);
+            }
+            finally { if (Directory.Exists(root)) Directory.Delete(root, true); }
+        }
+
         // The upgrade form uploads the image file to each chosen device and reports the device's answer.
         private string Upgrade(RemoteDevice device, string version)
         {
