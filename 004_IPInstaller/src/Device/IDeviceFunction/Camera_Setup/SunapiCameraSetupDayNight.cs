@@ -49,6 +49,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         {
             String status = "";
             DayNightData data = new DayNightData();
+            bool redirected = false;
 
             try
             {
@@ -66,6 +67,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     SunapiWebRequest request = new SunapiWebRequest(device, location, true);
 
                     ThreadPool.RegisterWaitForSingleObject(request.BeginGetResponse(new AsyncCallback(ResponseGetDayNight)).AsyncWaitHandle, Timeout, null, 25000, true);
+                    redirected = true;
                     return;
                 }
 
@@ -86,7 +88,10 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             finally
             {
-                callback(this.device, status, data);
+                if (!redirected)
+                {
+                    callback(this.device, status, data);
+                }
             }
         }
 
