@@ -99,7 +99,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             }
             catch (WebException e)
             {
-                strResult = device.StateChange(WebExceptionStatus.Success);
+                strResult = device.StateChange(e.Status);
                 Console.WriteLine(e.Message.ToString());
                 return;
             }
