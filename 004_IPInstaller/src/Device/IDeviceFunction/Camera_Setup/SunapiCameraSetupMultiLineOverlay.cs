@@ -79,7 +79,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
             {
                 // Transport errors are reported with the string from StateChange and an empty
                 // list.
-                resultCode = device.StateChange(System.Net.WebExceptionStatus.Success, "");
+                resultCode = device.StateChange(wb.Status, "");
                 Console.WriteLine(wb.Message.ToString());
             }
             callback(device, resultCode, dataList);
