@@ -53,12 +53,13 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         #region[ATTRIBUTE IMAGE]
         /// <summary>
         /// Completion handler for the attributes request, and for any redirect hop it issues. The
-        /// finally block means the callback fires on every path through this method, including the
-        /// early return for an empty redirect location.
+        /// finally block means the callback fires on every path through this method except a
+        /// followed redirect, including the early return for an empty redirect location.
         /// </summary>
         void ResponseGetAttributeImage(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
 
             try
             {
@@ -84,6 +85,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     SunapiWebRequest webRequest = new SunapiWebRequest(device, LocacationURL, true);
 
                     ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetAttributeImage).AsyncWaitHandle, Timeout, null, 25 * 1000, true);
+                    redirected = true;
                 }
                 else
                 {
@@ -93,19 +95,22 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                     httpWebResponse.Close();
                 }
             }
-            catch (WebException except)
+            catch (Exception except)
             {
-                // Only WebException is swallowed here. Parse errors rethrown by ReadAttributeImage
-                // leave this method after finally has already invoked the callback.
+                // Parse errors rethrown by ReadAttributeImage are swallowed here as well, so they
+                // do not escape the thread-pool callback.
                 Console.WriteLine(except.Message.ToString());
             }
             finally
             {
                 // The reported string comes from the device state, never from parse success. A
                 // response that failed to parse is reported the same way as one that parsed.
-                strResult = device.StateCheck(WebExceptionStatus.Success);
+                if (!redirected)
+                {
+                    strResult = device.StateCheck(WebExceptionStatus.Success);
 
-                callback(device, strResult, null);
+                    callback(device, strResult, null);
+                }
             }
         }
         #region[Attribute Image Modules]
@@ -1400,6 +1405,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         void ResponseGetCameraImageOptions(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
 
                 try
                 {
@@ -1418,6 +1424,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
 
                         // Each redirect hop re-enters this handler with its own 25 second wait.
                         ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetCameraImageOptions).AsyncWaitHandle, Timeout, null, 25 * 1000, true);
+                        redirected = true;
                     }
                     else
                     {
@@ -1436,8 +1443,11 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                 }
                 finally
                 {
-                    strResult = device.StateCheck(WebExceptionStatus.Success);
-                    callback(device, strResult, null);
+                    if (!redirected)
+                    {
+                        strResult = device.StateCheck(WebExceptionStatus.Success);
+                        callback(device, strResult, null);
+                    }
                 }
             }
 
