@@ -177,5 +177,13 @@ namespace IP_Installer.Tests
             Assert.Equal("True", DeviceCall.Value(device, "image.cgi", "flip", "Channel.0.VerticalFlipEnable"));
             Assert.NotEqual("180", DeviceCall.Value(device, "image.cgi", "flip", "Channel.0.Rotate"));
         }
+
+        [Fact]
+        public void UnifiedFlipWithOnlyAHallwayModeChosenIsSent()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Attributes.Image.Support[0].UnifiedFlip = true;
+            DeviceCall.Ok(cb => device.SetFlip(new FlipInfo { Rotate = "90" }, 0, cb));
+        }
     }
 }
