@@ -80,6 +80,17 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void TwoMultiLineOverlaysReadBackAsTwo()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetCameraMultiLineOverlayData(new CameraMultiLineOverlayData { Index = "1", Enable = "True", OSDType = "Title", OSD = "Door" }, cb, 0));
+            DeviceCall.Ok(cb => device.SetCameraMultiLineOverlayData(new CameraMultiLineOverlayData { Index = "2", Enable = "False", OSDType = "Title", OSD = "Yard" }, cb, 0));
+            var list = (List<CameraMultiLineOverlayData>)DeviceCall.Run(cb => device.GetCameraMultiLineOverlayData(cb, 0)).Item2;
+            Assert.Equal("Door", list.Find(o => o.Index == "1").OSD);
+            Assert.Equal("Yard", list.Find(o => o.Index == "2").OSD);
+        }
+
+        [Fact]
         public void ASetRefusedByTheDeviceIsNotReportedAsDone()
         {
             RemoteDevice device = _camera.Sunapi();
