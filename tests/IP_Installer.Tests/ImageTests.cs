@@ -91,6 +91,13 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void ExposureWithAnIrisFNumberButNoIrisModeIsSent()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetExposure(new ExposureData { Brightness = 61, IrisFNo = "F4.0" }, cb, 0));
+        }
+
+        [Fact]
         public void ASetRefusedByTheDeviceIsNotReportedAsDone()
         {
             RemoteDevice device = _camera.Sunapi();
