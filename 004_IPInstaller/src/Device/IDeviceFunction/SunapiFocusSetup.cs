@@ -135,6 +135,7 @@ namespace IP_Installer.Device.IDeviceFunction
         public void ResponseGetAttribute(IAsyncResult result)
         {
             string strResult = "";
+            bool redirected = false;
           
             try
             {
@@ -148,21 +149,25 @@ namespace IP_Installer.Device.IDeviceFunction
                         return;
                     SunapiWebRequest _sunapiWebRequest = new SunapiWebRequest(_device, strRedirection, true);
                     ThreadPool.RegisterWaitForSingleObject(_sunapiWebRequest.BeginGetResponse(new AsyncCallback(ResponseGetAttribute)).AsyncWaitHandle, new WaitOrTimerCallback(Timeout), null, 25000, true);
+                    redirected = true;
                     return;
                 }
                 ReadAttribute(response);
                 response.Close();
                 return;
             }
-            catch (WebException wex)
+            catch (Exception wex)
             {
                 Console.WriteLine(wex.Message.ToString());
                 return;
             }
             finally
             {
-                strResult = _device.StateChange(WebExceptionStatus.Success, "");
-                _callback(_device, strResult, null);
+                if (!redirected)
+                {
+                    strResult = _device.StateChange(WebExceptionStatus.Success, "");
+                    _callback(_device, strResult, null);
+                }
             }
         }
 
@@ -212,8 +217,8 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (Exception e)
             {
                 Console.WriteLine(e);
-                // Rethrowing with "throw e" resets the stack trace. It is not a WebException, so
-                // it escapes the response handler after the finally callback has run.
+                // Rethrowing with "throw e" resets the stack trace. The response handler catches
+                // it after the finally callback has run.
                 throw e;
             }
         }
