@@ -44,6 +44,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private void ResponseGetAttribute(IAsyncResult result)
         {
             string errCode = "";
+            bool redirected = false;
             try
             {
                 var httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
@@ -60,13 +61,14 @@ namespace IP_Installer.Device.IDeviceFunction
                     }
                     var sunapiWebReq = new SunapiWebRequest(device, redirectDestination, true);
                     ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseGetAttribute).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                    redirected = true;
                     return;
                 }
 
                 ReadAttribute(httpWebResponse);
                 httpWebResponse.Close();
             }
-            catch (WebException e)
+            catch (Exception e)
             {
                 Console.WriteLine(e.Message.ToString());
                 // The finally block still runs after this return, so the callback is invoked even
@@ -75,10 +77,13 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             finally
             {
-                // This also runs after the redirect and empty-location returns, so one request can
-                // produce several callbacks.
-                errCode = device.StateChange(WebExceptionStatus.Success, "");
-                callback.Invoke(device, errCode, null);
+                // This also runs after the empty-location return; a followed redirect leaves the
+                // callback to the redirected reply.
+                if (!redirected)
+                {
+                    errCode = device.StateChange(WebExceptionStatus.Success, "");
+                    callback.Invoke(device, errCode, null);
+                }
             }
         }
 
