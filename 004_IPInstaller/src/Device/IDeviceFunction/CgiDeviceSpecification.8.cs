@@ -461,7 +461,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                             device.Attributes.Media.Support[iCurrentChannel].RecordList.Add(channelGroupKey, new Record());
 
                                         Record data = device.Attributes.Media.Support[iCurrentChannel].RecordList[channelGroupKey];
-                                        if (key.Contains(key_maxfps))
+                                        if (key.Contains(key_maxfps) && !key.Contains(key_limitedmaxfps))
                                             data.MaxFPS = int.Parse(value);
                                         else if (key.Contains(key_minfps))
                                             data.MinFPS = int.Parse(value);
