@@ -102,6 +102,23 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => device.SetMediaVideoSourceSensorCaptureSize("2560x1440", cb, 0));
             Assert.Equal("2560x1440", DeviceCall.Value(device, "media.cgi", "videosource", "Channel.0.SensorCaptureSize"));
         }
+
+        // the codec limits the grid takes its frame-rate range from: a frame-lock maximum is kept apart from MaxFPS
+        [Fact]
+        public void FrameLockMaximumKeepsTheMaximumFrameRate()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.View(device, "/stw-cgi/media.cgi?msubmenu=videocodecinfo&action=set&H264.General.1920X1080.FrameLockMaxFPS=15000");
+            try
+            {
+                DeviceCall.Ok(cb => device.GetAllAttributes(cb));
+                DeviceCall.Ok(cb => device.GetVideoCodecInfo(cb));
+                var general = device.Attributes.Media.Support[0].GeneralList["H264.1920x1080"];
+                Assert.Equal(30000, general.MaxFPS);
+                Assert.Equal(15000, general.FrameLockMaxFPS);
+            }
+            finally { DeviceCall.View(device, "/stw-cgi/media.cgi?msubmenu=videocodecinfo&action=remove&H264.General.1920X1080.FrameLockMaxFPS=15000"); }
+        }
     }
 
     // WiseStream (WiseStreamForm): media.cgi wisestream, read back into the channel.
