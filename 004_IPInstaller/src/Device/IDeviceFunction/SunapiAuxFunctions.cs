@@ -346,10 +346,17 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 else if (HttpStatusCode.OK == httpWebResponse.StatusCode)
                 {
-                    StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream());
+                    string body = "";
+                    try
+                    {
+                        body = new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
+                    }
+                    catch (IOException)
+                    {
+                    }
                     strErrmsg = _device.StateChange(WebExceptionStatus.Success, "");
 
-                    if (stream.ReadToEnd().Equals("OK"))
+                    if (body.Equals("OK"))
                     {
                         _callback.Invoke(_device, "Success", null);
                     }
@@ -394,10 +401,17 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 else if (HttpStatusCode.OK == httpWebResponse.StatusCode)
                 {
-                    StreamReader stream = new StreamReader(httpWebResponse.GetResponseStream());
+                    string body = "";
+                    try
+                    {
+                        body = new StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
+                    }
+                    catch (IOException)
+                    {
+                    }
                     strErrmsg = _device.StateChange(WebExceptionStatus.Success, "");
 
-                    if (stream.ReadToEnd().Equals("OK"))
+                    if (body.Equals("OK"))
                     {
                         _callback.Invoke(_device, "Success", null);
                     }
