@@ -180,8 +180,20 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 var httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
                 
-                // This handler follows no redirect; a 3xx reply is parsed as XML, fails, and is
-                // reported as "Fail".
+                if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
+                {
+                    var redirectDestination = DataDefine.GetRedirectLocation(httpWebResponse);
+                    httpWebResponse.Close();
+
+                    if (redirectDestination.Equals(""))
+                    {
+                        return;
+                    }
+                    var sunapiWebReq = new SunapiWebRequest(_device, redirectDestination, true);
+                    ThreadPool.RegisterWaitForSingleObject(sunapiWebReq.BeginGetResponse(ResponseAttribute).AsyncWaitHandle, Timeout, sunapiWebReq, TimeSpan.FromSeconds(25), true);
+                    return;
+                }
+
                 functionResult = ReadDataAttribute(httpWebResponse, wisestreamList);
 
                 httpWebResponse.Close();
