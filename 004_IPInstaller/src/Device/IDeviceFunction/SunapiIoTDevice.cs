@@ -258,6 +258,12 @@ namespace IP_Installer.Device.IDeviceFunction
                 _callback(_device, _result, null);
                 return;
             }
+            catch (IOException)
+            {
+                _result = _device.StateChange(WebExceptionStatus.ReceiveFailure, "");
+                _callback(_device, _result, null);
+                return;
+            }
 
             _callback(_device, _result, null);
         }
@@ -300,6 +306,12 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (WebException ex)
             {
                 _result = _device.StateChange(ex.Status, "");
+                _callback(_device, _result, null);
+                return;
+            }
+            catch (IOException)
+            {
+                _result = _device.StateChange(WebExceptionStatus.ReceiveFailure, "");
                 _callback(_device, _result, null);
                 return;
             }
@@ -353,6 +365,12 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (WebException ex)
             {
                 _result = _device.StateChange(ex.Status, "");
+                _callback(_device, _result, null);
+                return;
+            }
+            catch (IOException)
+            {
+                _result = _device.StateChange(WebExceptionStatus.ReceiveFailure, "");
                 _callback(_device, _result, null);
                 return;
             }
