@@ -93,6 +93,17 @@ namespace IP_Installer.Tests
             Assert.Equal("1.50.00_20250101", camera(1).CurrentVersion);
         }
 
+        // NVR firmware bypass: a camera query the recorder refuses (its password changed since the login) fails, and is not
+        // answered with the camera the query before it read
+        [Fact]
+        public void BypassReportsARefusedCameraQueryAsFail()
+        {
+            RemoteDevice recorder = _nvr.Recorder();
+            Assert.Equal("00:09:18:A0:00:12", (DeviceCall.Run(cb => recorder.GetNVRinCamInfo(1, cb)).Item2 as NVRInCamData).MacAddr);
+            recorder.Password = "Changed1234!";
+            Assert.Equal("Fail", DeviceCall.Run(cb => recorder.GetNVRinCamInfo(1, cb)).Item1);
+        }
+
         // Report with the items ReportForm checks first: the steps a recorder lacks (event attributes, video profiles) are passed over
         [Fact]
         public void ReportOfTheRecorderPassesOverTheStepsItLacks()
