@@ -1728,6 +1728,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // The list is seeded with one entry for certificate 1, and certNum is 1-based to
                 // index it (lst[certNum - 1]).
                 int certNum = 1;
+                int lastNum = 1;
                 var lst = new List<HttpCertificateData>();
                 lst.Add(new HttpCertificateData());
                 foreach (var responseStream in listlineStr)
@@ -1743,18 +1744,19 @@ namespace IP_Installer.Device.IDeviceFunction
 
                     if (responseStream.Contains("Certificate."))
                     {
-                        // Only one character is taken as the certificate number, so this layout
-                        // handles certificates 1 to 9.
-                        var key_num = responseStream.Substring("Certificate.".Length, 1);
+                        // Every digit up to the next '.' is taken as the certificate number, so
+                        // "Certificate.12.Type=X" gives "12".
+                        var key_num = responseStream.Substring("Certificate.".Length, responseStream.IndexOf('.', "Certificate.".Length) - "Certificate.".Length);
 
                         // A new entry is added each time the number changes to something other
                         // than "1". For example, the sequence 1, 1, 2, 2, 3 gives entries at
-                        // lst[0], lst[1] and lst[2]. Numbers must appear in increasing order with
-                        // no gaps, or lst[certNum - 1] points at the wrong entry.
-                        if (!key_num.Equals("1") && certNum != int.Parse(key_num))
+                        // lst[0], lst[1] and lst[2]. certNum counts the entries, so
+                        // lst[certNum - 1] is the newest entry even when the numbers skip.
+                        if (!key_num.Equals("1") && lastNum != int.Parse(key_num))
                         {
-                            certNum = int.Parse(key_num);
+                            lastNum = int.Parse(key_num);
                             lst.Add(new HttpCertificateData());
+                            certNum = lst.Count;
                         }
 
                         if (responseStream.Contains("Certificate." + key_num + ".CertificateName="))
