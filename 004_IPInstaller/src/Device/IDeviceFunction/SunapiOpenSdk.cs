@@ -286,10 +286,9 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             Console.WriteLine("[" + _device.Network.IPAddress + "][query] = " + strquery);
 
-            // Same sum as the license upload: boundary twice, header length in characters, then
-            // the raw package bytes. The header only holds _appName, so the count equals the byte
-            // length while the app name is ASCII.
-            int streamsize = boundaryData.Length * 2 + formdataTemplate.Length + data.Length;
+            // Same sum as the license upload: boundary twice, the UTF-8 bytes of the header, then
+            // the raw package bytes, so the size matches for any app name.
+            int streamsize = boundaryData.Length * 2 + formdataBytes.Length + data.Length;
 
             SunapiWebRequest sunapiWeb = new SunapiWebRequest(_device, boundary, strquery, streamsize, bRedirect);
             sunapiWeb.SetRequestStream(new byte[][] { boundaryData, formdataBytes, data, boundaryData });
