@@ -36,6 +36,8 @@ namespace IP_Installer.Device.IDeviceFunction
             // Null members are left out, so only the best-shot settings that were set are sent in
             // the PUT body.
             string json_data = JsonConvert.SerializeObject(data, setting);
+            // Kept for ResponseSetWiseAI, which sends it again to a redirect's location.
+            _wiseAIBody = json_data;
             resHttp = new SunapiWebRequest(device, "PUT", json_data, resource_path, false);
 
             try
