@@ -28,6 +28,8 @@ namespace IP_Installer.Device.IDeviceFunction
             string request = "/opensdk/WiseAI/configuration/metatransfer";
             JsonSerializerSettings settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore };
             string dataStr = JsonConvert.SerializeObject(data, settings);
+            // Kept for ResponseSetWiseAI, which sends it again to a redirect's location.
+            _wiseAIBody = dataStr;
 
             SunapiWebRequest webRequest = new SunapiWebRequest(device, "PUT", dataStr, request, false);
 
