@@ -153,7 +153,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 // Any failure here, such as a missing file or a locked path, is caught below and
                 // turned into a null return, which both callers report as "Fail".
-                FileStream stream = new FileStream(_path, FileMode.Open);
+                FileStream stream = new FileStream(_path, FileMode.Open, FileAccess.Read);
 
                 byte[] data = new byte[stream.Length];
                 stream.Read(data, 0, (int)stream.Length);
@@ -263,7 +263,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
         private SunapiWebRequest MakeSendOpenSdk(bool bRedirect, string strlocation = "")
         {
-            FileStream stream = new FileStream(_path, FileMode.Open);
+            FileStream stream = new FileStream(_path, FileMode.Open, FileAccess.Read);
 
             byte[] data = new byte[stream.Length];
             stream.Read(data, 0, (int)stream.Length);
