@@ -1761,7 +1761,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private string MakeXml802Dot1xCertificate()
         {
             // load binary certificate file
-            FileStream fileStream = new FileStream(certFilePath, FileMode.Open);
+            FileStream fileStream = new FileStream(certFilePath, FileMode.Open, FileAccess.Read);
             byte[] CertFile = new byte[fileStream.Length];
             fileStream.Read(CertFile, 0, (int)fileStream.Length);
             fileStream.Close();
@@ -1800,7 +1800,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private string MakeXmlCertificate(bool newCACert = false)
         {
             // load binary certificate file
-            FileStream fileStream = new FileStream(certFilePath, FileMode.Open);
+            FileStream fileStream = new FileStream(certFilePath, FileMode.Open, FileAccess.Read);
             byte[] CertFile = new byte[fileStream.Length];
             fileStream.Read(CertFile, 0, (int)fileStream.Length);
 			fileStream.Close();
@@ -1820,7 +1820,7 @@ namespace IP_Installer.Device.IDeviceFunction
             else
             {
                 // load binary certificate file
-                FileStream fileStream2 = new FileStream(keyFilePath, FileMode.Open);
+                FileStream fileStream2 = new FileStream(keyFilePath, FileMode.Open, FileAccess.Read);
                 byte[] CertFile2 = new byte[fileStream2.Length];
                 fileStream2.Read(CertFile2, 0, (int)fileStream2.Length);
 				fileStream2.Close();
