@@ -41,7 +41,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     // switched off for trap target 0.
                     if (!string.IsNullOrEmpty(snmpTrap.Community))
                     {
-                        strOption = strOption + "&Trap.0.Community=" + snmpTrap.Community;
+                        strOption = strOption + "&Trap.0.Community=" + Uri.EscapeDataString(snmpTrap.Community);
                     }
                     else
                     {
@@ -167,8 +167,8 @@ namespace IP_Installer.Device.IDeviceFunction
                     // sends Version2=False alone.
                     if (snmp.Version2.Value)
                     {
-                        strOption = strOption + "&ReadCommunity=" + snmp.ReadCommunity;
-                        strOption = strOption + "&WriteCommunity=" + snmp.WriteCommunity;
+                        strOption = strOption + "&ReadCommunity=" + Uri.EscapeDataString(snmp.ReadCommunity);
+                        strOption = strOption + "&WriteCommunity=" + Uri.EscapeDataString(snmp.WriteCommunity);
                     }
                 }
                 if (snmp.Version3.HasValue)
