@@ -134,6 +134,15 @@ namespace IP_Installer.Tests
             Assert.True(device.Network.SnmpData.Version2);
             Assert.Equal("rw-9000", device.Network.SnmpData.WriteCommunity);
         }
+
+        [Fact]
+        public void AV3PasswordAndCommunityWithAnAmpersandReachTheDeviceWhole()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            DeviceCall.Ok(cb => device.SetSnmp(new SnmpData { Version2 = true, ReadCommunity = "ro&9000", WriteCommunity = "rw-9000", Version3 = true, UserPassword = "Snmp3&Pass" }, cb));
+            Assert.Equal("Snmp3&Pass", DeviceCall.Value(device, "network.cgi", "snmp", "UserPassword"));
+            Assert.Equal("ro&9000", DeviceCall.Value(device, "network.cgi", "snmp", "ReadCommunity"));
+        }
     }
 
     // Users (UserForm): the rights the camera's attributes list, security.cgi users add / update / remove, the password RSA-encrypted.
