@@ -35,6 +35,28 @@ namespace IP_Installer.Tests
             Assert.Equal(30, device.Channel[0].ProfileList[1].FrameRate);
         }
 
+        // An MJPEG profile has no bitrate control key, so the chosen control must not ride on the frame rate sent before it.
+        [Fact]
+        public void BitrateControlOfAnMjpegProfileLeavesItsFrameRateIntact()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.ProfileData.IsActivate = EnumVideoSetupActivate.Framerate | EnumVideoSetupActivate.Bitratecontrol;
+            device.ProfileData.CodecType = EncodingType.MJPEG;
+            device.ProfileData.BitControl = BitrateControl.VBR;
+            device.ProfileData.Framerate = 25;
+            try
+            {
+                DeviceCall.Ok(cb => device.SetVideoInfo(1, 0, cb));
+                Assert.Equal("25", DeviceCall.Value(device, "media.cgi", "videoprofile", "Channel.0.Profile.1.FrameRate"));
+            }
+            finally
+            {
+                device.ProfileData.IsActivate = EnumVideoSetupActivate.Framerate;
+                device.ProfileData.Framerate = 30;
+                DeviceCall.Run(cb => device.SetVideoInfo(1, 0, cb));
+            }
+        }
+
         [Fact]
         public void AddedProfileBecomesDefaultAndIsRemoved()
         {
