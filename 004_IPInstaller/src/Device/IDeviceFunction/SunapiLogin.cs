@@ -302,6 +302,7 @@ namespace IP_Installer.Device.IDeviceFunction
                                 errCode = response.StatusDescription;
                             }
                         }
+                        response.Close();
                     }
                 }
 
@@ -445,6 +446,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 else
                 {
                     _device.Description = "Error : " + response.StatusCode.ToString();
+                    response.Close();
 
                 }
 
