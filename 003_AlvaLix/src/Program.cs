@@ -10,7 +10,8 @@ namespace AlvaLix
     {
         /// <summary>
         /// IP_Installer starts this program with "pass:&lt;project password&gt; &lt;project file&gt;",
-        /// as one argument or split at the spaces; both are read the same way.
+        /// as one argument or split at the spaces; both are read the same way. Given as exactly
+        /// two quoted arguments, the password may contain spaces.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -18,7 +19,12 @@ namespace AlvaLix
             string line = string.Join(" ", args).Trim();
             string password = string.Empty;
             string configPath = string.Empty;
-            if (line.StartsWith("pass:"))
+            if (args.Length == 2 && args[0].StartsWith("pass:"))
+            {
+                password = args[0].Substring(5);
+                configPath = args[1].Trim();
+            }
+            else if (line.StartsWith("pass:"))
             {
                 int space = line.IndexOf(' ');
                 password = space < 0 ? line.Substring(5) : line.Substring(5, space - 5);
