@@ -179,8 +179,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 // The first title entry is used here. The camera is called only if
                 // its stored Enable differs from the checkbox.
-                var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
-                var titleData = GetTitleOverlayData(deviceList);
+                List<CameraMultiLineOverlayData> deviceList;
+                deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out deviceList);
+                var titleData = deviceList == null ? null : GetTitleOverlayData(deviceList);
                 if (titleData != null)
                 {
                     // Enable is kept as text, so the comparison is case-insensitive against
@@ -253,8 +254,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             if (GetDevice() != null)
             {
-                var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
-                var dateData = GetDateOverlayData(deviceList);
+                List<CameraMultiLineOverlayData> deviceList;
+                deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out deviceList);
+                var dateData = deviceList == null ? null : GetDateOverlayData(deviceList);
 
                 if (dateData != null)
                 {
@@ -899,12 +901,13 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 }
                 else
                 {
-                    list = deviceOSDList[device.Network.MacAddress];
+                    deviceOSDList.TryGetValue(device.Network.MacAddress, out list);
                 }
 
                 if (list != null)
                 {
-                    var newList = deviceOSDList[GetDevice().Network.MacAddress];
+                    List<CameraMultiLineOverlayData> newList;
+                    deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out newList);
                     if (newList != null)
                     {
                         Console.WriteLine(string.Format("[Apply] >> list Count : {0}", newList.Count));
