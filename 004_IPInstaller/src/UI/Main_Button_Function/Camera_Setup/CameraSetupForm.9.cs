@@ -306,7 +306,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 if (!(this.ColumnInfo is PositionY_Column)) return;
 
-
+                this.RadTrackBarElement.ValueChanged -= RadTrackBarElement_ValueChanged;
 
                 float a = 0;
                 // A null Y value shows positionY_Minimum. Unparsable text leaves the cell
@@ -315,6 +315,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 {
                     RadTrackBarElement.Value = positionY_Minimum;
                     RadTextBoxElement.Text = positionY_Minimum.ToString();
+
+                    this.RadTrackBarElement.ValueChanged += RadTrackBarElement_ValueChanged;
                     return;
                 }
                 if (float.TryParse(value.ToString(), out a))
@@ -322,6 +324,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     this.RadTrackBarElement.Value = a > positionY_Maximum ? positionY_Maximum : a < positionY_Minimum ? positionY_Minimum : a;
                     RadTextBoxElement.Text = a > positionY_Maximum ? positionY_Maximum.ToString() : (a < positionY_Minimum ? positionY_Minimum : a).ToString();
                 }
+                this.RadTrackBarElement.ValueChanged += RadTrackBarElement_ValueChanged;
 
 
 
