@@ -138,6 +138,12 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
         {
             this.EnableIR();
 
+            RemoteDevice device = this.GetDevice();
+            if (device != null && !device.ImageAttributes.IrLed.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()))
+            {
+                this.EnableMode(false);
+            }
+
             this.SetIR(null, null);
         }
 
