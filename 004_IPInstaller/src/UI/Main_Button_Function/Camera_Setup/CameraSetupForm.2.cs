@@ -402,7 +402,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 device.GetAttributeImage(d);
 
                 // A new stream is opened only when the player is paused or stopped.
-                if (_player.Status == FlyleafLib.MediaPlayer.Status.Paused || _player.Status == FlyleafLib.MediaPlayer.Status.Stopped)
+                if (_player != null && (_player.Status == FlyleafLib.MediaPlayer.Status.Paused || _player.Status == FlyleafLib.MediaPlayer.Status.Stopped))
                 {
                     ConnectDevice(device.Network.MacAddress);
                 }
@@ -493,6 +493,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
         private void CameraSetupForm_Load(object sender, EventArgs e)
         {
+            if (_player == null)
+                return;
             _player.Control = this.flyleaf1;
 
 			// Playback starts only after a successful open of a video source.
@@ -510,8 +512,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 		private void CameraSetupForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The player is stopped before it is disposed when the form closes.
-            _player.Stop();
-            _player.Dispose();
+            _player?.Stop();
+            _player?.Dispose();
 		}
 
         protected override void Dispose(bool disposing)
