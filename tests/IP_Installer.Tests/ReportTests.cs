@@ -36,6 +36,32 @@ namespace IP_Installer.Tests
             Assert.Equal("CAM-9000,127.0.0.1," + StandInCamera.Mac + ",1.41.00_20240310,SN0000000001,Ok,127.0.0.1 ,CloudConnector (Stopped)", lines[1]);
         }
 
+        [Fact]
+        public void ReportOfADeviceWithoutChannelsOrSunapiStillFinishes()
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            RemoteDevice device = _camera.Camera();
+            device.DeviceName = "CAM-9000";
+            Assert.Equal("Success", OpenSdkTests.Call(device.LoginAsync));
+            device.SupportSunapi = false;
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            // with no channels to fetch the device is finished at once, so the report box opens inside GatherInformation
+            var macs = new List<string> { StandInCamera.Mac };
+            string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.report.csv");
+            File.Delete(file);
+            using (var form = new ReportForm(macs, new Dictionary<string, bool>()))
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                bool finished = false;
+                var report = new ReportKD(form, macs, EnumReportActivate.DNS, file, false, new Dictionary<string, bool>());
+                report.EventHappened += message => finished |= message == "finish";
+                report.InitReportKD();
+                MessagePump.Answering(() => { report.GatherInformation(); return 0; });
+                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 10000));
+            }
+            Assert.Equal(2, File.ReadAllLines(file).Length);
+        }
+
         // ReportKD as ReportForm.buttonStart_Click runs it with CSV chosen; the lines of the file it writes
         internal static string[] Report(List<string> macs, EnumReportActivate items, int ms = 60000)
         {
