@@ -159,6 +159,7 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
             combo.Font = new System.Drawing.Font("Segoe UI", 8.25f, this.Font.Style, this.Font.Unit, this.Font.GdiCharSet, this.Font.GdiVerticalFont);
             combo.Items.Add(profileChannel + "CH." + (profilenum) + ".(" + profilename + ")");
             combo.Items.Add("Auto Make");
+            combo.Tag = profilenum;
             this.listViewCameraList.AddEmbeddedControl(combo, 10, index);
             // Here the selection happens before the handler is attached, so loading a row from the
             // configuration does not run the handler.
@@ -311,7 +312,8 @@ namespace IP_Installer.UI.Main_Button_Function.NVR_Setup
                     }
                     else
                     {
-                        nvrinfo.cameraList[item.Index].liveprofilekey = "Profile" + this.GetControlItemString("LIVE", item.Index);
+                        ComboBox liveCombo = listViewCameraList.GetEmbeddedControl(10, item.Index) as ComboBox;
+                        nvrinfo.cameraList[item.Index].liveprofilekey = (liveCombo != null && liveCombo.Tag != null && liveCombo.SelectedIndex == 0) ? liveCombo.Tag.ToString() : "Profile" + this.GetControlItemString("LIVE", item.Index);
                     }
                 }
             }
