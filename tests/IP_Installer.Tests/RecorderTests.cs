@@ -78,6 +78,31 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void NvrSetupSaveKeepsTheProfileKeysOfTheBackup()
+        {
+            RemoteDevice recorder = _nvr.Recorder();
+            ListViewEx list;
+            string dir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Application.StartupPath;
+            try
+            {
+                using (NVRSetup form = Open(recorder, out list))
+                {
+                    int shown = MessagePump.Shown.Count;
+                    form.ConfigImport();
+                    Assert.True(MessagePump.Until(() => MessagePump.Shown.Skip(shown).Any(t => t.Contains("Success"))));
+                }
+                // the backup's cameras use Profile2 for recording and live view
+                using (Open(recorder, out list))
+                {
+                    Assert.Equal("1CH.Profile2.(H.264)", list.GetEmbeddedControl(9, 0).Text);
+                    Assert.Equal("1CH.Profile2.(H.264)", list.GetEmbeddedControl(10, 0).Text);
+                }
+            }
+            finally { Environment.CurrentDirectory = dir; }
+        }
+
+        [Fact]
         public void BypassListsTheCamerasBehindAndListsThemAgainAfterUpgradingBoth()
         {
             RemoteDevice recorder = _nvr.Recorder();
