@@ -56,6 +56,31 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void EveryPortTypedForAnAddedAddressIsProbed()
+        {
+            using (var form = MessagePump.Answering(() => new Diagnosis(new List<string>())))
+            {
+                Func<string, object> field = name => typeof(Diagnosis).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Func<string, object, object> click = (name, sender) => typeof(Diagnosis).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { sender, EventArgs.Empty });
+                var list = (ListView)field("ListView_Device");
+                var apply = (Button)field("Button_Apply");
+                ((CustomIPInputBoxEx)field("CustomTextBox_StartIP")).Text = "127.0.0.1";
+                ((CustomIPInputBoxEx)field("CustomTextBox_EndIP")).Text = "127.0.0.1";
+                click("Button_Add_Click", null);
+                // the second port's number is the end of the first one's
+                foreach (string port in new[] { "19080", "9080" })
+                {
+                    ((TextBox)field("textBoxPort")).Text = port;
+                    click("ButtonPortAddClick", null);
+                }
+                for (Control c = list; c != null; c = c.Parent) Assert.NotEqual(IntPtr.Zero, c.Handle);
+                MessagePump.Answering(() => click("Button_Apply_Click", apply));
+                Assert.True(MessagePump.Until(() => apply.Enabled && list.Items[0].SubItems["Port"].Text.Contains(")9080(")));
+                Assert.StartsWith("19080(", list.Items[0].SubItems["Port"].Text);
+            }
+        }
+
+        [Fact]
         public void StatusReadMarksTheDeviceOkRefusedOrUnreachable()
         {
             RemoteDevice device = _camera.Camera();
