@@ -81,6 +81,21 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void AnAddressRangeTypedBackwardsAddsEveryAddress()
+        {
+            using (var form = MessagePump.Answering(() => new Diagnosis(new List<string>())))
+            {
+                Func<string, object> field = name => typeof(Diagnosis).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ((CustomIPInputBoxEx)field("CustomTextBox_StartIP")).Text = "127.0.2.1";
+                ((CustomIPInputBoxEx)field("CustomTextBox_EndIP")).Text = "127.0.0.2";
+                typeof(Diagnosis).GetMethod("Button_Add_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                var list = (ListView)field("ListView_Device");
+                Assert.Equal(new[] { "127.0.0.1", "127.0.0.2", "127.0.1.1", "127.0.1.2", "127.0.2.1", "127.0.2.2" },
+                    list.Items.Cast<ListViewItem>().Select(i => i.SubItems["IpAddress"].Text).ToArray());
+            }
+        }
+
+        [Fact]
         public void StatusReadMarksTheDeviceOkRefusedOrUnreachable()
         {
             RemoteDevice device = _camera.Camera();
