@@ -1577,7 +1577,7 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                     }
                     else
                     {
-                        SetResultMessage(device.Network.MacAddress, MultilingualOperation.GetTransText("Fail"));
+                        SetResultMessage(rowInfo.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                     }
                 }
             }
@@ -1650,7 +1650,7 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                     }
                     else
                     {
-                        SetResultMessage(device.Network.MacAddress, MultilingualOperation.GetTransText("Fail"));
+                        SetResultMessage(rowInfo.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                     }
                 }
             }
