@@ -761,9 +761,15 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                         }
                         else
                         {
-                            setTag(device, true);
-                            SetResultMessage(device, MultilingualOperation.GetTransText("Fail"));
-                            LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + device.Network.IPAddress + "] Apply get device fail");
+                            if (row.Cells["Mode"] != null && row.Cells["AIBased"] != null)
+                            {
+                                row.Cells["Mode"].Tag = false;
+                                row.Cells["AIBased"].Tag = false;
+                            }
+                            if (row.Cells["Result"] != null) { row.Cells["Result"].Value = MultilingualOperation.GetTransText("Fail"); }
+                            failCount++;
+                            SetToolStripStateCount();
+                            LogManagerSingleton.Instance.WriteTempLog("[" + this.Name + "][" + row.Cells["MacAddress"].Value + "] Apply get device fail");
                         }
                     }
                 }
