@@ -1084,7 +1084,7 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                         else
                         {
                             setTag(device, rowinfo.Cells["MacAddress"].Value.ToString(), "", true);
-                            SetResultMessage(device.Network.MacAddress, MultilingualOperation.GetTransText("Fail"));
+                            SetResultMessage(rowinfo.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                         }
                         preMacAddress = macAddress;
                     }
@@ -1631,7 +1631,7 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                     }
                     else
                     {
-                        setTag(device, device.Network.MacAddress, "", true);
+                        setTag(device, rowinfo.Cells["MacAddress"].Value.ToString(), "", true);
                         SetResultMessage(rowinfo.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                     }
                     preMacAddress = macAddress;
@@ -2064,7 +2064,7 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                     }
                     else
                     {
-                        setTag(device, device.Network.MacAddress, "", true);
+                        setTag(device, rowinfo.Cells["MacAddress"].Value.ToString(), "", true);
                         SetResultMessage(rowinfo.Cells["MacAddress"].Value.ToString(), MultilingualOperation.GetTransText("Fail"));
                     }
                     preMacAddress = macAddress;
