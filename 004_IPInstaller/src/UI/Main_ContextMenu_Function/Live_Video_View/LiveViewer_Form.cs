@@ -79,7 +79,10 @@ namespace IP_Installer.UI.Main_ContextMenu_Function.Live_Video_View
                     using (var stream = new MemoryStream(File.ReadAllBytes(file)))
                     {
                         Image old = pictureBoxVideo.Image;
-                        pictureBoxVideo.Image = Image.FromStream(stream);
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            pictureBoxVideo.Image = new Bitmap(image);
+                        }
                         if (old != null)
                         {
                             old.Dispose();
