@@ -238,7 +238,10 @@ namespace AlvaLix
                         using (MemoryStream buffer = new MemoryStream())
                         {
                             stream.CopyTo(buffer);
-                            frame = Image.FromStream(buffer, true, true);
+                            using (Image image = Image.FromStream(buffer, true, true))
+                            {
+                                frame = new Bitmap(image);
+                            }
                         }
                     }
                     catch (Exception) { }
