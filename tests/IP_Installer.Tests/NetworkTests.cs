@@ -152,6 +152,22 @@ namespace IP_Installer.Tests
             finally { Jobs.Run(cb => device.SetMulticast("1", false, "", "", "", cb)); }
         }
 
+        // Set Multicast's Simulate with an odd start port: every camera gets an even port, also after the range wraps
+        // to the next address.
+        [Fact]
+        public void MulticastPlanGivesEvenPortsAfterTheRangeWraps()
+        {
+            int port = 5001 - 1;
+            string ip = "239.0.0.1";
+            var plan = new List<string>();
+            for (int i = 0; i < 4; i++)
+            {
+                UI.Main_Button_Function.Set_Multicast.SetMulticast.Instance.GetIPPort(5001, 5004, ref port, ref ip);
+                plan.Add(ip + ":" + port);
+            }
+            Assert.Equal(new[] { "239.0.0.1:5002", "239.0.0.1:5004", "239.0.0.2:5002", "239.0.0.2:5004" }, plan);
+        }
+
         // Assign IP: the form asks for a nonce by discovery (mode 10), builds the request device from its row
         // (SetStaticDevice) and sends the IP-setting packet, whose password field hashes user:password:nonce.
         private static int AssignStaticIp(string ip, string password)
