@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
@@ -29,6 +32,29 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => device.SetNtp(new[] { "ntp1.test", "", "ntp3.test", "", "" }, cb));
             Assert.Equal("NTP", DeviceCall.Value(device, "system.cgi", "date", "SyncType"));
             Assert.Equal("ntp1.test,ntp3.test", DeviceCall.Value(device, "system.cgi", "date", "NTPURLList"));
+        }
+
+        // Time Setup with two cameras: Stop pressed after the first camera has answered keeps its result, and the pass
+        // still ends when the second one answers, so Start can be used again.
+        [Fact]
+        public void StopPressedDuringAPassLetsThePassEnd()
+        {
+            RemoteDevice first = Jobs.LoggedIn(_camera), second = Jobs.LoggedIn(_camera);
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(first, StandInCamera.Mac, first.DeviceName);
+            DeviceManagerSingleton.Instance.AddDevice(second, "00:09:18:A0:00:02", second.DeviceName);
+            using (var form = new UI.Main_Button_Function.Time_Setup.SystemTimeSetupForm(new List<string> { StandInCamera.Mac, "00:09:18:A0:00:02" }))
+            {
+                form.Show();
+                var list = (ListView)form.GetType().GetField("listViewDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var button = (Button)form.GetType().GetField("buttonStartStop", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                button.PerformClick();
+                Assert.True(MessagePump.Until(() => list.Items[0].SubItems["Status"].Text != ""));
+                button.PerformClick();
+                Assert.True(MessagePump.Until(() => list.Items[1].SubItems["Status"].Text != ""));
+                Assert.Equal("Success", list.Items[0].SubItems["Status"].Text);
+                Assert.True(MessagePump.Until(() => button.Text == "Start", 3000));
+            }
         }
     }
 
