@@ -88,6 +88,7 @@ namespace IP_Installer.Tests
             Assert.True(MessagePump.Until(() => loads == 2));
             Assert.Equal("Lobby", tree.Nodes[0].Nodes[0].Text);
             Assert.Equal(new List<string> { Mac }, bookmarks.GetBookmarkDevice((string)tree.Nodes[0].Nodes[0].Tag));
+            bookmarks.BookmarkList.Clear(); // a project loaded later without a site tree finds no sites to build
         }
 
         [Fact]
