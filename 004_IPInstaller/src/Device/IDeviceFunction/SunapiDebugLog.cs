@@ -149,7 +149,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
-                    HttpWebResponse httpResponse = ex.Response as HttpWebResponse;
+                    using (HttpWebResponse httpResponse = ex.Response as HttpWebResponse)
                     if (httpResponse != null && httpResponse.StatusCode == (HttpStatusCode)490)
                     {
                         retMessage = httpResponse.StatusDescription;
@@ -279,7 +279,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
-                    HttpWebResponse httpResponse = ex.Response as HttpWebResponse;
+                    using (HttpWebResponse httpResponse = ex.Response as HttpWebResponse)
                     if (httpResponse != null && httpResponse.StatusCode == (HttpStatusCode)490)
                     {
                         retMessage = httpResponse.StatusDescription;
