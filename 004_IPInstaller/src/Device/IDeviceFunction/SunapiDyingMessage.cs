@@ -117,7 +117,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
-                    HttpWebResponse httpResponse = ex.Response as HttpWebResponse;
+                    using (HttpWebResponse httpResponse = ex.Response as HttpWebResponse)
                     // Status 490 carries a device-defined reason in its status description, which
                     // replaces the generic state message.
                     if (httpResponse != null && httpResponse.StatusCode == (HttpStatusCode)490)
