@@ -242,7 +242,7 @@ namespace IP_Installer.Device.IDeviceFunction
         private SunapiWebRequest MakeSendFW(bool bRedirect, string strlocation = "")
         {
             //file read
-            FileStream fileStream = new FileStream(_path, FileMode.Open);
+            FileStream fileStream = new FileStream(_path, FileMode.Open, FileAccess.Read);
             byte[] fileUp = new byte[fileStream.Length];
             // The whole file is read into memory, and the cast to int limits this to files under 2
             // GB.
