@@ -239,7 +239,21 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
-                // No redirect handling here: the response body is parsed directly.
+                if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
+                {
+                    string redirectURL = DataDefine.GetRedirectLocation(httpWebResponse);
+                    httpWebResponse.Close();
+                    if (redirectURL.Equals(""))
+                        return;
+
+                    SunapiWebRequest webRequest = new SunapiWebRequest(_device, redirectURL, true);
+
+                    System.Threading.ThreadPool.RegisterWaitForSingleObject(
+                        webRequest.BeginGetResponse(
+                            new AsyncCallback(ResponseAttribute)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                    return;
+                }
+
                 functionResult = ReadDataAttribute(httpWebResponse, strDefocus);
                 strDefocus = _defocusRange;
                 httpWebResponse.Close();
