@@ -479,7 +479,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             if (GetDevice() != null)
             {
-                var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
+                List<CameraMultiLineOverlayData> deviceList;
+                deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out deviceList);
                 if (deviceList != null)
                 {
                     // The sort is on the numeric Index. Every Index must parse as an integer or
@@ -572,7 +573,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 radTitleGridview.Invoke((MethodInvoker)(() =>
                 {
-                    var list = deviceOSDList[mac];
+                    List<CameraMultiLineOverlayData> list;
+                    deviceOSDList.TryGetValue(mac, out list);
                     if (list != null)
                     {
                         for (int i = 0; i < list.Count; i++)
@@ -603,7 +605,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             }
             else
             {
-                var list = deviceOSDList[mac];
+                List<CameraMultiLineOverlayData> list;
+                deviceOSDList.TryGetValue(mac, out list);
                 if (list != null)
                 {
                     for (int i = 0; i < list.Count; i++)
@@ -716,7 +719,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 {
                     if (GetDevice() != null)
                     {
-                        var deviceList = deviceOSDList[GetDevice().Network.MacAddress];
+                        List<CameraMultiLineOverlayData> deviceList;
+                        deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out deviceList);
                         if (deviceList != null)
                         {
                             deviceList.Add(data);
@@ -813,7 +817,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
         {
             if (GetDevice() != null)
             {
-                var list = deviceOSDList[GetDevice().Network.MacAddress];
+                List<CameraMultiLineOverlayData> list;
+                deviceOSDList.TryGetValue(GetDevice().Network.MacAddress, out list);
                 if (list != null)
                 {
                     foreach (var item in list)
