@@ -462,7 +462,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 return;
             }
 
-            List<CameraMultiLineOverlayData> deviceOSDData = deviceOSDList[remoteDevice.Network.MacAddress];
+            List<CameraMultiLineOverlayData> deviceOSDData;
+            deviceOSDList.TryGetValue(remoteDevice.Network.MacAddress, out deviceOSDData);
             if (deviceOSDData != null)
             {
                 // OrderBy returns a new list, so the sorting changes only the order of the loop;
