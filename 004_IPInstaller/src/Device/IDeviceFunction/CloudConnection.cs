@@ -286,23 +286,32 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             return result;
         }
+        /// <summary>
+        /// Reads the reply as XML. A reply that is not XML is closed and reported as "Error", and
+        /// null is returned.
+        /// </summary>
+        private XDocument LoadReply(HttpWebResponse httpWebResponse)
+        {
+            try
+            {
+                return XDocument.Load(httpWebResponse.GetResponseStream());
+            }
+            catch (System.Xml.XmlException)
+            {
+                httpWebResponse.Close();
+                _callback(_device, "Error", null);
+                return null;
+            }
+        }
         private void ResponseCloudConnectionInfo(IAsyncResult result)
         {
             string state = "";
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse;
-                try
-                {
-                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
-                }
-                catch (System.Xml.XmlException)
-                {
-                    httpWebResponse.Close();
-                    _callback(_device, "Error", null);
+                XDocument xmlResponse = LoadReply(httpWebResponse);
+                if (xmlResponse == null)
                     return;
-                }
 
                 if (xmlResponse.Root != null)
                 {
@@ -347,17 +356,9 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse;
-                try
-                {
-                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
-                }
-                catch (System.Xml.XmlException)
-                {
-                    httpWebResponse.Close();
-                    _callback(_device, "Error", null);
+                XDocument xmlResponse = LoadReply(httpWebResponse);
+                if (xmlResponse == null)
                     return;
-                }
 
                 if (xmlResponse.Root != null)
                 {
@@ -407,17 +408,9 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebResponse httpWebResponse = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
-                XDocument xmlResponse;
-                try
-                {
-                    xmlResponse = XDocument.Load(httpWebResponse.GetResponseStream());
-                }
-                catch (System.Xml.XmlException)
-                {
-                    httpWebResponse.Close();
-                    _callback(_device, "Error", null);
+                XDocument xmlResponse = LoadReply(httpWebResponse);
+                if (xmlResponse == null)
                     return;
-                }
 
                 if (xmlResponse.Root != null)
                 {
