@@ -37,15 +37,7 @@ namespace IP_Installer.Tests
             string root = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N"));
             try
             {
-                // as FirmwareDownLoadForm builds the download
-                var download = new FileDownloadInfo { Model = Model, Url = FtpManager.Instance.GetFullUrl(Model) };
-                download.OutputDir = FwFileManager.Instance.MakeOutputDir(root, info.Series, info.FileName);
-                download.OutputFilePath = FwFileManager.Instance.MakeZipFilePath(root, info.Series, info.FileName);
-                var done = new ManualResetEventSlim();
-                string last = null;
-                FtpManager.Instance.GetFirmware(download, (o, percent, text) => { last = text; if (text == MultilingualOperation.GetTransText("Download") || text == MultilingualOperation.GetTransText("Fail")) done.Set(); });
-                Assert.True(done.Wait(20000), "the download did not finish");
-                Assert.Equal(MultilingualOperation.GetTransText("Download"), last);
+                Assert.Equal(MultilingualOperation.GetTransText("Download"), Download(info, FtpManager.Instance.GetFullUrl(Model), root));
                 Assert.True(FwFileManager.Instance.IsExistFile(root, info.Series, info.FileName.Remove(info.FileName.Length - 4), info.Extension, info.Vesion));
             }
             finally { if (Directory.Exists(root)) Directory.Delete(root, true); }
@@ -59,16 +51,22 @@ namespace IP_Installer.Tests
             string root = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N"));
             try
             {
-                var download = new FileDownloadInfo { Model = Model, Url = FtpManager.Instance.GetFullUrl(Model) + ".gone" };
-                download.OutputDir = FwFileManager.Instance.MakeOutputDir(root, info.Series, info.FileName);
-                download.OutputFilePath = FwFileManager.Instance.MakeZipFilePath(root, info.Series, info.FileName);
-                var done = new ManualResetEventSlim();
-                string last = null;
-                FtpManager.Instance.GetFirmware(download, (o, percent, text) => { last = text; if (text == MultilingualOperation.GetTransText("Download") || text == MultilingualOperation.GetTransText("Fail")) done.Set(); });
-                Assert.True(done.Wait(20000), "the download did not finish");
-                Assert.Equal(MultilingualOperation.GetTransText("Fail"), last);
+                Assert.Equal(MultilingualOperation.GetTransText("Fail"), Download(info, FtpManager.Instance.GetFullUrl(Model) + ".gone", root));
             }
             finally { if (Directory.Exists(root)) Directory.Delete(root, true); }
+        }
+
+        // a download as FirmwareDownLoadForm builds it, into root; the last status it reports
+        private static string Download(FwInfo info, string url, string root)
+        {
+            var download = new FileDownloadInfo { Model = Model, Url = url };
+            download.OutputDir = FwFileManager.Instance.MakeOutputDir(root, info.Series, info.FileName);
+            download.OutputFilePath = FwFileManager.Instance.MakeZipFilePath(root, info.Series, info.FileName);
+            var done = new ManualResetEventSlim();
+            string last = null;
+            FtpManager.Instance.GetFirmware(download, (o, percent, text) => { last = text; if (text == MultilingualOperation.GetTransText("Download") || text == MultilingualOperation.GetTransText("Fail")) done.Set(); });
+            Assert.True(done.Wait(20000), "the download did not finish");
+            return last;
         }
 
         // The upgrade form uploads the image file to each chosen device and reports the device's answer.

@@ -46,20 +46,7 @@ namespace IP_Installer.Tests
             device.SupportSunapi = false;
             DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
             // with no channels to fetch the device is finished at once, so the report box opens inside GatherInformation
-            var macs = new List<string> { StandInCamera.Mac };
-            string file = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests.report.csv");
-            File.Delete(file);
-            using (var form = new ReportForm(macs, new Dictionary<string, bool>()))
-            {
-                Assert.NotEqual(IntPtr.Zero, form.Handle);
-                bool finished = false;
-                var report = new ReportKD(form, macs, EnumReportActivate.DNS, file, false, new Dictionary<string, bool>());
-                report.EventHappened += message => finished |= message == "finish";
-                report.InitReportKD();
-                MessagePump.Answering(() => { report.GatherInformation(); return 0; });
-                Assert.True(MessagePump.Until(() => finished && File.Exists(file), 10000));
-            }
-            Assert.Equal(2, File.ReadAllLines(file).Length);
+            Assert.Equal(2, Report(new List<string> { StandInCamera.Mac }, EnumReportActivate.DNS, 10000).Length);
         }
 
         // ReportKD as ReportForm.buttonStart_Click runs it with CSV chosen; the lines of the file it writes
@@ -74,7 +61,7 @@ namespace IP_Installer.Tests
                 var report = new ReportKD(form, macs, items, file, false, new Dictionary<string, bool>());
                 report.EventHappened += message => finished |= message == "finish";
                 report.InitReportKD();
-                report.GatherInformation();
+                MessagePump.Answering(() => { report.GatherInformation(); return 0; }); // a report that finishes at once opens its box here
                 // a read the device leaves unanswered is retried after the program's 25 s timeout
                 Assert.True(MessagePump.Until(() => finished && File.Exists(file), ms));
             }
