@@ -87,7 +87,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
                         // Only the view modes not yet used by a row are offered.
                         cbBoxViewMode.Items.AddRange(viewMode.ToArray());
-                        cbBoxViewMode.SelectedIndex = 0;
+                        if (cbBoxViewMode.Items.Count > 0)
+                            cbBoxViewMode.SelectedIndex = 0;
                     }
                     
                 }
@@ -207,12 +208,12 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     {
                         RemoteDevice device;
                         IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fail;
-                        getResult = this.deviceManager.GetDevice(this.mac, out device, FormType.All);
+                        getResult = this.deviceManager.GetDevice(macaddress, out device, FormType.All);
                         if (getResult.Equals(IDeviceFunction.FunctionErrorCode.Success))
                         {
                             if (device.LoginStatus.Equals(DeviceLoginStatus.Ok))
                             {
-                                this._device.AddVideoChannelSunapi(delegateUpdate, addViewModeList);
+                                device.AddVideoChannelSunapi(delegateUpdate, addViewModeList);
                             }
                         }
                     }
@@ -228,12 +229,12 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     {
                         RemoteDevice device;
                         IDeviceFunction.FunctionErrorCode getResult = IDeviceFunction.FunctionErrorCode.Fail;
-                        getResult = this.deviceManager.GetDevice(this.mac, out device, FormType.All);
+                        getResult = this.deviceManager.GetDevice(macaddress, out device, FormType.All);
                         if (getResult.Equals(IDeviceFunction.FunctionErrorCode.Success))
                         {
                             if (device.LoginStatus.Equals(DeviceLoginStatus.Ok))
                             {
-                                this._device.DeleteVideoChannelSunapi(delegateUpdate, "All");
+                                device.DeleteVideoChannelSunapi(delegateUpdate, "All");
                             }
                         }
                     }
