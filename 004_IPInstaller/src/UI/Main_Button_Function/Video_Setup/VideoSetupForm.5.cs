@@ -212,7 +212,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         }
                     }
                 }
-                else if (currRowTitle.Equals(_listViewDictionary[(int)IndexNum.H264_PROFILE]))
+                else if (currRowTitle.Equals(_listViewDictionary[(int)IndexNum.H264_PROFILE]) &&
+                    (_device.DeviceVideoSpec.IsActivate & EnumVideoSetupActivate.H264Profile) == EnumVideoSetupActivate.H264Profile)
                 {
                     _isActivate |= EnumVideoSetupActivate.H264Profile; //H264Profile
                 }
@@ -220,7 +221,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 {
                     _isActivate |= EnumVideoSetupActivate.H265Profile; //H265Profile
                 }
-                else if (currRowTitle.Equals(_listViewDictionary[(int)IndexNum.H264_ENTROPY_CODING]))
+                else if (currRowTitle.Equals(_listViewDictionary[(int)IndexNum.H264_ENTROPY_CODING]) &&
+                    (_device.DeviceVideoSpec.IsActivate & EnumVideoSetupActivate.H264EntropyCoding) == EnumVideoSetupActivate.H264EntropyCoding)
                 {
                     _isActivate |= EnumVideoSetupActivate.H264EntropyCoding; //H264EntropyCoding
                 }
