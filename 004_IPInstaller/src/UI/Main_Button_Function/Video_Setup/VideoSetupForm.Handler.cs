@@ -288,7 +288,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     }
                     if ((_isActivate & EnumVideoSetupActivate.AudioInputEnable) == EnumVideoSetupActivate.AudioInputEnable)
                     {
-                        if (device.ProfileData.IsAudioInputEnable.Equals(GetControlItemByRow(_listViewDictionary[13])) == false)
+                        if (device.ProfileData.IsAudioInputEnable.Equals(GetControlItemByRow(_listViewDictionary[13]).Equals("Enable")) == false)
                         {
                             ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[13])].SubItems["Result"].Text = MultilingualOperation.GetTransText("Fail");
                         }
@@ -299,7 +299,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     }
                     if ((_isActivate & EnumVideoSetupActivate.H264DynamicGovEnable) == EnumVideoSetupActivate.H264DynamicGovEnable)
                     {
-                        if (device.ProfileData.IsH264DynamicGovEnable.Equals(GetControlItemByRow(_listViewDictionary[14])) == false)
+                        if (device.ProfileData.IsH264DynamicGovEnable.Equals(GetControlItemByRow(_listViewDictionary[14]).Equals("Enable")) == false)
                         {
                             ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[14])].SubItems["Result"].Text = MultilingualOperation.GetTransText("Fail");
                         }
@@ -326,7 +326,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     // result is written last.
                     if ((_isActivate & EnumVideoSetupActivate.H265DynamicGovEnable) == EnumVideoSetupActivate.H265DynamicGovEnable)
                     {
-                        if (device.ProfileData.IsH265DynamicGovEnable.Equals(GetControlItemByRow(_listViewDictionary[14])) == false)
+                        if (device.ProfileData.IsH265DynamicGovEnable.Equals(GetControlItemByRow(_listViewDictionary[14]).Equals("Enable")) == false)
                         {
                             ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[14])].SubItems["Result"].Text = MultilingualOperation.GetTransText("Fail");
                         }
@@ -349,10 +349,9 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     }
                     if ((_isActivate & EnumVideoSetupActivate.H264DynamicFPSEnable) == EnumVideoSetupActivate.H264DynamicFPSEnable)
                     {
-                        // The dynamic FPS enable row is parsed as an integer before the
-                        // comparison, so its cell must hold digits rather than "Enable" or
-                        // "Disable", or int.Parse throws.
-                        int updateValue = int.Parse(GetControlItemByRow(_listViewDictionary[16]));
+                        // The dynamic FPS enable row holds "Enable" or "Disable", and only the
+                        // exact text "Enable" counts as true.
+                        bool updateValue = GetControlItemByRow(_listViewDictionary[16]).Equals("Enable") ? true : false;
                         if (device.ProfileData.IsH264DynamicFPSEnable.Equals(updateValue) == false)
                         {
                             ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[16])].SubItems["Result"].Text = MultilingualOperation.GetTransText("Fail");
@@ -366,7 +365,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     // check overwrites its Result when both flags are set.
                     if ((_isActivate & EnumVideoSetupActivate.H265DynamicFPSEnable) == EnumVideoSetupActivate.H265DynamicFPSEnable)
                     {
-                        int updateValue = int.Parse(GetControlItemByRow(_listViewDictionary[16]));
+                        bool updateValue = GetControlItemByRow(_listViewDictionary[16]).Equals("Enable") ? true : false;
                         if (device.ProfileData.IsH265DynamicFPSEnable.Equals(updateValue) == false)
                         {
                             ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[16])].SubItems["Result"].Text = MultilingualOperation.GetTransText("Fail");
@@ -529,8 +528,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     if ((_device.DeviceVideoSpec.IsActivate & EnumVideoSetupActivate.H264DynamicFPSEnable) == EnumVideoSetupActivate.H264DynamicFPSEnable)
                     {
 
-                        // This cell shows "Enable" or "Disable", while its Result check above
-                        // parses the same row as an integer.
+                        // This cell shows "Enable" or "Disable", the same words its Result check
+                        // above compares against.
                         ListViewVideoProfile.Items[GetCurrentRow(_listViewDictionary[16])].SubItems["Current"].Text 
                             = device.ProfileData.IsH264DynamicFPSEnable == true ? "Enable" : "Disable";
 
