@@ -28,6 +28,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         private int totalCount;
         private int successCount;
         private int failCount;
+        private int _pendingSunapiDeletes;
 
         private IContainer components;
         private Label Label_ModelInfo;
@@ -100,6 +101,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         private void GetProfileListDelete()
         {
             RemoteDevice _device;
+            _pendingSunapiDeletes = 0;
 
             // SUNAPI devices reload their profile list first and delete inside the callback, so
             // the name lookup sees current slots. Other devices delete right away.
@@ -110,6 +112,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     if (_device.SupportSunapi)
                     {
                         Common.DelegateCallback3RemoteDeviceAndStringAndObject tempDelegate = new DelegateCallback3RemoteDeviceAndStringAndObject(UpdateGetDeleteVideoInfo);
+                        _pendingSunapiDeletes++;
                         _device.GetVideoProfileListSunapi(tempDelegate);
                     }
                     else
@@ -150,6 +153,10 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 Common.DelegateCallback3RemoteDeviceAndStringAndObject tempDelegate = new DelegateCallback3RemoteDeviceAndStringAndObject(UpdateDeleteVideoInfo);
                 device.DeleteVideoInfo(iChannelIndex, iProfileIndex, tempDelegate);
             }
+            else if (device.SupportSunapi)
+            {
+                _pendingSunapiDeletes--;
+            }
         }
 
         public void UpdateDeleteVideoInfo(RemoteDevice device, string resultMessage, object arg)
@@ -162,7 +169,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             }
             else
             {
-                SetDeviceColumnResultText(device, MultilingualOperation.GetTransText(resultMessage) + " " + ComboBoxProfile.Text);
+                // A delete that went through is reported as "Delete" rather than "Success".
+                SetDeviceColumnResultText(device, resultMessage.Equals("Delete") ? "Success" : resultMessage);
 
                 if (device.SupportSunapi)
                 {
@@ -173,7 +181,8 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     // minus one. This runs before the name leaves ComboBoxProfile because
                     // GetProfileNumber matches on ComboBoxProfile.Text.
                     device.ProfileNameArray[iChannelIndex, iProfileIndex - 1] = "";
-                    ComboBoxProfile.Items.Remove(ComboBoxProfile.Text);
+                    if (--_pendingSunapiDeletes <= 0)
+                        ComboBoxProfile.Items.Remove(ComboBoxProfile.Text);
                 }
             }
         }
