@@ -169,6 +169,11 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
 
         }
 
+        private int SelectedChannel()
+        {
+            return comboBoxChannel.SelectedItem != null ? Convert.ToInt32(comboBoxChannel.SelectedItem) - 1 : comboBoxChannel.SelectedIndex;
+        }
+
         /// <summary>
         /// ValueChanged fires while the checkbox editor is still open. Ending the edit here commits
         /// the tick at once, so CellValueChanged and the total update on the click rather than when
@@ -456,7 +461,7 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                         {
                             // Devices without the attribute still go through the callback, so
                             // their row receives "Not Supported" text.
-                            device.GetWisestream(GetWisestreamCallback, comboBoxChannel.SelectedIndex);
+                            device.GetWisestream(GetWisestreamCallback, SelectedChannel());
                         }
                         else
                         {
@@ -514,13 +519,13 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                 {
                     if (rowInfo.Cells["Mode"] != null && rowInfo.Cells["AIBased"] != null)
                     {
-                        rowInfo.Cells["Mode"].Value = plMode.Enabled ? MultilingualOperation.GetTransText(device.Channel[comboBoxChannel.SelectedIndex].WiseStream.Mode) : MultilingualOperation.GetTransText("Not Supported");
+                        rowInfo.Cells["Mode"].Value = plMode.Enabled ? MultilingualOperation.GetTransText(device.Channel[SelectedChannel()].WiseStream.Mode) : MultilingualOperation.GetTransText("Not Supported");
                         // chkAISupportEnable sits inside plMode, and a WinForms child reports
                         // Enabled as false whenever its parent is disabled. So a model without the
                         // mode attribute shows "Not Supported" here as well. If AISupportEnable is
                         // null while the checkbox is enabled, the exception from .Value is caught
                         // below and only logged.
-                        rowInfo.Cells["AIBased"].Value = chkAISupportEnable.Enabled ? device.Channel[comboBoxChannel.SelectedIndex].WiseStream.AISupportEnable.Value ? "Enable" : "Disable" : MultilingualOperation.GetTransText("Not Supported");
+                        rowInfo.Cells["AIBased"].Value = chkAISupportEnable.Enabled ? device.Channel[SelectedChannel()].WiseStream.AISupportEnable.Value ? "Enable" : "Disable" : MultilingualOperation.GetTransText("Not Supported");
                     }
                 }
             }
@@ -670,7 +675,7 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
             GridViewDataRowInfo dr = GetRowByMac(GridView, device.Network.MacAddress);
             if (dr != null)
             {
-                if (dr.Cells["Mode"] != null && dr.Cells["AIBased"] != null && dr.Cells["Enable"] != null && dr.Cells["Sensitivity"] != null)
+                if (dr.Cells["Mode"] != null && dr.Cells["AIBased"] != null)
                 {
                     if (forceFail)
                     {
@@ -683,17 +688,17 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                         {
                             if (!String.IsNullOrEmpty(WiseStreamData.Mode))
                             {
-                                dr.Cells["Mode"].Tag = WiseStreamData.Mode.Equals(device.Channel[comboBoxChannel.SelectedIndex].WiseStream.Mode);
+                                dr.Cells["Mode"].Tag = WiseStreamData.Mode.Equals(device.Channel[SelectedChannel()].WiseStream.Mode);
                             }
                             if (WiseStreamData.AISupportEnable != null)
                             {
-                                dr.Cells["AIBased"].Tag = WiseStreamData.AISupportEnable.Value == device.Channel[comboBoxChannel.SelectedIndex].WiseStream.AISupportEnable.Value;
+                                dr.Cells["AIBased"].Tag = WiseStreamData.AISupportEnable.Value == device.Channel[SelectedChannel()].WiseStream.AISupportEnable.Value;
                             }
                         }
                         else
                         {
-                            dr.Cells["Enable"].Tag = null;
-                            dr.Cells["Sensitivity"].Tag = null;
+                            dr.Cells["Mode"].Tag = null;
+                            dr.Cells["AIBased"].Tag = null;
                         }
                     }
                 }
@@ -757,7 +762,7 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                         if (deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out RemoteDevice device, FormType.VideoSetup) == IDeviceFunction.FunctionErrorCode.Success)
                         {
                             device.Description = "";
-                            device.SetWisestream(WiseStreamData, SetWiseStreamCallback, comboBoxChannel.SelectedIndex);
+                            device.SetWisestream(WiseStreamData, SetWiseStreamCallback, SelectedChannel());
                         }
                         else
                         {
@@ -796,7 +801,7 @@ namespace IP_Installer.UI.Main_Button_Function.WiseStream
                 // read-back alone decides the row's final result.
                 if (resultMessage.Equals("Success"))
                 {
-                    device.GetWisestream(CheckWisestreamCallback, comboBoxChannel.SelectedIndex);
+                    device.GetWisestream(CheckWisestreamCallback, SelectedChannel());
                 }
                 else
                 {
