@@ -47,7 +47,10 @@ namespace IP_Installer.UI.Main_ContextMenu_Function.ProductInfo
             {
                 DelegateCallback3RemoteDeviceAndStringAndObject callback = UpdateCallback;
                 // The outcome arrives through UpdateCallback, which also closes the form.
-                device.SetProductInfo(TextBox_Name.Text, callback);
+                if (device == null)
+                    callback(null, "Fail", null);
+                else
+                    device.SetProductInfo(TextBox_Name.Text, callback);
             }
         }
 
