@@ -462,6 +462,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             {
                 // Disable path: one policy request followed by the info fetch, and no certificate
                 // is touched.
+                isRenewal_Disable_Finish = true;
                 CertificateManagementForm.SettingProcess = 0;
                 SendHTTPSProcess(CertificateManagementForm.SettingProcess);
                 SetSslPolicy(device, SetEnable);
