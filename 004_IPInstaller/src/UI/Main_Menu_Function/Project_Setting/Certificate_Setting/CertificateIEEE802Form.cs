@@ -1022,7 +1022,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                             // attempted and the device fails.
                             if (device.Attributes.Security.Limit.MaxCertificates.HasValue)
                             {
-                                if (device.Attributes.Security.Limit.MaxCertificates.Value == CertFunction.GetCaCertificateCount(device))
+                                if (device.Attributes.Security.Limit.MaxCertificates.Value == CertFunction.GetClientCertificateCount(device))
                                 {
                                     SetResult(rowInfo,
                                         $"{MultilingualOperation.GetTransText("Fail")} : {MultilingualOperation.GetTransText("Maximum number of client certificate")}");
@@ -1241,20 +1241,20 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                     {
                         SetResult(rowInfo, MultilingualOperation.GetTransText("Fail") + " : " + MultilingualOperation.GetTransText("Installing CA certificate"));
                         Console.WriteLine(string.Format("[Fail] SettingProcess:{0} / GetCaCertificateInfo 요청", CertificateManagementForm.SettingProcess));
-                        // Failures at 101, 102 and 104 first reread the CA list (250) and then
+                        // Failures at 101 to 105 first reread the CA list (250) and then
                         // HTTPS info (251), so the row shows the device's real certificates. The
                         // failure is counted only at 251.
                         CertificateManagementForm.SettingProcess = 250;
                         GetCaCertificateInfo(device);
                     }
-                    else if (CertificateManagementForm.SettingProcess == 102)
+                    else if (CertificateManagementForm.SettingProcess == 102 || CertificateManagementForm.SettingProcess == 103)
                     {
                         SetResult(rowInfo, MultilingualOperation.GetTransText("Fail") + " : " + MultilingualOperation.GetTransText("Deleting a client certificate"));
                         Console.WriteLine(string.Format("[Fail] SettingProcess:{0} / GetCaCertificateInfo 요청", CertificateManagementForm.SettingProcess));
                         CertificateManagementForm.SettingProcess = 250;
                         GetCaCertificateInfo(device);
                     }
-                    else if (CertificateManagementForm.SettingProcess == 104)
+                    else if (CertificateManagementForm.SettingProcess == 104 || CertificateManagementForm.SettingProcess == 105)
                     {
                         SetResult(rowInfo, MultilingualOperation.GetTransText("Fail") + " : " + MultilingualOperation.GetTransText("Installing client certificate"));
                         Console.WriteLine(string.Format("[Fail] SettingProcess:{0} / GetCaCertificateInfo 요청", CertificateManagementForm.SettingProcess));
