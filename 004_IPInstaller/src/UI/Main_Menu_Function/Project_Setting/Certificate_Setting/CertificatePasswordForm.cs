@@ -74,7 +74,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             TextBox_New.Text = TextBox_New.Text.Trim();
             TextBox_Confirm.Text = TextBox_Confirm.Text.Trim();
 
-            nickName = TextBox_nickName.Text.Trim();
+            nickName = checkBox_nickName.Checked ? TextBox_nickName.Text.Trim() : string.Empty;
 
             // An empty nickname passes, because the character loop never runs. The warning box is
             // shown inside the check.
