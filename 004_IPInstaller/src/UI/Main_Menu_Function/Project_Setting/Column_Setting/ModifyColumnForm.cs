@@ -117,12 +117,12 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Column_Setting
 			GridViewDataRowInfo rowInfo = new GridViewDataRowInfo(radGridView1.MasterView);
 			foreach (var column in dataColumns)
 			{
-				// Only columns the main list lacks get an explicit false; "All" and the shown
-				// columns keep the row's initial value.
-				if (rowInfo.Cells[column.Name] != null 					//신규 추가된 얘들만 체크 (Check등 기본 column은 체크 X)
-				    && mainListview.Columns[column.Name] == null)	//게시판에 나타나는 column도 체크 X
+				// Columns the main list shows start checked; the others, including "All", start
+				// unchecked.
+				if (rowInfo.Cells[column.Name] != null)
 				{
-					rowInfo.Cells[column.Name].Value = false;
+					rowInfo.Cells[column.Name].Value = mainListview.Columns[column.Name] != null
+						&& mainListview.Columns[column.Name].IsVisible;
 				}
 			}
 			radGridView1.Rows.Add(rowInfo);
