@@ -64,9 +64,9 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Web_Browser_Setting
                         browser.Name = (string)regaa.GetValue(null);
 
                         RegistryKey regaa2 = regaa.OpenSubKey(@"shell\open\command");
-                        // Entries without an open command are skipped, so they never appear in the
-                        // list.
-                        if (regaa2 != null)
+                        // Entries without a name or an open command are skipped, so they never
+                        // appear in the list.
+                        if (regaa2 != null && browser.Name != null)
                         {
                             browser.Path = (string)regaa2.GetValue(null);
 
