@@ -549,10 +549,10 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                 }
                 comboBoxGop.Enabled = true;
                     
-                // Frame-rate index 0 selects GOV 1. Any other index k selects item 2k+1, which is
-                // GOV 2k+2, so frame-rate index 3 selects GOV 8. That index must exist among the
-                // items added above.
-                if (comboBoxFramerate.SelectedIndex == 0)
+                // Frame-rate index 0, or a record profile, selects the first item. Any other index k
+                // selects item 2k+1, which is GOV 2k+2, so frame-rate index 3 selects GOV 8. That
+                // index must exist among the items added above.
+                if (comboBoxFramerate.SelectedIndex == 0 || checkBoxRecordProfile.Checked)
                 {
                     comboBoxGop.SelectedIndex = 0;
                 }
@@ -1556,9 +1556,9 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
         }
 
         /// <summary>
-        /// Scans from the newest line. The latest AddProfile or DeleteProfile line whose Action
-        /// text contains the number decides: AddProfile gives true, DeleteProfile gives false, and
-        /// finding neither gives false.
+        /// Scans from the newest line. The latest AddProfile line whose Action text ends in
+        /// ":number", or DeleteProfile line whose Action text contains the number, decides:
+        /// AddProfile gives true, DeleteProfile gives false, and finding neither gives false.
         /// </summary>
         private bool FindListViewItemAddProfile(int number)
         {
@@ -1569,7 +1569,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                 {
                     if (lvi.SubItems["ScriptType"].Text.Equals(ScriptType.AddProfile.ToString()))
                     {
-                        if (lvi.SubItems["Action"] != null && lvi.SubItems["Action"].Text.Contains(number.ToString()))
+                        if (lvi.SubItems["Action"] != null && lvi.SubItems["Action"].Text.EndsWith(":" + number.ToString()))
                         {
                             return true;
                         }
