@@ -22,6 +22,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
             int total_bitrate = 0;
             maxFps = avgFps = minFps = 0;
             maxBitrate = avgBitrate = minBitrate = 0;
+            bool firstBitrate = true;
 
             foreach (var one in list)
             {
@@ -32,7 +33,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                 if (one.Fps > maxFps) maxFps = one.Fps;
                 total_fps += one.Fps;
 
-                if (minBitrate == 0) minBitrate = one.Bitrate;
+                if (firstBitrate) { minBitrate = one.Bitrate; firstBitrate = false; }
                 else if (one.Bitrate < minBitrate) minBitrate = one.Bitrate;
                     if (one.Bitrate > maxBitrate) maxBitrate = one.Bitrate;
                 total_bitrate += one.Bitrate;
