@@ -519,7 +519,17 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                             }
                             else
                             {
-                                if(EstimateScriptSplitter(item))
+                                bool parsed;
+                                try
+                                {
+                                    parsed = EstimateScriptSplitter(item);
+                                }
+                                catch (ArgumentException)
+                                {
+                                    parsed = false;
+                                }
+
+                                if(parsed)
                                 {
                                     DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateGetVideoInfo);
                                     this._device.GetProfilePolicy(currentProfileNumber, 0, callback);
@@ -527,6 +537,10 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                                 }
                                 else
                                 {
+                                    // A row that is not "profile,dwell" fails, and the run goes on
+                                    // with the next row, as after a refused command.
+                                    this.UpdateListViewResult("Fail", item.Index);
+                                    this.ReadListViewItem();
                                     break;
                                 }
                             }
