@@ -61,6 +61,7 @@ namespace IP_Installer.UI.NVRcofigToExcel
                 // power of two: the higher one on success and the lower one on failure. For
                 // example, system success plus permission failure gives 2 + 16 = 18.
                 SystemExceptionHandler.Instance.CurrentLog(e.ToString()+"ErrorCode: "+errorCode);
+                QuitExcel();
                 return false;
             }
            
@@ -806,19 +807,42 @@ namespace IP_Installer.UI.NVRcofigToExcel
                 // The file is saved in the legacy binary .xls format, with exclusive access. Save
                 // errors are only logged, so MakeExcel still returns true.
                 workBook.SaveAs(fileName, Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                workBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                excelApplication.Quit();
-
-                // Objects are released from the worksheet up to the application, so that no COM
-                // reference keeps the Excel process alive after Quit.
-                ReleaseObject(workSheet);
-                ReleaseObject(workBook);
-                ReleaseObject(excelApplication);
             }
             catch (Exception e)
             {
                 SystemExceptionHandler.Instance.CurrentLog(e.ToString());
             }
+            finally
+            {
+                QuitExcel();
+            }
+        }
+
+        private void QuitExcel()
+        {
+            try
+            {
+                if (workBook != null)
+                    workBook.Close(false, Type.Missing, Type.Missing);
+                if (excelApplication != null)
+                    excelApplication.Quit();
+            }
+            catch (Exception e)
+            {
+                SystemExceptionHandler.Instance.CurrentLog(e.ToString());
+            }
+
+            // Objects are released from the worksheet up to the application, so that no COM
+            // reference keeps the Excel process alive after Quit.
+            if (workSheet != null)
+                ReleaseObject(workSheet);
+            if (workBook != null)
+                ReleaseObject(workBook);
+            if (excelApplication != null)
+                ReleaseObject(excelApplication);
+            workSheet = null;
+            workBook = null;
+            excelApplication = null;
         }
 
         private void ReleaseObject(object obj)
