@@ -108,9 +108,8 @@ namespace IP_Installer.UI.main
                 else
                 {
 
-                    // Only protocols seeded here are placed in the tree. Devices with any other
-                    // protocol, such as DeviceDvr or DeviceNvr2, are skipped here, though
-                    // DisplyaTreeView still counts them.
+                    // Protocols not seeded here, such as DeviceDvr or DeviceNvr2, share the entry
+                    // of the seeded protocol on their branch, so every device is placed in the tree.
                     Dictionary<DeviceProtocolType, StatusCounter> dicDevice = new Dictionary<DeviceProtocolType, StatusCounter>();
 
 
@@ -127,22 +126,23 @@ namespace IP_Installer.UI.main
                     dicDevice.Add(DeviceProtocolType.DeviceACS, new StatusCounter());
 
                     treeViewDevice.BeginUpdate();
-                    // Several protocols can share one tree branch, and each keeps its own name
-                    // lists. Duplicate names are therefore only suppressed within a single
-                    // protocol and status.
+                    // Several protocols can share one tree branch, and they share its name
+                    // lists, so duplicate names are suppressed within a branch and status.
                     foreach (KeyValuePair<string, RemoteDevice> kv in deviceManager.DeviceList)
                     {
                         RemoteDevice remoteDevice = kv.Value;
                         szName = remoteDevice.DeviceName;
                         int tree_index = (int)ConvertType(remoteDevice.DeviceProtocol);
                         StatusCounter counter;
+                        if (!dicDevice.ContainsKey(remoteDevice.DeviceProtocol))
+                            dicDevice.Add(remoteDevice.DeviceProtocol, dicDevice.First(p => ConvertType(p.Key) == ConvertType(remoteDevice.DeviceProtocol)).Value);
                         if (dicDevice.TryGetValue(remoteDevice.DeviceProtocol, out counter))
                         {
                             switch (remoteDevice.LoginStatus)
                             {
                                 case DeviceLoginStatus.Ok:
 
-                                    // A name seen twice under the same protocol and status is
+                                    // A name seen twice under the same branch and status is
                                     // added once, while the count in DisplyaTreeView still
                                     // includes both devices.
                                     if (!counter.LoginOK.Contains(szName))
@@ -225,7 +225,7 @@ namespace IP_Installer.UI.main
 
         }
         /// <summary>
-        /// Works out per-protocol counts for each login status and writes them into the node
+        /// Works out per-branch counts for each login status and writes them into the node
         /// labels; the leaf nodes are left as they are.
         /// </summary>
         public static void DisplyaTreeView(System.Windows.Forms.TreeView treeViewDevice, DeviceManagerSingleton deviceManager)
@@ -277,10 +277,10 @@ namespace IP_Installer.UI.main
                         }
                         else
                         {
-                            // Protocols that were not seeded still get counted. Several of them
-                            // map to the same branch as a seeded one, for example DeviceDvr to
-                            // Recorder.
-                            dicDevice.Add(remoteDevice.DeviceProtocol, new StatusCounter());
+                            // Protocols that were not seeded still get counted. They share the
+                            // counter of the seeded protocol on the same branch, for example
+                            // DeviceDvr with DeviceNvr for Recorder.
+                            dicDevice.Add(remoteDevice.DeviceProtocol, dicDevice.First(p => ConvertType(p.Key) == ConvertType(remoteDevice.DeviceProtocol)).Value);
                             switch (remoteDevice.LoginStatus)
                             {
                                 case DeviceLoginStatus.Ok:
@@ -306,9 +306,8 @@ namespace IP_Installer.UI.main
                     // were merged as duplicates in the leaves.
                     treeViewDevice.Nodes[0].Text = MultiLanguage.MultilingualOperation.GetTransText("All Devices") + "(" + deviceManager.DeviceList.Count + ")";
 
-                    // When two protocols map to the same branch, the one enumerated later
-                    // overwrites the label, so a branch shows one protocol's counts, not their
-                    // sum.
+                    // Protocols that map to the same branch share one counter, so each writes
+                    // the same summed label.
                     foreach (KeyValuePair<DeviceProtocolType, StatusCounter> kv in dicDevice)
                     {
                         int tree_index = (int)ConvertType(kv.Key);
