@@ -150,7 +150,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         {
             // The list may hold at most ViewModes + 1 rows, with a null ViewModes counting as 0.
             // With ViewModes = 3, up to 4 rows are allowed.
-            if (ListViewDevice.Items.Count < _device.Attributes.Image.Limit[0].ViewModes.GetValueOrDefault()+1)
+            if (cbBoxViewMode.SelectedItem != null && ListViewDevice.Items.Count < _device.Attributes.Image.Limit[0].ViewModes.GetValueOrDefault()+1)
             {
                 ListViewItem listItem = new ListViewItem("");
                 listItem.Checked = true;
