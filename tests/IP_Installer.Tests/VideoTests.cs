@@ -117,6 +117,27 @@ namespace IP_Installer.Tests
             finally { form.Close(); } // as its Close button: the check timer stops
         }
 
+        // Channel manager (VideoProfileManagementForm, opened from a View Mode cell): the camera's only view mode is in
+        // its channel row, so no mode is left to offer; the form still opens and Add adds nothing.
+        [Fact]
+        public void ChannelManagerOpensWithEveryViewModeInUse()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            DeviceCall.Ok(cb => device.GetAllAttributes(cb));
+            DeviceCall.Ok(cb => device.GetAllVideoProfileInfo(cb));
+            device.Attributes.Image.Limit[0].ViewModes = 1; // a camera with room for one more channel
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, device.DeviceName);
+            using (var form = new VideoProfileManagementForm(StandInCamera.Mac))
+            {
+                form.Show();
+                var rows = (ListView)typeof(VideoProfileManagementForm).GetField("ListViewDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal("Overview", rows.Items.Cast<ListViewItem>().Single().SubItems["ViewMode"].Text);
+                ((Button)typeof(VideoProfileManagementForm).GetField("btnChannelAdd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                Assert.Single(rows.Items);
+            }
+        }
+
         [Fact]
         public void SensorCaptureSizeIsSet()
         {
