@@ -1057,10 +1057,10 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                                     {
                                         List<GridViewDataRowInfo> rowInfoList = multiDeviceList[macAddress];
 
-                                        if(rowInfoList.Count > 0)
+                                        if(rowInfoList.Count > 0 && !macAddress.Equals(preMacAddress))
                                         {
                                             DelegateCallback3RemoteDeviceAndStringAndObject request = new DelegateCallback3RemoteDeviceAndStringAndObject(set802DotResult);
-                                            // Only the head of the queue is sent here.
+                                            // Only the head of the queue is sent here, once per device.
                                             // set802DotResult and check802DotCallback send the
                                             // following interfaces one after another, each after
                                             // the previous one has been answered.
@@ -1622,11 +1622,15 @@ namespace IP_Installer.UI.Main_Button_Function._802_1x
                     {
                         if (!macAddress.Equals(preMacAddress))
                         {
-                            // On false no request is pending for this row. preMacAddress is then
-                            // left unchanged, so the device's next checked row gets its own
-                            // RequestInstall.
+                            // On false no request is pending for this row, and it leaves the
+                            // device's queue. preMacAddress is then left unchanged, so the
+                            // device's next checked row gets its own RequestInstall.
                             if (!RequestInstall(device, rowinfo, strCertificate, strCertificatePath))
+                            {
+                                if (multiDeviceList.ContainsKey(macAddress))
+                                    multiDeviceList[macAddress].Remove(rowinfo);
                                 continue;
+                            }
                         }
                     }
                     else
