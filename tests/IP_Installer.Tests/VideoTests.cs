@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -187,6 +188,45 @@ namespace IP_Installer.Tests
             RemoteDevice device = _camera.Sunapi();
             DeviceCall.View(device, "/stw-cgi/media.cgi?msubmenu=wisestream&action=set&Channel=0&AISupportEnable=Maybe");
             Assert.Equal("Fail", DeviceCall.Run(cb => device.GetWisestream(cb, 0)).Item1);
+        }
+
+        // A two-channel camera with WiseStream on its second channel alone: the channel box holds "2", and Apply
+        // sets and reads back channel 1, not channel 0.
+        [Fact]
+        public void ApplySetsTheChannelTheBoxShows()
+        {
+            const int port = 18480;
+            const string mac = "00:09:18:A0:00:81";
+            string file = Path.Combine(Path.GetTempPath(), "wisestream-camera.ini");
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
+                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18643")
+                .Replace("DevicePort=14520", "DevicePort=14720").Replace("name=\"MaxChannel\" type=\"int\" value=\"1\"", "name=\"MaxChannel\" type=\"int\" value=\"2\"")
+                .Replace("name=\"WiseStream\" type=\"bool\" value=\"True\"", "name=\"WiseStream\" type=\"bool\" value=\"False\"")
+                .Replace("<attribute name=\"Protocol.SUNAPI\" type=\"bool\" value=\"True\"/></channel>",
+                    "<attribute name=\"Protocol.SUNAPI\" type=\"bool\" value=\"True\"/></channel><channel number=\"1\"><attribute name=\"WiseStream\" type=\"bool\" value=\"True\"/></channel>")
+                .Replace("Channel.0.Mode=Off", "Channel.0.Mode=Off\nChannel.1.Mode=Off"));
+            var process = StandInCamera.Start("\"" + file + "\"", port);
+            try
+            {
+                RemoteDevice device = StandInCamera.Listed("Camera", port, mac);
+                device.SupportSunapi = true;
+                Assert.Equal("Success", Jobs.Run(device.LoginAsync));
+                DeviceCall.Ok(cb => device.GetAllAttributes(cb));
+                DeviceManagerSingleton.Instance.ClearDeviceList();
+                DeviceManagerSingleton.Instance.AddDevice(device, mac, device.DeviceName);
+                using (var form = new UI.Main_Button_Function.WiseStream.WiseStreamForm(new List<string> { mac }))
+                {
+                    form.Show();
+                    var grid = (RadGridView)form.Controls.Find("GridView", true)[0];
+                    ((ComboBox)form.Controls.Find("cbMode", true)[0]).SelectedValue = "High";
+                    ((Button)form.Controls.Find("buttonApply", true)[0]).PerformClick();
+                    Assert.True(MessagePump.Until(() => (string)grid.Rows[0].Cells["Result"].Value != ""));
+                    Assert.Equal("Success", grid.Rows[0].Cells["Result"].Value);
+                }
+                Assert.Equal("High", DeviceCall.Value(device, "media.cgi", "wisestream", "Channel.1.Mode"));
+                Assert.Equal("Off", DeviceCall.Value(device, "media.cgi", "wisestream", "Channel.0.Mode"));
+            }
+            finally { StandInCamera.Stop(process); File.Delete(file); }
         }
     }
 }
