@@ -283,6 +283,40 @@ namespace IP_Installer.Tests
             finally { UI.Program.GUserInfo = settings; File.Delete(file); }
         }
 
+        // Column Setting opened from the menu and saved without a change: the grid keeps the columns it showed.
+        [Fact]
+        public void ColumnSettingSavedUnchangedKeepsTheShownColumns()
+        {
+            string file = Path.GetTempFileName();
+            DeviceConfig settings = UI.Program.GUserInfo;
+            try
+            {
+                UI.Program.GUserInfo = new DeviceConfig { ConfigFilePath = file };
+                using (var main = new MainForm())
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    RadGridView grid = Field<RadGridView>(main, "mainGridView");
+                    var shown = grid.Columns.Where(c => c.IsVisible).Select(c => c.Name).ToList();
+                    bool saving = false;
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                            if (form is ModifyColumnForm column && column.isSave)
+                                column.Close();
+                            else if (form is ModifyColumnForm && !saving && (saving = true))
+                                form.BeginInvoke((Action)((Button)form.Controls.Find("buttonSave", true)[0]).PerformClick);
+                            else if (form.GetType().Name == "MessageBoxForm") // "Save changes?"
+                                form.Controls.OfType<Button>().First(b => b.Text == "Yes").PerformClick();
+                    };
+                    timer.Start();
+                    Field<ToolStripMenuItem>(main, "toolStripMenuItem1").PerformClick();
+                    Assert.True(saving);
+                    Assert.Equal(shown, grid.Columns.Where(c => c.IsVisible).Select(c => c.Name).ToList());
+                }
+            }
+            finally { UI.Program.GUserInfo = settings; File.Delete(file); }
+        }
+
         // Report with the items its form offers (here the snapshot alone): the snapshot step must end.
         [Fact]
         public void ReportOfTheFormsSnapshotItemFinishes()
