@@ -438,10 +438,10 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 {
                     if (device.Attributes.Security.Limit.MaxCertificates != null)
                     {
-                        // With no certificate to reuse, a device whose CA certificate count
+                        // With no certificate to reuse, a device whose client certificate count
                         // already equals MaxCertificates fails before generation. Example: limit 4
                         // with 4 installed gives a fail.
-                        if (((int)device.Attributes.Security.Limit.MaxCertificates) == CertFunction.GetCaCertificateCount(device))
+                        if (((int)device.Attributes.Security.Limit.MaxCertificates) == CertFunction.GetClientCertificateCount(device))
                         {
                             SetResult(row, MultilingualOperation.GetTransText("Fail") + " : " + MultilingualOperation.GetTransText("Maximum number of client certificate"));
                             CertificateManagementForm.SettingProcess = -1;
