@@ -234,6 +234,60 @@ namespace IP_Installer.Tests
             }
         }
 
+        // Enable on Certificate Management's 802.1x tab with the project's own client certificate files, whose key the camera
+        // refuses (PKCS#8, "BEGIN PRIVATE KEY"): the device fails at the key upload and the run ends, the next row free to start.
+        [Fact]
+        public void Dot1xRunEndsWhenTheCameraRefusesTheClientKey()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dot1x-" + Guid.NewGuid().ToString("N")), client = Path.Combine(dir, "client");
+            Directory.CreateDirectory(dir);
+            ProjectConfig project = UI.Program.DMProject;
+            try
+            {
+                CertificateTests.OpenSsl("genpkey -algorithm RSA -out " + client + ".key");
+                CertificateTests.OpenSsl("req -x509 -new -key " + client + ".key -out " + client + ".crt -days 30 -subj \"/CN=cam9000\"");
+                UI.Program.DMProject = new ProjectConfig();
+                UI.Program.DMProject.Data802Dot1x.DmCertUse = false;
+                UI.Program.DMProject.Data802Dot1x.ClientCertPath = client + ".crt";
+                UI.Program.DMProject.Data802Dot1x.ClientKeyPath = client + ".key";
+
+                string result = null;
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                using (MainForm main = Window(Jobs.LoggedIn(_camera)))
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is CertificateManagementForm && f.Visible);
+                        var tab = form == null ? null : (Form)typeof(CertificateManagementForm).GetField("IeeeForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        var grid = tab == null ? null : (RadGridView)tab.GetType().GetField("radTargetList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tab);
+                        if (grid == null || grid.Rows.Count == 0) return;
+                        string cell = grid.Rows[0].Cells[6].Value as string ?? "";
+                        if (!(bool)grid.Rows[0].Cells[0].Value)
+                        {
+                            ((TabControl)typeof(CertificateManagementForm).GetField("tabControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = 1;
+                            grid.Rows[0].Cells[0].Value = true;
+                            typeof(CertificateManagementForm).GetMethod("buttonEnable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
+                        else if ((cell.StartsWith("Fail") && CertificateManagementForm.SettingProcess == -1) || watch.ElapsedMilliseconds > 60000)
+                        {
+                            result = cell + " / " + CertificateManagementForm.SettingProcess;
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    Field<RadMenuItem>(main, "radMenuItemCertificateManagement").PerformClick();
+                }
+                Assert.Equal("Fail : Installing client certificate / -1", result);
+            }
+            finally
+            {
+                Jobs.View("/stw-cgi/security.cgi?msubmenu=802Dot1x&action=set&Enable=False");
+                UI.Program.DMProject = project;
+                Directory.Delete(dir, true);
+            }
+        }
+
         // Project > New Project: the new project file is written before it is opened, and must hold none of the devices listed.
         [Fact]
         public void NewProjectHoldsNoneOfThePreviousProjectsDevices()
