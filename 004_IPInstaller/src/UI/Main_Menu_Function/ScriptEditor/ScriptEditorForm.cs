@@ -1556,9 +1556,9 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
         }
 
         /// <summary>
-        /// Scans from the newest line. The latest AddProfile line whose Action text ends in
-        /// ":number", or DeleteProfile line whose Action text contains the number, decides:
-        /// AddProfile gives true, DeleteProfile gives false, and finding neither gives false.
+        /// Scans from the newest line. The latest AddProfile or DeleteProfile line whose Action
+        /// text ends in ":number" decides: AddProfile gives true, DeleteProfile gives false, and
+        /// finding neither gives false.
         /// </summary>
         private bool FindListViewItemAddProfile(int number)
         {
@@ -1579,7 +1579,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                 {
                     if (lvi.SubItems["ScriptType"].Text.Equals(ScriptType.DeleteProfile.ToString()))
                     {
-                        if (lvi.SubItems["Action"] != null && lvi.SubItems["Action"].Text.Contains(number.ToString()))
+                        if (lvi.SubItems["Action"] != null && lvi.SubItems["Action"].Text.EndsWith(":" + number.ToString()))
                         {
                             return false;
                         }
