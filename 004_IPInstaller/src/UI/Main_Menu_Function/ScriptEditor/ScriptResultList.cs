@@ -22,18 +22,17 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
             int total_bitrate = 0;
             maxFps = avgFps = minFps = 0;
             maxBitrate = avgBitrate = minBitrate = 0;
-            bool firstBitrate = true;
+            bool first = true;
 
             foreach (var one in list)
             {
-                // Zero marks "no minimum yet", so a zero sample never sets the minimum and a later
-                // nonzero sample replaces it; with samples 0, 30, 25 the minimum comes out 25.
-                if (minFps == 0) minFps = one.Fps;
+                // The first sample starts both minimums, so a zero sample counts like any other.
+                if (first) minFps = one.Fps;
                 else if (one.Fps < minFps) minFps = one.Fps;
                 if (one.Fps > maxFps) maxFps = one.Fps;
                 total_fps += one.Fps;
 
-                if (firstBitrate) { minBitrate = one.Bitrate; firstBitrate = false; }
+                if (first) { minBitrate = one.Bitrate; first = false; }
                 else if (one.Bitrate < minBitrate) minBitrate = one.Bitrate;
                     if (one.Bitrate > maxBitrate) maxBitrate = one.Bitrate;
                 total_bitrate += one.Bitrate;
