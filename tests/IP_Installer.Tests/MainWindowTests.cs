@@ -131,6 +131,22 @@ namespace IP_Installer.Tests
             }
         }
 
+        // The device tree: a recorder and a DVR as a search lists them are leaves under Recorder, which counts both.
+        [Fact]
+        public void DeviceTreeListsAndCountsEveryRecorder()
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(StandInCamera.Listed("Recorder", StandInRecorder.HttpPort, "00:09:18:B0:00:01"), "00:09:18:B0:00:01", "NVR-9000");
+            DeviceManagerSingleton.Instance.AddDevice(StandInCamera.Listed("DVR", StandInRecorder.HttpPort + 1, "00:09:18:B0:00:02"), "00:09:18:B0:00:02", "DVR-9000");
+            if (UI.Program.DMProject == null) UI.Program.DMProject = new ProjectConfig(); // as Program.Main
+            using (var main = new MainForm())
+            {
+                TreeNode recorders = Field<TreeView>(main, "treeViewDevice").Nodes[0].Nodes[1];
+                Assert.Equal("Recorder(2)", recorders.Text);
+                Assert.Equal(new[] { "DVR-9000", "NVR-9000" }, recorders.Nodes[3].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+            }
+        }
+
         // Add Device: the dialog is disposed once it closes; left to the finalizer, Mono disposes it on the finalizer's
         // thread, which ends the program at the next GC.Collect (as a firmware upgrade calls).
         [Fact]

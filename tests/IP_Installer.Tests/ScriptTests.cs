@@ -78,6 +78,50 @@ namespace IP_Installer.Tests
             Assert.Equal("10", capability.StrVideoNumProfile);
         }
 
+        // Script Editor: Record Profile checked at a frame rate other than the first offers its one GOV value.
+        [Fact]
+        public void RecordProfileAtAHigherFrameRateOffersItsGov()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            using (var form = new ScriptEditorForm(new List<string> { StandInCamera.Mac }))
+            {
+                form.Show();
+                System.Func<string, ComboBox> combo = name => (ComboBox)form.Controls.Find(name, true)[0];
+                Assert.True(MessagePump.Until(() => combo("comboBoxVideoProfile").Items.Count > 3));
+                combo("comboBoxVideoProfile").SelectedIndex = 3; // an unused profile, whose codec can be chosen
+                combo("comboBoxCodec").SelectedItem = "H264";
+                combo("comboBoxFramerate").SelectedItem = "5";
+                ((CheckBox)form.Controls.Find("checkBoxRecordProfile", true)[0]).Checked = true;
+                Assert.Equal("2", combo("comboBoxGop").SelectedItem);
+            }
+        }
+
+        // Script Runner: an estimate line that is not "profile,dwell" fails, and the lines after it still run.
+        [Fact]
+        public void RunnerFailsAnEstimateLineItCannotReadAndGoesOn()
+        {
+            RemoteDevice device = Jobs.LoggedIn(_camera);
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            string path = Path.Combine(Path.GetTempPath(), "IP_Installer.Tests." + System.Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, "<Script ModelName=\"CAM-9000\" FwVersion=\"" + device.FirmwareVersion + "\">"
+                + "<Item Action=\"Estimate Profile:1 Dwell Time:30\" Cgi=\"1;30\" Type=\"EstimateProfile\" />"
+                + "<Item Action=\"Scheduler on\" Cgi=\"/stw-cgi/eventrules.cgi?msubmenu=scheduler&amp;action=set&amp;Enable=True\" Type=\"Command\" /></Script>");
+            using (var form = new ScriptRunner(new List<string> { StandInCamera.Mac }))
+            {
+                form.Show();
+                Button apply = (Button)form.Controls.Find("buttonApply", true)[0];
+                WithFileDialog(path, () => { ((Button)form.Controls.Find("buttonOpenFile", true)[0]).PerformClick(); return 0; });
+                apply.PerformClick();
+                Assert.True(MessagePump.Until(() => apply.Enabled));
+                ListView list = (ListView)form.Controls.Find("listViewScript", true)[0];
+                Assert.Equal(new[] { "Fail", "Success" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems["Result"].Text));
+            }
+            File.Delete(path);
+        }
+
         [Fact]
         public void CommandLineReachesTheDeviceAndARefusedOneFails()
         {
