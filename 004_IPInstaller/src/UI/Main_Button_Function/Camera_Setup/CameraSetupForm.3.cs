@@ -20,7 +20,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             var usercallback = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(UpdateGetBackLight);
 
             if (device != null)
-                device.GetBackLight(usercallback, comboBoxChannel.SelectedIndex);
+                device.GetBackLight(usercallback, SelectedChannel());
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
         /// </summary>
         private void SetBackLightPage()
         {
-            if (device.Attributes.Image.Support[comboBoxChannel.SelectedIndex].BackLight != null)
+            if (device.Attributes.Image.Support[SelectedChannel()].BackLight != null)
             {
-                foreach (var element in device.Attributes.Image.Support[comboBoxChannel.SelectedIndex].BackLight)
+                foreach (var element in device.Attributes.Image.Support[SelectedChannel()].BackLight)
                     comboBoxBackLightMode.Items.Add(element);
             }
             else
@@ -334,7 +334,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             if (comboBoxBackLightHlcMaskTone.SelectedItem != null)
                 backLightData.HlcMaskTone = comboBoxBackLightHlcMaskTone.Enabled ? int.Parse(comboBoxBackLightHlcMaskTone.SelectedItem.ToString()) : 0;
 
-            device.SetBackLight(backLightData, callback, comboBoxChannel.SelectedIndex);
+            device.SetBackLight(backLightData, callback, SelectedChannel());
         }
 
         /// <summary>
@@ -378,9 +378,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 comboBoxBackLightHlcLevel.SelectedIndexChanged -= SetBackLight;
                 comboBoxBackLightHlcMaskTone.SelectedIndexChanged -= SetBackLight;
 
-                // AbleChannel holds channel indexes as strings, so the selected index is compared
+                // AbleChannel holds channel indexes as strings, so the selected channel is compared
                 // through ToString.
-                if (device.ImageAttributes.BackLight.AbleChannel.Contains(comboBoxChannel.SelectedIndex.ToString()))
+                if (device.ImageAttributes.BackLight.AbleChannel.Contains(SelectedChannel().ToString()))
                 {
                     if (backlight != null)
                     {
@@ -470,7 +470,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             var usercallback = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(UpdateGetDayNight);
 
             if (device != null)
-                device.GetDayNight(usercallback, comboBoxChannel.SelectedIndex);
+                device.GetDayNight(usercallback, SelectedChannel());
         }
 
         private void DisableDayNightPage()
@@ -563,7 +563,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             if (comboBoxDayNightAlarmIn.SelectedItem != null)
                 dayNightData.AlarmIn = comboBoxDayNightAlarmIn.Enabled ? comboBoxDayNightAlarmIn.SelectedItem.ToString() : null;
 
-            device.SetDayNight(dayNightData, callback, comboBoxChannel.SelectedIndex);
+            device.SetDayNight(dayNightData, callback, SelectedChannel());
         }
 
 		/// <summary>
@@ -594,7 +594,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 comboBoxDayNightDuration.SelectedIndexChanged -= SetDayNight;
                 comboBoxDayNightAlarmIn.SelectedIndexChanged -= SetDayNight;
 
-                if (device.ImageAttributes.DayAndNight.AbleChannel.Contains(comboBoxChannel.SelectedIndex
+                if (device.ImageAttributes.DayAndNight.AbleChannel.Contains(SelectedChannel()
                         .ToString()))
                 {
                     if (dayNight != null)
@@ -754,7 +754,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             var usercallback = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(UpdateGetExposure);
 
             if (device != null)
-                device.GetExposure(usercallback, comboBoxChannel.SelectedIndex);
+                device.GetExposure(usercallback, SelectedChannel());
         }
 
         #endregion Exposure

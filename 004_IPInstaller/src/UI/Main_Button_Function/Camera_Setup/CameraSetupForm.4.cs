@@ -59,7 +59,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                                     ? trackBarIRLevel.Value.ToString()
                                      : null;
 
-            device.SetIrLedData(irLedData, callback, comboBoxChannel.SelectedIndex);
+            device.SetIrLedData(irLedData, callback, SelectedChannel());
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             DelegateCallback3RemoteDeviceAndStringAndObject getCallback = UpdateGetOsd;
             if (device != null)
             {
-                device.GetCameraOsdData(getCallback, comboBoxChannel.SelectedIndex);
+                device.GetCameraOsdData(getCallback, SelectedChannel());
             }
         }
 
@@ -217,7 +217,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 // The OSD controls are filled only when the current channel index, as a string,
                 // appears in AbleChannel; any other channel gets the whole OSD page disabled and
                 // its combo box items cleared.
-                if (device.ImageAttributes.Osd.AbleChannel.Contains(comboBoxChannel.SelectedIndex.ToString()))
+                if (device.ImageAttributes.Osd.AbleChannel.Contains(SelectedChannel().ToString()))
                 {
                     // FindStringExact returns -1 when the camera's value is not among the items,
                     // which leaves the combo box with no selection; EnableOsd then disables that
@@ -530,7 +530,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             cameraOsdData.TimePositionY = trackBarOsdTimePositionY.Enabled
                                               ? trackBarOsdTimePositionY.Value.ToString()
                                               : null;
-            device.SetCameraOsdData(cameraOsdData, callback, comboBoxChannel.SelectedIndex);
+            device.SetCameraOsdData(cameraOsdData, callback, SelectedChannel());
             #endregion
         }
         #region Multi Line OSD Function

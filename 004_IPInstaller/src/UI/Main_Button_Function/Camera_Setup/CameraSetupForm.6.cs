@@ -285,7 +285,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 // The limit table is indexed by the selected channel, so the channel combo must
                 // have a valid selection.
-                var n_osd = GetDevice().Attributes.Image.Limit[comboBoxChannel.SelectedIndex].MaxOSDTitles;
+                var n_osd = GetDevice().Attributes.Image.Limit[SelectedChannel()].MaxOSDTitles;
                 if (n_osd != null)
                 {
                     return n_osd;
@@ -303,7 +303,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
         {
             if (GetDevice() != null)
             {
-                var n_osd = GetDevice().Attributes.Image.Limit[comboBoxChannel.SelectedIndex].MaxOSDDates;
+                var n_osd = GetDevice().Attributes.Image.Limit[SelectedChannel()].MaxOSDDates;
                 if (n_osd != null)
                 {
                     return n_osd;
@@ -1055,7 +1055,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 RemoteDevice device = GetDevice();
                 DelegateCallback3RemoteDeviceAndStringAndObject ImageOptionsCallback = new DelegateCallback3RemoteDeviceAndStringAndObject(GetImageOptionsAPICallback);
                 
-                device?.GetCameraImageOptions(ImageOptionsCallback, comboBoxChannel.SelectedIndex);
+                device?.GetCameraImageOptions(ImageOptionsCallback, SelectedChannel());
             }
             catch
             {
@@ -1092,7 +1092,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             CheckMulitLineOSD = true;
             DelegateCallback3RemoteDeviceAndStringAndObject GetMultiLineOverlayDataCallback = new DelegateCallback3RemoteDeviceAndStringAndObject(GetMultiLineOverlayAPICallback);
 
-            device?.GetCameraMultiLineOverlayData(GetMultiLineOverlayDataCallback, comboBoxChannel.SelectedIndex);
+            device?.GetCameraMultiLineOverlayData(GetMultiLineOverlayDataCallback, SelectedChannel());
         }
 
         private async void GetMultiLineOverlayData(RemoteDevice device, bool isDisplayDevice = true)
@@ -1117,7 +1117,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             try
             {
                 // The request uses the currently selected channel, read after the delay.
-                device?.GetCameraMultiLineOverlayData(GetMultiLineOverlayDataCallback, comboBoxChannel.SelectedIndex);
+                device?.GetCameraMultiLineOverlayData(GetMultiLineOverlayDataCallback, SelectedChannel());
             }
             catch
             {

@@ -120,9 +120,9 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
                     if (isSetOsdNewPage)
                     {
-                        // AbleChannel holds channel numbers as strings, so the selected index is
+                        // AbleChannel holds channel numbers as strings, so the selected channel is
                         // compared in its text form, for example "0".
-                        if (device.ImageAttributes.MultiLineOverlay.AbleChannel.Contains(comboBoxChannel.SelectedIndex.ToString()))
+                        if (device.ImageAttributes.MultiLineOverlay.AbleChannel.Contains(SelectedChannel().ToString()))
                         {
                             try
                             {
@@ -456,7 +456,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     return;
                 }
 
-                if (device.SetCameraMultiLineOverlayData(data, callback, comboBoxChannel.SelectedIndex) == IDeviceFunction.FunctionErrorCode.Fail)
+                if (device.SetCameraMultiLineOverlayData(data, callback, SelectedChannel()) == IDeviceFunction.FunctionErrorCode.Fail)
                 {
                     UpdateListView(device, "Fail");
                 }
@@ -637,7 +637,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     data.ImagePreview = "";
                 }
 
-                if (device.RemoveCameraMultiLineOverlayData(data, callback, comboBoxChannel.SelectedIndex) == IDeviceFunction.FunctionErrorCode.Fail)
+                if (device.RemoveCameraMultiLineOverlayData(data, callback, SelectedChannel()) == IDeviceFunction.FunctionErrorCode.Fail)
                 {
                     UpdateListView(device, "Fail");
                 }
@@ -729,14 +729,14 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 comboBoxSensorMode.Enabled = true;
                 comboBoxSensorMode.Items.Clear();
-                if (device.MediaAttributes.Videosource.SensorCaptureSizeByChannel[comboBoxChannel.SelectedIndex].Count == 0)
+                if (device.MediaAttributes.Videosource.SensorCaptureSizeByChannel[SelectedChannel()].Count == 0)
                 {
                     DisableSensorPage();
                     EnableSensorControl(false);
                     return;
                 }
 
-                foreach (string value in device.MediaAttributes.Videosource.SensorCaptureSizeByChannel[comboBoxChannel.SelectedIndex])
+                foreach (string value in device.MediaAttributes.Videosource.SensorCaptureSizeByChannel[SelectedChannel()])
                 {
                     comboBoxSensorMode.Items.Add(value);
                 }
@@ -759,7 +759,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 }
                 // The options are still listed for a channel outside AbleChannel, but the combo
                 // cannot be changed.
-                if (!device.ImageAttributes.Sensor.AbleChannel.Contains(comboBoxChannel.SelectedIndex.ToString()))
+                if (!device.ImageAttributes.Sensor.AbleChannel.Contains(SelectedChannel().ToString()))
                 {
                     comboBoxSensorMode.Enabled = false;
                 }
@@ -826,7 +826,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             // The selected text is sent as the frame rate for the selected channel. The SensorData
             // built above is not passed along.
-            device.SetMediaVideoSourceSensorCaptureFrameRate(comboBoxSensorMode.SelectedItem.ToString(), callback, comboBoxChannel.SelectedIndex);
+            device.SetMediaVideoSourceSensorCaptureFrameRate(comboBoxSensorMode.SelectedItem.ToString(), callback, SelectedChannel());
         }
 
         private void GetSensorData()
@@ -835,7 +835,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             DelegateCallback3RemoteDeviceAndStringAndObject callback = this.UpdateGetSensor;
             if (device != null) 
             {
-                device.GetMediaVideosource(callback, comboBoxChannel.SelectedIndex); 
+                device.GetMediaVideosource(callback, SelectedChannel()); 
             }
          
         }

@@ -167,7 +167,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             RemoteDevice device = GetDevice();
             DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject ( UpdateGetSpecial );
             if ( device != null ) {
-                device.GetCameraSpecialData(callback, comboBoxChannel.SelectedIndex);
+                device.GetCameraSpecialData(callback, SelectedChannel());
             }
         }
 
@@ -200,7 +200,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
 
                 // A channel is listed in AbleChannel by its index as a decimal string. For
                 // example, channel 0 matches the entry "0".
-                if ( device.ImageAttributes.Special.AbleChannel.Contains ( comboBoxChannel.SelectedIndex.ToString() )) {
+                if ( device.ImageAttributes.Special.AbleChannel.Contains ( SelectedChannel().ToString() )) {
                     comboBoxSpecialSharpnessMode.SelectedIndex = comboBoxSpecialSharpnessMode.FindStringExact ( data.SharpnessMode );
                     comboBoxSpecialSharpnessLevel.SelectedIndex = comboBoxSpecialSharpnessLevel.FindStringExact ( data.SharpnessLevel );
 
@@ -273,7 +273,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
 
             // Some channels cannot run defog together with WDR. While backlight compensation is
             // "WDR" on such a channel, every defog control is locked.
-            if ( comboBoxSpecialDefog.SelectedItem == null || ( device.Attributes.Image.Support[comboBoxChannel.SelectedIndex].WDRAndDefogIncompatible == true && device.Channel[comboBoxChannel.SelectedIndex].CamSetup.BackLight.CompensationMode == "WDR" ) ) {
+            if ( comboBoxSpecialDefog.SelectedItem == null || ( device.Attributes.Image.Support[SelectedChannel()].WDRAndDefogIncompatible == true && device.Channel[SelectedChannel()].CamSetup.BackLight.CompensationMode == "WDR" ) ) {
                 comboBoxSpecialDefog.Enabled = trackBarSpecialDefogLevel.Enabled = buttonSpecialDefogLevelMinus.Enabled = buttonSpecialDefogLevelPlus.Enabled = false;
             } else {
                 // In "Auto" and "Off" the level is not user-set, so only the mode combo stays
@@ -392,7 +392,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                 // when items exist.
                 data.Dis = comboBoxSpecialDis.Enabled && comboBoxSpecialDis.Items.Count > 0 ? comboBoxSpecialDis.SelectedItem.ToString () : null;
             }
-            device.SetCameraSpecialData ( data , callback , comboBoxChannel.SelectedIndex );
+            device.SetCameraSpecialData ( data , callback , SelectedChannel() );
         }
         #endregion
 
@@ -425,7 +425,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
 
             // A channel not listed in AbleChannel keeps the lists filled but gets its controls
             // disabled.
-            if ( !ssdr.AbleChannel.Contains ( comboBoxChannel.SelectedIndex.ToString () ) ) {
+            if ( !ssdr.AbleChannel.Contains ( SelectedChannel().ToString () ) ) {
                 comboBoxSsdrDRange.Enabled = false;
                 radioButtonSsdrOn.Enabled = false;
                 radioButtonSsdrOff.Enabled = false;
@@ -464,7 +464,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             RemoteDevice device = GetDevice();
             DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject ( UpdateGetSsdr );
             if ( device != null ) {
-                device.GetSsdr(callback, comboBoxChannel.SelectedIndex);
+                device.GetSsdr(callback, SelectedChannel());
 
             }
         }
@@ -489,7 +489,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             if ( comboBoxSsdrDRange.SelectedItem != null ) {
                 data.DynamicRange = comboBoxSsdrDRange.SelectedItem.ToString ();
             }
-            device.SetSsdr ( data , callback , comboBoxChannel.SelectedIndex );
+            device.SetSsdr ( data , callback , SelectedChannel() );
         }
 
         /// <summary>
@@ -521,7 +521,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                 comboBoxSsdrDRange.SelectedIndexChanged -= new EventHandler ( SetSsdr );
                 comboBoxSsdrLevel.SelectedIndexChanged -= new EventHandler ( SetSsdr );
 
-                if ( device.ImageAttributes.Ssdr.AbleChannel.Contains ( comboBoxChannel.SelectedIndex.ToString () ) ) {
+                if ( device.ImageAttributes.Ssdr.AbleChannel.Contains ( SelectedChannel().ToString () ) ) {
                     // Both radio buttons are set explicitly, because the handler that would have
                     // kept them in step is detached at this point.
                     radioButtonSsdrOn.Checked = data.Enable;
@@ -566,7 +566,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             RemoteDevice device = GetDevice();
             DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject ( UpdateGetWhiteBalance );
             if ( device != null ) {
-                device.GetWhiteBalance ( callback , comboBoxChannel.SelectedIndex );
+                device.GetWhiteBalance ( callback , SelectedChannel() );
             }
         }
 
@@ -633,7 +633,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                     data.BlueLevel = trackBarBlueGain.Value;
                 }
                 // Nothing is sent when no mode is selected.
-                device.SetWhiteBalance ( data , callback , comboBoxChannel.SelectedIndex );
+                device.SetWhiteBalance ( data , callback , SelectedChannel() );
 
             }
         }
@@ -644,13 +644,13 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
             if ( device != null ) {
                 // The AWC button triggers a one-shot measurement on the device. It is enabled only
                 // in "AWC" mode.
-                device.SetWhiteBalanceAwc ( callback , comboBoxChannel.SelectedIndex );
+                device.SetWhiteBalanceAwc ( callback , SelectedChannel() );
             }
         }
 
         private void ComboBoxWhiteBalanceModeSelectedIndexChanged( object sender , EventArgs e ) {
             // Mode changes are ignored for channels outside WhiteBalance.AbleChannel.
-            if ( device.ImageAttributes.WhiteBalance.AbleChannel.Contains ( comboBoxChannel.SelectedIndex.ToString () ) ) {
+            if ( device.ImageAttributes.WhiteBalance.AbleChannel.Contains ( SelectedChannel().ToString () ) ) {
                 EnableWhiteBalance ();
                 SetWhiteBalance ( null , null );
             }
@@ -684,7 +684,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup {
                 // it straight back.
                 comboBoxWhiteBalanceMode.SelectedIndexChanged -= new EventHandler ( ComboBoxWhiteBalanceModeSelectedIndexChanged );
                 comboBoxWhiteBalanceMode.SelectedIndex = comboBoxWhiteBalanceMode.FindStringExact ( data.Mode );
-                if ( device.ImageAttributes.WhiteBalance.AbleChannel.Contains ( comboBoxChannel.SelectedIndex.ToString() )) {
+                if ( device.ImageAttributes.WhiteBalance.AbleChannel.Contains ( SelectedChannel().ToString() )) {
                     EnableWhiteBalance ();
 
                     // The gains are applied only for channels that support white balance. Values

@@ -212,9 +212,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 // A short pause of 100 ms is taken before the stream URL is requested.
                 await Task.Delay(100);
-                // The channel argument is the position in comboBoxChannel, counted from 0, not the
-                // number shown in the list.
-                device.GetStreamUrl(comboBoxChannel.SelectedIndex, 2, new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateSunapiStreamUrl));
+                // The channel argument is the number shown in comboBoxChannel less one.
+                device.GetStreamUrl(SelectedChannel(), 2, new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateSunapiStreamUrl));
             }
         }
         /// <summary>
@@ -309,6 +308,11 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 this.comboBoxChannel.Enabled = false;
             }
+        }
+
+        private int SelectedChannel()
+        {
+            return comboBoxChannel.SelectedItem != null ? Convert.ToInt32(comboBoxChannel.SelectedItem) - 1 : comboBoxChannel.SelectedIndex;
         }
         /// <summary>
         /// This is a device callback that may arrive on a worker thread. The call is re-issued on

@@ -44,19 +44,19 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             // Preferred-shutter AI is offered only when the device supports it and backlight
             // compensation is not "WDR"; the anti-flicker step below repeats the same test.
-            this.checkBoxPreferShutterAI.Enabled = device.ImageAttributes.Exposure.IsPreferShutterAISupportEnable && device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.BackLight.CompensationMode != "WDR";
+            this.checkBoxPreferShutterAI.Enabled = device.ImageAttributes.Exposure.IsPreferShutterAISupportEnable && device.Channel[this.SelectedChannel()].CamSetup.BackLight.CompensationMode != "WDR";
             this.comboBoxExposureSsnr.Enabled = device.ImageAttributes.Exposure.SsnrEnable.Count > 0 || device.ImageAttributes.Exposure.SsnrMode.Count > 0;
             // When the device reports separate 2D or 3D noise-reduction levels, the single SSNR
             // level box stays disabled. Otherwise it is enabled only when the channel has no 2D or
             // 3D level and a positive SSNR level. If neither holds, its Enabled state is left as
             // it was.
-            if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault())
+            if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault())
             {
                 this.comboBoxExposureSsnrLevel.Enabled = false;
             }
-            else if (device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR2DLevel == 0 && device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR3DLevel == 0)
+            else if (device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR2DLevel == 0 && device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR3DLevel == 0)
             {
-                if (device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNRLevel > 0)
+                if (device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNRLevel > 0)
                 {
                     this.comboBoxExposureSsnrLevel.Enabled = true;
                 }
@@ -68,8 +68,8 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             // A 2D or 3D level box is enabled either by device support or by the channel already
             // having a positive level for it.
-            this.comboBoxExposureSsnr2DLevel.Enabled = device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR2DLevel > 0;
-            this.comboBoxExposureSsnr3DLevel.Enabled = device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR3DLevel > 0;
+            this.comboBoxExposureSsnr2DLevel.Enabled = device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR2DLevel > 0;
+            this.comboBoxExposureSsnr3DLevel.Enabled = device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR3DLevel > 0;
 
             this.comboBoxExposureAgc.Enabled = device.ImageAttributes.Exposure.Agc.Count > 0;
             this.comboBoxExposureLevelManual.Enabled = device.ImageAttributes.Exposure.AGCLevel.UseAttribute;
@@ -90,17 +90,17 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                         this.comboBoxExposureSsnr.Enabled = false;
                         // Without SSNR modes the single SSNR level box is turned off; when modes
                         // exist, it keeps whatever the capability step set.
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SsnrMode.Count == 0)
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SsnrMode.Count == 0)
                         {
                             this.comboBoxExposureSsnrLevel.Enabled = false;
                         }
 
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault())
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault())
                         {
                             this.comboBoxExposureSsnr2DLevel.Enabled = false;
                         }
 
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault())
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault())
                         {
                             this.comboBoxExposureSsnr3DLevel.Enabled = false;
                         }
@@ -141,21 +141,21 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
                     default:
                         this.comboBoxExposureSsnr.Enabled = true;
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault())
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault())
                         {
                             this.comboBoxExposureSsnrLevel.Enabled = false;
                         }
-                        else if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SsnrMode.Count > 0)
+                        else if (device.Attributes.Image.Support[this.SelectedChannel()].SsnrMode.Count > 0)
                         {
                             this.comboBoxExposureSsnrLevel.Enabled = true;
                         }
 
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR2DLevel > 0)
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR2DLevel > 0)
                         {
                             this.comboBoxExposureSsnr2DLevel.Enabled = true;
                         }
 
-                        if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR3DLevel > 0)
+                        if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR3DLevel > 0)
                         {
                             this.comboBoxExposureSsnr3DLevel.Enabled = true;
                         }
@@ -187,15 +187,15 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                         if (this.comboBoxExposureAgc.SelectedItem != null && !this.comboBoxExposureAgc.SelectedItem.ToString().Equals("Off"))
                         {
                             this.comboBoxExposureSsnr.Enabled = true;
-                            if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault())
+                            if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault())
                             {
                                 this.comboBoxExposureSsnrLevel.Enabled = false;
                             }
-                            else if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SsnrMode.Count > 0)
+                            else if (device.Attributes.Image.Support[this.SelectedChannel()].SsnrMode.Count > 0)
                             {
-                                if (device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR2DLevel == 0 && device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR3DLevel == 0)
+                                if (device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR2DLevel == 0 && device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR3DLevel == 0)
                                 {
-                                    if (device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNRLevel > 0)
+                                    if (device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNRLevel > 0)
                                     {
                                         this.comboBoxExposureSsnrLevel.Enabled = true;
                                     }
@@ -206,12 +206,12 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                                 }
                             }
 
-                            if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR2DLevel > 0)
+                            if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR2DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR2DLevel > 0)
                             {
                                 this.comboBoxExposureSsnr2DLevel.Enabled = true;
                             }
 
-                            if (device.Attributes.Image.Support[this.comboBoxChannel.SelectedIndex].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.Exposure.SSNR3DLevel > 0)
+                            if (device.Attributes.Image.Support[this.SelectedChannel()].SSNR3DLevel.GetValueOrDefault() || device.Channel[this.SelectedChannel()].CamSetup.Exposure.SSNR3DLevel > 0)
                             {
                                 this.comboBoxExposureSsnr3DLevel.Enabled = true;
                             }
@@ -240,7 +240,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                             this.comboBoxExposurePreferShutter.Enabled = true;
                         }
 
-                        if (device.ImageAttributes.Exposure.IsPreferShutterAISupportEnable && device.Channel[this.comboBoxChannel.SelectedIndex].CamSetup.BackLight.CompensationMode != "WDR")
+                        if (device.ImageAttributes.Exposure.IsPreferShutterAISupportEnable && device.Channel[this.SelectedChannel()].CamSetup.BackLight.CompensationMode != "WDR")
                         {
                             this.checkBoxPreferShutterAI.Enabled = true;
                         }
@@ -445,7 +445,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 exposureData.AGCMaxGainLevel = int.Parse(this.comboBoxExposureLevelMaxGain.Enabled ? this.comboBoxExposureLevelMaxGain.SelectedItem.ToString() : "0");
             }
 
-            device.SetExposure(exposureData, callback, this.comboBoxChannel.SelectedIndex);
+            device.SetExposure(exposureData, callback, this.SelectedChannel());
         }
 
         /// <summary>
@@ -539,7 +539,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
                 // Only channels listed in AbleChannel, compared by the channel index as a string,
                 // are filled in; any other channel disables the page.
-                if (device.ImageAttributes.Exposure.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()) && exposureData != null)
+                if (device.ImageAttributes.Exposure.AbleChannel.Contains(this.SelectedChannel().ToString()) && exposureData != null)
                 {
                     this.trackBarExposureBrightness.Value = exposureData.Brightness;
                     this.labelExposureBrightnessValue.Text = exposureData.Brightness.ToString();

@@ -61,7 +61,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
             if (device != null)
             {
-                device.GetIrLedData(callback, this.comboBoxChannel.SelectedIndex);
+                device.GetIrLedData(callback, this.SelectedChannel());
             }
         }
 
@@ -94,7 +94,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
                     this.comboBoxIRMode.SelectedIndex = this.comboBoxIRMode.FindStringExact(irLed.IrMode);
 
-                    if (device.ImageAttributes.IrLed.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()))
+                    if (device.ImageAttributes.IrLed.AbleChannel.Contains(this.SelectedChannel().ToString()))
                     {
                         if (irLed.IrLevel != null)
                         {
@@ -122,7 +122,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
                     this.EnableIR();
 
-                    if (!device.ImageAttributes.IrLed.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()))
+                    if (!device.ImageAttributes.IrLed.AbleChannel.Contains(this.SelectedChannel().ToString()))
                     {
                         this.EnableMode(false);
                     }
@@ -139,7 +139,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             this.EnableIR();
 
             RemoteDevice device = this.GetDevice();
-            if (device != null && !device.ImageAttributes.IrLed.AbleChannel.Contains(this.comboBoxChannel.SelectedIndex.ToString()))
+            if (device != null && !device.ImageAttributes.IrLed.AbleChannel.Contains(this.SelectedChannel().ToString()))
             {
                 this.EnableMode(false);
             }
