@@ -161,7 +161,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                 {
                     if (tabControl1.SelectedTab != null)
                     {
-                        int channel = comboBoxChannel.SelectedIndex == -1 ? 0 : comboBoxChannel.SelectedIndex;
+                        int channel = comboBoxChannel.SelectedIndex == -1 ? 0 : SelectedChannel();
                         string tabName = tabControl1.SelectedTab.Name;
 
                         // Only the selected tab's column group stays visible, so the columns
@@ -672,9 +672,8 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 
         /// <summary>
         /// Channel entries come from the Videoanalysis2 AbleChannel list as zero-based strings and
-        /// are shown one-based, so "0" shows as 1. setCurrentValue uses the selected index as the
-        /// channel, which matches only while the list runs 0, 1, 2 in order. With a single channel
-        /// the box is disabled.
+        /// are shown one-based, so "0" shows as 1. SelectedChannel turns the entry back into the
+        /// channel. With a single channel the box is disabled.
         /// </summary>
         private void AddComboBoxChannel(RemoteDevice device)
         {
@@ -694,6 +693,11 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             {
                 comboBoxChannel.Enabled = false;
             }
+        }
+
+        private int SelectedChannel()
+        {
+            return comboBoxChannel.SelectedItem != null ? Convert.ToInt32(comboBoxChannel.SelectedItem) - 1 : comboBoxChannel.SelectedIndex;
         }
 
         /// <summary>

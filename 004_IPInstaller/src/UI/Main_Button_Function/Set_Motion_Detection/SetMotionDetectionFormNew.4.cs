@@ -28,7 +28,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             int value = 0;
             if (comboBoxChannel.Items.Count > 0 && comboBoxChannel.Enabled && comboBoxChannel.SelectedIndex != -1)
             {
-                value = comboBoxChannel.SelectedIndex;
+                value = SelectedChannel();
             }
 
             // All handlers are detached first and reattached only for supported features. This
@@ -344,7 +344,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             int index = 0;
             if (comboBoxChannel.Items.Count > 0 && comboBoxChannel.Enabled && comboBoxChannel.SelectedIndex != -1)
             {
-                index = comboBoxChannel.SelectedIndex;
+                index = SelectedChannel();
             }
 
             // Wise AI Object Setting
@@ -389,7 +389,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             int value = 0;
             if (comboBoxChannel.Items.Count > 0 && comboBoxChannel.Enabled && comboBoxChannel.SelectedIndex != -1)
             {
-                value = comboBoxChannel.SelectedIndex;
+                value = SelectedChannel();
             }
 
             bool isPTZAuxPossible = device.Attributes.PTZSupport.Support.Count > value && device.Attributes.PTZSupport.Support[value].AuxCmmandUse is bool isAuxCommandPossible ? isAuxCommandPossible : false;

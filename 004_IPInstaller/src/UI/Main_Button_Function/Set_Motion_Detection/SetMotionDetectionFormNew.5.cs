@@ -709,11 +709,11 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                     // clear-all-area call on the channel instead.
                     if (device.EventAttributes.Videoanalysis2.UseAttribute)
                     {
-                        device.SetMotionDetection(detectionData, comboBoxChannel.SelectedIndex, SetRequestCallback);
+                        device.SetMotionDetection(detectionData, SelectedChannel(), SetRequestCallback);
                     }
                     else
                     {
-                        device.SetClearAllArea(comboBoxChannel.SelectedIndex, SetClearAllAreaCallback);
+                        device.SetClearAllArea(SelectedChannel(), SetClearAllAreaCallback);
                     }
                     break;
                 case "Tampering":
@@ -744,7 +744,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         detectionData.DarknessDetection = checkBoxDarkImage.Checked;
                     }
 
-                    device.SetTampering(detectionData, comboBoxChannel.SelectedIndex, SetRequestCallback);
+                    device.SetTampering(detectionData, SelectedChannel(), SetRequestCallback);
 
                     break;
                 case "Defocus":
@@ -767,7 +767,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         detectionData.AutoSimpleFocus = checkBoxSimpleFocus.Checked;
                     }
 
-                    device.SetDefocus(detectionData, comboBoxChannel.SelectedIndex, SetRequestCallback);
+                    device.SetDefocus(detectionData, SelectedChannel(), SetRequestCallback);
                     break;
                 case "Object":
                     objectDetectionData = new ObjectDetectionData();
@@ -800,7 +800,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         objectDetectionData.Duration = (int)objectDurationTrackBar.Value;
                     }
 
-                    device.SetObjectDection(comboBoxChannel.SelectedIndex, objectDetectionData, SetRequestCallback);
+                    device.SetObjectDection(SelectedChannel(), objectDetectionData, SetRequestCallback);
 
                     break;
                 case "DetectionShot":
@@ -817,12 +817,12 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         }
                     }
 
-                    device.SetBestShot(comboBoxChannel.SelectedIndex, checkedList, SetRequestCallback);
+                    device.SetBestShot(SelectedChannel(), checkedList, SetRequestCallback);
                     break;
                 case "WiseAIObject":
                     wiseAIObjectData = new WiseAIObjectData
                     {
-                        channel = comboBoxChannel.SelectedIndex
+                        channel = SelectedChannel()
                     };
 
                     // set enable 
@@ -861,7 +861,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                 case "WiseAIBestShot":
                     wiseAIBestShotData = new WiseAIBestShotData
                     {
-                        channel = comboBoxChannel.SelectedIndex
+                        channel = SelectedChannel()
                     };
 
                     // set enable 
@@ -882,7 +882,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                     break;
                 case "Water":
                     // executeAuxType was set from the clicked button in buttonApply_Click.
-                    device.SetAuxCommand(executeAuxType, comboBoxChannel.SelectedIndex, SetRequestCallback);
+                    device.SetAuxCommand(executeAuxType, SelectedChannel(), SetRequestCallback);
                     break;
                 default:
                     break;
@@ -903,7 +903,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             {
                 case "Motion":
                     // The flip result is received by GetFlipCallback, which discards it.
-                    device.GetFlip(GetFlipCallback, comboBoxChannel.SelectedIndex);
+                    device.GetFlip(GetFlipCallback, SelectedChannel());
                     if (device.EventAttributes.Videoanalysis2.UseAttribute)
                     {
                         device.GetVideoAnalysis2(CheckCallback);
@@ -947,7 +947,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
         {
             wiseAIBestShotAttributesData = new WiseAIBestShotData
             {
-                channel = comboBoxChannel.SelectedIndex
+                channel = SelectedChannel()
             };
 
             // set enable 

@@ -93,7 +93,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                 if (resultMessage.Equals("Success"))
                 {
                     // The channel is taken from the combo box when the clear reply arrives.
-                    device.SetMotionDetection(detectionData, comboBoxChannel.SelectedIndex, this.SetRequestCallback);
+                    device.SetMotionDetection(detectionData, SelectedChannel(), this.SetRequestCallback);
                 }
                 else
                 {
@@ -228,7 +228,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                     if (device.SupportSunapi == true)
                     {
                         Common.DelegateCallback3RemoteDeviceAndStringAndObject deleCall = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateJpegImage);
-                        device.GetJpegImage(comboBoxChannel.SelectedIndex, deleCall);
+                        device.GetJpegImage(SelectedChannel(), deleCall);
                     }
                 }
             }
@@ -249,7 +249,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
             // The channel is read from the combo box when the reply arrives, not when the request
             // was sent. Changing the channel during a run compares against a different channel's
             // data.
-            int channelIndex = comboBoxChannel.SelectedIndex;
+            int channelIndex = SelectedChannel();
 
             if (row != null && tabControl1.SelectedTab != null)
             {

@@ -188,7 +188,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 				// failure.
 				this.buttonPreview.Enabled = false;
 				DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateJpegImage);
-				remoteDevice.GetJpegImage(this.comboBoxChannel.SelectedIndex, callback);
+				remoteDevice.GetJpegImage(this.SelectedChannel(), callback);
 			}
 		}
 
