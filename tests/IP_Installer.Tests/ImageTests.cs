@@ -1,7 +1,13 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using IP_Installer.Common;
+using IP_Installer.Common.Attribute;
 using IP_Installer.Common.Value;
 using IP_Installer.Device;
+using IP_Installer.UI.Main_Button_Function.Camera_Setup;
 using Xunit;
 
 namespace IP_Installer.Tests
@@ -105,6 +111,33 @@ namespace IP_Installer.Tests
             Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetIrLedData(new IrLedData { IrMode = "Off" }, cb, 0)).Item1);
             Assert.Equal("LoginFail", DeviceCall.Run(cb => device.SetExposure(new ExposureData { Brightness = 1 }, cb, 0)).Item1);
             Assert.Equal(CommonEnum.DeviceLoginStatus.LoginFail, device.LoginStatus);
+        }
+
+        // A two-channel camera with image settings on its second channel alone: the channel box offers "2" only,
+        // and an IR mode the user picks is written to channel 1, not to the box's position 0.
+        [Fact]
+        public void TheChannelBoxsEntryIsTheChannelWritten()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.LoginStatus = CommonEnum.DeviceLoginStatus.Ok;
+            device.DeviceProtocol = CommonEnum.DeviceProtocolType.DeviceIpcam2;
+            device.Attributes.Image.Support[0].ImageSettings = false;
+            device.Attributes.Image.Support[1] = new AttributesImageGroup.ImageSupport { ImageSettings = true };
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            using (var form = new CameraSetupForm(new List<string> { StandInCamera.Mac }, 0))
+            {
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                var mode = (ComboBox)typeof(CameraSetupForm).GetField("comboBoxIRMode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                mode.Items.AddRange(new object[] { "Off", "Manual" }); // as SetIRPage fills it from the camera's IR modes
+                mode.Enabled = true;
+                mode.SelectedItem = "Manual";
+                // read off the window's thread: the form's replies wait for it, holding their connections
+                string written = null;
+                var read = Task.Run(() => { for (int i = 0; i < 100 && written != "Manual"; i++, Thread.Sleep(100)) written = DeviceCall.Value(device, "image.cgi", "irled", "Channel.1.Mode"); });
+                Assert.True(MessagePump.Until(() => read.IsCompleted, 30000));
+                Assert.Equal("Manual", written);
+            }
         }
     }
 
