@@ -519,17 +519,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                             }
                             else
                             {
-                                bool parsed;
-                                try
-                                {
-                                    parsed = EstimateScriptSplitter(item);
-                                }
-                                catch (ArgumentException)
-                                {
-                                    parsed = false;
-                                }
-
-                                if(parsed)
+                                if(EstimateScriptSplitter(item))
                                 {
                                     DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateGetVideoInfo);
                                     this._device.GetProfilePolicy(currentProfileNumber, 0, callback);
@@ -561,9 +551,9 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
 
         /// <summary>
         /// Parses the estimate row's CGI text as "profile,dwell". For example "2,30" runs profile 2
-        /// for 30 timer ticks. Returns true on success and throws ArgumentException for any other
-        /// shape, such as "2", "2,30,5" or "a,30". TryParse writes its out field even when it
-        /// fails, so a field may already be overwritten when the throw happens.
+        /// for 30 timer ticks. Returns true on success and false for any other shape, such as "2",
+        /// "2,30,5" or "a,30". TryParse writes its out field even when it fails, so a field may
+        /// already be overwritten when false is returned.
         /// </summary>
         private bool EstimateScriptSplitter(ListViewItem item)
         {
@@ -579,7 +569,7 @@ namespace IP_Installer.UI.Main_Menu_Function.ScriptEditor
                 }
             }
 
-            throw new ArgumentException();
+            return false;
         }
 
         //start - estimate data list
