@@ -175,6 +175,6 @@ namespace FlyleafLib.Controls.WinForms
 
 namespace Flyleafs
 {
-    // The main window imports this namespace (MainForm.6.cs) but names nothing in it.
+    // The main window imports this namespace (MainForm.ContextMenus.cs) but names nothing in it.
     internal static class NamespaceMarker { }
 }
