@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Facility.Definition.Http;
-using Flyleafs;
+using FlyleafLib;
 using IP_Installer.BookmarkManager;
 using IP_Installer.Device;
 using IP_Installer.MultiLanguage;

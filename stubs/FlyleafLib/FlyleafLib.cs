@@ -172,9 +172,3 @@ namespace FlyleafLib.Controls.WinForms
     // The screen imports this namespace but names nothing in it; a type makes the namespace exist.
     internal static class NamespaceMarker { }
 }
-
-namespace Flyleafs
-{
-    // The main window imports this namespace (MainForm.ContextMenus.cs) but names nothing in it.
-    internal static class NamespaceMarker { }
-}

@@ -19,5 +19,4 @@ namespace Mime { internal static class NamespaceMarker { } }
 namespace NBug.Enums { internal static class NamespaceMarker { } }
 namespace SUNAPI.Media { internal static class NamespaceMarker { } }
 namespace SUNAPI.Security { internal static class NamespaceMarker { } }
-namespace TelerikData { internal static class NamespaceMarker { } }
 namespace _1_Tab_Device_Manager { internal static class NamespaceMarker { } }

@@ -8,7 +8,7 @@ using IP_Installer.Util;
 using System.ComponentModel;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using TelerikData;
+using Telerik.WinControls.Data;
 
 namespace IP_Installer.UI.Main_Button_Function.Video_Setup
 {
