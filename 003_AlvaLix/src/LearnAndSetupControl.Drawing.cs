@@ -294,7 +294,7 @@ namespace AlvaLix
             int Idx = 0;
             for (byte i = 0; i < 9; i++)
             {
-                Panel p = ((Control)tableLayoutPanel1.Controls[i]) as Panel;
+                Panel p = tableLayoutPanel1.Controls[i] as Panel;
                 if (p != null)
                 {
                     if (p.BorderStyle == BorderStyle.None)
@@ -320,7 +320,7 @@ namespace AlvaLix
             Idx = 0;
             for (byte i = 0; i < 9; i++)
             {
-                Panel p = ((Control)tableLayoutPanel1.Controls[i]) as Panel;
+                Panel p = tableLayoutPanel1.Controls[i] as Panel;
                 if (p != null)
                 {
                     if (p.BorderStyle == BorderStyle.None)
@@ -436,7 +436,7 @@ namespace AlvaLix
                                         if (aoi.reg.Height > 0 && aoi.reg.Width > 0)
                                         {
                                             if (aoi.statusObject == 1)
-                                                szTitle0 = ((AOIObject)aoi).folderLabel + ", [P] " + AOIList.IndexOf(aoi) + " C-" + ((AOIObject)aoi).color1.ToString() + "," + ((AOIObject)aoi).color2.ToString();
+                                                szTitle0 = aoi.folderLabel + ", [P] " + AOIList.IndexOf(aoi) + " C-" + aoi.color1.ToString() + "," + aoi.color2.ToString();
                                             else                                            
                                                 szTitle0 = "[N] " + AOIList.IndexOf(aoi);                                            
                                         }
@@ -493,12 +493,12 @@ namespace AlvaLix
                                     if (r.statusObject == 1)
                                     {
                                         graphics.DrawRectangle(new System.Drawing.Pen(this.positiveColor, 5), rectRect.X, rectRect.Y, rectRect.Width, rectRect.Height);
-                                        szTitle = ((AOIObject)r).folderLabel + ", [P] " + AOIList.IndexOf(r) + " C-" + ((AOIObject)r).color1 + "," + ((AOIObject)r).color2 + " WH-" + rectRect.Width + "," + rectRect.Height;
+                                        szTitle = r.folderLabel + ", [P] " + AOIList.IndexOf(r) + " C-" + r.color1 + "," + r.color2 + " WH-" + rectRect.Width + "," + rectRect.Height;
                                     }
                                     else
                                     {
                                         graphics.DrawRectangle(new System.Drawing.Pen(this.negativeColor, 5), rectRect.X, rectRect.Y, rectRect.Width, rectRect.Height);
-                                        szTitle = ((AOIObject)r).folderLabel + ", [N] " + AOIList.IndexOf(r) + " WH-" + rectRect.Width + "," + rectRect.Height;
+                                        szTitle = r.folderLabel + ", [N] " + AOIList.IndexOf(r) + " WH-" + rectRect.Width + "," + rectRect.Height;
                                     }
                                     if (isShowLabel)
                                     {
@@ -519,9 +519,9 @@ namespace AlvaLix
                                     if (r.reg.Height > 0 && r.reg.Width > 0)
                                     {
                                         if (r.statusObject == 1)
-                                            szTitle = ((AOIObject)r).folderLabel + ", [P] " + AOIList.IndexOf(r) + " C-" + ((AOIObject)r).color1 + "," + ((AOIObject)r).color2 + " WH-" + rectRect.Width + "," + rectRect.Height;
+                                            szTitle = r.folderLabel + ", [P] " + AOIList.IndexOf(r) + " C-" + r.color1 + "," + r.color2 + " WH-" + rectRect.Width + "," + rectRect.Height;
                                         else
-                                            szTitle = ((AOIObject)r).folderLabel + ", [N] " + AOIList.IndexOf(r) + " WH-" + rectRect.Width + "," + rectRect.Height;
+                                            szTitle = r.folderLabel + ", [N] " + AOIList.IndexOf(r) + " WH-" + rectRect.Width + "," + rectRect.Height;
                                     }
 
                                     graphics.DrawString(szTitle, new Font("Arial", 8), (r.statusObject == 1 ? Brushes.DarkGreen : Brushes.DarkRed), new Point((int)rectRect.X - 2, (int)rectRect.Y - 16));
@@ -682,7 +682,7 @@ namespace AlvaLix
                     // PopulateObject keeps every other stored field. Only sensitivity, colours and
                     // model data are replaced.
                     JsonConvert.PopulateObject(json, learnData);
-                    learnData.Sensitivity = (int)trackBar_Sensitivity.Value;
+                    learnData.Sensitivity = trackBar_Sensitivity.Value;
                     learnData.Color.Clear();
                     learnData.Color.AddRange(selectColorArr);
           
@@ -726,7 +726,7 @@ namespace AlvaLix
             // with the cleared selectColorArr.
             for (byte i = 0; i < 9; i++)
             {
-                Panel p = ((Control)tableLayoutPanel1.Controls[i]) as Panel;
+                Panel p = tableLayoutPanel1.Controls[i] as Panel;
                 if (p != null)
                 {
                     p.BorderStyle = BorderStyle.FixedSingle;

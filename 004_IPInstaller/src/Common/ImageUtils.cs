@@ -39,9 +39,9 @@ namespace IP_Installer.Common
                         double heightRatio = 0;
                         double bestRatio = 0;
 
-                        widthRatio = (double)newWidth / (double)orgImage.Width;
+                        widthRatio = newWidth / (double)orgImage.Width;
 
-                        heightRatio = (double)newHeight / (double)orgImage.Height;
+                        heightRatio = newHeight / (double)orgImage.Height;
 
                         if (widthRatio < heightRatio)
                         {

@@ -3375,7 +3375,7 @@ namespace IP_Installer.Device
         /// </summary>
         public virtual IDeviceFunction.FunctionErrorCode SetTampering(string str, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
-            return this.sunapiTampering.SetTampering(this, (object)str, channelNumber, callback);
+            return this.sunapiTampering.SetTampering(this, str, channelNumber, callback);
         }
         public virtual IDeviceFunction.FunctionErrorCode SetTampering(DetectionData detectionData, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
@@ -3395,7 +3395,7 @@ namespace IP_Installer.Device
         /// </summary>
         public virtual IDeviceFunction.FunctionErrorCode SetDefocus(string str, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
-            return this.sunapiDefocus.SetDefocus(this, (object)str, channelNumber, callback);
+            return this.sunapiDefocus.SetDefocus(this, str, channelNumber, callback);
         }
 
         public virtual IDeviceFunction.FunctionErrorCode SetDefocus(DetectionData detectionData, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)

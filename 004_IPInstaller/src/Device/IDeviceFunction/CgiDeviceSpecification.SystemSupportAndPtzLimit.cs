@@ -36,10 +36,10 @@ namespace IP_Installer.Device.IDeviceFunction
 
                         foreach (XElement element2 in item.Elements())
                         {
-                            if (((XElement)element2).Attribute("name").Value == "AuxCommands")
+                            if (element2.Attribute("name").Value == "AuxCommands")
                             {
 
-                                string AuxCommands_value = ((XElement)element2).Attribute("value").Value.ToString();
+                                string AuxCommands_value = element2.Attribute("value").Value.ToString();
 
                                 if (!String.IsNullOrEmpty(AuxCommands_value))
                                 {
@@ -387,32 +387,32 @@ namespace IP_Installer.Device.IDeviceFunction
 
                         foreach (XElement element2 in item.Elements())
                         {
-                            if (((XElement)element2).Attribute("name").Value == "MaxPreset")
+                            if (element2.Attribute("name").Value == "MaxPreset")
                             {
                                 // Int32.Parse throws on empty, non-numeric or out-of-range values.
                                 // That skips the remaining entries and channels, and the trim step
                                 // below is skipped too.
-                                device.Attributes.PTZSupport.Limit[channel].MaxPreset = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxPreset = System.Int32.Parse(element2.Attribute("value").Value);
                             }
-                            else if (((XElement)element2).Attribute("name").Value == "MaxGroupCount")
+                            else if (element2.Attribute("name").Value == "MaxGroupCount")
                             {
-                                device.Attributes.PTZSupport.Limit[channel].MaxGroupCount = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxGroupCount = System.Int32.Parse(element2.Attribute("value").Value);
                             }
-                            else if (((XElement)element2).Attribute("name").Value == "MaxTourCount")
+                            else if (element2.Attribute("name").Value == "MaxTourCount")
                             {
-                                device.Attributes.PTZSupport.Limit[channel].MaxTourCount = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxTourCount = System.Int32.Parse(element2.Attribute("value").Value);
                             }
-                            else if (((XElement)element2).Attribute("name").Value == "MaxTraceCount")
+                            else if (element2.Attribute("name").Value == "MaxTraceCount")
                             {
-                                device.Attributes.PTZSupport.Limit[channel].MaxTraceCount = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxTraceCount = System.Int32.Parse(element2.Attribute("value").Value);
                             }
-                            else if (((XElement)element2).Attribute("name").Value == "MaxPresetCountPerGroup")
+                            else if (element2.Attribute("name").Value == "MaxPresetCountPerGroup")
                             {
-                                device.Attributes.PTZSupport.Limit[channel].MaxPresetCountPerGroup = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxPresetCountPerGroup = System.Int32.Parse(element2.Attribute("value").Value);
                             }
-                            else if (((XElement)element2).Attribute("name").Value == "MaxGroupCountPerTour")
+                            else if (element2.Attribute("name").Value == "MaxGroupCountPerTour")
                             {
-                                device.Attributes.PTZSupport.Limit[channel].MaxGroupCountPerTour = System.Int32.Parse(((XElement)element2).Attribute("value").Value);
+                                device.Attributes.PTZSupport.Limit[channel].MaxGroupCountPerTour = System.Int32.Parse(element2.Attribute("value").Value);
                             }
                         }
                     }

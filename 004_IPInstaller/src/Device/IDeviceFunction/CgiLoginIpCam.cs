@@ -24,7 +24,7 @@ namespace IP_Installer.Device.IDeviceFunction
             FunctionErrorCode functionErrCode = FunctionErrorCode.Success;
 
             _device = device;
-            _callback = (DelegateCallback3RemoteDeviceAndStringAndObject)callback;
+            _callback = callback;
 
 
           // Devices using the IP camera protocol are queried with action=view2. All others use

@@ -143,12 +143,12 @@ namespace IP_Installer.Device.IDeviceFunction
 				// Any WebException, including an HTTP error status, is reported through
 				// StateChange with an empty string, and the handler returns without the success
 				// path.
-				rString = _device.StateChange(ex.Status, (String)rString);
+				rString = _device.StateChange(ex.Status, rString);
 
 				_callback(_device, rString, null);
 				return;
 			}
-			rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+			rString = _device.StateChange(WebExceptionStatus.Success, rString);
 			_callback(_device, rString, null);
 		}
 
@@ -186,12 +186,12 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (WebException ex)
             {
-                rString = _device.StateChange(ex.Status, (String)rString);
+                rString = _device.StateChange(ex.Status, rString);
 
                 _callback(_device, rString, null);
                 return;
             }
-            rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+            rString = _device.StateChange(WebExceptionStatus.Success, rString);
             _callback(_device, rString, null);
         }
 
@@ -221,12 +221,12 @@ namespace IP_Installer.Device.IDeviceFunction
 			}
 			catch (WebException ex)
 			{
-				rString = _device.StateChange(ex.Status, (String)rString);
+				rString = _device.StateChange(ex.Status, rString);
 
 				_callback(_device, rString, null);
 				return;
 			}
-			rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+			rString = _device.StateChange(WebExceptionStatus.Success, rString);
 			_callback(_device, rString, null);
 		}
 
@@ -256,12 +256,12 @@ namespace IP_Installer.Device.IDeviceFunction
 			}
 			catch (WebException ex)
 			{
-				rString = _device.StateChange(ex.Status, (String)rString);
+				rString = _device.StateChange(ex.Status, rString);
 
 				_callback(_device, rString, null);
 				return;
 			}
-			rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+			rString = _device.StateChange(WebExceptionStatus.Success, rString);
 			_callback(_device, rString, null);
 		}
 		
@@ -291,12 +291,12 @@ namespace IP_Installer.Device.IDeviceFunction
 			}
 			catch (WebException ex)
 			{
-				rString = _device.StateChange(ex.Status, (String)rString);
+				rString = _device.StateChange(ex.Status, rString);
 
 				_callback(_device, rString, null);
 				return;
 			}
-			rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+			rString = _device.StateChange(WebExceptionStatus.Success, rString);
             // The StateChange result is replaced, so on success the callback always receives
             // "Delete" instead of the usual state string. Callers can use it to tell a completed
             // delete from the other operations.
@@ -330,12 +330,12 @@ namespace IP_Installer.Device.IDeviceFunction
 			}
 			catch (WebException ex)
 			{
-				rString = _device.StateChange(ex.Status, (String)rString);
+				rString = _device.StateChange(ex.Status, rString);
 
 				_callback(_device, rString, null);
 				return;
 			}
-			rString = _device.StateChange(WebExceptionStatus.Success, (String)rString);
+			rString = _device.StateChange(WebExceptionStatus.Success, rString);
 			_callback(_device, rString, null);
 		}
 		
@@ -1099,7 +1099,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
 				// Any non-zero BitControl is sent as 1, so the camera only ever receives 0 or 1
 				// here.
-				if ((int)device.ProfileData.BitControl == 0)
+				if (device.ProfileData.BitControl == 0)
 				{
 					queryBuilder.Append("0");
 				}
@@ -1137,7 +1137,7 @@ namespace IP_Installer.Device.IDeviceFunction
 				}
 
 				// Any non-zero EncodingPriority is sent as 1.
-				if ((int)device.ProfileData.EncodingPriority == 0)
+				if (device.ProfileData.EncodingPriority == 0)
 				{
 					queryBuilder.Append("0");
 				}

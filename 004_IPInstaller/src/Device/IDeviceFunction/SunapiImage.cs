@@ -84,7 +84,7 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
 
-                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                 if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
                 {
                     string url = DataDefine.GetRedirectLocation(httpWebResponse);

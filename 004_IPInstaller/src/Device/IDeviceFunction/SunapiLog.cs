@@ -127,7 +127,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
             try
             {
-                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                 if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
                 {
                     string url = DataDefine.GetRedirectLocation(httpWebResponse);
@@ -181,7 +181,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
             try
             {
-                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                 if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
                 {
                     string url = DataDefine.GetRedirectLocation(httpWebResponse);

@@ -92,7 +92,7 @@ namespace IP_Installer.Device.IDeviceFunction
             string strResult = "";
             try
             {
-                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                 // A 301 or 302 is followed by hand: the same handler is registered for the new
                 // location, and the callback fires only once the final reply arrives.
                 if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
@@ -205,7 +205,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
             try
             {
-                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                 if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
                 {
                     string url = DataDefine.GetRedirectLocation(httpWebResponse);
@@ -302,7 +302,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 if (result.AsyncState != null)
                 {
-                    HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
+                    HttpWebResponse httpWebResponse = (HttpWebResponse)(result.AsyncState as HttpWebRequest).EndGetResponse(result);
                     if (HttpStatusCode.MovedPermanently == httpWebResponse.StatusCode || HttpStatusCode.Found == httpWebResponse.StatusCode)
                     {
                         string url = DataDefine.GetRedirectLocation(httpWebResponse);

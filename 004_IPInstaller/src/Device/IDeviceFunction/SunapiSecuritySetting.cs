@@ -327,7 +327,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // empty string.
                 if (e.Status == WebExceptionStatus.ProtocolError)
                 {
-                    using (HttpWebResponse statusCode = (HttpWebResponse)((WebException)e).Response)
+                    using (HttpWebResponse statusCode = (HttpWebResponse)e.Response)
                     if (statusCode.StatusCode == System.Net.HttpStatusCode.ServiceUnavailable)
                     {
                         Console.WriteLine(device.Network.IPAddress + " :: 503Error");
@@ -1372,7 +1372,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 {
                     // For a ProtocolError, the response on the exception carries the device's
                     // status code.
-                    using (HttpWebResponse statusCode = (HttpWebResponse)((WebException)e).Response)
+                    using (HttpWebResponse statusCode = (HttpWebResponse)e.Response)
                     if (statusCode.StatusCode == System.Net.HttpStatusCode.ServiceUnavailable)
                     {
                         Console.WriteLine(device.Network.IPAddress + " :: 503Error");

@@ -68,7 +68,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
 
             try
             {
-                HttpWebResponse response = (HttpWebResponse)((result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse);
+                HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
 
                 // On 301 or 302 the request is repeated against the Location target, and this same
                 // method handles the new reply.
@@ -138,7 +138,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
 
             try
             {
-                HttpWebResponse response = (HttpWebResponse)((result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse);
+                HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
 
                 if (HttpStatusCode.MovedPermanently == response.StatusCode || HttpStatusCode.Found == response.StatusCode)
                 {

@@ -60,7 +60,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
 
             try
             {
-                HttpWebResponse response = (HttpWebResponse)((result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse);
+                HttpWebResponse response = (result.AsyncState as HttpWebRequest).EndGetResponse(result) as HttpWebResponse;
 
                 if (HttpStatusCode.MovedPermanently == response.StatusCode || HttpStatusCode.Found == response.StatusCode)
                 {

@@ -735,7 +735,7 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 				}
 
 
-				_reserveTime = TimeUtility.Instance.GetLocalTime().AddSeconds((double)time);
+				_reserveTime = TimeUtility.Instance.GetLocalTime().AddSeconds(time);
 			}
 		}
 
@@ -756,52 +756,52 @@ using IDeviceFunction = IP_Installer.Device.IDeviceFunction;
 			{
 				// Items are replaced by index, so the designer list must already hold 16 entries.
 				// The wait for each index is set in GetComboBoxTime.
-				ComboBox_Relative.Items[0] = (object)MultilingualOperation.GetTransText("Now");
+				ComboBox_Relative.Items[0] = MultilingualOperation.GetTransText("Now");
 				var num = 5;
 				
-				ComboBox_Relative.Items[1] = (object)(num + " " + MultilingualOperation.GetTransText("min"));
+				ComboBox_Relative.Items[1] = num + " " + MultilingualOperation.GetTransText("min");
 				num = 10;
 				
-				ComboBox_Relative.Items[2] = (object)(num + " " + MultilingualOperation.GetTransText("min"));
+				ComboBox_Relative.Items[2] = num + " " + MultilingualOperation.GetTransText("min");
 				num = 30;
 				
-				ComboBox_Relative.Items[3] = (object)(num + " " + MultilingualOperation.GetTransText("min"));
+				ComboBox_Relative.Items[3] = num + " " + MultilingualOperation.GetTransText("min");
 				num = 1;
 				
-				ComboBox_Relative.Items[4] = (object)(num + " " + MultilingualOperation.GetTransText("hour"));
+				ComboBox_Relative.Items[4] = num + " " + MultilingualOperation.GetTransText("hour");
 				num = 2;
 				
-				ComboBox_Relative.Items[5] = (object)(num + " " + MultilingualOperation.GetTransText("hour"));
+				ComboBox_Relative.Items[5] = num + " " + MultilingualOperation.GetTransText("hour");
 				num = 4;
 				
-				ComboBox_Relative.Items[6] = (object)(num + " " + MultilingualOperation.GetTransText("hour"));
+				ComboBox_Relative.Items[6] = num + " " + MultilingualOperation.GetTransText("hour");
 				num = 8;
 				
-				ComboBox_Relative.Items[7] = (object)(num + " " + MultilingualOperation.GetTransText("hour"));
+				ComboBox_Relative.Items[7] = num + " " + MultilingualOperation.GetTransText("hour");
 				num = 12;
 				
-				ComboBox_Relative.Items[8] = (object)(num + " " + MultilingualOperation.GetTransText("hour"));
+				ComboBox_Relative.Items[8] = num + " " + MultilingualOperation.GetTransText("hour");
 				num = 1;
 				
-				ComboBox_Relative.Items[9] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[9] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 2;
 				
-				ComboBox_Relative.Items[10] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[10] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 3;
 			
-				ComboBox_Relative.Items[11] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[11] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 4;
 				
-				ComboBox_Relative.Items[12] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[12] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 5;
 				
-				ComboBox_Relative.Items[13] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[13] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 6;
 				
-				ComboBox_Relative.Items[14] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[14] = num + " " + MultilingualOperation.GetTransText("day");
 				num = 7;
 				
-				ComboBox_Relative.Items[15] = (object)(num + " " + MultilingualOperation.GetTransText("day"));
+				ComboBox_Relative.Items[15] = num + " " + MultilingualOperation.GetTransText("day");
 				Button_Start.Text = MultilingualOperation.GetTransText("Start");
 				Button_Cancel.Text = MultilingualOperation.GetTransText("Close");
 				Label_StatusAlarm.Text = "*  " + MultilingualOperation.GetTransText("Above list excludes the devices that are in 'connection failed' or in 'login failed' status.");

@@ -60,7 +60,7 @@ namespace IP_Installer.UI.Main_Button_Function.Firmware_Upgrade
 
             while (iterator.MoveNext())
             {
-                var info = iterator.Current.Value as FwInfo;
+                var info = iterator.Current.Value;
                 if (info != null)
                 {
                     if (!listFolder.Contains(info.Folder))
@@ -96,7 +96,7 @@ namespace IP_Installer.UI.Main_Button_Function.Firmware_Upgrade
                 {
                     continue;
                 }
-                var info = iterator.Current.Value as FwInfo;
+                var info = iterator.Current.Value;
                 if (info != null)
                 {
                     // Drops the last four characters of the file name, so a 12-character name

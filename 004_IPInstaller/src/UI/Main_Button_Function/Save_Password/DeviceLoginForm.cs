@@ -326,7 +326,7 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 				RSAKeyObject rsaKeyobject = (RSAKeyObject)obj;
 
 				string payload = rsaKeyobject.RSAKeyPayload ?? string.Empty;
-				long packetSize = (long)rsaKeyobject.PacketSize;
+				long packetSize = rsaKeyobject.PacketSize;
 				// PacketSize must fit inside the payload before Substring. A negative or oversized
 				// size drops the message. For example, a payload of 300 characters with PacketSize
 				// 270 keeps the first 270.
@@ -467,7 +467,7 @@ namespace IP_Installer.UI.Main_Button_Function.Save_Password
 					{
 						remoteDevice.Password = textBoxPassword.Text;
 						remoteDevice.UserName = textBoxID.Text;
-						ListViewItem listViewItem = item as ListViewItem;
+						ListViewItem listViewItem = item;
 
 						if (checkBoxChangePW.Checked)
 						{

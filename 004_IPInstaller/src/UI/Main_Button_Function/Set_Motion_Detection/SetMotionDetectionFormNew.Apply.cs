@@ -184,7 +184,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
                         {
                             // The text is parsed again rather than using value, so the clamped
                             // figure is what reaches the track bar.
-                            track.Value = (float)int.Parse(txt.Text);
+                            track.Value = int.Parse(txt.Text);
                         }
                     }
                 }

@@ -380,7 +380,7 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
                 // equals deviceTotalCount. With 3 devices it goes 33.3, 66.7, 100, and the bar
                 // shows 33, 66, 100. The first device that reports also shows its status on the
                 // bar.
-                var percentage = ((float)this.runningCount / (float)this.deviceTotalCount) * 100.0f;
+                var percentage = (this.runningCount / (float)this.deviceTotalCount) * 100.0f;
                 foreach (ListViewItem item in listViewDevice.Items)
                 {
                     if (item.SubItems["MacAddress"].Text.Equals(device.Network.MacAddress))
@@ -445,7 +445,7 @@ namespace IP_Installer.UI.Main_Button_Function.Time_Setup
                 {
                     Trace.WriteLine("GetDevice() fail, item mac=" + item.SubItems["MacAddress"].Text);
                     this.runningCount++;
-                    this.UpdateListViewItem(device, item, "Fail", (int)((float)this.runningCount / (float)this.deviceTotalCount * 100.0f));
+                    this.UpdateListViewItem(device, item, "Fail", (int)(this.runningCount / (float)this.deviceTotalCount * 100.0f));
                     this.SetToolStripStateCount();
                     continue;
                 }

@@ -142,7 +142,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 // Waits a fixed 20 seconds before querying the camera, giving it time to come back
                 // after a restart. Each retry costs at least this long, since a failed query
                 // re-queues the MAC and the timer starts a new check.
-                await Task.Delay((int)20 * 1000);
+                await Task.Delay(20 * 1000);
 
                 DelegateCallback3RemoteDeviceAndStringAndObject callback = new DelegateCallback3RemoteDeviceAndStringAndObject(ConnectionCallback);
                 

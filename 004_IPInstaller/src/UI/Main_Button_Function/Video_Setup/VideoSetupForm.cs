@@ -522,7 +522,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             if (ListViewDevice.FocusedItem == null)
                 return;
 
-            string strResult = (string)ListViewDevice.FocusedItem.SubItems["Result"].Text;
+            string strResult = ListViewDevice.FocusedItem.SubItems["Result"].Text;
             int iProfileIndex = GetProfileNumber(device);
 
             if (iProfileIndex > 0)

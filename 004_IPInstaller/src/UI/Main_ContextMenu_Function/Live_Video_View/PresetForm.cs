@@ -168,7 +168,7 @@ namespace IP_Installer.UI.Main_ContextMenu_Function.Live_Video_View
         private void ButtonDeleteClick(object sender, EventArgs e)
         {
             // Deletes the number chosen in the combo, not the row selected in the grid.
-            _device.DeletePreset(_channel, (string)comboBoxIndex.SelectedItem.ToString(), GetPresetList);
+            _device.DeletePreset(_channel, comboBoxIndex.SelectedItem.ToString(), GetPresetList);
         }
 
         private void ButtonDeleteAllClick(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Trouble_Shooting
         private void SetProgressbar()
         {
             // Percent done, truncated when shown. For example, 30 of 120 gives 25%.
-            double rate = ((double)progressCnt / (double)targetCnt) * 100;
+            double rate = (progressCnt / targetCnt) * 100;
             foreach (ListViewItem item in listViewDevice.CheckedItems)
             {
                 // Column 7 holds the embedded progress bar. Rows whose bar already reads "Fail"
