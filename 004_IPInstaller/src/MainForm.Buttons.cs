@@ -78,7 +78,7 @@ namespace IP_Installer
                         RemoteDevice device;
                         // A return value of 0 means the device was found. Any other value leaves
                         // the row unmatched.
-                        if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device) == 0)
+                        if (_deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device) == Device.IDeviceFunction.FunctionErrorCode.Success)
                         {
                             if (device.DeviceProtocol.Equals(CommonEnum.DeviceProtocolType.DeviceNvr2) ||
                                 device.DeviceProtocol.Equals(CommonEnum.DeviceProtocolType.DeviceShr) ||

@@ -1099,7 +1099,7 @@ namespace IP_Installer.Device.IDeviceFunction
 
 				// Any non-zero BitControl is sent as 1, so the camera only ever receives 0 or 1
 				// here.
-				if (device.ProfileData.BitControl == 0)
+				if (device.ProfileData.BitControl == CommonEnum.BitrateControl.CBR)
 				{
 					queryBuilder.Append("0");
 				}
@@ -1137,7 +1137,7 @@ namespace IP_Installer.Device.IDeviceFunction
 				}
 
 				// Any non-zero EncodingPriority is sent as 1.
-				if (device.ProfileData.EncodingPriority == 0)
+				if (device.ProfileData.EncodingPriority == CommonEnum.EncodingPriority.FrameRate)
 				{
 					queryBuilder.Append("0");
 				}

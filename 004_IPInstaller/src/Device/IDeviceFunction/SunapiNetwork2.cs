@@ -2212,7 +2212,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 string responseContent = await ReadResponseContentAsync(response);
                 // Only Success becomes "Success". Both Fail, when the XML cannot be parsed, and
                 // NotInitialize, when no matching parameter is found, report "Fail".
-                string result = ProcessVideoProfilePolicyData(responseContent) == 0 
+                string result = ProcessVideoProfilePolicyData(responseContent) == FunctionErrorCode.Success
                     ? "Success" 
                     : "Fail";
                 callback(device, result, null);

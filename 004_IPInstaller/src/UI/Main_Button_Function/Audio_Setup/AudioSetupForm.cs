@@ -926,7 +926,7 @@ namespace IP_Installer.UI.Main_Button_Function.Audio_Setup
                     {
                         if (dataRow.Cells["MacAddress"] != null)
                         {
-                            if (deviceManager.GetDevice(dataRow.Cells["MacAddress"].Value.ToString(), out remoteDevice, CommonEnum.FormType.VideoSetup) == 0)
+                            if (deviceManager.GetDevice(dataRow.Cells["MacAddress"].Value.ToString(), out remoteDevice, CommonEnum.FormType.VideoSetup) == Device.IDeviceFunction.FunctionErrorCode.Success)
                             {
                                 // Channels above the device's Max are not sent. The row shows
                                 // "Channel Not Supported" and is counted as a fail at once.

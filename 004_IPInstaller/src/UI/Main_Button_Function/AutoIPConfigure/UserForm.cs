@@ -1195,7 +1195,7 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
             {
                 if (rowInfo.Cells["MacAddress"] != null
                     && rowInfo.Cells["MacAddress"].Value != null
-                    && this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == 0)
+                    && this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == IP_Installer.Device.IDeviceFunction.FunctionErrorCode.Success)
                 {
                     if (device.SecurityAttributes.Users.UseAttribute)
                     {
@@ -1548,7 +1548,7 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                 if (rowInfo.Cells["SelectCheck"] != null && rowInfo.Cells["SelectCheck"].Value != null && (bool)rowInfo.Cells["SelectCheck"].Value &&
                     rowInfo.Cells["MacAddress"] != null && rowInfo.Cells["MacAddress"].Value != null)
                 {
-                    if (this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == 0)
+                    if (this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == IP_Installer.Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         List<Common.UsersData> usersDataList = new List<Common.UsersData>();
 
@@ -1633,7 +1633,7 @@ namespace IP_Installer.UI.Main_Button_Function.AutoIPConfigure
                 if (rowInfo.Cells["SelectCheck"] != null && rowInfo.Cells["SelectCheck"].Value != null && (bool)rowInfo.Cells["SelectCheck"].Value &&
                     rowInfo.Cells["MacAddress"] != null && rowInfo.Cells["MacAddress"].Value != null)
                 {
-                    if (this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == 0)
+                    if (this.deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == IP_Installer.Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         List<Common.UsersData> usersDataList = setRequsetData(device);
                         // null from setRequsetData means building the list threw. The device is

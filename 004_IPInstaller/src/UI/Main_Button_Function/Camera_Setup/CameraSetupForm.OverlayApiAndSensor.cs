@@ -322,7 +322,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 RemoteDevice tmpDevice;
                 if (listViewDevice.Items[listview_idx].SubItems["MacAddress"] != null
-                && deviceManager.GetDevice(listViewDevice.Items[listview_idx].SubItems["MacAddress"].Text, out tmpDevice, FormType.All) == 0
+                && deviceManager.GetDevice(listViewDevice.Items[listview_idx].SubItems["MacAddress"].Text, out tmpDevice, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success
                 && tmpDevice != null)
                 {
                     GetMultiLineOverlayData(tmpDevice);
@@ -378,7 +378,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             {
                 RemoteDevice tmpDevice;
                 if (listViewDevice.Items[listview_idx].SubItems["MacAddress"] != null
-                && deviceManager.GetDevice(listViewDevice.Items[listview_idx].SubItems["MacAddress"].Text, out tmpDevice, FormType.All) == 0
+                && deviceManager.GetDevice(listViewDevice.Items[listview_idx].SubItems["MacAddress"].Text, out tmpDevice, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success
                 && tmpDevice != null)
                 {
                     GetMultiLineOverlayData(tmpDevice);

@@ -589,7 +589,7 @@ namespace IP_Installer.UI.Main_Button_Function.Diagnosis
             {
                 ListView_Device.ItemChecked -= ListView_Device_ItemChecked;
 
-                if (_allCheckIndex == 0)
+                if (_allCheckIndex == AllCheckIndex.AllUnchecked)
                 {
                     _allCheckIndex = AllCheckIndex.AllChecked;
                 }

@@ -295,7 +295,7 @@ namespace IP_Installer.UI.Main_Button_Function.Focus_Setup
 
                 // Only ticked rows whose device is found get the action, and GetDevice is called
                 // only when the box is ticked.
-                if ((bool)rowInfo.Cells["cbSelect"].Value && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.VideoSetup) == 0)
+                if ((bool)rowInfo.Cells["cbSelect"].Value && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.VideoSetup) == IDeviceFunction.FunctionErrorCode.Success)
                 {
                     if (device.Attributes.Image.Support[comboBoxChannel.SelectedIndex].ResetFocus == true)
                     {
@@ -326,7 +326,7 @@ namespace IP_Installer.UI.Main_Button_Function.Focus_Setup
                     // loop moves on to the next row.
                     rowInfo.Cells["colResult"].Value = "";
 
-                    if ((bool)rowInfo.Cells["cbSelect"].Value && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.VideoSetup) == 0)
+                    if ((bool)rowInfo.Cells["cbSelect"].Value && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.VideoSetup) == IDeviceFunction.FunctionErrorCode.Success)
                     {
                         if (device.Attributes.Image.Support[comboBoxChannel.SelectedIndex].SimpleFocus == true)
                         {
@@ -467,7 +467,7 @@ namespace IP_Installer.UI.Main_Button_Function.Focus_Setup
 
                     if (rowInfo.Cells["MacAddress"] != null && rowInfo.Cells["MacAddress"].Value != null
                          && rowInfo.Cells["colFocusInitalize"] != null && rowInfo.Cells["colSimpleFocus"] != null
-                         && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == 0)
+                         && deviceManager.GetDevice(rowInfo.Cells["MacAddress"].Value.ToString(), out device, CommonEnum.FormType.All) == IDeviceFunction.FunctionErrorCode.Success)
                     {
                         // The count must reach index + 1 for the index to be in range. For
                         // example, Support.Count 2 with index 2 gives 2 >= 3, which is false.

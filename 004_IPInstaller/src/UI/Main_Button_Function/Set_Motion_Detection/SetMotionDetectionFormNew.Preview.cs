@@ -105,7 +105,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 					gridViewRowInfo.Cells["Result"].Value = "";
 					// Lookup must succeed (returns 0) and the device must be logged in, otherwise
 					// the row stays cleared and is not queried.
-					if (this.deviceManager.GetDevice(gridViewRowInfo.Cells["MacAddress"].Value.ToString(), out RemoteDevice remoteDevice, FormType.VideoSetup) == 0 && remoteDevice.LoginStatus == DeviceLoginStatus.Ok)
+					if (this.deviceManager.GetDevice(gridViewRowInfo.Cells["MacAddress"].Value.ToString(), out RemoteDevice remoteDevice, FormType.VideoSetup) == Device.IDeviceFunction.FunctionErrorCode.Success && remoteDevice.LoginStatus == DeviceLoginStatus.Ok)
 					{
 						// The tag is set to false before the request goes out, so a second click
 						// while this request is pending skips the row.
@@ -182,7 +182,7 @@ namespace IP_Installer.UI.Main_Button_Function.Set_Motion_Detection
 			}
 			// Only SUNAPI devices can return a snapshot; for others the button stays enabled and
 			// nothing happens.
-			if (this.deviceManager.GetDevice(comboBoxItem.Value, out RemoteDevice remoteDevice, FormType.Advance) == 0 && remoteDevice.SupportSunapi)
+			if (this.deviceManager.GetDevice(comboBoxItem.Value, out RemoteDevice remoteDevice, FormType.Advance) == Device.IDeviceFunction.FunctionErrorCode.Success && remoteDevice.SupportSunapi)
 			{
 				// Disabled until UpdateJpegImage runs, which re-enables it on success and on
 				// failure.

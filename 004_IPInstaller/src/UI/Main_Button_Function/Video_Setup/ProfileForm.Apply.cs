@@ -117,7 +117,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                 {
                     RemoteDevice device;
 
-                    if (deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == 0)
+                    if (deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                     {
                         // A profile number that is not yet in the device's cached list for this
                         // channel counts as an add; otherwise it is an update. The same test is
@@ -147,7 +147,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                     {
                         RemoteDevice device;
 
-                        if (deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == 0)
+                        if (deviceManager.GetDevice(row.Cells["MacAddress"].Value.ToString(), out device, FormType.All) == Device.IDeviceFunction.FunctionErrorCode.Success)
                         {
                             // The row tag holds the error columns used by CellFormatting, so it is
                             // cleared before a new request and the red highlighting from an

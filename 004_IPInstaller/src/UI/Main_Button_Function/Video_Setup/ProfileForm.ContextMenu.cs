@@ -35,7 +35,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
             {
                 // Deletion goes ahead only when the row has a MAC address and the lookup returns
                 // 0; otherwise nothing is sent and no message is shown.
-                if (ProfileGridView.CurrentRow.Cells["MacAddress"].Value != null && (int)deviceManager.GetDevice((ProfileGridView.CurrentRow.Cells["MacAddress"].Value).ToString(), out RemoteDevice device) == 0)
+                if (ProfileGridView.CurrentRow.Cells["MacAddress"].Value != null && deviceManager.GetDevice((ProfileGridView.CurrentRow.Cells["MacAddress"].Value).ToString(), out RemoteDevice device) == Device.IDeviceFunction.FunctionErrorCode.Success)
                 {
                     Common.DelegateCallback3RemoteDeviceAndStringAndObject del = new Common.DelegateCallback3RemoteDeviceAndStringAndObject(DeletedVideoInfo);
                     // The profile combo is zero-based while profile numbers start at 1, hence the

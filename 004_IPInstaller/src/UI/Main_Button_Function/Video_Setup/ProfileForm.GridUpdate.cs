@@ -39,7 +39,7 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                         RemoteDevice remoteDevice;
                         // Only rows with a MAC address for which GetDevice returns 0 are updated.
                         // Other rows keep their previous contents.
-                        if (this.deviceManager.GetDevice(this.ProfileGridView.ChildRows[i].Cells["MacAddress"].Value.ToString(), out remoteDevice, CommonEnum.FormType.All) == 0)
+                        if (this.deviceManager.GetDevice(this.ProfileGridView.ChildRows[i].Cells["MacAddress"].Value.ToString(), out remoteDevice, CommonEnum.FormType.All) == IP_Installer.Device.IDeviceFunction.FunctionErrorCode.Success)
                         {
                             // The selection checkbox is cleared on every update, so a channel or
                             // profile change never carries a selection over.

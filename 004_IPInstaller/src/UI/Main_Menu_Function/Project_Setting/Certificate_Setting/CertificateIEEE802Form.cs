@@ -239,7 +239,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 workThread = new Thread(() =>
                 {
                     RemoteDevice device;
-                    if (row.Cells[2] != null && row.Cells[2].Value != null && deviceManager.GetDevice((string)row.Cells[2].Value, out device, FormType.All) == 0)
+                    if (row.Cells[2] != null && row.Cells[2].Value != null && deviceManager.GetDevice((string)row.Cells[2].Value, out device, FormType.All) == IDeviceFunction.FunctionErrorCode.Success)
                     {
                         // Clears the certificate details cached in Tag. ViewCertificate shows
                         // nothing until the row is refreshed.
@@ -410,7 +410,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             foreach (string mac in TargetList)
             {
                 RemoteDevice device;
-                if (deviceManager.GetDevice(mac, out device, FormType.All) == 0)
+                if (deviceManager.GetDevice(mac, out device, FormType.All) == IDeviceFunction.FunctionErrorCode.Success)
                 {
                     radTargetList.BeginUpdate();
                     GridViewDataRowInfo rowInfo = new GridViewDataRowInfo(radTargetList.MasterView);
