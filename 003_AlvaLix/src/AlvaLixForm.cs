@@ -25,8 +25,8 @@ namespace AlvaLix
 
             learnAndSetupControl = new LearnAndSetupControl(objectDirPath) { Dock = DockStyle.Fill };
             ToolStrip bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
-            bar.Items.Add(new ToolStripButton(MultilingualOperation.GetTransText("Single"), null, (s, e) => learnAndSetupControl.button1_Click(s, e)));
-            bar.Items.Add(new ToolStripButton(MultilingualOperation.GetTransText("Multiple"), null, (s, e) => learnAndSetupControl.button2_Click(s, e)));
+            bar.Items.Add(new ToolStripButton(MultilingualOperation.GetTransText("Single"), null, (s, e) => learnAndSetupControl.SingleMode_Click(s, e)));
+            bar.Items.Add(new ToolStripButton(MultilingualOperation.GetTransText("Multiple"), null, (s, e) => learnAndSetupControl.MultipleMode_Click(s, e)));
             buttonAssign = new ToolStripButton(MultilingualOperation.GetTransText("Assign"), null, (s, e) => learnAndSetupControl.AssignModel(selectChannel)) { Enabled = false };
             bar.Items.Add(buttonAssign);
             Controls.Add(learnAndSetupControl);

@@ -38,7 +38,7 @@ namespace AlvaLix
             this.panel_inform = new System.Windows.Forms.Panel();
             this.connectStatusLabel = new System.Windows.Forms.Label();
             this.circleProgress1 = new AlvaLix.CustomUI.CircleProgress();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonReconnect = new System.Windows.Forms.Button();
             this.downloadPathLabel = new System.Windows.Forms.Label();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -175,7 +175,7 @@ namespace AlvaLix
             this.buttonReset.Text = "Reset";
             this.buttonReset.AutoSize = true;
             this.buttonReset.Enabled = false;
-            this.buttonReset.Click += new System.EventHandler(this.button8_Click);
+            this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
             // splitContainer2: the image above, samples and settings below
             this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer2.Orientation = System.Windows.Forms.Orientation.Horizontal;
@@ -197,17 +197,17 @@ namespace AlvaLix
             this.panel_inform.Size = new System.Drawing.Size(460, 150);
             this.panel_inform.Location = new System.Drawing.Point(150, 120);
             this.panel_inform.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.panel_inform.Controls.AddRange(new System.Windows.Forms.Control[] { this.connectStatusLabel, this.circleProgress1, this.button1, this.downloadPathLabel, this.linkLabel1 });
+            this.panel_inform.Controls.AddRange(new System.Windows.Forms.Control[] { this.connectStatusLabel, this.circleProgress1, this.buttonReconnect, this.downloadPathLabel, this.linkLabel1 });
             this.connectStatusLabel.Dock = System.Windows.Forms.DockStyle.Top;
             this.connectStatusLabel.Height = 60;
             this.connectStatusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.circleProgress1.Size = new System.Drawing.Size(40, 40);
             this.circleProgress1.Location = new System.Drawing.Point(210, 64);
-            this.button1.Text = "Reconnect";
-            this.button1.Size = new System.Drawing.Size(100, 26);
-            this.button1.Location = new System.Drawing.Point(180, 70);
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.buttonReconnect.Text = "Reconnect";
+            this.buttonReconnect.Size = new System.Drawing.Size(100, 26);
+            this.buttonReconnect.Location = new System.Drawing.Point(180, 70);
+            this.buttonReconnect.Visible = false;
+            this.buttonReconnect.Click += new System.EventHandler(this.buttonReconnect_Click);
             this.downloadPathLabel.AutoSize = true;
             this.downloadPathLabel.Location = new System.Drawing.Point(10, 112);
             this.downloadPathLabel.Visible = false;
@@ -334,7 +334,7 @@ namespace AlvaLix
         private System.Windows.Forms.Panel panel_inform;
         private System.Windows.Forms.Label connectStatusLabel;
         private AlvaLix.CustomUI.CircleProgress circleProgress1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonReconnect;
         private System.Windows.Forms.Label downloadPathLabel;
         private System.Windows.Forms.LinkLabel linkLabel1;
         private System.Windows.Forms.SplitContainer splitContainer1;

@@ -136,7 +136,7 @@ namespace AlvaLix
             isFirstRect = false;
         }
 
-        public void button2_Click(object sender, EventArgs e) // multiple mode
+        public void MultipleMode_Click(object sender, EventArgs e)
         {
             // Switching modes re-applies translations. Multiple mode also loads the chosen
             // object's saved settings.
@@ -150,7 +150,7 @@ namespace AlvaLix
             }
         }
 
-        public void button1_Click(object sender, EventArgs e) // single mode
+        public void SingleMode_Click(object sender, EventArgs e)
         {
             TranslateFormLanguage();
             panel_sen.Visible = false;
@@ -252,7 +252,7 @@ namespace AlvaLix
 
 
             // multiple mode
-            button1.Text = MultilingualOperation.GetTransText("Reconnect");
+            buttonReconnect.Text = MultilingualOperation.GetTransText("Reconnect");
             label1.Text = MultilingualOperation.GetTransText("Sensitivity");
             lbl_Sensitivity.Text = MultilingualOperation.GetTransText("Sensitivity");
             label_sen_help.Text = MultilingualOperation.GetTransText("The sensitivity setting can be set as a value from 1 to 100. The higher the number, the more objects are detected. It can be adjusted and used according to the characteristics of the object.");
@@ -663,7 +663,7 @@ namespace AlvaLix
             });
         }
 
-        private void button8_Click(object sender, EventArgs e) // multiple mode reset
+        private void buttonReset_Click(object sender, EventArgs e) // multiple mode reset
         {
             if (MessageBox.Show(MultilingualOperation.GetTransText("All learning data will be deleted. Are you sure you want to reset?"), MultilingualOperation.GetTransText("Alert"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {

@@ -111,7 +111,7 @@ namespace AlvaLix
         {
             InitAlvaLix();
             TranslateFormLanguage();
-            button1_Click(this, EventArgs.Empty);
+            SingleMode_Click(this, EventArgs.Empty);
             GetObjectInDirectory(null);
 
             int no = 1;

@@ -751,7 +751,7 @@ namespace AlvaLix
         /// Shows the reconnecting state, then reopens the active channel. With none of channels 1,
         /// 3 or 4 checked, it falls back to channel 2.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void buttonReconnect_Click(object sender, EventArgs e)
         {
             connectStatusLabel.Invoke((MethodInvoker)delegate ()
             {
@@ -765,7 +765,7 @@ namespace AlvaLix
                 panel_inform.Visible = true;
                 circleProgress1.Visible = true;
                 circleProgress1.BringToFront();
-                button1.Visible = false;
+                buttonReconnect.Visible = false;
                 
             });
 
@@ -819,8 +819,8 @@ namespace AlvaLix
                             Cursor.Current = Cursors.Default;
 
                             panel_inform.Visible = true;
-                            button1.BringToFront();
-                            button1.Visible = true;
+                            buttonReconnect.BringToFront();
+                            buttonReconnect.Visible = true;
                             circleProgress1.Visible = false;
                         });
                     }

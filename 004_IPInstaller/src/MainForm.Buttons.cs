@@ -435,7 +435,7 @@ namespace IP_Installer
         /// This does nothing when the right panel title equals the translated "Recorder" text. The
         /// comparison depends on the current language's translation.
         /// </summary>
-        private void radButton4_Click(object sender, EventArgs e)
+        private void radButtonAudioSetup_Click(object sender, EventArgs e)
         {
             if (radPanel_rightTitle.Text == MultilingualOperation.GetTransText("Recorder"))
                 return;
@@ -444,9 +444,9 @@ namespace IP_Installer
         }
 
         /// <summary>
-        /// This has the same "Recorder" guard as radButton4 and opens camera setup.
+        /// This has the same "Recorder" guard as radButtonAudioSetup_Click and opens camera setup.
         /// </summary>
-        private void radButton5_Click(object sender, EventArgs e)
+        private void radButtonCameraSetup_Click(object sender, EventArgs e)
         {
             if (radPanel_rightTitle.Text == MultilingualOperation.GetTransText("Recorder"))
                 return;

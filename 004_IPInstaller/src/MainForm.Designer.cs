@@ -241,10 +241,10 @@ namespace IP_Installer
             this.radButtonVideoProfile = RightButton("radButtonVideoProfile", "Video Profile", radButtonVideoProfile_Click);
             this.radBtnWiseStream = RightButton("radBtnWiseStream", "WiseStream", radButtonWiseStreamForm_Click);
             this.radButtonVideoSetup = RightButton("radButtonVideoSetup", "Video Setup", radButtonVideoSetup_Click);
-            this.radButtonCameraSetup = RightButton("radButtonCameraSetup", "Camera Setup", radButton5_Click);
+            this.radButtonCameraSetup = RightButton("radButtonCameraSetup", "Camera Setup", radButtonCameraSetup_Click);
             this.radButtonFocusSetup = RightButton("radButtonFocusSetup", "Focus Setup", radButtonFocusSetup_Click);
             this.radButtonColorPalette = RightButton("radButtonColorPalette", "Color Palette", radButtonColorPalette_Click);
-            this.radButtonAudioSetup = RightButton("radButtonAudioSetup", "Audio Setup", radButton4_Click);
+            this.radButtonAudioSetup = RightButton("radButtonAudioSetup", "Audio Setup", radButtonAudioSetup_Click);
             this.radButtonEventSetup = RightButton("radButtonEventSetup", "Event Setup", RadMenuItemSetMotionDetectionClick);
             this.radButtonDateTime = RightButton("radButtonDateTime", "Date && Time", radButtonDateTime_Click);
             this.radButtonIPnPort = RightButton("radButtonIPnPort", "IP && Port", radButtonIPnPort_Click);
