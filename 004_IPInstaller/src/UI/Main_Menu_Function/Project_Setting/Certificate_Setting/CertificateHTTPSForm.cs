@@ -184,7 +184,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             {
                 SetCheckBoxReadOnly(false);
                 progressCount(totalCnt, successCnt, failCnt, passCnt);
-                SendHTTPSProcess(400);
+                SendHTTPSProcess((int)CommonEnum.ErrorCode.SUCCESS);
 
                 InitData();
             }
@@ -193,7 +193,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             {
                 SetCheckBoxReadOnly(false);
                 CertificateManagementForm.SettingProcess = -1;
-                SendHTTPSProcess(401);
+                SendHTTPSProcess((int)CommonEnum.ErrorCode.HTTPS_SSL_REQ_FAILED);
                 progressCount(totalCnt, successCnt, failCnt, passCnt);
                 // TargetInfo 임시 대상 큐 삭제
                 httpSettingRequestQueue.Clear();
@@ -268,7 +268,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                             // 생성할 인증서를 사용중이면 기본 인증서로 바꿔줌
                             Console.WriteLine("--------------------------[Disable Process 시작]--------------------------");
 
-                            CertificateManagementForm.SettingProcess = 0;
+                            CertificateManagementForm.SettingProcess = (int)CommonEnum.ErrorCode.HTTPS_SSL_REQ_SAVE;
                             SendHTTPSProcess(CertificateManagementForm.SettingProcess);
                             SetSslPolicy(device, false);
                             return;
@@ -295,7 +295,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
 
                 ClientCommonName = commonName;
 
-                CertificateManagementForm.SettingProcess = 1;
+                CertificateManagementForm.SettingProcess = (int)CommonEnum.ErrorCode.HTTPS_SSL_SET_CA;
                 SendHTTPSProcess(CertificateManagementForm.SettingProcess);
                                
                
@@ -370,7 +370,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                         if (oldVersion || string.IsNullOrEmpty(defaultCertName))
                         {
                             CertificateManagementForm.SettingProcess = 304;
-                            SendHTTPSProcess(0);
+                            SendHTTPSProcess((int)CommonEnum.ErrorCode.HTTPS_SSL_REQ_SAVE);
                             SetSslPolicy(device, false);
                         }
                         else
@@ -463,7 +463,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                 // Disable path: one policy request followed by the info fetch, and no certificate
                 // is touched.
                 isRenewal_Disable_Finish = true;
-                CertificateManagementForm.SettingProcess = 0;
+                CertificateManagementForm.SettingProcess = (int)CommonEnum.ErrorCode.HTTPS_SSL_REQ_SAVE;
                 SendHTTPSProcess(CertificateManagementForm.SettingProcess);
                 SetSslPolicy(device, SetEnable);
             }
@@ -481,8 +481,8 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             if (!CertFunction.isChecked(this.radTargetList))
             {
                 MessageBox.Show(MultilingualOperation.GetTransText("The selected camera does not exist."), MultilingualOperation.GetTransText("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                CertificateManagementForm.SettingProcess = 402;
-                SendHTTPSProcess(402);
+                CertificateManagementForm.SettingProcess = (int)CommonEnum.ErrorCode.HTTPS_SSL_RES_FAILED;
+                SendHTTPSProcess((int)CommonEnum.ErrorCode.HTTPS_SSL_RES_FAILED);
                 return;
             }
 
@@ -502,7 +502,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                     if (!Program.DMProject.DataCertificate.CaCertPW.Equals(RootPassword))
                     {
                         MessageBox.Show(MultilingualOperation.GetTransText("The certificate passwords do not match."), MultilingualOperation.GetTransText("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        CertificateManagementForm.SettingProcess = 402;
+                        CertificateManagementForm.SettingProcess = (int)CommonEnum.ErrorCode.HTTPS_SSL_RES_FAILED;
                         SendHTTPSProcess(CertificateManagementForm.SettingProcess);
                         return;
                     }

@@ -194,7 +194,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             if (totalCnt != 0 && totalCnt == passCnt)
             {
                 SetCheckBoxReadOnly(false);
-                SendIEEEProcess(402);
+                SendIEEEProcess((int)ErrorCode.IEEE802_RES_FAILED);
                 progressCount(totalCnt, successCnt, failCnt, passCnt);
                 InitData();
                 return;
@@ -204,14 +204,14 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             {
                 SetCheckBoxReadOnly(false);
                 progressCount(totalCnt, successCnt, failCnt, passCnt);
-                SendIEEEProcess(400);
+                SendIEEEProcess((int)ErrorCode.SUCCESS);
                 InitData();
                 return;
             }
             // 중단 버튼을 눌렀을 경우
             else if (CertificateManagementForm.forceStop && CertificateManagementForm.SettingProcess != -1)
             {
-                SendIEEEProcess(401);
+                SendIEEEProcess((int)ErrorCode.IEEE802_REQ_FAILED);
                 progressCount(totalCnt, successCnt, failCnt, passCnt);
                 IEEESettingRequestQueue.Clear();
                 CertificateManagementForm.SettingProcess = -1;
@@ -248,11 +248,11 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                         {
                             // Tells the listener whether this device is being enabled (3) or
                             // disabled (2).
-                            SendIEEEProcess(3);
+                            SendIEEEProcess((int)ErrorCode.CAM_SET_CA);
                         }
                         else
                         {
-                            SendIEEEProcess(2);
+                            SendIEEEProcess((int)ErrorCode.CAM_REQ_SAVE);
                         }
                         // When the device's in-use certificate names are empty or default, this
                         // pass is applied first. It runs 200, then 301, then 201, and only then
@@ -569,7 +569,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
             if (!CertFunction.isChecked(radTargetList))
             {
                 MessageBox.Show(MultilingualOperation.GetTransText("The selected camera does not exist."), MultilingualOperation.GetTransText("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                CertificateManagementForm.SettingProcess = 402;
+                CertificateManagementForm.SettingProcess = (int)ErrorCode.IEEE802_RES_FAILED;
                 SendIEEEProcess(CertificateManagementForm.SettingProcess);
                 return;
             }
@@ -591,7 +591,7 @@ namespace IP_Installer.UI.Main_Menu_Function.Project_Setting.Certificate_Setting
                             MultilingualOperation.GetTransText("Warning"),
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
-                        CertificateManagementForm.SettingProcess = 402;
+                        CertificateManagementForm.SettingProcess = (int)ErrorCode.IEEE802_RES_FAILED;
                         SendIEEEProcess(CertificateManagementForm.SettingProcess);
                         return;
                     }
