@@ -142,7 +142,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 BindingList<Object> sizeBindList = new BindingList<Object>();
                 foreach (var item in multiLineOverlayData.FontSize)
                 {
-                    sizeBindList.Add(new MyClass<string, string>(MultilingualOperation.GetTransText(item), item));
+                    sizeBindList.Add(new MyPair<string, string>(MultilingualOperation.GetTransText(item), item));
                 }
                 sizeComboBox.DataSource = sizeBindList;
                 sizeComboBox.DisplayMember = "Text";
@@ -183,7 +183,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     else
                         OSDColor_Text = MultilingualOperation.GetTransText(item);
 
-                    colorBindList.Add(new MyClass<string, string>(OSDColor_Text, item));
+                    colorBindList.Add(new MyPair<string, string>(OSDColor_Text, item));
                 }
                 colorComboBox.DataSource = colorBindList;
                 colorComboBox.DisplayMember = "Text";
@@ -216,7 +216,7 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                 BindingList<Object> transparencyBindList = new BindingList<Object>();
                 foreach (var item in multiLineOverlayData.Transparency)
                 {
-                    transparencyBindList.Add(new MyClass<string, string>(MultilingualOperation.GetTransText(item), item));
+                    transparencyBindList.Add(new MyPair<string, string>(MultilingualOperation.GetTransText(item), item));
                 }
                 transparencyComboBox.DataSource = transparencyBindList;
                 transparencyComboBox.DisplayMember = "Text";

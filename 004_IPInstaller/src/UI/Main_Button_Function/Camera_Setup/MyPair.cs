@@ -16,12 +16,4 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
 
         public TValue Value { get; set; }
     }
-
-    /// <summary>The same item, under the name the multiline OSD page uses.</summary>
-    public class MyClass<TText, TValue> : MyPair<TText, TValue>
-    {
-        public MyClass(TText text, TValue value) : base(text, value)
-        {
-        }
-    }
 }
