@@ -1,3 +1,4 @@
+using System.Net;
 using System.Threading;
 using IP_Installer.Device;
 using IP_Installer.Device.IDeviceFunction;
@@ -22,6 +23,19 @@ namespace IP_Installer.Tests
             Assert.Equal("Success", result);
             Assert.Equal("1.41.00_20240310", device.FirmwareVersion);
             Assert.Equal("CAM-9000", device.Name);
+        }
+
+        // A camera set to HTTPS only shows its own self-signed certificate: the login reaches it, and the process's other
+        // HTTPS connections (the firmware server's) still check the certificate they are shown.
+        [Fact]
+        public void HttpsCameraIsReachedAndOtherConnectionsStillCheckTheCertificate()
+        {
+            RemoteDevice device = _camera.Camera();
+            device.Network.IsHttp = false;
+            device.Network.Https = 18443;
+            DeviceCall.Ok(cb => new SunapiLogin().GetDeviceInfo(device, cb));
+            var e = Assert.Throws<WebException>(() => WebRequest.Create("https://127.0.0.1:18443/").GetResponse());
+            Assert.Equal(WebExceptionStatus.TrustFailure, e.Status);
         }
     }
 }

@@ -75,8 +75,6 @@ namespace IP_Installer.Device.IDeviceFunction
             query1 = query;
             if (device.Network.IPAddress != "")
             {
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
-
                 if (bRedirect)
                 {
                     url1 = query;
@@ -99,9 +97,9 @@ namespace IP_Installer.Device.IDeviceFunction
                     return;
                 }
                 System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
 
                 webRequest = WebRequest.Create(Uri1);
+                ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
                 ((HttpWebRequest)webRequest).AllowAutoRedirect = false;
                 ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
                 webRequest.Method = "GET";
@@ -119,7 +117,6 @@ namespace IP_Installer.Device.IDeviceFunction
 
             device1 = device;
             query1 = query;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
 
             if (device.Network.IsHttps == true)
             {
@@ -132,8 +129,8 @@ namespace IP_Installer.Device.IDeviceFunction
 
             Uri1 = new Uri(url1);
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
             webRequest = HttpWebRequest.Create(Uri1);
+            ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
             ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
             webRequest.Method = "POST";
 
@@ -163,8 +160,6 @@ namespace IP_Installer.Device.IDeviceFunction
             query1 = query;
             if (device.Network.IPAddress != "")
             {
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
-
                 if (bRedirect)
                 {
                     url1 = query;
@@ -180,9 +175,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 Uri1 = new Uri(url1);
                 System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
 
                 webRequest = WebRequest.Create(Uri1);
+                ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
                 ((HttpWebRequest)webRequest).AllowAutoRedirect = false;
                 ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
                 webRequest.Method = "GET";
@@ -202,7 +197,6 @@ namespace IP_Installer.Device.IDeviceFunction
 
             device1 = device;
             query1 = query;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
 
             if (bRedirect)
             {
@@ -221,8 +215,8 @@ namespace IP_Installer.Device.IDeviceFunction
             Uri1 = new Uri(url1);
             //  这里设置了协议类型。 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
             webRequest = WebRequest.Create(Uri1);
+            ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
             ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
             webRequest.Method = "POST";
             if (query.Contains("/stw-cgi/security.cgi?msubmenu=cacertificate&action=install") || query.Contains("/stw-cgi/security.cgi?msubmenu=802Dot1x&action=install") || query.Contains("/stw-cgi/security.cgi?msubmenu=ssl&action=install"))
@@ -247,7 +241,6 @@ namespace IP_Installer.Device.IDeviceFunction
 
             device1 = device;
             query1 = query;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
 
             if (bRedirect)
             {
@@ -267,6 +260,7 @@ namespace IP_Installer.Device.IDeviceFunction
             //  这里设置了协议类型。 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             webRequest = WebRequest.Create(Uri1);
+            ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
             ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
             webRequest.Method = "POST";
             webRequest.ContentType = "multipart/form-data; boundary=" + boundary;
@@ -286,7 +280,6 @@ namespace IP_Installer.Device.IDeviceFunction
 
             device1 = device;
             query1 = "/cgi-bin/stw.cgi";
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
 
             if (bRedirect)
             {
@@ -304,8 +297,8 @@ namespace IP_Installer.Device.IDeviceFunction
             Uri1 = new Uri(url1);
             //  这里设置了协议类型。 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
             webRequest = HttpWebRequest.Create(Uri1);
+            ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
             ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
             webRequest.Method = "POST";
             webRequest.ContentType = "application/json; charset=UTF-8";
@@ -323,7 +316,6 @@ namespace IP_Installer.Device.IDeviceFunction
 
             device1 = device;
             query1 = query;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
 
             if (device.Network.IsHttps == true)
             {
@@ -337,8 +329,8 @@ namespace IP_Installer.Device.IDeviceFunction
             Uri1 = new Uri(url1);
             //  这里设置了协议类型。 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
             webRequest = HttpWebRequest.Create(Uri1);
+            ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
             ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
             webRequest.Method = "POST";
             webRequest.ContentType = "multipart/form-data; boundary=" + boundary;
@@ -360,8 +352,6 @@ namespace IP_Installer.Device.IDeviceFunction
             query1 = query;
             if (device.Network.IPAddress != "")
             {
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
-
                 if (device.Network.IsHttp == null || device.Network.IsHttp == true)
                 {
                     url1 = "http://" + device.Network.IPAddress + ":" + device.Network.Http.ToString() + query;
@@ -374,9 +364,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 Uri1 = new Uri(url1);
 
                 System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
 
                 webRequest = WebRequest.Create(Uri1);
+                ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
                 ((HttpWebRequest)webRequest).AllowAutoRedirect = false;
                 ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
                 webRequest.Method = "POST";
@@ -539,8 +529,6 @@ namespace IP_Installer.Device.IDeviceFunction
             query1 = query;
             if (device.Network.IPAddress != "")
             {
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
-
                 if (bRedirect)
                 {
                     url1 = query;
@@ -555,9 +543,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 }
                 Uri1 = new Uri(url1);
                 System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((a, c, d, e) => true);
 
                 webRequest = WebRequest.Create(Uri1);
+                ((HttpWebRequest)webRequest).ServerCertificateValidationCallback = AcceptAllCertifications;
                 ((HttpWebRequest)webRequest).AllowAutoRedirect = false;
                 ((HttpWebRequest)webRequest).UserAgent = "Elmebex Vision Fensafen Device Manager";
                 webRequest.Method = Method;
@@ -657,6 +645,7 @@ namespace IP_Installer.Device.IDeviceFunction
             try
             {
                 HttpWebRequest req = WebRequest.Create(url) as HttpWebRequest;
+                req.ServerCertificateValidationCallback = AcceptAllCertifications;
                 req.Method = "HEAD";
                 req.AllowAutoRedirect = true;
 
