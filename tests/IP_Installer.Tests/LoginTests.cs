@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net;
 using System.Threading;
 using IP_Installer.Device;
@@ -36,6 +37,26 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => new SunapiLogin().GetDeviceInfo(device, cb));
             var e = Assert.Throws<WebException>(() => WebRequest.Create("https://127.0.0.1:18443/").GetResponse());
             Assert.Equal(WebExceptionStatus.TrustFailure, e.Status);
+        }
+
+        // A device info reply without CGIVersion still fills the device and answers the login.
+        [Fact]
+        public void DeviceInfoWithoutCgiVersionAnswersTheLogin()
+        {
+            const int port = 18580;
+            const string mac = "00:09:18:A0:00:91";
+            string file = Path.Combine(Path.GetTempPath(), "no-cgiversion-camera.ini");
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
+                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18743")
+                .Replace("DevicePort=14520", "DevicePort=14820").Replace("CGIVersion=2.6.1", ""));
+            var process = StandInCamera.Start("\"" + file + "\"", port);
+            try
+            {
+                RemoteDevice device = StandInCamera.Listed("Camera", port, mac);
+                DeviceCall.Ok(cb => new SunapiLogin().GetDeviceInfo(device, cb));
+                Assert.Equal("SN0000000001", device.SerialNumber);
+            }
+            finally { StandInCamera.Stop(process); File.Delete(file); }
         }
     }
 }

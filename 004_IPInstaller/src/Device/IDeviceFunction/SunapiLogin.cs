@@ -237,10 +237,13 @@ namespace IP_Installer.Device.IDeviceFunction
                     _device.SerialNumber = serialNumber;
                     _device.FirmwareVersion = firmwareVersion;
                     _device.IspVersion = ispVersion;
-                    _device.CgiVersion = cgiVersion;
-                    // Example: "2.5.1" gives {2,5,1}. A part that is not a number throws
-                    // FormatException, which the WebException handler does not catch.
-                    _device.SunapiVersion = cgiVersion.Split('.').Select(int.Parse).ToArray();
+                    // Example: "2.5.1" gives {2,5,1}. A version that is missing or has a part that is not a
+                    // number is not taken: CgiVersion and SunapiVersion keep what they held.
+                    if (cgiVersion.Split('.').All(part => int.TryParse(part, out _)))
+                    {
+                        _device.CgiVersion = cgiVersion;
+                        _device.SunapiVersion = cgiVersion.Split('.').Select(int.Parse).ToArray();
+                    }
                     _device.Name = deviceName;
                     _device.MotionBoardVersion = motionBoardVersion;
                     _device.OpenSDK.Version = openSdkVersion;
@@ -260,8 +263,11 @@ namespace IP_Installer.Device.IDeviceFunction
                     _device.SerialNumber = serialNumber;
                     _device.FirmwareVersion = firmwareVersion;
                     _device.IspVersion = ispVersion;
-                    _device.CgiVersion = cgiVersion;
-                    _device.SunapiVersion = cgiVersion.Split('.').Select(int.Parse).ToArray();
+                    if (cgiVersion.Split('.').All(part => int.TryParse(part, out _)))
+                    {
+                        _device.CgiVersion = cgiVersion;
+                        _device.SunapiVersion = cgiVersion.Split('.').Select(int.Parse).ToArray();
+                    }
                     _device.Name = deviceName;
                     _device.MotionBoardVersion = motionBoardVersion;
                     _device.OpenSDK.Version = openSdkVersion;
