@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using IP_Installer.Common;
 using IP_Installer.CommonEnum;
@@ -125,6 +126,29 @@ namespace IP_Installer.Tests
             var shown = DeviceCall.Run(cb => device.GetDeviceViewLog(DeviceLogType.AccessLog, null, null, null, null, cb));
             Assert.Equal("Success", shown.Item1);
             Assert.Contains("] [Login] admin from", (string)shown.Item2); // date, type, text: the three parts the log viewer splits
+        }
+    }
+
+    // Water remove (the Water tab of the event setup): ptzcontrol.cgi aux commands and the PTZSupport attributes.
+    [Collection("camera")]
+    public class AuxTests
+    {
+        private readonly StandInCamera _camera;
+        public AuxTests(StandInCamera camera) { _camera = camera; }
+
+        // Two calls on one camera before the first has answered: each answer goes to the callback of its own call.
+        [Fact]
+        public void EachAuxCallAnswersItsOwnCallback()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            var answers = new List<string>();
+            var both = new ManualResetEventSlim();
+            DelegateCallback3RemoteDeviceAndStringAndObject Answer(string call) => (d, r, a) => { lock (answers) { answers.Add(call); if (answers.Count == 2) both.Set(); } };
+            Assert.Equal(FunctionErrorCode.Success, device.SetAuxCommand("WiperOn", 0, Answer("wiper")));
+            Assert.Equal(FunctionErrorCode.Success, device.GetAttributeAuxFunction(Answer("attributes")));
+            Assert.True(both.Wait(30000), "no answer from the device");
+            Assert.Contains("wiper", answers);
+            Assert.Contains("attributes", answers);
         }
     }
 }

@@ -8,14 +8,14 @@ using IP_Installer.Common;
 namespace IP_Installer.Device.IDeviceFunction
 {
     /// <summary>
-    /// Each instance keeps one device, callback and channel in fields, so a second call made before
-    /// the first response arrives redirects the earlier result to the newer callback and device.
+    /// Each call runs on an instance of its own that keeps that call's device, callback and channel in
+    /// fields, so calls made before an earlier one has answered each report to their own callback.
     /// </summary>
     class SunapiAuxFunctions : ISunapiAuxFunctions
     {
         /// <summary>
-        /// Set by every public entry point and read later by the response and timeout handlers on
-        /// thread-pool threads.
+        /// Set by every public entry point on the instance it makes for the call, and read later by
+        /// that instance's response and timeout handlers on thread-pool threads.
         /// </summary>
         private RemoteDevice _device = null;
         private DelegateCallback3RemoteDeviceAndStringAndObject _callback = null;
@@ -27,12 +27,9 @@ namespace IP_Installer.Device.IDeviceFunction
         /// </summary>
         public FunctionErrorCode GetAttributeAuxFunction(RemoteDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
-            _device = device;
-            _callback = callback;
-
             // Fields are assigned first because the response handler reads them instead of taking
             // them from the async state.
-            return GetAttribute(device);
+            return new SunapiAuxFunctions { _device = device, _callback = callback }.GetAttribute(device);
         }
 
         /// <summary>
@@ -42,9 +39,7 @@ namespace IP_Installer.Device.IDeviceFunction
         public FunctionErrorCode SetAuxWiper(RemoteDevice device, Object arg, int channelNumber , DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
             FunctionErrorCode functionResult = FunctionErrorCode.Success;
-            _device = device;
-            _callback = callback;
-            _channelNumber = channelNumber;
+            var call = new SunapiAuxFunctions { _device = device, _callback = callback, _channelNumber = channelNumber };
 
             string requestPath = "/stw-cgi/ptzcontrol.cgi?msubmenu=aux&action=control&Command=WiperOn";
 
@@ -57,7 +52,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // while the request itself keeps running.
                 System.Threading.ThreadPool.RegisterWaitForSingleObject(
                     webRequest.BeginGetResponse(
-                        new AsyncCallback(ResponseSetWiper)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                        new AsyncCallback(call.ResponseSetWiper)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(call.Timeout), null, 25000, true);
             }
             catch(WebException we)
             {
@@ -75,9 +70,7 @@ namespace IP_Installer.Device.IDeviceFunction
         public FunctionErrorCode SetAuxHeater(RemoteDevice device, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
             FunctionErrorCode functionResult = FunctionErrorCode.Success;
-            _device = device;
-            _callback = callback;
-            _channelNumber = channelNumber;
+            var call = new SunapiAuxFunctions { _device = device, _callback = callback, _channelNumber = channelNumber };
 
             string requestPath = "/stw-cgi/ptzcontrol.cgi?msubmenu=aux&action=control&Command=HeaterOn";
 
@@ -87,7 +80,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 System.Threading.ThreadPool.RegisterWaitForSingleObject(
                     webRequest.BeginGetResponse(
-                        new AsyncCallback(ResponseSetHeater)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                        new AsyncCallback(call.ResponseSetHeater)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(call.Timeout), null, 25000, true);
 
             }
             catch (WebException we)
@@ -131,9 +124,7 @@ namespace IP_Installer.Device.IDeviceFunction
         public FunctionErrorCode SetAuxCommand(RemoteDevice device, string command, int channelNumber, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
             FunctionErrorCode functionResult = FunctionErrorCode.Success;
-            _device = device;
-            _callback = callback;
-            _channelNumber = channelNumber;
+            var call = new SunapiAuxFunctions { _device = device, _callback = callback, _channelNumber = channelNumber };
 
             string requestPath = string.Format("{0}&Channel={1}&&Command={2}", "/stw-cgi/ptzcontrol.cgi?msubmenu=aux&action=control", channelNumber, command);
 
@@ -143,7 +134,7 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 System.Threading.ThreadPool.RegisterWaitForSingleObject(
                     webRequest.BeginGetResponse(
-                        new AsyncCallback(ResponseSetAuxCommand)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(Timeout), null, 25000, true);
+                        new AsyncCallback(call.ResponseSetAuxCommand)).AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(call.Timeout), null, 25000, true);
             }
             catch (WebException we)
             {
