@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Threading;
+using IP_Installer.Common;
 using IP_Installer.Device;
 using IP_Installer.Device.IDeviceFunction;
 using Xunit;
@@ -24,6 +26,23 @@ namespace IP_Installer.Tests
             Assert.Equal("Success", result);
             Assert.Equal("1.41.00_20240310", device.FirmwareVersion);
             Assert.Equal("CAM-9000", device.Name);
+        }
+
+        // Two logins of one device before the first has answered (a search's and the Login dialog's): each answer goes
+        // to the callback of its own call.
+        [Fact]
+        public void EachLoginAnswersItsOwnCallback()
+        {
+            RemoteDevice device = _camera.Camera();
+            var login = new SunapiLogin();
+            var answers = new List<string>();
+            var both = new ManualResetEventSlim();
+            DelegateCallback3RemoteDeviceAndStringAndObject Answer(string call) => (d, r, a) => { lock (answers) { answers.Add(call); if (answers.Count == 2) both.Set(); } };
+            Assert.Equal(FunctionErrorCode.Success, login.GetDeviceInfo(device, Answer("search")));
+            Assert.Equal(FunctionErrorCode.Success, login.GetDeviceInfo(device, Answer("dialog")));
+            Assert.True(both.Wait(30000), "no answer from the device");
+            Assert.Contains("search", answers);
+            Assert.Contains("dialog", answers);
         }
 
         // A camera set to HTTPS only shows its own self-signed certificate: the login reaches it, and the process's other

@@ -17,8 +17,8 @@ namespace IP_Installer.Device.IDeviceFunction
     {
         
         /// <summary>
-        /// Holds the device of the most recent call; a second call before the first response
-        /// arrives redirects that earlier response to the newer device and callback.
+        /// Holds the device of the call; each call runs on an instance of its own, so a second call
+        /// before the first response arrives leaves that response to the first device and callback.
         /// </summary>
         private RemoteDevice _device;
 
@@ -32,15 +32,14 @@ namespace IP_Installer.Device.IDeviceFunction
         public FunctionErrorCode GetDeviceInfo(RemoteDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
             var result = FunctionErrorCode.Success;
-            _device = device;
-            _callback = callback;
+            var call = new SunapiLogin { _device = device, _callback = callback };
 
             try
             {
                 var webRequest = new SunapiWebRequest(device, "/stw-cgi/system.cgi?msubmenu=deviceinfo&action=view", false);
                 // The wait is registered once with a 25 second limit; if the response is not done
                 // by then, Timeout reports the failure instead of the response handler.
-                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetDeviceInfo).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(call.ResponseGetDeviceInfo).AsyncWaitHandle, call.Timeout, null, TimeSpan.FromSeconds(25), true);
             }
             catch (WebException)
             {
@@ -65,15 +64,14 @@ namespace IP_Installer.Device.IDeviceFunction
         public FunctionErrorCode GetNVRDeviceInfo(RemoteDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback)
         {
             var result = FunctionErrorCode.Success;
-            _device = device;
-            _callback = callback;
+            var call = new SunapiLogin { _device = device, _callback = callback };
 
             // Built outside the try, so an exception thrown while constructing the request reaches
             // the caller instead of becoming LoginFail.
             var webRequest = new SunapiWebRequest(device, "/stw-cgi/system.cgi?msubmenu=deviceinfo&action=view", false);
             try
             {
-                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(ResponseGetNVRDeviceInfo).AsyncWaitHandle, Timeout, null, TimeSpan.FromSeconds(25), true);
+                ThreadPool.RegisterWaitForSingleObject(webRequest.BeginGetResponse(call.ResponseGetNVRDeviceInfo).AsyncWaitHandle, call.Timeout, null, TimeSpan.FromSeconds(25), true);
             }
             catch (WebException)
             {
