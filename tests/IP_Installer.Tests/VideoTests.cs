@@ -139,6 +139,15 @@ namespace IP_Installer.Tests
             }
         }
 
+        // The profile attributes asked with a refused password report the refusal, not Success.
+        [Fact]
+        public void ARefusedLoginIsReportedForTheProfileAttributes()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Password = "wrong";
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.GetAttributeMediaVideoProfile(cb)).Item1);
+        }
+
         [Fact]
         public void SensorCaptureSizeIsSet()
         {

@@ -45,6 +45,7 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             string errCode = "";
             bool redirected = false;
+            var status = WebExceptionStatus.Success;
             try
             {
                 var httpWebResponse = ((HttpWebRequest)result.AsyncState).EndGetResponse(result) as HttpWebResponse;
@@ -71,8 +72,8 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (Exception e)
             {
                 Console.WriteLine(e.Message.ToString());
-                // The finally block still runs after this return, so the callback is invoked even
-                // on a web error and reports a Success state.
+                // The finally block still runs after this return and reports a web error's state.
+                if (e is WebException) status = ((WebException)e).Status;
                 return;
             }
             finally
@@ -81,7 +82,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // callback to the redirected reply.
                 if (!redirected)
                 {
-                    errCode = device.StateChange(WebExceptionStatus.Success, "");
+                    errCode = device.StateChange(status, "");
                     callback.Invoke(device, errCode, null);
                 }
             }
