@@ -157,6 +157,14 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => device.SetFocusInit(0, cb));
             Assert.Equal("Reset", DeviceCall.Value(device, "image.cgi", "focus", "Channel.0.Mode"));
         }
+
+        [Fact]
+        public void ARefusedLoginIsReportedForTheFocusAttributes()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Password = "wrong";
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.GetAttributeFocusSetup(cb)).Item1);
+        }
     }
 
     // Colour palette (ColorPaletteForm): image.cgi camera ThermalColorPalette, read back into the channel.

@@ -136,6 +136,7 @@ namespace IP_Installer.Device.IDeviceFunction
         {
             string strResult = "";
             bool redirected = false;
+            WebExceptionStatus status = WebExceptionStatus.Success;
           
             try
             {
@@ -159,13 +160,14 @@ namespace IP_Installer.Device.IDeviceFunction
             catch (Exception wex)
             {
                 Console.WriteLine(wex.Message.ToString());
+                if (wex is WebException) status = ((WebException)wex).Status;
                 return;
             }
             finally
             {
                 if (!redirected)
                 {
-                    strResult = _device.StateChange(WebExceptionStatus.Success, "");
+                    strResult = _device.StateChange(status, "");
                     _callback(_device, strResult, null);
                 }
             }
