@@ -158,6 +158,15 @@ namespace IP_Installer.Tests
             Assert.Equal("Reset", DeviceCall.Value(device, "image.cgi", "focus", "Channel.0.Mode"));
         }
 
+        // Zoom on channel 1 of a camera with more channels goes to channel 1 (the call calls back only on a timeout).
+        [Fact]
+        public void ZoomReachesTheChannelAsked()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.SetCameraZoom((d, s, o) => { }, 1, 5);
+            Assert.True(MessagePump.Until(() => DeviceCall.Value(device, "image.cgi", "focus", "Channel.1.Zoom") == "5", 5000));
+        }
+
         [Fact]
         public void ARefusedLoginIsReportedForTheFocusAttributes()
         {

@@ -86,7 +86,7 @@ namespace IP_Installer.Device.IDeviceFunction
             string url;
 
             if (device.SupportSunapi)
-                url = "/stw-cgi/image.cgi?msubmenu=focus&action=control&Zoom=" + value.ToString();
+                url = "/stw-cgi/image.cgi?msubmenu=focus&action=control&Zoom=" + value.ToString() + "&Channel=" + channelNumber.ToString();
             else
                 url = null;
             SunapiWebRequest _sunapiWebRequest = new SunapiWebRequest(device, url, false);
