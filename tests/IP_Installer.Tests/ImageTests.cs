@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -234,6 +235,36 @@ namespace IP_Installer.Tests
             gone.Network.Http = 1;
             Assert.Equal("NotConnect", DeviceCall.Run(cb => gone.SetUsbConfig(true, cb)).Item1);
             Assert.Equal(CommonEnum.DeviceLoginStatus.ConnectFail, gone.LoginStatus);
+        }
+
+        // The image attributes and options the camera setup reads, asked with a refused password: the refusal is reported.
+        [Fact]
+        public void ARefusedLoginIsReportedForTheImageAttributesAndOptions()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.Password = "wrong";
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.GetAttributeImage(cb)).Item1);
+            Assert.Equal("LoginFail", DeviceCall.Run(cb => device.GetCameraImageOptions(cb, 0)).Item1);
+        }
+
+        // A camera that answers the image options with its failure reply: the read is reported as Fail.
+        [Fact]
+        public void ImageOptionsTheCameraRefusesAreAFailure()
+        {
+            const int port = 18530;
+            const string mac = "00:09:18:A0:00:53";
+            string file = Path.Combine(Path.GetTempPath(), "imageoptions-ng-camera.ini");
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
+                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18693")
+                .Replace("DevicePort=14520", "DevicePort=14770") + "\n[image.cgi/imageoptions]\nNG\nError Code: 600\n");
+            var process = StandInCamera.Start("\"" + file + "\"", port);
+            try
+            {
+                RemoteDevice device = StandInCamera.Listed("Camera", port, mac);
+                device.SupportSunapi = true;
+                Assert.Equal("Fail", DeviceCall.Run(cb => device.GetCameraImageOptions(cb, 0)).Item1);
+            }
+            finally { StandInCamera.Stop(process); File.Delete(file); }
         }
 
         [Fact]

@@ -60,6 +60,7 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         {
             string strResult = "";
             bool redirected = false;
+            WebExceptionStatus status = WebExceptionStatus.Success;
 
             try
             {
@@ -100,14 +101,15 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                 // Parse errors rethrown by ReadAttributeImage are swallowed here as well, so they
                 // do not escape the thread-pool callback.
                 Console.WriteLine(except.Message.ToString());
+                if (except is WebException) status = ((WebException)except).Status;
             }
             finally
             {
-                // The reported string comes from the device state, never from parse success. A
-                // response that failed to parse is reported the same way as one that parsed.
+                // The reported string comes from the web error's status, never from parse success.
+                // A response that failed to parse is reported the same way as one that parsed.
                 if (!redirected)
                 {
-                    strResult = device.StateCheck(WebExceptionStatus.Success);
+                    strResult = device.StateCheck(status);
 
                     callback(device, strResult, null);
                 }
@@ -1398,9 +1400,9 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
         }
 
         /// <summary>
-        /// Same redirect and timeout handling as ResponseGetAttributeImage. Here the parse result
-        /// only touches the local strResult, and the finally block then sets the string passed to
-        /// the callback from StateCheck.
+        /// Same redirect and timeout handling as ResponseGetAttributeImage. A failed parse is
+        /// reported as "Fail" and a web error by its StateCheck state; the finally block reports
+        /// Success otherwise.
         /// </summary>
         void ResponseGetCameraImageOptions(IAsyncResult result)
         {
@@ -1440,12 +1442,14 @@ namespace IP_Installer.Device.IDeviceFunction.Camera_Setup
                 catch (WebException except)
                 {
                     Console.WriteLine(except.Message.ToString());
+                    strResult = device.StateCheck(except.Status);
                 }
                 finally
                 {
                     if (!redirected)
                     {
-                        strResult = device.StateCheck(WebExceptionStatus.Success);
+                        if (strResult == "")
+                            strResult = device.StateCheck(WebExceptionStatus.Success);
                         callback(device, strResult, null);
                     }
                 }
