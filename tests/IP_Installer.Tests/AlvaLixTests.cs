@@ -51,6 +51,34 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void ExcludeAreasRequestCarriesChannelRuleAndIndex()
+        {
+            int port = 19000 + (Environment.TickCount + 500) % 1000;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                string asked = null;
+                var got = new ManualResetEventSlim();
+                listener.BeginGetContext(r =>
+                {
+                    HttpListenerContext context = listener.EndGetContext(r);
+                    asked = context.Request.RawUrl;
+                    context.Response.Close();
+                    got.Set();
+                }, null);
+
+                FensafenDevice device = FensafenDevice.DeviceFactory();
+                device.Network.IPAddress = "127.0.0.1";
+                device.Network.Http = port;
+                Assert.Equal(EnumList.FuncResult.Success, device.ConfigurationObjectcountingCountingRulesExcludeareas((d, s, o) => { }, new[] { 0, 1, 2 }));
+
+                Assert.True(got.Wait(10000));
+                Assert.Equal("/opensdk/WiseAI/configuration/objectcounting/countingrules/excludeareas?channel=0&countingruleindex=1&index=2", asked);
+            }
+        }
+
+        [Fact]
         public void ProjectFileGivesTheCamerasIPInstallerHandsOver()
         {
             // Written the way IP_Installer writes it (ProjectConfig.WriteData, AlvaLix menu item).

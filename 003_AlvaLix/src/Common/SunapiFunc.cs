@@ -1604,7 +1604,7 @@ namespace AlvaLix.Common
         public EnumList.FuncResult ConfigurationObjectcountingCountingRulesExcludeareas(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, int[] channels)
         {
             // 	/opensdk/WiseAI/configuration/objectcounting/countingrules/excludeareas?channel=(*각채널번호}&countingruleindex={*번호}&index={*각라인번호들}	각채널번호 각채널번호 1, 2 형태구분값-(콤마) 번호 1 번호 1, 2 형태구분값-(콤마)
-            string strReq = string.Format("/opensdk/WiseAI/configuration/objectcounting/countingrules/excludeareas?channel={0}&countingruleindex={1}&index={2}", channels);
+            string strReq = string.Format("/opensdk/WiseAI/configuration/objectcounting/countingrules/excludeareas?channel={0}&countingruleindex={1}&index={2}", channels.Cast<object>().ToArray());
             return CallAPI(device, callback, strReq, "GET", null, new AsyncCallback(ResponseConfigurationObjectcountingCountingRulesExcludeareas));
         }
         public EnumList.FuncResult ConfigurationObjectcountingReport(FensafenDevice device, DelegateCallback3RemoteDeviceAndStringAndObject callback, int[] channels)
