@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
+using System.Net;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
 using IP_Installer.Common;
 using IP_Installer.Common.Value;
 using IP_Installer.Device;
@@ -10,6 +14,63 @@ using Xunit;
 
 namespace IP_Installer.Tests
 {
+    // A device on loopback whose answers the test gives: `answer` sets the reply to each request but the digest
+    // probe (HEAD, answered 200); Asked lists those requests as "METHOD path".
+    internal sealed class ScriptedDevice : IDisposable
+    {
+        public readonly int Port = 17000 + Environment.TickCount % 500;
+        public readonly List<string> Asked = new List<string>();
+        private readonly HttpListener _listener = new HttpListener();
+
+        public ScriptedDevice(Action<HttpListenerContext> answer)
+        {
+            _listener.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+            _listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext c = _listener.GetContext();
+                        new StreamReader(c.Request.InputStream).ReadToEnd();
+                        if (c.Request.HttpMethod != "HEAD")
+                        {
+                            lock (Asked) Asked.Add(c.Request.HttpMethod + " " + c.Request.RawUrl);
+                            answer(c);
+                        }
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { } // stopped
+            }) { IsBackground = true }.Start();
+        }
+
+        public static void Reply(HttpListenerContext c, string body)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+
+        // The first request of each path is sent on to the same address, as a device does from another port or scheme.
+        public static bool Moved(HttpListenerContext c, ISet<string> seen)
+        {
+            if (!seen.Add(c.Request.RawUrl)) return false;
+            c.Response.StatusCode = 302;
+            c.Response.RedirectLocation = "http://127.0.0.1:" + c.Request.Url.Port + c.Request.RawUrl;
+            return true;
+        }
+
+        public RemoteDevice Device(string type)
+        {
+            RemoteDevice device = StandInCamera.Listed(type, Port, "00:09:18:A0:00:99");
+            device.SupportSunapi = true;
+            return device;
+        }
+
+        public void Dispose() { _listener.Stop(); }
+    }
+
     // HTTPS (SSLSetupForm): security.cgi ssl policy, then tlsversion over HTTPS on the device's HTTPS port.
     [Collection("camera")]
     public class HttpsTests
@@ -61,6 +122,22 @@ namespace IP_Installer.Tests
             DeviceCall.Ok(cb => device.Set802Dot1x(new Data802Dot1x { Enable = false }, "", "", "", false, cb));
             DeviceCall.Ok(cb => device.Get802Dot1x(cb));
             Assert.False(device.Security.Data802Dot1x.Enable);
+        }
+
+        [Fact]
+        public void InterfaceNamesReadFromTheAttributesAndARefusalIsAFailure()
+        {
+            string reply = "<attributes><parameter name=\"InterfaceName\"><dataType><enum><entry value=\"eth0\"/><entry value=\"eth1\"/></enum></dataType></parameter></attributes>";
+            using (var camera = new ScriptedDevice(c => ScriptedDevice.Reply(c, reply)))
+            {
+                RemoteDevice device = camera.Device("Camera");
+                DeviceCall.Ok(cb => device.GetAttributes802Dot1x(cb));
+                Assert.Equal("eth0,eth1", device.Interfacename);
+                Assert.True(device.InterfacenameMulti);
+
+                reply = "NG";
+                Assert.Equal("Fail", DeviceCall.Run(cb => device.GetAttributes802Dot1x(cb)).Item1);
+            }
         }
     }
 

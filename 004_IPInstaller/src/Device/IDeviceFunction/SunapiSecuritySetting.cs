@@ -610,8 +610,8 @@ namespace IP_Installer.Device.IDeviceFunction
         }
 
         /// <summary>
-        /// Handles the attributes reply. It reports "Success" even though the parse result is
-        /// ignored. Non-Web exceptions from the XML parse are not caught here.
+        /// Handles the attributes reply. It reports "Success" when ReadDataAttribute read the
+        /// reply, and "Fail" when it could not.
         /// </summary>
         private void ResponseGet802Dot1x(IAsyncResult result)
         {
@@ -634,7 +634,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 }         
                 // This stream is not read. ReadDataAttribute obtains the response stream itself.
                 Stream usl_ReadStreamRespons = httpWebResponse.GetResponseStream();
-                ReadDataAttribute(httpWebResponse);
+                strResult = ReadDataAttribute(httpWebResponse) == FunctionErrorCode.Success ? "Success" : "Fail";
                 httpWebResponse.Close();
                     
             }
@@ -648,7 +648,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
       
             // timeout 없이 Success로 끝나면
-            callback(device, "Success", null);
+            callback(device, strResult, null);
             return;
         }
 
@@ -672,7 +672,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 foreach (var item in videoSystemData)
                 {
                     // A parameter element without a name attribute throws a NullReferenceException
-                    // here, which is rethrown to the caller.
+                    // here, which is reported to the caller as Fail.
                     if (item.Attribute("name").Value.Equals("InterfaceName"))
                     {
                         foreach (var subitem in item.Elements().Descendants("entry"))
@@ -688,7 +688,7 @@ namespace IP_Installer.Device.IDeviceFunction
             }
             catch (System.Exception e)
             {
-                throw e;
+                return FunctionErrorCode.Fail;
             }
             return FunctionErrorCode.Success;
         }
