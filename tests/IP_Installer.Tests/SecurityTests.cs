@@ -180,6 +180,22 @@ namespace IP_Installer.Tests
             finally { UI.Program.DMProject = previous; Directory.Delete(folder, true); }
         }
 
+        [Fact]
+        public void CaCertificateSentAgainAfterARedirectGoesToTheCaStore()
+        {
+            string ca = Path.GetTempFileName();
+            File.WriteAllText(ca, "-----BEGIN CERTIFICATE-----\nMIIBProjectCA\n-----END CERTIFICATE-----\n");
+            var seen = new HashSet<string>();
+            using (var camera = new ScriptedDevice(c => { if (!ScriptedDevice.Moved(c, seen)) ScriptedDevice.Reply(c, "OK"); }))
+            {
+                RemoteDevice device = camera.Device("Camera");
+                Assert.Equal("Success", DeviceCall.Run(cb => device.InstallCACertificate("ProjectCA", ca, "", cb)).Item1);
+                string install = "POST /stw-cgi/security.cgi?msubmenu=cacertificate&action=install";
+                Assert.Equal(new[] { install, install }, camera.Asked);
+            }
+            File.Delete(ca);
+        }
+
         internal static void OpenSsl(string arguments)
         {
             using (var p = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true }))

@@ -1120,10 +1120,10 @@ namespace IP_Installer.Device.IDeviceFunction
                     if (strlocation.Equals(""))
                         return;
 
-                    // The redirect re-upload here is built with the 802.1X request builder and
-                    // reports back to this same handler.
+                    // The redirect re-upload here is built with the CA certificate request
+                    // builder and reports back to this same handler.
                     ThreadPool.RegisterWaitForSingleObject(
-                        MakeSend802Dot1xCerificate(false, strlocation).BeginGetResponse(
+                        MakeSendNewCACerificate(false, strlocation).BeginGetResponse(
                             new AsyncCallback(ResponseInstallNewCACertificate)).
                             AsyncWaitHandle,
                         Timeout, null, 25000, true);
