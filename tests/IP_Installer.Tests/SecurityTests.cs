@@ -196,6 +196,24 @@ namespace IP_Installer.Tests
             File.Delete(ca);
         }
 
+        [Fact]
+        public void SslCertificateSentAgainAfterARedirectReachesTheDevice()
+        {
+            string crt = Path.GetTempFileName(), key = Path.GetTempFileName();
+            File.WriteAllText(crt, "-----BEGIN CERTIFICATE-----\nMIIBClient\n-----END CERTIFICATE-----\n");
+            File.WriteAllText(key, "-----BEGIN PRIVATE KEY-----\nMIIBKey\n-----END PRIVATE KEY-----\n");
+            var seen = new HashSet<string>();
+            using (var camera = new ScriptedDevice(c => { if (!ScriptedDevice.Moved(c, seen)) ScriptedDevice.Reply(c, "OK"); }))
+            {
+                RemoteDevice device = camera.Device("Camera");
+                Assert.Equal("Success", DeviceCall.Run(cb => device.InstallCertificateSsl("DMClientCertificate", crt, key, "", cb)).Item1);
+                string install = "POST /stw-cgi/security.cgi?msubmenu=ssl&action=install";
+                Assert.Equal(new[] { install, install }, camera.Asked);
+            }
+            File.Delete(crt);
+            File.Delete(key);
+        }
+
         internal static void OpenSsl(string arguments)
         {
             using (var p = Process.Start(new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true }))

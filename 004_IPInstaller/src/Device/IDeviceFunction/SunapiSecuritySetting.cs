@@ -1685,8 +1685,8 @@ namespace IP_Installer.Device.IDeviceFunction
             {
                 uri = uri + "&InterfaceName=" + interfaceName;
             }
-            // new webrequest
-            SunapiWebRequest req = new SunapiWebRequest(device, uri, usl_ByteData.Length, bRedirect);
+            // new webrequest; a redirect retry goes to the location the device gave
+            SunapiWebRequest req = new SunapiWebRequest(device, bRedirect ? strlocation : uri, usl_ByteData.Length, bRedirect);
             req.SetRequestStream(new byte[][] { usl_ByteData });
 
             return req;
