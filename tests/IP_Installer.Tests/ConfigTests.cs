@@ -59,6 +59,22 @@ namespace IP_Installer.Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        // The system supports in the attributes (ConfigBackup, ConfigRestore, GPS, ...) each set the flag of their name.
+        [Fact]
+        public void SystemSupportsFromTheAttributesAreKept()
+        {
+            string attributes = "<attributes><group name=\"System\"><category name=\"Support\"><attribute name=\"ConfigBackup\" type=\"bool\" value=\"True\"/>"
+                + "<attribute name=\"GPS\" type=\"bool\" value=\"True\"/><attribute name=\"ConfigRestore\" type=\"bool\" value=\"True\"/></category></group></attributes>";
+            using (var camera = new ScriptedDevice(c => ScriptedDevice.Reply(c, attributes)))
+            {
+                RemoteDevice device = camera.Device("Camera");
+                Assert.Equal("Success", Jobs.Run(device.GetAllAttributes));
+                Assert.True(device.Attributes.System.Support.ConfigBackup);
+                Assert.True(device.Attributes.System.Support.GPS);
+                Assert.True(device.Attributes.System.Support.ConfigRestore);
+            }
+        }
+
         [Fact]
         public void RestoreOfAFileTheDeviceRefusesIsAFailure()
         {

@@ -176,7 +176,7 @@ namespace IP_Installer.Device.IDeviceFunction
                         device.Attributes.System.Support.Restart = System.Boolean.Parse(item.Attribute("value").Value);
                     }
                     else if (item.Attribute("name") != null
-                        && item.Attribute("name").Value == "ONVIFVersion")
+                        && item.Attribute("name").Value == "GPS")
                     {
                         device.Attributes.System.Support.GPS = System.Boolean.Parse(item.Attribute("value").Value);
                     }
