@@ -132,6 +132,17 @@ namespace IP_Installer.Tests
         }
 
         [Fact]
+        public void DvrAdminPasswordTheRecorderRefusesIsAFailure()
+        {
+            using (var dvr = new ScriptedDevice(c => ScriptedDevice.Reply(c, c.Request.RawUrl.Contains("msubmenu=admin") ? "NG" : "OK")))
+            {
+                RemoteDevice device = dvr.Device("DVR");
+                Assert.Equal("Fail", Jobs.Run(cb => device.ChangePassword(new UserInfo { NewPassword = NewPassword, UserName = "user1" }, cb)));
+                Assert.Equal(new[] { "GET /cgi-bin/sdk/basic_sdk.cgi?msubmenu=admin&action=modify&id=admin&pass=Fresh5678%21&cpass=Fresh5678%21" }, dvr.Asked);
+            }
+        }
+
+        [Fact]
         public void RefreshMarksARefusedPasswordAndASilentDevice()
         {
             RemoteDevice refused = _camera.Camera();

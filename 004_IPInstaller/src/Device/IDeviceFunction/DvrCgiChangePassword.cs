@@ -120,8 +120,13 @@ namespace IP_Installer.Device.IDeviceFunction
                 _callback(_device, empty, null);
                 return;
             }       
-            // The callback for the admin step is not raised; the user password step always
-            // follows, even when the admin step reported "Fail" or a non-200 status.
+            // The user password step follows only when the admin step succeeded; a "Fail" body
+            // or a non-200 status (empty result) reaches the callback instead.
+            if (!empty.Equals("Success"))
+            {
+                _callback(_device, empty, null);
+                return;
+            }
             ChangeUserPassword();
         }
 
@@ -165,8 +170,8 @@ namespace IP_Installer.Device.IDeviceFunction
                 _callback(_device, empty, null);
                 return;
             }
-            // Only this second response reaches the callback, so the caller sees the outcome of
-            // the user password change alone.
+            // This step runs only after the admin step succeeded, so its result is the outcome of
+            // the whole change.
             _callback(_device, empty, null);
         }
 
