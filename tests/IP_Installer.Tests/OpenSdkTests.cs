@@ -6,6 +6,8 @@ using System.Threading;
 using IP_Installer.Common;
 using IP_Installer.Device;
 using IP_Installer.Device.IDeviceFunction;
+using IP_Installer.UI.Main_Button_Function.CloudConnector;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace IP_Installer.Tests
@@ -66,6 +68,36 @@ namespace IP_Installer.Tests
                 Assert.Equal("acme01", device.CloudConnection.OrgShortName);
             }
             finally { Call(cb => device.StopOpenSdk("CloudConnector", cb)); }
+        }
+
+        // Cloud Connector opened on the logged-in camera, once its app info read has filled the row (the app is stopped)
+        private CloudConnector OpenCloudConnector(out RemoteDevice camera)
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            RemoteDevice device = camera = Jobs.LoggedIn(_camera);
+            DeviceManagerSingleton.Instance.AddDevice(camera, camera.Network.MacAddress, camera.DeviceName);
+            var form = new CloudConnector(new List<string> { camera.Network.MacAddress });
+            form.Show();
+            var grid = (RadGridView)form.Controls.Find("GridView_Device", true)[0];
+            Assert.True(MessagePump.Until(() => "Stopped".Equals(grid.Rows[0].Cells["AppStatus"].Value) && device.OpenSDK.AppList.ContainsKey("CloudConnector")));
+            return form;
+        }
+
+        // Apply's read-back after setting, from a camera whose cloud settings still name no organization: the missing Org ID
+        // is not the typed one, so the camera ends as failed (and the queue goes on)
+        [Fact]
+        public void CloudConnectorApplyEndsACameraThatReportsNoOrgId()
+        {
+            RemoteDevice camera;
+            using (CloudConnector form = OpenCloudConnector(out camera))
+            {
+                form.Controls.Find("txtOrgID", true)[0].Text = "3f2b8c1e-4a5d-4e6f-9a0b-1c2d3e4f5a6b";
+                Assert.Null(camera.CloudConnection.OrgID);
+                var apply = new CloudConnector.DeviceProcessInfo(camera.Network.MacAddress, true) { IsSettingCompleted = true };
+                form.UpdateAPPInfo_Queue(camera, "Success", null, apply);
+                Assert.True(MessagePump.Until(() => apply.CompletionSource.Task.IsCompleted, 5000));
+                Assert.False(apply.CompletionSource.Task.Result);
+            }
         }
 
         [Fact]

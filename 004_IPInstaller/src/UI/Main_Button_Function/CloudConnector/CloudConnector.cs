@@ -677,7 +677,7 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
                                 // Apply 모드: 설정 진행
                                 if (row.Cells["OrgID"] != null)
                                 {
-                                    cloudConnectState.isError_ID = !row.Cells["OrgID"].Value.ToString().Equals(txtOrgID.Text);
+                                    cloudConnectState.isError_ID = !(row.Cells["OrgID"].Value ?? "").ToString().Equals(txtOrgID.Text);
                                 }
                                 if (row.Cells["OrgShortname"] != null)
                                 {
