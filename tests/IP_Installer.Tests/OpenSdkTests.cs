@@ -83,6 +83,20 @@ namespace IP_Installer.Tests
             return form;
         }
 
+        // Apply's read after the app's start: an app that still reports Stopped fails the camera, not a success
+        [Fact]
+        public void CloudConnectorApplyFailsACameraWhoseAppStaysStopped()
+        {
+            RemoteDevice camera;
+            using (CloudConnector form = OpenCloudConnector(out camera))
+            {
+                var apply = new CloudConnector.DeviceProcessInfo(camera.Network.MacAddress, true);
+                form.UpdateCloudAppCheck_Queue(camera, "Success", null, apply);
+                Assert.True(MessagePump.Until(() => apply.CompletionSource.Task.IsCompleted));
+                Assert.False(apply.CompletionSource.Task.Result);
+            }
+        }
+
         // Apply's read-back after setting, from a camera whose cloud settings still name no organization: the missing Org ID
         // is not the typed one, so the camera ends as failed (and the queue goes on)
         [Fact]

@@ -505,8 +505,8 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
 
                                 // Running returns before CompleteDeviceProcess, so the device
                                 // stays open and continues into the cloud info read. Any other
-                                // status, in either mode, completes the device as a success
-                                // further down.
+                                // status completes the device further down: as a success in Info
+                                // mode, as a failure in Apply mode.
                                 if (device.OpenSDK.AppList["CloudConnector"].Status.Equals("Running"))
                                 {
                                     // 앱이 실행 중이면 cloud info 조회로 진행
@@ -546,8 +546,9 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
                             }
                         }
 
-                        // 조회 모드일 때는 여기서 완료
-                        CompleteDeviceProcess(deviceInfo, true);
+                        // 조회 모드일 때는 여기서 완료. In Apply mode this is the read after the app's
+                        // start, and an app that is still not running fails the device.
+                        CompleteDeviceProcess(deviceInfo, !deviceInfo.IsApplyMode, MultilingualOperation.GetTransText("CloudConnector app launch failed"));
                     }
                     else
                     {
