@@ -409,6 +409,7 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
             }
             catch (Exception ex)
             {
+                CompleteDeviceProcess(deviceInfo, false, ex.Message);
             }
         }
 
@@ -436,6 +437,7 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
             }
             catch (Exception ex)
             {
+                CompleteDeviceProcess(deviceInfo, false, ex.Message);
             }
         }
 
@@ -463,6 +465,7 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
             }
             catch (Exception ex)
             {
+                CompleteDeviceProcess(deviceInfo, false, ex.Message);
             }
         }
 
@@ -737,6 +740,7 @@ namespace IP_Installer.UI.Main_Button_Function.CloudConnector
                                         }
                                         catch (Exception ex)
                                         {
+                                            CompleteDeviceProcess(deviceInfo, false, ex.Message);
                                         }
                                     });
                                 }
