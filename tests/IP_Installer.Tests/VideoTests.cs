@@ -36,6 +36,22 @@ namespace IP_Installer.Tests
             Assert.Equal(30, device.Channel[0].ProfileList[1].FrameRate);
         }
 
+        // Profile Type picker of a camera whose DigitalPTZ is fixed: VoIP checked on a DigitalPTZ profile keeps DigitalPTZ,
+        // which the picker checks again, in the type it gives back when it closes.
+        [Fact]
+        public void VoipPickedOverAFixedDigitalPtzKeepsIt()
+        {
+            var types = new System.ComponentModel.BindingList<string> { "Default", "Edge Recording", "DigitalPTZ", "VoIP" };
+            using (var picker = new ProfileTypeSetting(types, "DigitalPTZ;", 200, 20, false, false, true))
+            {
+                string result = null;
+                picker.ShowResultEvent += r => result = r;
+                ((RadCheckedDropDownList)picker.Controls.Find("radCheckedDropDownList1", true)[0]).Items.Single(i => i.Text == "VoIP").Checked = true;
+                typeof(ProfileTypeSetting).GetMethod("ProfileTypeSetting_Deactivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { picker, System.EventArgs.Empty });
+                Assert.Equal("DigitalPTZ;VoIP;", result);
+            }
+        }
+
         // An MJPEG profile has no bitrate control key, so the chosen control must not ride on the frame rate sent before it.
         [Fact]
         public void BitrateControlOfAnMjpegProfileLeavesItsFrameRateIntact()

@@ -122,10 +122,11 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
         {
             if (e.Item.Checked)
             {
-                // Checking VoIP unchecks and disables every other type and resets the text to
-                // "VoIP;" after those unchecks run.
+                // Checking VoIP resets the text to "VoIP;", then unchecks and disables every other
+                // type; a fixed type this handler checks again is added back to the text.
                 if (e.Item.Text.Equals("VoIP"))
                 {
+                    ProfileTypeText = e.Item.Text + ";";
                     for (int i = 0; i < radCheckedDropDownList1.Items.Count; i++)
                     {
                         if (!radCheckedDropDownList1.Items[i].Text.Equals("VoIP"))
@@ -134,7 +135,6 @@ namespace IP_Installer.UI.Main_Button_Function.Video_Setup
                             radCheckedDropDownList1.Items[i].Enabled = false;
                         }
                     }
-                    ProfileTypeText = e.Item.Text + ";";
                     return;
                 }
                 else
