@@ -9,6 +9,7 @@ using IP_Installer.Common.Value;
 using IP_Installer.CommonEnum;
 using IP_Installer.Device;
 using IP_Installer.UI.Main_Button_Function.CloudConnector;
+using IP_Installer.UI.Main_Button_Function.DeviceRegister;
 using IP_Installer.UI.Main_Button_Function.NVR_Setup;
 using IP_Installer.userControl;
 using Telerik.WinControls.UI;
@@ -143,6 +144,31 @@ namespace IP_Installer.Tests
                 EnumReportActivate.Videoanalysis2Check | EnumReportActivate.MotionDetection | EnumReportActivate.Profile | EnumReportActivate.DNS);
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("NVR-9000,127.0.0.1,00:09:18:B0:00:01,", lines[1]);
+        }
+
+        // Manually Add Device with the recorder model, its address, HTTP port and account: the recorder is read and
+        // added to the device list under its MAC
+        [Fact]
+        public void ManuallyAddedRecorderJoinsTheDeviceList()
+        {
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            if (UI.Program.GUserInfo == null) UI.Program.GUserInfo = new DeviceConfig(); // as Program.Main
+            if (UI.Program.DMProject == null) UI.Program.DMProject = new ProjectConfig();
+            using (var main = new MainForm())
+            using (var dialog = new DeviceRegister(main))
+            {
+                dialog.Show();
+                Func<string, Control> field = name => dialog.Controls.Find(name, true)[0];
+                ((ComboBox)field("comboBoxModelName")).SelectedItem = "Elmebex Recorder";
+                field("CustomTextBox_IP").Text = "127.0.0.1";
+                field("textBoxHttpPort").Text = StandInRecorder.HttpPort.ToString();
+                field("textBoxID").Text = StandInCamera.User;
+                field("textBoxPassword").Text = StandInCamera.Password;
+                ((Button)field("Button_Register")).PerformClick();
+                RemoteDevice added = null;
+                Assert.True(MessagePump.Until(() => DeviceManagerSingleton.Instance.GetDevice("00:09:18:B0:00:01", out added) == Device.IDeviceFunction.FunctionErrorCode.Success));
+                Assert.Equal("NVR-9000", added.DeviceName);
+            }
         }
 
         // Cloud Connector over a recorder, which has no apps and never answers their read, then a camera: the recorder's

@@ -243,7 +243,11 @@ namespace IP_Installer.UI.Main_Button_Function.DeviceRegister
                     if(!isExist)
                     {
                         if((newDevice.DeviceProtocol.Equals(CommonEnum.DeviceProtocolType.DeviceNvr2)) || (newDevice.DeviceProtocol.Equals(CommonEnum.DeviceProtocolType.DeviceShr)))
+                        {
+                            // A recorder logs in without the init check; UpdateLoginInfoSunapi then adds it.
                             newDevice.DeviceID = DeviceManagerSingleton.GetNewID();
+                            newDevice.LoginAsync(new DelegateCallback3RemoteDeviceAndStringAndObject(this.UpdateLoginInfoSunapi));
+                        }
                         else
                         {
                             // Callback chain: GetInitCgi, then LoginAsync into
