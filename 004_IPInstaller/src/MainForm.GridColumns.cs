@@ -336,14 +336,12 @@ namespace IP_Installer
             }
             catch (Exception ex)
             {
-                // Any failure drops the whole device from the grid, not just the failing cell.
-                // That includes a snapshot file that does not exist, because FileMode.Open throws
-                // when the file is missing. Only the MAC address is logged to identify the device.
+                // A failing cell, such as a snapshot file that cannot be opened or read yet, is
+                // logged by the device's MAC address; the row is still added with the cells
+                // filled so far, so the device does not drop out of the grid.
                 LogManagerSingleton.Instance.WriteTempLog("[ADD ERROR]" + device.Network.MacAddress);
-                return;
             }
-            // A null row means either the work was handed to the UI thread or the catch returned
-            // early. Either way nothing is added, so a half-filled row never reaches the grid.
+            // A null row means the work was handed to the UI thread, whose call adds the row.
             if (newRowChildDevice != null)
                 mainGridView.MasterTemplate.Rows.Add(newRowChildDevice);
         }

@@ -327,6 +327,23 @@ namespace IP_Installer.Tests
             finally { UI.Program.GUserInfo = settings; Directory.Delete(dir, true); }
         }
 
+        // A logged-in camera whose snapshot is still being written (its file there, still empty) is listed all the same.
+        [Fact]
+        public void CameraWhoseSnapshotIsNotWrittenYetIsListed()
+        {
+            RemoteDevice device = _camera.Camera();
+            device.DeviceName = "CAM-9000";
+            device.LoginStatus = DeviceLoginStatus.Ok;
+            string snapshot = "CAM-9000_127.0.0.1_0_List.jpg";
+            File.WriteAllBytes(snapshot, new byte[0]);
+            try
+            {
+                using (MainForm main = Window(device))
+                    Assert.Equal(StandInCamera.Mac, Field<RadGridView>(main, "mainGridView").Rows[0].Cells["MacAddress"].Value);
+            }
+            finally { File.Delete(snapshot); }
+        }
+
         // Column Setting saves which columns show and in what order in the user settings; the grid takes them at start.
         [Fact]
         public void SavedColumnSettingShowsAndOrdersTheGrid()
