@@ -140,6 +140,37 @@ namespace IP_Installer.Tests
                 Assert.Equal("Manual", written);
             }
         }
+
+        // The OSD page given a title X the camera reports beyond its range: the bar widens to show it, and the page's
+        // change handlers are back, so the title typed next is sent to the camera.
+        [Fact]
+        public void OsdTitlePositionBeyondTheRangeIsShownAndEditsStillReachTheCamera()
+        {
+            RemoteDevice device = _camera.Sunapi();
+            device.LoginStatus = CommonEnum.DeviceLoginStatus.Ok;
+            device.DeviceProtocol = CommonEnum.DeviceProtocolType.DeviceIpcam2;
+            device.Attributes.Image.Support[0].ImageSettings = true;
+            AttributeImageOsd osd = device.ImageAttributes.Osd; // as the camera's overlay attributes give it
+            osd.AbleChannel.Add("0");
+            osd.UseTilte = true;
+            osd.TitleEnable.AddRange(new[] { "True", "False" });
+            osd.TitlePositionMaxX = osd.TitlePositionMaxY = 100;
+            DeviceManagerSingleton.Instance.ClearDeviceList();
+            DeviceManagerSingleton.Instance.AddDevice(device, StandInCamera.Mac, "CAM-9000");
+            using (var form = new CameraSetupForm(new List<string> { StandInCamera.Mac }, 0))
+            {
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                typeof(CameraSetupForm).GetMethod("SetOsdPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                form.UpdateGetOsd(device, "Success", new CameraOsdData { TitleEnable = "True", Title = "Gate", TitlePositionX = "120", TitlePositionY = "10" });
+                Assert.Equal(120, ((TrackBar)typeof(CameraSetupForm).GetField("trackBarOsdTitlePositionX", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Value);
+                ((CheckBox)typeof(CameraSetupForm).GetField("checkBoxOsdCameraTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+                ((TextBox)typeof(CameraSetupForm).GetField("textBoxOsdCameraTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "Gate7";
+                string written = null;
+                var read = Task.Run(() => { for (int i = 0; i < 100 && written != "Gate7"; i++, Thread.Sleep(100)) written = DeviceCall.Value(device, "image.cgi", "overlay", "Channel.0.Title"); });
+                Assert.True(MessagePump.Until(() => read.IsCompleted, 30000));
+                Assert.Equal("Gate7", written);
+            }
+        }
     }
 
     // Focus (FocusSetupForm): simple focus and focus reset as image.cgi focus controls.

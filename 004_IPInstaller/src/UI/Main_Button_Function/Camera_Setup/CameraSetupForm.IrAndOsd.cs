@@ -224,13 +224,25 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     // combo box and its related controls.
                     comboBoxOsdTitleOverlay.SelectedIndex = comboBoxOsdTitleOverlay.FindStringExact(cameraOsdData.TitleEnable);
                     textBoxOsdCameraTitle.Text = cameraOsdData.Title;
-                    // Title positions are parsed without widening the track bar range, so a value
-                    // outside the range or a non-numeric string throws here, while the time
-                    // positions below are guarded.
-                    if(cameraOsdData.TitlePositionX != null)
-                        trackBarOsdTitlePositionX.Value = int.Parse(cameraOsdData.TitlePositionX);
-                    if (cameraOsdData.TitlePositionY != null)
-                        trackBarOsdTitlePositionY.Value = int.Parse(cameraOsdData.TitlePositionY);
+                    // Title positions are taken as the time positions below are: a value outside
+                    // the track bar range widens it, and a missing or non-numeric one is skipped.
+                    int title;
+                    if (int.TryParse(cameraOsdData.TitlePositionX, out title))
+                    {
+                        if (title < trackBarOsdTitlePositionX.Minimum)
+                            trackBarOsdTitlePositionX.Minimum = title;
+                        else if (title > trackBarOsdTitlePositionX.Maximum)
+                            trackBarOsdTitlePositionX.Maximum = title;
+                        trackBarOsdTitlePositionX.Value = title;
+                    }
+                    if (int.TryParse(cameraOsdData.TitlePositionY, out title))
+                    {
+                        if (title < trackBarOsdTitlePositionY.Minimum)
+                            trackBarOsdTitlePositionY.Minimum = title;
+                        else if (title > trackBarOsdTitlePositionY.Maximum)
+                            trackBarOsdTitlePositionY.Maximum = title;
+                        trackBarOsdTitlePositionY.Value = title;
+                    }
                     comboBoxOsdTimeDisplay.SelectedIndex = comboBoxOsdTimeDisplay.FindStringExact(cameraOsdData.TimeEnable);
                     comboBoxOsdDateNotation.SelectedIndex = comboBoxOsdDateNotation.FindStringExact(cameraOsdData.TimeFormat);
 
