@@ -224,49 +224,12 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
                     // combo box and its related controls.
                     comboBoxOsdTitleOverlay.SelectedIndex = comboBoxOsdTitleOverlay.FindStringExact(cameraOsdData.TitleEnable);
                     textBoxOsdCameraTitle.Text = cameraOsdData.Title;
-                    // Title positions are taken as the time positions below are: a value outside
-                    // the track bar range widens it, and a missing or non-numeric one is skipped.
-                    int title;
-                    if (int.TryParse(cameraOsdData.TitlePositionX, out title))
-                    {
-                        if (title < trackBarOsdTitlePositionX.Minimum)
-                            trackBarOsdTitlePositionX.Minimum = title;
-                        else if (title > trackBarOsdTitlePositionX.Maximum)
-                            trackBarOsdTitlePositionX.Maximum = title;
-                        trackBarOsdTitlePositionX.Value = title;
-                    }
-                    if (int.TryParse(cameraOsdData.TitlePositionY, out title))
-                    {
-                        if (title < trackBarOsdTitlePositionY.Minimum)
-                            trackBarOsdTitlePositionY.Minimum = title;
-                        else if (title > trackBarOsdTitlePositionY.Maximum)
-                            trackBarOsdTitlePositionY.Maximum = title;
-                        trackBarOsdTitlePositionY.Value = title;
-                    }
+                    SetOsdPosition(trackBarOsdTitlePositionX, cameraOsdData.TitlePositionX);
+                    SetOsdPosition(trackBarOsdTitlePositionY, cameraOsdData.TitlePositionY);
                     comboBoxOsdTimeDisplay.SelectedIndex = comboBoxOsdTimeDisplay.FindStringExact(cameraOsdData.TimeEnable);
                     comboBoxOsdDateNotation.SelectedIndex = comboBoxOsdDateNotation.FindStringExact(cameraOsdData.TimeFormat);
-
-                    // The time track bars are widened to take any value the camera reports before
-                    // Value is set, because setting Value outside Minimum..Maximum throws; for
-                    // example, with range 0..100 and a reported X of 120, Maximum becomes 120 and
-                    // the bar shows 120.
-                    int time;
-                    if (int.TryParse(cameraOsdData.TimePositionX, out time))
-                    {
-                        if (time < trackBarOsdTimePositionX.Minimum)
-                            trackBarOsdTimePositionX.Minimum = time;
-                        else if(time > trackBarOsdTimePositionX.Maximum)
-                            trackBarOsdTimePositionX.Maximum = time;
-                        trackBarOsdTimePositionX.Value = time;
-                    }
-                    if (int.TryParse(cameraOsdData.TimePositionY, out time))
-                    {
-                        if (time < trackBarOsdTimePositionY.Minimum)
-                            trackBarOsdTimePositionY.Minimum = time;
-                        else if (time > trackBarOsdTimePositionY.Maximum)
-                            trackBarOsdTimePositionY.Maximum = time;
-                        trackBarOsdTimePositionY.Value = time;
-                    }
+                    SetOsdPosition(trackBarOsdTimePositionX, cameraOsdData.TimePositionX);
+                    SetOsdPosition(trackBarOsdTimePositionY, cameraOsdData.TimePositionY);
                     EnableOsd();
                 }
                 else
@@ -285,6 +248,23 @@ namespace IP_Installer.UI.Main_Button_Function.Camera_Setup
             labelOsdTimePositionXValue.Text = trackBarOsdTimePositionX.Value.ToString();
             labelOsdTimePositionYValue.Text = trackBarOsdTimePositionY.Value.ToString();
             #endregion
+        }
+
+        // The position track bars are widened to take any value the camera reports before Value is
+        // set, because setting Value outside Minimum..Maximum throws; for example, with range 0..100
+        // and a reported X of 120, Maximum becomes 120 and the bar shows 120. A missing or
+        // non-numeric value is skipped.
+        private void SetOsdPosition(TrackBar trackBar, string value)
+        {
+            int position;
+            if (int.TryParse(value, out position))
+            {
+                if (position < trackBar.Minimum)
+                    trackBar.Minimum = position;
+                else if (position > trackBar.Maximum)
+                    trackBar.Maximum = position;
+                trackBar.Value = position;
+            }
         }
 
         private void EnableCameraTitle(bool bEnable)
