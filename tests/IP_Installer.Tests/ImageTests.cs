@@ -285,10 +285,7 @@ namespace IP_Installer.Tests
             const int port = 18530;
             const string mac = "00:09:18:A0:00:53";
             string file = Path.Combine(Path.GetTempPath(), "imageoptions-ng-camera.ini");
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
-                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18693")
-                .Replace("DevicePort=14520", "DevicePort=14770") + "\n[image.cgi/imageoptions]\nNG\nError Code: 600\n");
-            var process = StandInCamera.Start("\"" + file + "\"", port);
+            var process = StandInCamera.StartCopy(file, port, mac, ini => ini + "\n[image.cgi/imageoptions]\nNG\nError Code: 600\n");
             try
             {
                 RemoteDevice device = StandInCamera.Listed("Camera", port, mac);

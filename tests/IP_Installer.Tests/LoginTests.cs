@@ -65,10 +65,7 @@ namespace IP_Installer.Tests
             const int port = 18580;
             const string mac = "00:09:18:A0:00:91";
             string file = Path.Combine(Path.GetTempPath(), "no-cgiversion-camera.ini");
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
-                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18743")
-                .Replace("DevicePort=14520", "DevicePort=14820").Replace("CGIVersion=2.6.1", ""));
-            var process = StandInCamera.Start("\"" + file + "\"", port);
+            var process = StandInCamera.StartCopy(file, port, mac, ini => ini.Replace("CGIVersion=2.6.1", ""));
             try
             {
                 RemoteDevice device = StandInCamera.Listed("Camera", port, mac);

@@ -38,6 +38,15 @@ namespace IP_Installer.Tests
             throw new InvalidOperationException("the stand-in camera did not start: " + arguments);
         }
 
+        // Another stand-in camera from a copy of device.ini under its own MAC and HTTP port (its HTTPS and device ports
+        // moved along), with `edit` applied to the copy; the caller stops it and deletes the file.
+        public static Process StartCopy(string file, int port, string mac, Func<string, string> edit)
+        {
+            File.WriteAllText(file, edit(File.ReadAllText(Path.Combine(Dir, "device.ini")).Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac)
+                .Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=" + (port + 163)).Replace("DevicePort=14520", "DevicePort=" + (port - 3760))));
+            return Start("\"" + file + "\"", port);
+        }
+
         public static void Stop(Process process)
         {
             try { process.Kill(); } catch (InvalidOperationException) { }

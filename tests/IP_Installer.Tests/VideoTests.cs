@@ -223,14 +223,11 @@ namespace IP_Installer.Tests
             const int port = 18480;
             const string mac = "00:09:18:A0:00:81";
             string file = Path.Combine(Path.GetTempPath(), "wisestream-camera.ini");
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(StandInCamera.Dir, "device.ini"))
-                .Replace("MAC=00:09:18:A0:00:01", "MAC=" + mac).Replace("HttpPort=18080", "HttpPort=" + port).Replace("HttpsPort=18443", "HttpsPort=18643")
-                .Replace("DevicePort=14520", "DevicePort=14720").Replace("name=\"MaxChannel\" type=\"int\" value=\"1\"", "name=\"MaxChannel\" type=\"int\" value=\"2\"")
+            var process = StandInCamera.StartCopy(file, port, mac, ini => ini.Replace("name=\"MaxChannel\" type=\"int\" value=\"1\"", "name=\"MaxChannel\" type=\"int\" value=\"2\"")
                 .Replace("name=\"WiseStream\" type=\"bool\" value=\"True\"", "name=\"WiseStream\" type=\"bool\" value=\"False\"")
                 .Replace("<attribute name=\"Protocol.SUNAPI\" type=\"bool\" value=\"True\"/></channel>",
                     "<attribute name=\"Protocol.SUNAPI\" type=\"bool\" value=\"True\"/></channel><channel number=\"1\"><attribute name=\"WiseStream\" type=\"bool\" value=\"True\"/></channel>")
                 .Replace("Channel.0.Mode=Off", "Channel.0.Mode=Off\nChannel.1.Mode=Off"));
-            var process = StandInCamera.Start("\"" + file + "\"", port);
             try
             {
                 RemoteDevice device = StandInCamera.Listed("Camera", port, mac);
