@@ -139,6 +139,18 @@ namespace IP_Installer.Tests
                 Assert.Equal("Fail", DeviceCall.Run(cb => device.GetAttributes802Dot1x(cb)).Item1);
             }
         }
+
+        [Fact]
+        public void ViewWithAChannelScopedEnableLineIsRead()
+        {
+            using (var camera = new ScriptedDevice(c => ScriptedDevice.Reply(c, "Channel.0.Enable=True\r\nEAPOLId=cam9000\r\n")))
+            {
+                RemoteDevice device = camera.Device("Camera");
+                DeviceCall.Ok(cb => device.Get802Dot1x(cb));
+                Assert.True(device.Security.Data802Dot1x.Enable);
+                Assert.Equal("cam9000", device.Security.Data802Dot1x.EAPOLId);
+            }
+        }
     }
 
     // Certificates (CertificateManagementForm): a client certificate issued by the project CA and installed for HTTPS.

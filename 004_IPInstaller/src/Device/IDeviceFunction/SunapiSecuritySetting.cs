@@ -1417,8 +1417,9 @@ namespace IP_Installer.Device.IDeviceFunction
                 string strResult = reader.ReadToEnd();
                 string[] lines = Regex.Split(strResult, "\r\n");
 
-                // Channel-scoped lines such as "Channel.0.Enable=True" set only the top-level
-                // Enable. The same line then also reaches the Contains("Enable=") branch below.
+                // Channel-scoped lines such as "Channel.0.Enable=True" set the top-level Enable. The
+                // same line then also reaches the Contains("Enable=") branch below, which reads the
+                // value after "Enable=".
                 Regex regex = new Regex("Channel[.](?<channel>\\w+)[.](?<name>.+)[=](?<result>.+)");
 
                 // Multi-interface mode depends on Interfacename having been filled by a prior
@@ -1468,9 +1469,9 @@ namespace IP_Installer.Device.IDeviceFunction
                         // When strAttName is "" or not in the dictionary, the value goes to the
                         // single-interface object.
                         if (device.Security.Data802Dot1xList.ContainsKey(strAttName))
-                            device.Security.Data802Dot1xList[strAttName].Enable = Convert.ToBoolean(str.Substring("Enable=".Length));
+                            device.Security.Data802Dot1xList[strAttName].Enable = Convert.ToBoolean(str.Substring(str.IndexOf("Enable=") + "Enable=".Length));
                         else
-                        device.Security.Data802Dot1x.Enable = Convert.ToBoolean(str.Substring("Enable=".Length));
+                        device.Security.Data802Dot1x.Enable = Convert.ToBoolean(str.Substring(str.IndexOf("Enable=") + "Enable=".Length));
                     }
                     else if (str.Contains("EAPOLType="))
                     {
