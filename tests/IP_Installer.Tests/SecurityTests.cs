@@ -113,7 +113,8 @@ namespace IP_Installer.Tests
         public void EnableWithCertificatesReadsBack()
         {
             RemoteDevice device = _camera.Sunapi();
-            DeviceCall.Ok(cb => device.Set802Dot1x(new Data802Dot1x { Enable = true, EAPOLVersion = "2", EAPOLId = "cam9000", EAPOLPassword = "eap-Pass1" }, "", "ProjectCA", "DMClient", false, cb));
+            DeviceCall.Ok(cb => device.Set802Dot1x(new Data802Dot1x { Enable = true, EAPOLVersion = "2", EAPOLId = "cam9000", EAPOLPassword = "eap&Pass+1" }, "", "ProjectCA", "DMClient", false, cb));
+            Assert.Equal("eap&Pass+1", DeviceCall.Value(device, "security.cgi", "802Dot1x", "EAPOLPassword"));
             Assert.Equal("cam9000", DeviceCall.Value(device, "security.cgi", "802Dot1x", "EAPOLId"));
             Assert.Equal("ProjectCA", DeviceCall.Value(device, "security.cgi", "802Dot1x", "CACertificateInUse"));
             DeviceCall.Ok(cb => device.Get802Dot1x(cb));

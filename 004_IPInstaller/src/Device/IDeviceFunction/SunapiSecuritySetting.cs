@@ -742,7 +742,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 // name is used, and if both are empty the parameter is left out.
                 if (data.Enable)
                 {
-                    strRequest = strRequest + "&Enable=True&EAPOLVersion=" + data.EAPOLVersion.ToString() + "&EAPOLId=" + data.EAPOLId + "&EAPOLPassword=" + data.EAPOLPassword;
+                    strRequest = strRequest + "&Enable=True&EAPOLVersion=" + data.EAPOLVersion.ToString() + "&EAPOLId=" + data.EAPOLId + "&EAPOLPassword=" + Uri.EscapeDataString(data.EAPOLPassword);
                     if (!string.IsNullOrEmpty(CaCertName))
                         strRequest = strRequest + "&CACertificateInUse=" + CaCertName;
                     else if (!string.IsNullOrEmpty(DefaultCaCertName))
@@ -874,7 +874,7 @@ namespace IP_Installer.Device.IDeviceFunction
                 {
                     // Here the password goes in clear text in the URL, alongside the other EAPOL
                     // fields.
-                    strRequest = strRequest + "&Enable=" + data.Enable.ToString() + "&EAPOLVersion=" + data.EAPOLVersion.ToString() + "&EAPOLType=" + data.EAPOLType + "&EAPOLId=" + data.EAPOLId + "&EAPOLPassword=" + data.EAPOLPassword;
+                    strRequest = strRequest + "&Enable=" + data.Enable.ToString() + "&EAPOLVersion=" + data.EAPOLVersion.ToString() + "&EAPOLType=" + data.EAPOLType + "&EAPOLId=" + data.EAPOLId + "&EAPOLPassword=" + Uri.EscapeDataString(data.EAPOLPassword);
                     if ((device.SecurityAttributes.Attribute802Dot1x.IsCACertificateInUse == true) && !string.IsNullOrEmpty(CaCertName))
                         strRequest = strRequest + "&CACertificateInUse=" + CaCertName;
 
