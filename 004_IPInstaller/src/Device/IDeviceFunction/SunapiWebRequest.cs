@@ -650,12 +650,14 @@ namespace IP_Installer.Device.IDeviceFunction
                 req.AllowAutoRedirect = true;
 
                 HttpWebResponse res = (HttpWebResponse)await req.GetResponseAsync();
+                res.Close();
             }
             catch (WebException ex)
             {
                 if (ex.Response == null || ((HttpWebResponse)ex.Response).StatusCode != HttpStatusCode.Unauthorized)
                 {
                     Console.WriteLine("[WebException][GetDigestAuthInfoAsync][" + device1.Network.IPAddress + "]" + ex.Message);
+                    ex.Response?.Close();
                     return "Not Connect";
                 }
                 if (ex.Response.ResponseUri.AbsoluteUri != Uri1.ToString())
@@ -663,6 +665,7 @@ namespace IP_Installer.Device.IDeviceFunction
                     Uri1 = new Uri(ex.Response.ResponseUri.AbsoluteUri);
                 }
                 string header = ex.Response.Headers["WWW-Authenticate"];
+                ex.Response.Close();
 
                 _realm = GrabHeaderVar("realm", header);
                 _nonce = GrabHeaderVar("nonce", header);
