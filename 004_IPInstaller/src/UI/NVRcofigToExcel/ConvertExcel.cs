@@ -483,16 +483,17 @@ namespace IP_Installer.UI.NVRcofigToExcel
                         }
                         else if (cameraCount > 32)
                         {
-                            // With more than 32 channels, channel63 is shown only when channel31
-                            // yields no channels. When both masks have bits set, only the
-                            // channel31 list appears.
+                            // With more than 32 channels, channel63 alone is shown when channel31
+                            // yields no channels. Otherwise the channel31 list is followed by the
+                            // channel63 one, when that mask has bits set.
                             if (channelNum32(motionList[i].Attributes["channel31"].Value).Length == 0)
                             {
                                 eventMotion = eventMotion + "Camera Channel: " + channelNum64(motionList[i].Attributes["channel63"].Value); 
                             }
                             else
                             {
-                                 eventMotion = eventMotion + "Camera Channel: " + channelNum32(motionList[i].Attributes["channel31"].Value);
+                                 eventMotion = eventMotion + "Camera Channel: " + channelNum32(motionList[i].Attributes["channel31"].Value)
+                                     + (channelNum64(motionList[i].Attributes["channel63"].Value).Length == 0 ? "" : "," + channelNum64(motionList[i].Attributes["channel63"].Value));
                             }
                         }
                         
@@ -657,10 +658,8 @@ namespace IP_Installer.UI.NVRcofigToExcel
             {
                 if (bytes[i] == 49)
                 {
-                    // This is not an offset of 32 from the bit position. Because bytes.Length is
-                    // added again, the channel number also depends on how long the binary text is.
-                    // For example, "0x1" gives binary "1" and yields 33, while "0x2" gives binary
-                    // "10" and yields 35 and not 34.
+                    // The channel is the bit position plus 32. For example, "0x1" gives binary "1"
+                    // and yields 33, and "0x2" gives binary "10" and yields 34.
                     num = num + (bytes.Length + 32 - i) + ",";
                 }
             }
